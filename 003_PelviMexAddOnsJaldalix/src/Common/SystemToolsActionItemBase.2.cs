@@ -1,0 +1,19 @@
+using PelviMex.AddOns.Common;
+using PelviMex.AddOns.Jaldalix.Assets;
+using PelviMex.AddOns.Jaldalix.Assets.PhysicalChecks;
+using PelviMex.AddOns.Jaldalix.Utilities.Logging;
+using PelviMex.Utilities;
+using PelviMex.Utilities.AddOn.Navigation;
+using PelviMex.View;
+
+namespace PelviMex.AddOns.Jaldalix.Common;
+
+public abstract class SystemToolsActionItemBase<TType> : SystemToolsActionItemBase
+    where TType : class
+{
+    protected SystemToolsActionItemBase()
+    {
+    }
+
+    protected static readonly ILog Log = Core.Instance.GetLogger(typeof(TType));
+}

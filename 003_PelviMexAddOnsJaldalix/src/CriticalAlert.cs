@@ -1,0 +1,39 @@
+using System;
+using System.Collections.Generic;
+using PelviMex.Actions;
+using PelviMex.AddOn;
+using PelviMex.AddOns.Jaldalix.Common;
+using PelviMex.AddOns.Jaldalix.Dialogs;
+using PelviMex.Config;
+using PelviMex.Core;
+using PelviMex.Utilities;
+
+namespace PelviMex.AddOns.Jaldalix
+{
+    public class CriticalAlert : IViewLogicalCategories, ILabeled
+    {
+        string ILabeled.Label
+        {
+            get
+            {
+                return Core.Instance.Localization.GetString("homepage.category1");
+            }
+        }
+
+        System.Collections.IEnumerable IViewLogicalCategories.LogicalCategoryIdsTypesOrInstances
+        {
+            get
+            {
+                return logicalCategoriesTypes;
+            }
+        }
+
+        private readonly Type[] logicalCategoriesTypes = 
+        {
+            typeof(LogicalCategory<PelviMex.AddOns.Categories.CriticalAlertCategoryType>)
+        };
+    }
+
+    [ViewCategory]
+    public class CriticalAlertCategory : ViewCategory<CriticalAlert> { }
+}

@@ -1,0 +1,40 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using PelviMex.Actions;
+using PelviMex.AddOn;
+using PelviMex.AddOns.Jaldalix.Common;
+using PelviMex.AddOns.Jaldalix.Dialogs;
+using PelviMex.Config;
+using PelviMex.Core;
+using PelviMex.Utilities;
+
+namespace PelviMex.AddOns.Jaldalix
+{
+    public class Security : IViewLogicalCategories, ILabeled
+    {
+        string ILabeled.Label
+        {
+            get
+            {
+                return Core.Instance.Localization.GetString("Homebutton.systemsecurity.title");
+            }
+        }
+
+        System.Collections.IEnumerable IViewLogicalCategories.LogicalCategoryIdsTypesOrInstances
+        {
+            get
+            {
+                return logicalCategoriesTypes;
+            }
+        }
+
+        private readonly Type[] logicalCategoriesTypes = 
+        {
+            typeof(LogicalCategory<PelviMex.AddOns.Categories.SecurityCategoryType>)
+        };
+    }
+
+    [ViewCategory]
+    public class SecurityViewCategory : ViewCategory<Security> { }
+}

@@ -1,0 +1,39 @@
+using System;
+using System.Collections.Generic;
+using PelviMex.Actions;
+using PelviMex.AddOn;
+using PelviMex.AddOns.Jaldalix.Common;
+using PelviMex.AddOns.Jaldalix.Dialogs;
+using PelviMex.Config;
+using PelviMex.Core;
+using PelviMex.Utilities;
+
+namespace PelviMex.AddOns.Jaldalix
+{
+    public class Welcome : IViewLogicalCategories, ILabeled
+    {
+        string ILabeled.Label
+        {
+            get
+            {
+                return Core.Instance.Localization.GetString("homepage.welcome.welcome");
+            }
+        }
+
+        System.Collections.IEnumerable IViewLogicalCategories.LogicalCategoryIdsTypesOrInstances
+        {
+            get
+            {
+                return logicalCategoriesTypes;
+            }
+        }
+
+        private readonly Type[] logicalCategoriesTypes = 
+        {
+            typeof(LogicalCategory<PelviMex.AddOns.Categories.WelcomeCategoryType>)
+        };
+    }
+
+    [ViewCategory]
+    public class WelcomeViewCategory : ViewCategory<Welcome> { }
+}

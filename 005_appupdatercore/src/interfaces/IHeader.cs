@@ -1,0 +1,7 @@
+namespace appupdatercore.interfaces
+{
+	public interface IHeader
+	{
+		void Initialize(IMainForm mainForm);
+	}
+}

@@ -1,0 +1,7 @@
+namespace appupdatercore.interfaces
+{
+	public interface IHighContrastAware
+	{
+		void SetHighContrast(bool isHighContrast);
+	}
+}

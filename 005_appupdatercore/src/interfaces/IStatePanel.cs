@@ -1,0 +1,9 @@
+using appupdatercore.models;
+
+namespace appupdatercore.interfaces
+{
+	public interface IStatePanel
+	{
+		StatePanelViewOptions Initialize(IMainForm mainForm, ISkin chrome);
+	}
+}

@@ -1,0 +1,9 @@
+using System.Drawing;
+
+namespace appupdatercore.interfaces
+{
+	public interface ITitleLabel
+	{
+		Color ForeColor { get; set; }
+	}
+}

@@ -1,0 +1,16 @@
+/*
+ * Button-set codes numbered 0 to 5; _MESSAGEBOX2_OPTION_LAST equals 6, the number of real options.
+ */
+namespace zalnono {
+
+public enum MessageBox2_Options {
+  MESSAGEBOX2_OPTION_OK,
+  MESSAGEBOX2_OPTION_OK_CANCEL,
+  MESSAGEBOX2_OPTION_RETRY_CANCEL,
+  MESSAGEBOX2_OPTION_YES_NO,
+  MESSAGEBOX2_OPTION_YES_NO_CANCEL,
+  MESSAGEBOX2_OPTION_YES_NO_RETRY_CANCEL,
+  _MESSAGEBOX2_OPTION_LAST
+}
+
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace PelviMex.Actions
+{
+    public interface IPublicAction : IAction
+    {
+        String GetExecuteArguments();
+        MeldanixExitCode GetLastResult();
+    }
+}

@@ -1,0 +1,7 @@
+namespace PelviMex.Actions
+{
+    public interface IThreadAwareAction : IAction
+    {
+        bool CanExecuteOnBackgroundThread { get; }
+    }
+}

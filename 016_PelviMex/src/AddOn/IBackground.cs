@@ -1,0 +1,7 @@
+namespace PelviMex.AddOn
+{
+    public interface IBackground
+    {
+        double Opacity { get; }
+    }
+}

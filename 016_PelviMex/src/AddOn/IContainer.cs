@@ -1,0 +1,5 @@
+namespace PelviMex.AddOn {
+    public interface IContainer<T> {
+        T Content { get; set; }
+    }
+}

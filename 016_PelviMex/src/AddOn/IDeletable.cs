@@ -1,0 +1,5 @@
+namespace PelviMex.AddOn {
+    public interface IDeletable {
+        PelviMex.Actions.IAction DeleteAction { get; }
+    }
+}

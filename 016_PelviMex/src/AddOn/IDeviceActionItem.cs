@@ -1,0 +1,9 @@
+using PelviMex.SystemInformation;
+
+namespace PelviMex.AddOn
+{
+    public interface IDeviceActionItem
+    {
+        IDevice Device { get; }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace PelviMex.AddOn
+{
+    public interface IDeviceTypeActionItem
+    {
+        String DeviceType { get;}
+    }
+}

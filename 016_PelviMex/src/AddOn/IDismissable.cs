@@ -1,0 +1,8 @@
+namespace PelviMex.AddOn
+{
+    public interface IDismissable
+    {
+        void Dismiss(bool shouldDismiss);
+        void Dismiss();
+    }
+}

@@ -1,0 +1,7 @@
+using System;
+
+namespace PelviMex.AddOn {
+    public interface IExpirable {
+        DateTime ExpirationDate { get; }
+    }
+}

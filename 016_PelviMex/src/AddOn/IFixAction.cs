@@ -1,0 +1,37 @@
+using PelviMex.Actions;
+
+namespace PelviMex.AddOn
+{
+    public enum FixActionStatus
+    {
+        NOT_RUN,
+        EXECUTING,
+        NOT_FIXED,
+        FIXED
+    }
+
+    public enum FixActionType
+    {
+        Automatic,
+        Interactive
+    }
+
+    public interface IFixAction : IActionForUIElement, IProcessUniqueIdentification
+    {
+        FixActionStatus Status { get; }
+        FixActionType Type { get; set; } // Automatic or interactive
+
+        SystemInformation.ITask bsodTask { get; set; }
+        string DiagnosticId { get; set; }
+
+        event System.Action<FixActionStatus> StatusChanged;
+
+        string Text { get; }
+        System.Collections.Generic.IEnumerable<string> Parameters {get;}
+        System.DateTime TimeStamp { get; }
+        int Priority { get; }
+
+        string Key { get; }
+        string BsodKey { get; set; }
+    }
+}

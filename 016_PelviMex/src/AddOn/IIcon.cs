@@ -1,0 +1,5 @@
+namespace PelviMex.AddOn {
+    public interface IIcon {
+        string IconPath { get; }
+    }
+}

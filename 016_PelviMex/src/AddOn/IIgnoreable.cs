@@ -1,0 +1,8 @@
+namespace PelviMex.AddOn
+{
+    public interface IIgnoreable
+    {
+        bool IsIgnored { get; set; }
+        event IsIgnoredChangedEventHandler IsIgnoredChanged;
+    }
+}

@@ -1,0 +1,5 @@
+namespace PelviMex.AddOn {
+    public interface IIndexed<TIndexType> {
+        TIndexType CurrentIndex { get; set; }
+    }
+}

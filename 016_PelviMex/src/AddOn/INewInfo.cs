@@ -1,0 +1,5 @@
+namespace PelviMex.AddOn {
+    public interface INewInfo { 
+        bool CanBeNew { get; }
+    }
+}

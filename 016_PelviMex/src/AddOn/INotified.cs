@@ -1,0 +1,5 @@
+namespace PelviMex.AddOn {
+    public interface INotified {
+        bool Notified { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace PelviMex.AddOn
+{
+	[Obsolete]
+    public interface IProductDevice
+    {
+		String Description { get; }
+	}
+}

@@ -1,0 +1,7 @@
+namespace PelviMex.AddOn
+{
+    public interface IRawTrackingData
+    {
+        string XmlData { get; }
+    }
+}

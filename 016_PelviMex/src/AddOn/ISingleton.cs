@@ -1,0 +1,11 @@
+using System;
+
+namespace PelviMex.AddOn
+{
+    public interface ISingleton : IDisposable, ITypeIsIdentity
+    {
+        bool SetHost(IHost host);
+        bool ObservationMode { get; }
+        void OnAfterLoaded();
+    }
+}

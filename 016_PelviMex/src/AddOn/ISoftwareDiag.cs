@@ -1,0 +1,24 @@
+using System;
+
+namespace PelviMex.AddOn
+{
+    public enum RunEventType
+    {
+        Started,
+        Progress,
+        Aborted,
+        Complete,
+        Closed
+    }
+    public interface ISoftwareDiag: IProcessUniqueIdentification, ILabeled
+    {
+        ISoftwareDiagResult Result { get; }
+        bool? TargetsThisSystem { get; }
+        void Scan(string sessionId);
+        void Abort();
+        Int32 Progress { get; }
+        event Action<RunEventType> RunStateChanged;
+        string Name { get; }
+        ISoftwareDiagResult GetResultFromSessionState(string xml);
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace PelviMex.AddOn
+{
+    public interface ISummaryProvider
+    {
+        String MiniSummary { get; }
+    }
+}

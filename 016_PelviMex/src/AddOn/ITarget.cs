@@ -1,0 +1,5 @@
+namespace PelviMex.AddOn {
+    public interface ITarget {
+        IProcessUniqueIdentification Target { get; }
+    }
+}

@@ -1,0 +1,7 @@
+using System;
+
+namespace PelviMex.AddOn {
+    public interface ITypedMessage {
+        Type MessageType { get; }
+    }
+}

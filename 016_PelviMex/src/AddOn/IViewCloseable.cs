@@ -1,0 +1,9 @@
+using System;
+
+namespace PelviMex.AddOn
+{
+    public interface IViewCloseable
+    {
+        event EventHandler Close;
+    }
+}

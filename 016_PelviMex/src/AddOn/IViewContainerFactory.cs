@@ -1,0 +1,7 @@
+namespace PelviMex.AddOn
+{
+    public interface IViewContainerFactory
+    {
+        IViewContainer CreateViewContainer(IMessageWrapper message);
+    }
+}

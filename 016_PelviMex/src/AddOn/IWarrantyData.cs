@@ -1,0 +1,11 @@
+using System;
+
+namespace PelviMex.AddOn
+{
+    public interface IWarrantyData
+    {
+        String EndDate {get;}
+        String ShipDate {get;}
+        String CountryCode { get; }
+    }
+}

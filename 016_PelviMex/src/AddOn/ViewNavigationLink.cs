@@ -1,0 +1,4 @@
+namespace PelviMex.AddOn
+{
+   public delegate void LinksChangedEventHandler(IViewNavigationLinks viewNavigationLinks, IViewNavigationLink viewNavigationLink);
+}

@@ -1,0 +1,12 @@
+using System;
+
+namespace PelviMex
+{
+    public class LogicalCategoryAttribute : Attribute
+    {
+    }
+
+    public class ViewCategoryAttribute : Attribute
+    {
+    }
+}

@@ -1,0 +1,14 @@
+namespace PelviMex
+{
+    public enum ScriptLogAppender
+    {
+        GlobalScriptLogAppender,
+        FilteredScriptLogAppender,
+        FilteredSysinfoAppender,
+        UnfilteredSysinfoAppender,
+        UnfilteredScriptLogAppender,
+        FactorySnapshotSysinfoAppender,
+        CurrentScriptLogAppender,
+        SysinfoAppender
+    }
+}

@@ -1,0 +1,7 @@
+namespace PelviMex
+{
+    public interface IActionAddOn
+    {
+        PelviMex.Actions.IAction GetActionToPerform();
+    }
+}

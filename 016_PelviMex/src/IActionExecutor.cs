@@ -1,0 +1,7 @@
+namespace PelviMex
+{
+    public interface IActionExecutor
+    {
+        void RunAction(string name);
+    }
+}

@@ -1,0 +1,7 @@
+namespace PelviMex
+{
+    public interface IAddOnInformations
+    {
+        I FindById<I>(IProcessUniqueIdentification puid) where I : IAddOnInformation;
+    }
+}

@@ -1,0 +1,7 @@
+namespace PelviMex
+{
+    public interface IAsyncTask
+    {
+        event ExecuteOperationDelegate OnTaskComplete;
+    }
+}

@@ -1,0 +1,7 @@
+namespace PelviMex
+{
+    public interface IContextUniqueIdentification : IProcessUniqueIdentification
+    {
+        string Name { get; }
+    }
+}

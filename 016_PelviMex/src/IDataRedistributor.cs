@@ -1,0 +1,8 @@
+namespace PelviMex
+{
+    public interface IDataRedistributor
+    {
+        void SubmitData(object data);
+        event DataCollatedEventHandler DataCollated;
+    }
+}

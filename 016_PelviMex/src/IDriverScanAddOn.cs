@@ -1,0 +1,8 @@
+namespace PelviMex
+{
+    public interface IDriverScanAddOn
+    {
+        bool DriverScanEnabled();
+        bool  UpdatesAvailable();
+    }
+}

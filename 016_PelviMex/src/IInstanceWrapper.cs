@@ -1,0 +1,9 @@
+namespace PelviMex
+{
+    public interface IInstanceWrapper<T, W> where T : class
+                                            where W : class
+    {
+        [System.Obsolete]
+        W WrapInstance(T instanceToWrap);
+    }
+}

@@ -1,0 +1,7 @@
+namespace PelviMex
+{
+    public interface ILabeled
+    {
+        string Label { get; }
+    }
+}

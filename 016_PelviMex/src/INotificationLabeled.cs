@@ -1,0 +1,7 @@
+namespace PelviMex
+{
+    public interface INotificationLabeled
+    {
+        string NotificationLabel { get; }
+    }
+}

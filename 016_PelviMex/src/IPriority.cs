@@ -1,0 +1,7 @@
+namespace PelviMex
+{
+    public interface IPriority
+    {
+        double Priority { get;}
+    }
+}

@@ -1,0 +1,10 @@
+namespace PelviMex
+{
+    // Process Unique Identification....isn't necessarily a single process
+    // can be multiple processes but not concurrently
+
+    public interface IProcessUniqueIdentification
+    {
+        string Id { get; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace PelviMex
+{
+    public interface IProviders
+    {
+        void Add(ITypeProvider provider);
+        ITypeProvider FindById(IProcessUniqueIdentification id);
+    }
+}

@@ -1,0 +1,7 @@
+namespace PelviMex
+{
+    public interface ITimeout
+    {
+        int Timeout { get; }
+    }
+}

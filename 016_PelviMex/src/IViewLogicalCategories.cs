@@ -1,0 +1,9 @@
+using System.Collections;
+
+namespace PelviMex
+{
+    public interface IViewLogicalCategories : ILabeled
+    {
+        IEnumerable LogicalCategoryIdsTypesOrInstances { get; }
+    }
+}

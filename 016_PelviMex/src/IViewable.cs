@@ -1,0 +1,7 @@
+namespace PelviMex
+{
+    public interface IViewable
+    {
+        void OnViewed();
+    }
+}

@@ -1,0 +1,9 @@
+using System.Xml.Linq;
+
+namespace PelviMex
+{
+    public interface IXmlProvider
+    {
+        XElement ToXml(string elementName);
+    }
+}

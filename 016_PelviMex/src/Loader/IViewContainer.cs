@@ -1,0 +1,5 @@
+using PelviMex.AddOn;
+
+namespace PelviMex.Loader
+{
+}

@@ -1,0 +1,7 @@
+namespace PelviMex.SystemInformation
+{
+   public interface IValue
+   {
+      string Text { get; }
+   }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace PelviMex.SystemInformation.OperatingSystem
+{
+   public interface IOperatingSystem
+   {
+      void RequestRefreshOfDevices(string executionUrl);      
+      string GetProperty(string property, PropertyUpdateDelegate onValueRetrieved, bool throwOnNotAvailable);
+      string GetCustomProperty(string property, ExecuteOperationDelegate onValueRetrieved, bool throwOnNotAvailable);
+   }
+}

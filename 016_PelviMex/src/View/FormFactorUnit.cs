@@ -1,0 +1,12 @@
+namespace PelviMex.View
+{
+    public enum FormFactorUnit
+    {
+        Small, Normal
+    }
+
+    public enum HorizontalPlacement
+    {
+        Left, Right, Center
+    }
+}

@@ -1,0 +1,7 @@
+namespace PelviMex.View
+{
+    public interface IAccessible
+    {
+        string OverriddenContent { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace PelviMex.View
+{
+    public interface IClickTrackingData
+    {
+        IUIElementInfo Element { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace PelviMex.View
+{
+    public interface IEmphasisElement : PelviMex.AddOn.IUIElement
+    {
+        PelviMex.AddOn.IUIElement Content { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace PelviMex.View
+{
+    public interface IImageBackground : PelviMex.AddOn.IBackground
+    {
+        string Path { get; }
+    }
+}

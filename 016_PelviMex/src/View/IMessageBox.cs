@@ -1,0 +1,8 @@
+namespace PelviMex.View
+{
+    public interface IMessageBox
+    {
+        MELDANIXMessageBoxReturn ReturnValue { get; }
+        string InputValue { get; }
+    }
+}

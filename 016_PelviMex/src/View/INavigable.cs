@@ -1,0 +1,7 @@
+namespace PelviMex.View
+{
+    public interface INavigable
+    {
+        string CurrentNavigation { get; set; }
+    }
+}

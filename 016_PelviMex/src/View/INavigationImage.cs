@@ -1,0 +1,11 @@
+using PelviMex.Actions;
+using System;
+
+namespace PelviMex.View
+{
+    public interface INavigationImage : IImage
+    {
+        IAction Action { get; }
+        string ToolTip { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace PelviMex.View
+{
+    public interface IPageRegistry : IUIElementRegistry
+    {
+        ITypeProvider FindAndShowById(IContextUniqueIdentification pageId);
+    }
+}

@@ -1,0 +1,8 @@
+namespace PelviMex.View
+{
+    public interface ISelectable
+    {
+        void Select();
+        void Deselect();
+    }
+}

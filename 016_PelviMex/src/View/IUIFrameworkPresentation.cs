@@ -1,0 +1,7 @@
+namespace PelviMex.View
+{
+    public interface IUIFrameworkPresentation : IUIFramework
+    {
+        IImageManagerPresentation ImageManager { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace PelviMex.View
+{
+    public interface IViewTrackingData
+    {
+        IUIElementInfo Element { get; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace PelviMex.View
+{
+   public enum MELDANIXMessageBoxLook
+    {
+        PLAIN,
+        INFO,
+        WARNING,
+        ERROR,
+        QUESTION
+    }
+}

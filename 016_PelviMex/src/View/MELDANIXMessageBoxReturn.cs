@@ -1,0 +1,15 @@
+namespace PelviMex.View
+{
+    public enum MELDANIXMessageBoxReturn
+    {
+        NOT_SET,
+        CANCEL,
+        CLOSE,
+        NO,
+        NOT_AVAILABLE,
+        OK,
+        RETRY,
+        YES,
+        TIMEOUT
+    }
+}

@@ -1,0 +1,8 @@
+namespace PelviMex.View
+{
+    public enum MELDANIXMessageBoxType
+    {
+        CONFIRM,
+        INPUT
+    }
+}

@@ -1,0 +1,9 @@
+namespace PelviMex.View
+{
+    public enum Severity
+    {
+        Good,
+        Warning,
+        Error
+    }
+}

@@ -1,0 +1,9 @@
+namespace PelviMex.CustomControls
+{
+    public enum TextBoxStatusEnum
+    {
+        Error,
+        Success,
+        NotSet
+    }
+}

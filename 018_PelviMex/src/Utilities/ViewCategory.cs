@@ -1,0 +1,90 @@
+using System.Collections.Generic;
+
+namespace PelviMex.Utilities
+{
+    [ViewCategory]
+    public class ViewCategory<T> : CategoryBase<T, ViewCategory<T>, IViewCategory>, IViewCategory, ICategory,
+        ITypeIsIdentity, ILabeled, IProcessUniqueIdentification
+        where T : IViewLogicalCategories, new()
+    {
+        private readonly IViewLogicalCategories logicalCategories;
+
+        private readonly List<IProcessUniqueIdentification> logicalCategoriesIds;
+
+        private readonly List<ILogicalCategory> incompleteLogicalCategories;
+
+        /// <summary>
+        /// Because logical categories are loaded only on demand, and because view categories initiate on demand
+        /// loading, we need this method to be called whenever a reference to an instance of this class is loaded.
+        /// Loading a view category should essentially load each of its logical categories on demand.
+        /// </summary>
+        private void BeginLoadingLogicalCategories()
+        {
+            lock (logicalCategoriesIds)
+            {
+                foreach (IProcessUniqueIdentification logicalCategoryId in logicalCategoriesIds)
+                {
+                    Core.Instance.LogicalCategories.BeginLoading(logicalCategoryId);
+                }
+            }
+        }
+
+        private void HandleCompletedLogicalCategories(ILogicalCategory logicalCategory,
+            KeyValuePair<ICategoryGoal, CategoryGoalOnComplete> loadedPair)
+        {
+            bool complete;
+
+            lock (incompleteLogicalCategories)
+            {
+                incompleteLogicalCategories.Remove(logicalCategory);
+                complete = (incompleteLogicalCategories.Count == 0);
+            }
+
+            if (complete)
+            {
+                loadedPair.Value();
+            }
+        }
+
+        private void BeginLoading(CategoryGoalOnComplete loadingDelegate)
+        {
+            loadingDelegate();
+            BeginLoadingLogicalCategories();
+        }
+
+        #region IViewCategory implementation
+
+        bool IViewCategory.IsIgnored { get; set; }
+
+        IEnumerable<ITypeProvider> IViewCategory.GetLoadedAndSubscribeToNotLoadedAddons(
+            PelviMex.Loader.AddOnLoadedEventHandler addOnLoadedHandler)
+        {
+            lock (logicalCategoriesIds)
+            {
+                return Core.Instance.AddOnLoader.
+                    GetLoadedAndSubscribeToNotLoadedAddonsForLogicalCategoryIds(logicalCategoriesIds,
+                    addOnLoadedHandler);
+            }
+        }
+
+        #endregion
+
+        #region ILabeled implementation
+
+        string ILabeled.Label
+        {
+            get { return ((ILabeled)logicalCategories).Label; }
+        }
+
+        #endregion
+
+        #region IProcessUniqueIdentification implementation
+
+        string IProcessUniqueIdentification.Id
+        {
+            get { return typeof(T).FullName; }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,4 @@
+namespace FluidKit.Controls
+{
+    public delegate void AnimationEventHandler(object sender, AnimationEventArgs e);
+}

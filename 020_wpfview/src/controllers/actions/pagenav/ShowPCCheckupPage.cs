@@ -1,0 +1,30 @@
+namespace wpfview.controllers.actions.pagenav
+{
+    #region Using
+    using meldanix.controllers.actions;
+    using wpfview.views.pages.systemscans.RENBELIX.HistoryView;
+    #endregion
+
+    #region ShowPCCheckupPage
+
+    /// <summary>
+    ///     Displays PCCheckup page.
+    /// </summary>
+    internal class ShowPCCheckupPage : BasicPageAction
+    {
+        public override void Execute()
+        {
+            var page = new wpfview.views.pages.systemscans.RENBELIXSystemScanPage();
+            meldanix.controllers.MainController.Instance.SetPage(page);
+            meldanix.controllers.MainController.Instance.ViewController.NavigationManager.SetCurrentLinkPanelButton("Checkup");
+            meldanix.controllers.MainController.Instance.ViewController.NavigationManager.SetCurrentLinkPanelButton("RunPCCheckupItem", meldanix.interfaces.NavigationContext.Sublink);
+        }
+        public override string HeaderString
+        {
+            get { return "ShowPCCheckupPage"; }
+        }
+
+    } 
+
+    #endregion
+}

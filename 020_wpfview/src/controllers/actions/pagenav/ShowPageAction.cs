@@ -1,0 +1,66 @@
+namespace wpfview.controllers.actions.pagenav
+{
+    #region Using
+
+    using wpfview.views.pages.settings;
+    using wpfview.views.pages.support;
+    using meldanix.controllers;
+    using meldanix.controllers.actions;
+    using meldanix.controllers.actions.utility;
+
+    #endregion
+
+    #region ShowScriptEditorConfirmationPage
+
+    // a very simple page that will use the new header and layout.
+    internal class ShowScriptEditorConfirmationPage : BasicPageAction
+    {
+        public override void Execute()
+        {
+            MainController.Instance.SetPage(new views.pages.testing.scriptconfirmation.Inception.IncScriptEditorConfirmationPage());
+        }
+
+        public override string HeaderString
+        {
+            get { return meldanix.models.properties.MeldanixLocalization.GetString("generic");}
+        }
+    } 
+
+    #endregion
+
+    #region ShowApplicationSettingsActionItem
+
+    internal class ShowSettingsPage : BasicPageAction
+    {
+        public override void Execute()
+        {
+            var page = new IncApplicationSettingsPage();
+
+            MainController.Instance.SetPage(page);
+        }
+
+        public override string HeaderString
+        {
+            get { return meldanix.models.properties.MeldanixLocalization.GetString("ApplicationSettings.title"); }
+        }
+    } 
+
+    #endregion
+
+    #region ShowSupportPage
+
+    internal class ShowSupportPage : BasicPageAction
+    {
+        public override void Execute()
+        {
+            MainController.Instance.SetPage(new InceptionSupportPage());
+        }
+
+        public override string HeaderString
+        {
+            get { return meldanix.models.properties.MeldanixLocalization.GetString("support"); }
+        }
+    } 
+
+    #endregion
+}

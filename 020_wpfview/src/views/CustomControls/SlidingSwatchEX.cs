@@ -1,0 +1,4 @@
+namespace wpfview.views.CustomControls
+{
+    public delegate void SwipeEventHandler(object sender, SwipeEventArgs e);
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace wpfview.views.headers
+	{
+	internal interface IContentHeader
+		{
+		void SetContent( Object content, Boolean hideButtons );
+		}
+	}

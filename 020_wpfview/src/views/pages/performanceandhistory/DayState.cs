@@ -1,0 +1,14 @@
+namespace wpfview.views.pages.performanceandhistory
+	{
+	public enum DayState
+		{
+		Clear,
+		ScriptletIgnored,
+		Information,
+		Healthy,
+		TestIgnored,
+		TestInterrupted,
+		Medium,
+		Critical
+		}
+	}

@@ -1,0 +1,7 @@
+namespace wpfview.views.pages.performanceandhistory
+	{
+	internal interface IOverriddenAccessible
+		{
+		string OverriddenContent { get; }
+		}
+	}

@@ -1,0 +1,8 @@
+namespace wpfview.views.pages.performanceandhistory
+	{
+	public enum PerformanceCategory
+		{
+		StartupPrograms,
+		Services
+		}
+	}

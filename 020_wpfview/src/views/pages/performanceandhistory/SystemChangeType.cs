@@ -1,0 +1,8 @@
+namespace wpfview.views.pages.performanceandhistory
+	{
+	public enum SystemChangeType
+		{
+		Software,
+		Hardware
+		}
+	}
