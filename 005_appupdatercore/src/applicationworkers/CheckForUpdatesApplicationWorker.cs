@@ -13,8 +13,6 @@ using appupdatercore.models;
 using appupdatercore.utility;
 using appupdatercore.v2;
 using appupdaterrules;
-using p5;
-using p5.parser;
 
 namespace appupdatercore.applicationworkers
 {

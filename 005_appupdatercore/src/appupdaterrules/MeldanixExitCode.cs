@@ -50,6 +50,7 @@ namespace appupdaterrules
 		MasterRecordDownloadException = -2,
 		NoInternet = -1,
 		UpdateNotFound = 0,
+		Success = UpdateNotFound,
 		UpdateFound = 1,
 	};
 }

@@ -10,7 +10,6 @@ using System.IO;
 using System.Reflection;
 using System.Security.Cryptography.X509Certificates;
 using appupdatercommon.utilities;
-using appupdatercommon.utilities.utility;
 using appupdatercore.models;
 using appupdatercore.applicationworkers;
 using appupdatercore.interfaces;

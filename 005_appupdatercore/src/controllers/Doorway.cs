@@ -1,13 +1,10 @@
 using System.Windows.Forms;
 using System.Web;
 
-using appupdatercommon.interfaces;
 using appupdatercommon.utilities;
-using appupdatercore.forms;
 using appupdatercore.interfaces;
 using appupdatercore.managers;
 using appupdatercore.models;
-using appupdatercore.skins;
 using appupdatercore.utility;
 
 

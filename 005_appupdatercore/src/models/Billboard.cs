@@ -1,6 +1,5 @@
 using System;
 using System.Xml;
-using appupdatercommon.extensions;
 using appupdatercore.controllers;
 using appupdatercore.utility;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml;
-using appupdatercommon.data;
 using appupdatercommon.utilities;
 using appupdatercore.controllers;
 using appupdatercore.Win32;
