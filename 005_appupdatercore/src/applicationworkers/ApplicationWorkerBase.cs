@@ -155,7 +155,7 @@ namespace appupdatercore.applicationworkers
 		}
 		void InternalCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
-			this._result = e.Result as ApplicationWorkerResult;
+			this._result = e.Cancelled || e.Error != null ? null : e.Result as ApplicationWorkerResult;
 			if (this._runWorkerCompleted != null)
 			{
 				this._runWorkerCompleted(this, e);

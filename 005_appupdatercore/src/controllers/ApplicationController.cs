@@ -625,7 +625,7 @@ namespace appupdatercore.controllers
 
         private void ApplicationWorkerFinishAsync(object sender, RunWorkerCompletedEventArgs e)
         {
-            _applicationWorkerResult = e.Result as ApplicationWorkerResult;
+            _applicationWorkerResult = e.Cancelled || e.Error != null ? null : e.Result as ApplicationWorkerResult;
 
             if( e.Cancelled ) 
             {
