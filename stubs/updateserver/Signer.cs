@@ -19,31 +19,45 @@ namespace updateserver
 
         public X509Certificate2 Certificate { get; private set; }
 
+        /// <summary>The certificate (PEM) and its private key (PEM), e.g. to sign installers with.</summary>
+        public string CertificateFile { get; private set; }
+        public string KeyFile { get; private set; }
+
         /// <summary>Makes the certificate and its key in <paramref name="folder"/> with openssl.</summary>
         public Signer(string folder)
         {
             Directory.CreateDirectory(folder);
-            string key = Path.Combine(folder, "signer.key"), cert = Path.Combine(folder, "signer.crt"), pfx = Path.Combine(folder, "signer.pfx");
+            string key = KeyFile = Path.Combine(folder, "signer.key"), cert = CertificateFile = Path.Combine(folder, "signer.crt"), pfx = Path.Combine(folder, "signer.pfx");
             OpenSsl("req -x509 -newkey rsa:2048 -nodes -days 2 -subj \"/CN=Update server stand-in\" -keyout \"" + key + "\" -out \"" + cert + "\"");
             OpenSsl("pkcs12 -export -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1 -passout pass: -inkey \"" + key + "\" -in \"" + cert + "\" -out \"" + pfx + "\"");
             Certificate = new X509Certificate2(pfx, "", X509KeyStorageFlags.Exportable);
             _certificateKey = (RSACryptoServiceProvider)Certificate.PrivateKey;
         }
 
-        private static void OpenSsl(string arguments)
+        private static string OpenSsl(string arguments)
         {
-            var info = new ProcessStartInfo("openssl", arguments) { UseShellExecute = false, RedirectStandardError = true };
+            var info = new ProcessStartInfo("openssl", arguments) { UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true };
             using (Process process = Process.Start(info))
             {
+                string output = process.StandardOutput.ReadToEnd();
                 string error = process.StandardError.ReadToEnd();
                 process.WaitForExit();
                 if (process.ExitCode != 0) throw new InvalidOperationException("openssl " + arguments + ": " + error);
+                return output;
             }
         }
 
-        /// <summary>Puts the certificate (without its key) in the machine's store the updater trusts, in place of earlier ones.</summary>
+        /// <summary>
+        /// Puts the certificate (without its key) in the machine's store the updater trusts, in place of earlier ones,
+        /// and makes it a trusted root for Mono's chain checks (its hashed trust folder), so that Verify() passes.
+        /// </summary>
         public void Trust()
         {
+            string hash = OpenSsl("x509 -noout -subject_hash -in \"" + CertificateFile + "\"").Trim();
+            string roots = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), ".mono", "new-certs", "Trust");
+            Directory.CreateDirectory(roots);
+            File.Copy(CertificateFile, Path.Combine(roots, hash + ".0"), true);
+
             var store = new X509Store(StoreName, StoreLocation.LocalMachine);
             store.Open(OpenFlags.ReadWrite);
             foreach (X509Certificate2 old in store.Certificates.Find(X509FindType.FindBySubjectDistinguishedName, Subject, false))
