@@ -8,6 +8,7 @@
  * MeldanixStringHelper.
  */
 namespace meldanix {
+    using CSharpcommonPINVOKE = CommonCSharpPINVOKE;
 
 using System;
 using System.Runtime.InteropServices;

@@ -1,9 +1,10 @@
 namespace meldanix {
+    using CSharpcommonPINVOKE = CommonCSharpPINVOKE;
 
 using System;
 using System.Runtime.InteropServices;
 
-public class DateTime : IDisposable {
+internal class DateTime : IDisposable {
   private HandleRef swigCPtr;
   protected bool swigCMemOwn;
 

@@ -6,6 +6,7 @@
  * the finalizer.
  */
 namespace meldanix {
+    using CSharpcommonPINVOKE = CommonCSharpPINVOKE;
 
 using System;
 using System.Runtime.InteropServices;

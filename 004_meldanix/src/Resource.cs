@@ -1,4 +1,5 @@
 namespace meldanix {
+    using CSharpcommonPINVOKE = CommonCSharpPINVOKE;
     using System;
     using System.Runtime.InteropServices;
     

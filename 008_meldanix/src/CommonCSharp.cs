@@ -6,7 +6,7 @@ using System;
 
 namespace meldanix {
     public class CommonCSharp {
-      public static SWIGTYPE_p_Boolean operatorEquals(DateTime x, DateTime y) {
+      internal static SWIGTYPE_p_Boolean operatorEquals(DateTime x, DateTime y) {
         SWIGTYPE_p_Boolean ret = new SWIGTYPE_p_Boolean(CommonCSharpPINVOKE.operatorEquals(DateTime.getCPtr(x), DateTime.getCPtr(y)), true);
         // Checked right after the native call, so a pending native error is thrown here and the
         // wrapped result is never returned.
