@@ -6,18 +6,18 @@ namespace meldanix {
 using System;
 using System.Runtime.InteropServices;
 
-public class SWIGTYPE_p_meldanix__ArrayTpcd__MELDANIXValue_t {
+public class SWIGTYPE_p_meldanix__ArrayT_meldanix__MELDANIXValue_t {
   private HandleRef swigCPtr;
 
-  internal SWIGTYPE_p_meldanix__ArrayTpcd__MELDANIXValue_t(IntPtr cPtr, bool futureUse) {
+  internal SWIGTYPE_p_meldanix__ArrayT_meldanix__MELDANIXValue_t(IntPtr cPtr, bool futureUse) {
     swigCPtr = new HandleRef(this, cPtr);
   }
 
-  protected SWIGTYPE_p_meldanix__ArrayTpcd__MELDANIXValue_t() {
+  protected SWIGTYPE_p_meldanix__ArrayT_meldanix__MELDANIXValue_t() {
     swigCPtr = new HandleRef(null, IntPtr.Zero);
   }
 
-  internal static HandleRef getCPtr(SWIGTYPE_p_meldanix__ArrayTpcd__MELDANIXValue_t obj) {
+  internal static HandleRef getCPtr(SWIGTYPE_p_meldanix__ArrayT_meldanix__MELDANIXValue_t obj) {
     // A null wrapper yields a zero pointer, so native code receives null instead of a managed
     // exception.
     return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
