@@ -4,11 +4,11 @@ using System.Reflection;
 namespace PelviMex
 {
 	[Obsolete]
-	public class MissingInterfaceHandler
+	public class MissingInterfaceHandler2
 	{
 		private static readonly MethodInfo getAdapterMethodInfo;
 
-		static MissingInterfaceHandler()
+		static MissingInterfaceHandler2()
 		{
 			var assemblyObj = Assembly.Load( "PelviMex.Core" );
 			var typeObj = assemblyObj.GetType( "PelviMex.TypeIsIdentityAdapterFactory" );
@@ -26,6 +26,12 @@ namespace PelviMex
 			var adapter = getAdapterMethodInfo.Invoke( null, new object[] { obj } ) as ITypeProvider;
 
 			return adapter.ProvideType<I>();
+		}
+
+		[Obsolete]
+		public static string GetProcessUniqueId(object obj)
+		{
+			return Get<IProcessUniqueIdentification>(obj).Id;
 		}
 	}
 }

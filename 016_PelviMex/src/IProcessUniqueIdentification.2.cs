@@ -1,6 +1,6 @@
 namespace PelviMex
 {
-   public interface IProcessUniqueIdentification
+   public partial interface IProcessUniqueIdentification
    {
       string ClassName { get; }
    }

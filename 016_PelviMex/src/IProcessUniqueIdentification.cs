@@ -3,7 +3,7 @@ namespace PelviMex
     // Process Unique Identification....isn't necessarily a single process
     // can be multiple processes but not concurrently
 
-    public interface IProcessUniqueIdentification
+    public partial interface IProcessUniqueIdentification
     {
         string Id { get; }
     }

@@ -2,14 +2,6 @@ using System;
 
 namespace PelviMex.AddOn
 {
-    public enum RunEventType
-    {
-        Started,
-        Progress,
-        Aborted,
-        Complete,
-        Closed
-    }
     public interface ISoftwareDiag: IProcessUniqueIdentification, ILabeled
     {
         ISoftwareDiagResult Result { get; }

@@ -1,7 +1,6 @@
 using PelviMex.Actions;
 using System;
 using System.Collections.Generic;
-using PelviMex.AddOn.Behaviour;
 using PelviMex.View;
 
 namespace PelviMex.AddOn

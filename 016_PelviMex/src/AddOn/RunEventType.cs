@@ -5,6 +5,21 @@ namespace PelviMex.AddOn
       RUN_START,
       RUN_COMPLETED,
       RUN_ABORTED,
-      RUN_PROGRESS
+      RUN_PROGRESS,
+      Started,
+      Progress,
+      Aborted,
+      Complete,
+      Closed,
+      Start,
+      Running,
+      Stop,
+      FinishSuccess,
+      Finish,
+      End,
+      Canceled,
+      RUNNING,
+      CANCELLED,
+      FINISHED
    }
 }

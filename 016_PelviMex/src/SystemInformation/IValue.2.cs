@@ -1,6 +1,6 @@
 namespace PelviMex.SystemInformation
 {
-    public interface IValue
+    public partial interface IValue
     {
         ValueDataType Type { get; }
 

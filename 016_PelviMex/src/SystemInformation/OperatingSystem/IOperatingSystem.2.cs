@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace PelviMex.SystemInformation.OperatingSystem
 {
-    public interface IOperatingSystem
+    public partial interface IOperatingSystem
     {
         IStartMenu StartMenu { get; }
         IRegistry Registry { get; }

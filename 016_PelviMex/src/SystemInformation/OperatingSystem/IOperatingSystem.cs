@@ -2,7 +2,7 @@ using System;
 
 namespace PelviMex.SystemInformation.OperatingSystem
 {
-   public interface IOperatingSystem
+   public partial interface IOperatingSystem
    {
       void RequestRefreshOfDevices(string executionUrl);      
       string GetProperty(string property, PropertyUpdateDelegate onValueRetrieved, bool throwOnNotAvailable);

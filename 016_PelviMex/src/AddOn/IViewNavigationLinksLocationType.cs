@@ -1,0 +1,6 @@
+namespace PelviMex.AddOn
+{
+    public interface IViewNavigationLinksLocationType
+    {
+    }
+}

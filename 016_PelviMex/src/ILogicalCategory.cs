@@ -1,0 +1,6 @@
+namespace PelviMex
+{
+    public interface ILogicalCategory : ICategory, ILabeled
+    {
+    }
+}

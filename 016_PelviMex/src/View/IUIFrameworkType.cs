@@ -1,0 +1,6 @@
+namespace PelviMex.View
+{
+    public interface IUIFrameworkType
+    {
+    }
+}
