@@ -1,0 +1,50 @@
+using System;
+using System.Globalization;
+
+namespace meldanix.models.properties
+{
+    /// <summary>
+    /// One setting of the program, read from the settings resource "cui" (resources/cui.properties).
+    /// </summary>
+    public class AppSetting
+    {
+        public static readonly AppSetting MAIN_PAGE_STYLE = new AppSetting("main.page.style", "PAGE_STYLE_MODERN");
+        public static readonly AppSetting LOG_DEBUG = new AppSetting("log.debug", "false");
+        public static readonly AppSetting LOG_FILENAME = new AppSetting("log.filename", "wpfview.log");
+
+        private readonly string _defaultValue;
+
+        public AppSetting(string key, string defaultValue)
+        {
+            Key = key;
+            _defaultValue = defaultValue;
+        }
+
+        public string Key { get; private set; }
+
+        public string StringValue
+        {
+            get { return ResourceFile.Get(MeldanixLocalization.DefaultResource, Key) ?? _defaultValue; }
+        }
+
+        public bool BoolValue
+        {
+            get { return string.Equals(StringValue, "true", StringComparison.OrdinalIgnoreCase); }
+        }
+
+        public int IntValue
+        {
+            get { return int.Parse(StringValue, CultureInfo.InvariantCulture); }
+        }
+
+        public double DoubleValue
+        {
+            get { return double.Parse(StringValue, CultureInfo.InvariantCulture); }
+        }
+
+        public T EnumValue<T>() where T : struct
+        {
+            return (T)Enum.Parse(typeof(T), StringValue, true);
+        }
+    }
+}
