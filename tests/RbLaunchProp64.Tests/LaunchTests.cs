@@ -14,8 +14,15 @@ public class LaunchTests
         };
         using (var p = Process.Start(info))
         {
-            p.StandardInput.Write(input);
-            p.StandardInput.Close();
+            try
+            {
+                p.StandardInput.Write(input);
+                p.StandardInput.Close();
+            }
+            catch (IOException)
+            {
+                // the program may end without reading its input
+            }
             var err = p.StandardError.ReadToEnd();
             p.WaitForExit();
             Assert.Equal(0, p.ExitCode);
