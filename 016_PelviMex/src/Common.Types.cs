@@ -9,6 +9,7 @@ namespace PelviMex
         UnfilteredScriptLogAppender,
         FactorySnapshotSysinfoAppender,
         CurrentScriptLogAppender,
-        SysinfoAppender
+        SysinfoAppender,
+        Unfiltered
     }
 }

@@ -46,7 +46,8 @@ namespace PelviMex
     {
         Automatic,
         Manual,
-        SemiAutomatic
+        SemiAutomatic,
+        Undefined
     }
 
     public class SoftwareTweakEventArgs : EventArgs

@@ -26,7 +26,9 @@ namespace PelviMex.Actions
         /// <summary>
         /// Replaces page content. Optionally replaces page history if <paramref name="useThunk"/> is true in constructor.
         /// </summary>
-        SpawnSubprocessAndPageChange = 4
+        SpawnSubprocessAndPageChange = 4,
+        Interaction,
+        Advancing
     }
     /// <summary>
     /// Construction delegate for ActionFactory.FactoryMethod

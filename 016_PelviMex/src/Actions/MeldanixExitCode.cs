@@ -41,6 +41,14 @@ namespace PelviMex.Actions
         Ok = 0,
         Terminated = 1,
         DownloadFailed = 2,
-        UserRestartRequested = 3
+        UserRestartRequested = 3,
+        Normal,
+        KoalaParentProcessExited,
+        RESTART_WITHOUT_RESET,
+        FSDiagNoSoftwareIssues,
+        SOME_OPTIONAL_TESTS_WERE_SKIPPED,
+        SUCCESS,
+        Success,
+        UserInitiatedExit
     }
 }

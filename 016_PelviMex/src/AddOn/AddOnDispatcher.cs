@@ -6,11 +6,24 @@ namespace PelviMex.AddOn
       Warning,
       Fail,
       Canceled,
-      None
+      None,
+      NotOk,
+      NotApplicable,
+      Failure,
+      OdeRunBelowVersion4,
+      OdeAborted,
+      Success,
+      Passed,
+      Failed,
+      Aborted,
+      Running,
+      SKIPPED,
+      NA
    }
    public enum SoftwareDiagnosticState : int
    {
       Run,
-      Fix
+      Fix,
+      NotStarted
    }
 }

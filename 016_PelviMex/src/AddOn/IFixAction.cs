@@ -7,13 +7,33 @@ namespace PelviMex.AddOn
         NOT_RUN,
         EXECUTING,
         NOT_FIXED,
-        FIXED
+        FIXED,
+        Executing,
+        Launched,
+        Launched_with_errors,
+        Not_run,
+        WAITING_TO_EXECUTE,
+        FINISHED,
+        NotNeeded,
+        Finished,
+        Failed,
+        NotFixed,
+        Error,
+        UserCanceled,
+        Pending,
+        Running,
+        Success,
+        Undefined
     }
 
     public enum FixActionType
     {
         Automatic,
-        Interactive
+        Interactive,
+        UIElement,
+        BSODFix,
+        Predefined,
+        NoAction
     }
 
     public interface IFixAction : IActionForUIElement, IProcessUniqueIdentification

@@ -10,7 +10,12 @@ namespace PelviMex.DataStore
       EveryThreeMonths,
       PersistentRetry,
       LastDayMonthly,
-      Never
+      Never,
+      WEEKLY,
+      MONTHLY,
+      QUARTERLY,
+      MONTHLY_LASTDAY,
+      ONCE_ON
    }
 
    public interface ICategoryInfo

@@ -9,6 +9,11 @@ namespace PelviMex.DataStore
         Disabled = 0x01,
         RunAfterIdle = 0x02,
         RunOnAC = 0x04,
+        Allows,
+        Report,
+        NONE,
+        DISABLE_TASK,
+        INHIBIT_WAKE_UP
     }
 
     public interface IMeldanixTask : IDisposable

@@ -9,7 +9,17 @@ namespace PelviMex.Internet
    {
       NotYetSet,
       None,
-      All
+      All,
+      Denied,
+      Custom,
+      Unrestricted,
+      InternetAccessForPelviMexAllowed,
+      InternetAccessForPelviMexNotAllowed,
+      INTERNET_DOWNLOADLEVEL_INTERNET,
+      INTERNET_DOWNLOADLEVEL_NONE,
+      ALLOWED_INSTALL_REPAIR,
+      Basic,
+      Disabled
    }
 
    public enum InternetAccessUploadLevel
@@ -18,7 +28,15 @@ namespace PelviMex.Internet
       None,
       NotPossiblyUserIdentifiable,
       MachineIdentifiable,
-      UserIdentifiable
+      UserIdentifiable,
+      Full,
+      InternetAccessForPelviMexAllowed,
+      InternetAccessForPelviMexNotAllowed,
+      INTERNET_UPLOADLEVEL_SENDREPORTPACKAGE,
+      INTERNET_UPLOADLEVEL_NONE,
+      ALLOWED_TEST_RESULTS,
+      Basic,
+      Disabled
    }
 
    public enum AccessChangeSource
@@ -35,7 +53,11 @@ namespace PelviMex.Internet
       TestFramework, // Test suites change download level.
       OnlineDiagnosticsEngine, // Automatically opts in digital services.
       OptInViaNotYetSetFix, // The user acknowledges the Internet not yet set error
-      Koala, // KOALA set it
+      Koala, // KOALA set it,
+      Local,
+      Temporary,
+      UNKNOWN,
+      User
 
    }
 

@@ -17,7 +17,9 @@ namespace PelviMex.SystemInformation
       ApplicationCrash,
       Message,
       Critical,
-      Unknown
+      Unknown,
+      Failure,
+      DisabledDevices
    }
 
    public interface IAlertLog: ILabeled

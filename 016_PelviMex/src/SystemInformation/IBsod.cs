@@ -8,6 +8,8 @@ namespace PelviMex.SystemInformation
         New,
         Open,
         Fixed,
+        Viewed,
+        Completed
     }
 
    public interface IBsod : ILabeled

@@ -19,7 +19,7 @@ namespace PelviMex.SystemInformation
 
       [Obsolete]
       string GetProperty(string property, PropertyUpdateDelegate onValueRetrieved, bool throwOnNotAvailable);
-      string GetCustomProperty(string property, ExecuteOperationDelegate onValueRetrieved, bool throwOnNotAvailable);
+      string GetCustomProperty(string property, ExecuteOperationDelegate onValueRetrieved = null, bool throwOnNotAvailable = false);
 
       [Obsolete]
       void RegisterForUpdatesToProperties(ICollection<string> properties, PropertyUpdateDelegate onUpdate);

@@ -38,7 +38,15 @@ namespace PelviMex.SystemInformation
         DevPropPageLauncher,
         [Obsolete]
         Rma,
-        Undefined
+        Undefined,
+        InformationTitle,
+        APPLAUNCHERWITHREFRESH,
+        APPLAUNCHER,
+        WINHELP,
+        HTML,
+        PCDHELP,
+        TEXT,
+        URL
     }
 
     public interface ITip

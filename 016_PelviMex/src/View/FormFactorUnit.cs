@@ -2,7 +2,10 @@ namespace PelviMex.View
 {
     public enum FormFactorUnit
     {
-        Small, Normal
+        Small, Normal,
+        S,
+        Single,
+        Double
     }
 
     public enum HorizontalPlacement

@@ -3,7 +3,7 @@ using System;
 
 namespace PelviMex.View
 {
-    public interface INavigationImage : IImage
+    public interface INavigationImage : IImage, IContextUniqueIdentification
     {
         IAction Action { get; }
         string ToolTip { get; }

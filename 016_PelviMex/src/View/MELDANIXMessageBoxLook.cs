@@ -6,6 +6,9 @@ namespace PelviMex.View
         INFO,
         WARNING,
         ERROR,
-        QUESTION
+        QUESTION,
+        Info,
+        Neutral,
+        ICON_XMARK
     }
 }

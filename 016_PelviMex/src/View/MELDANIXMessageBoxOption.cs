@@ -25,6 +25,22 @@ namespace PelviMex.View
         /// <summary>
         /// Yes, No, Retry, Cancel
         /// </summary>
-        YES_NO_RETRY_CANCEL
+        YES_NO_RETRY_CANCEL,
+        OkCancel,
+        MELDANIXMessageBoxButtons_OK,
+        MELDANIXMessageBoxButtons_OKCancel,
+        MELDANIXMessageBoxButtons_RetryCancel,
+        MELDANIXMessageBoxButtons_YesNo,
+        MELDANIXMessageBoxButtons_YesNoCancel,
+        MELDANIXMessageBoxButtons_CancelTryContinue,
+        Ok,
+        OKPCDMessageBox,
+        OKCancelMELDANIXMessageBox,
+        RetryCancelMELDANIXMessageBox,
+        YesNoMELDANIXMessageBox,
+        YesNoCancelMELDANIXMessageBox,
+        YesNoRetryCancelMELDANIXMessageBox,
+        YesNoCancel,
+        MB_OK
     }
 }

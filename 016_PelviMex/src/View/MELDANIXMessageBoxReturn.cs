@@ -10,6 +10,16 @@ namespace PelviMex.View
         OK,
         RETRY,
         YES,
-        TIMEOUT
+        TIMEOUT,
+        Cancel,
+        CloseMELDANIXMessageBoxReturn,
+        OKPCDMessageBoxReturn,
+        CancelMELDANIXMessageBoxReturn,
+        RetryMELDANIXMessageBoxReturn,
+        YesMELDANIXMessageBoxReturn,
+        NoMELDANIXMessageBoxReturn,
+        No,
+        Close,
+        Yes
     }
 }

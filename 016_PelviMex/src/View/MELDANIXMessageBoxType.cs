@@ -3,6 +3,11 @@ namespace PelviMex.View
     public enum MELDANIXMessageBoxType
     {
         CONFIRM,
-        INPUT
+        INPUT,
+        Confirmation,
+        Information,
+        Desktop,
+        MODAL,
+        Modal
     }
 }

@@ -4,6 +4,15 @@ namespace PelviMex.View
     {
         Good,
         Warning,
-        Error
+        Error,
+        High,
+        Medium,
+        None,
+        Critical,
+        Moderate,
+        Normal,
+        OK,
+        INFO,
+        ERROR
     }
 }

@@ -80,6 +80,11 @@ namespace PelviMex.Utilities
 
         #region IProcessUniqueIdentification implementation
 
+        string IProcessUniqueIdentification.ClassName
+        {
+            get { return GetType().FullName; }
+        }
+
         string IProcessUniqueIdentification.Id
         {
             get { return typeof(T).FullName; }

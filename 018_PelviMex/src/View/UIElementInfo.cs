@@ -96,6 +96,11 @@ namespace PelviMex.View
         public ITypeProvider AddOn { get; private set; }
         public IUIElementInfo Parent { get; private set; }
         public string Name { get; private set; }
+        public string ClassName
+        {
+            get { return GetType().FullName; }
+        }
+
         public string Id
         {
             get

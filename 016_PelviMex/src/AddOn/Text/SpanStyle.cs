@@ -9,7 +9,12 @@ namespace PelviMex.AddOn.Text
       Bold,
       Italic,
       Underlined,
-      Link
+      Link,
+      None = Regular,
+      Underline = Underlined,
+      Hyperlink = Link,
+      Italics = Italic,
+      Action = Link
    }
 
    public enum FontSize
@@ -18,6 +23,10 @@ namespace PelviMex.AddOn.Text
       Small,
       Smaller,
       Large,
-      Larger
+      Larger,
+      Medium,
+      ExtraLarge,
+      ExtraSmall,
+      Tiny
    }
 }

@@ -84,6 +84,11 @@ namespace PelviMex.Utilities.AddOn
             get;
             protected set;
         }
+        public string ClassName
+        {
+            get { return GetType().FullName; }
+        }
+
         /// <summary>
         /// Unique identifier of the class. Must be valid for all class instances.
         /// </summary>

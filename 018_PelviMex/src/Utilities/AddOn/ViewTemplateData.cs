@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using PelviMex.AddOn;
 using PelviMex.AddOn.Text;
-using PelviMex.Core;
 using PelviMex.View;
 using IBlock = PelviMex.AddOn.Text.IBlock;
 using IList = PelviMex.AddOn.Text.IList;

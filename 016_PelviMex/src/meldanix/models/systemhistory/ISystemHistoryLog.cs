@@ -48,6 +48,10 @@ namespace meldanix.models.systemhistory
         Unknown, 
         Added,
         Removed,
-        Changed
+        Changed,
+        ADDED,
+        REMOVED,
+        CHANGED,
+        Updated
     }
 }

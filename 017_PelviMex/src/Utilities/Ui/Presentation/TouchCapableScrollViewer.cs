@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Interop;
 using System.Windows.Threading;
-using Core.Utilities;
 
 namespace PelviMex.Utilities.Ui.Presentation
 {

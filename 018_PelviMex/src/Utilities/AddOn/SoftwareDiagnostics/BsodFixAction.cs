@@ -8,7 +8,6 @@ using PelviMex.AddOn;
 using PelviMex.SystemInformation;
 using PelviMex.Utilities.Numeric;
 using PelviMex.Utilities.Ui;
-using PelviMex.Utilities.SystemInformation.Bsod;
 using PelviMex.View;
 using System.Reflection;
 

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using PelviMex.DataStore;
-using PelviMex.Utilities.Error.Platform;
-using PelviMex.Utilities.SoftwareTweak;
 using PelviMex.AddOn;
 using PelviMex.Actions;
 using PelviMex.SystemInformation;
@@ -104,6 +102,11 @@ namespace PelviMex.Utilities.AddOn.SoftwareDiagnostics
 		public virtual bool CanExecute()
 		{
 			return true;
+		}
+
+		public string ClassName
+		{
+		    get { return GetType().FullName; }
 		}
 
 		public virtual string Id

@@ -1,5 +1,4 @@
 using System;
-using PelviMex.Utilities.SystemInformation.Bsod;
 using System.Collections.Generic;
 using System.Linq;
 using PelviMex.Utilities.Linq;

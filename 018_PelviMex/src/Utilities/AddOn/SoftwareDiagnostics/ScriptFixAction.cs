@@ -1,8 +1,8 @@
 using System;
 using System.Threading;
 using PelviMex.Actions;
+using PelviMex.AddOn;
 using PelviMex.SystemInformation;
-using PelviMex.Utilities.SystemInformation.Bsod;
 
 namespace PelviMex.Utilities.AddOn.SoftwareDiagnostics
 {

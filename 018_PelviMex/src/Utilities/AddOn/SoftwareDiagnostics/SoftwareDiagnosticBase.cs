@@ -15,7 +15,7 @@ using System.Xml.Linq;
 using PelviMex.AddOn;
 using PelviMex.Utilities.Ui;
 using PelviMex.Utilities.Numeric;
-using ILog = PelviMex.AddOn.ILog;
+using ILog = PelviMex.ILog;
 
 namespace PelviMex.Utilities.AddOn.SoftwareDiagnostics
 {
@@ -61,6 +61,11 @@ namespace PelviMex.Utilities.AddOn.SoftwareDiagnostics
 
 
         #region IProcessUniqueIdentification Members
+
+        public string ClassName
+        {
+            get { return GetType().FullName; }
+        }
 
         /// <summary>
         /// The runtime type's full name, e.g. "Namespace.MyDiag", which

@@ -18,7 +18,6 @@ namespace PelviMex.Utilities.AddOn.SoftwareDiagnostics
 
     using PelviMex.AddOn;
     using PelviMex.DataStore;
-    using PelviMex.Utilities.Filesystem.Xml;
     using PelviMex.Utilities.Numeric;
     using PelviMex.Utilities.Tracking;
 

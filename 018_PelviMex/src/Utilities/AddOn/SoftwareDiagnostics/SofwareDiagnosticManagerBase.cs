@@ -4,13 +4,10 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Xml.Linq;
 using PelviMex.DataStore;
-using PelviMex.Utilities.Error.Platform;
 using PelviMex.AddOn;
 using PelviMex.Loader;
 using PelviMex.Utilities.Numeric;
-using PelviMex.Utilities.Threading;
 using System.Management;
-using PelviMex.Utilities.Actions;
 namespace PelviMex.Utilities.AddOn.SoftwareDiagnostics
 {
 	public abstract class SofwareDiagnosticManagerBase : ISoftwareDiagnosticManager, ISingleton, IDisposable, ITypeIsIdentity, IProcessUniqueIdentification
@@ -302,6 +299,11 @@ namespace PelviMex.Utilities.AddOn.SoftwareDiagnostics
 
 
 		#region IProcessUniqueIdentification Members
+
+		public string ClassName
+		{
+		    get { return GetType().FullName; }
+		}
 
 		public string Id
 		{

@@ -78,6 +78,11 @@ namespace PelviMex.Utilities.AddOn.Text
             set;
         }
 
+        public string ClassName
+        {
+            get { return GetType().FullName; }
+        }
+
         public string Id
         {
             get;

@@ -9,6 +9,7 @@ namespace PelviMex.Utilities.SystemInformation.OperatingSystem
   using System.Text.RegularExpressions;
   using PelviMex.Actions;
   using PelviMex.AddOn;
+  using PelviMex.AddOn.Text;
   using PelviMex.SystemInformation;
   using PelviMex.Utilities.AddOn;
   using PelviMex.Utilities.AddOn.Navigation;

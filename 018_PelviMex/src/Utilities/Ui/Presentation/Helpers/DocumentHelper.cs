@@ -1,10 +1,9 @@
 using System.Collections.Generic;
+using System.Windows.Controls.Primitives;
 using System.Linq;
 using PelviMex.AddOn;
 using PelviMex.AddOn.Text;
 using PelviMex.GAPI;
-using PelviMex.Utilities.Ui.DeviceIntegration;
-using PelviMex.Utilities.Ui.Presentation.Pages.AddOn;
 using PelviMex.View;
 using PelviMex.Utilities.AddOn;
 using System;

@@ -8,7 +8,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using PelviMex.Actions;
-using PelviMex.Core.Interfaces.UiActions;
 using PelviMex.DataStore;
 using PelviMex.View;
 using Brushes = System.Windows.Media.Brushes;

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using PelviMex.Core.Interfaces.UiActions;
 namespace PelviMex.Utilities.Ui.Presentation.Helpers
 {
 	public static class ImageObserverHelper

@@ -10,14 +10,13 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
-using Framework = PelviMex.Framework;
+using Framework = PelviMex.Utilities.Ui.Presentation.Framework;
 using WinMedia = System.Windows.Media;
 using WinFormsControls = System.Windows.Forms;
 using PelviMex.AddOn;
 using PelviMex.AddOn.Text;
 using PelviMex.View;
 using UserControl = System.Windows.Controls.UserControl;
-using WrappingPanel = PelviMex.View.WrappingPanel;
 #endregion
 
 namespace PelviMex.Utilities.Ui.Presentation.Helpers
@@ -525,7 +524,7 @@ namespace PelviMex.Utilities.Ui.Presentation.Helpers
             var c = separator.Color;
             return new Border
             {
-                BorderBrush = new SolidColorBrush(WinMedia.Color.FromRgb(c.Red, c.Green, c.Blue)),
+                BorderBrush = new SolidColorBrush(WinMedia.Color.FromRgb((byte)c.Red, (byte)c.Green, (byte)c.Blue)),
                 BorderThickness = new Thickness(0, 0, 0, 1),
                 SnapsToDevicePixels = true
             };

@@ -1,0 +1,8 @@
+namespace PelviMex.Utilities.Ui
+{
+    public enum ScreenOrientation
+    {
+        Portrait,
+        Landscape
+    }
+}
