@@ -8,12 +8,26 @@ namespace meldanix.models.properties
     /// A "key=value" file under resources/ beside the program ('#' starts a comment line), read once and cached.
     /// Settings are in "&lt;name&gt;.properties", strings in "&lt;name&gt;_strings[_&lt;language&gt;].properties".
     /// </summary>
-    internal static class ResourceFile
+    public static class ResourceFile
     {
         private static readonly Dictionary<string, Dictionary<string, string>> Cache =
             new Dictionary<string, Dictionary<string, string>>(StringComparer.OrdinalIgnoreCase);
 
-        public static string Directory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "resources");
+        private static string _directory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "resources");
+
+        /// <summary>The folder of the resource files; setting it drops what was read.</summary>
+        public static string Directory
+        {
+            get { return _directory; }
+            set
+            {
+                lock (Cache)
+                {
+                    _directory = value;
+                    Cache.Clear();
+                }
+            }
+        }
 
         /// <summary>The value of the key in the file, or null where the file or the key is absent.</summary>
         public static string Get(string fileName, string key)
@@ -30,7 +44,7 @@ namespace meldanix.models.properties
                 if (!Cache.TryGetValue(fileName, out values))
                 {
                     values = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-                    string path = Path.Combine(Directory, fileName + ".properties");
+                    string path = Path.Combine(_directory, fileName + ".properties");
                     if (File.Exists(path))
                     {
                         foreach (string line in File.ReadAllLines(path))

@@ -15,5 +15,6 @@ namespace wpfview.views.windows.main
         double Left { get; set; }
         WindowState WindowState { get; set; }
         event RoutedEventHandler Loaded;
+        FrameworkElement Layout { set; }
     }
 }
