@@ -227,7 +227,7 @@ public class DeviceObserver : IDisposable {
   private void SwigDirectorhandleDevicePropertyChanged(IntPtr device, IntPtr propertyKey) {
     // The native key pointer is wrapped by the string helper with true and copied into a managed
     // string before the handler sees it.
-    handleDevicePropertyChanged(new Device(device, false), zalnono.meldanix.MeldanixStringHelper.newMeldanixStringHelper(propertyKey, true).ToString());
+    handleDevicePropertyChanged(new Device(device, false), meldanix.MeldanixStringHelper.newMeldanixStringHelper(propertyKey, true).ToString());
   }
 
   /// <summary>

@@ -69,25 +69,25 @@ public class DeviceProperty : IDisposable {
   public string key() {
     // The native string is wrapped by the helper with true, as with the owned object wrappers
     // below, and then copied into a managed string.
-    string ret = zalnono.meldanix.MeldanixStringHelper.newMeldanixStringHelper(asapicsharpPINVOKE.DeviceProperty_key(swigCPtr), true).ToString();
+    string ret = meldanix.MeldanixStringHelper.newMeldanixStringHelper(asapicsharpPINVOKE.DeviceProperty_key(swigCPtr), true).ToString();
     if (asapicsharpPINVOKE.SWIGPendingException.Pending) throw asapicsharpPINVOKE.SWIGPendingException.Retrieve();
     return ret;
   }
 
   public string englishName() {
-    string ret = zalnono.meldanix.MeldanixStringHelper.newMeldanixStringHelper(asapicsharpPINVOKE.DeviceProperty_englishName(swigCPtr), true).ToString();
+    string ret = meldanix.MeldanixStringHelper.newMeldanixStringHelper(asapicsharpPINVOKE.DeviceProperty_englishName(swigCPtr), true).ToString();
     if (asapicsharpPINVOKE.SWIGPendingException.Pending) throw asapicsharpPINVOKE.SWIGPendingException.Retrieve();
     return ret;
   }
 
   public string localizedName() {
-    string ret = zalnono.meldanix.MeldanixStringHelper.newMeldanixStringHelper(asapicsharpPINVOKE.DeviceProperty_localizedName(swigCPtr), true).ToString();
+    string ret = meldanix.MeldanixStringHelper.newMeldanixStringHelper(asapicsharpPINVOKE.DeviceProperty_localizedName(swigCPtr), true).ToString();
     if (asapicsharpPINVOKE.SWIGPendingException.Pending) throw asapicsharpPINVOKE.SWIGPendingException.Retrieve();
     return ret;
   }
 
   public string localizedDescription() {
-    string ret = zalnono.meldanix.MeldanixStringHelper.newMeldanixStringHelper(asapicsharpPINVOKE.DeviceProperty_localizedDescription(swigCPtr), true).ToString();
+    string ret = meldanix.MeldanixStringHelper.newMeldanixStringHelper(asapicsharpPINVOKE.DeviceProperty_localizedDescription(swigCPtr), true).ToString();
     if (asapicsharpPINVOKE.SWIGPendingException.Pending) throw asapicsharpPINVOKE.SWIGPendingException.Retrieve();
     return ret;
   }

@@ -1,0 +1,22 @@
+namespace zalnono {
+
+using System;
+using System.Runtime.InteropServices;
+
+public class SWIGTYPE_p_meldanix__OperatingSystemSet {
+  private HandleRef swigCPtr;
+
+  internal SWIGTYPE_p_meldanix__OperatingSystemSet(IntPtr cPtr, bool futureUse) {
+    swigCPtr = new HandleRef(this, cPtr);
+  }
+
+  protected SWIGTYPE_p_meldanix__OperatingSystemSet() {
+    swigCPtr = new HandleRef(null, IntPtr.Zero);
+  }
+
+  internal static HandleRef getCPtr(SWIGTYPE_p_meldanix__OperatingSystemSet obj) {
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
+  }
+}
+
+}

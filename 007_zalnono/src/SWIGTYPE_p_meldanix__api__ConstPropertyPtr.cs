@@ -1,0 +1,22 @@
+namespace zalnono {
+
+using System;
+using System.Runtime.InteropServices;
+
+public class SWIGTYPE_p_meldanix__api__ConstPropertyPtr {
+  private HandleRef swigCPtr;
+
+  internal SWIGTYPE_p_meldanix__api__ConstPropertyPtr(IntPtr cPtr, bool futureUse) {
+    swigCPtr = new HandleRef(this, cPtr);
+  }
+
+  protected SWIGTYPE_p_meldanix__api__ConstPropertyPtr() {
+    swigCPtr = new HandleRef(null, IntPtr.Zero);
+  }
+
+  internal static HandleRef getCPtr(SWIGTYPE_p_meldanix__api__ConstPropertyPtr obj) {
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
+  }
+}
+
+}
