@@ -81,6 +81,15 @@ public class UpdaterFixture : IDisposable
     public void Dispose()
     {
         Server.Dispose();
+        Environment.CurrentDirectory = Path.GetTempPath();
+        try
+        {
+            Directory.Delete(Work, true);
+        }
+        catch (Exception)
+        {
+            // a rule DLL may still be loaded
+        }
     }
 
     private static XElement Build(string id, string patch, params XElement[] more)
