@@ -51,6 +51,7 @@ namespace PelviMex.CustomControls
         protected override void OnSelectionChanged(SelectionChangedEventArgs e)
         {
             SetSelectedItemOffset(SelectedItem as ComboBoxItem);
+            base.OnSelectionChanged(e);
         }
 
         /// <summary>

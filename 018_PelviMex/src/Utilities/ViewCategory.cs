@@ -14,6 +14,26 @@ namespace PelviMex.Utilities
         private readonly List<ILogicalCategory> incompleteLogicalCategories;
 
         /// <summary>
+        /// Reads the logical categories of <typeparamref name="T"/> (ids, types or instances) and registers the
+        /// category with the view categories; beginning to load it begins to load its logical categories.
+        /// </summary>
+        public ViewCategory()
+        {
+            logicalCategories = new T();
+            logicalCategoriesIds = new List<IProcessUniqueIdentification>();
+            incompleteLogicalCategories = new List<ILogicalCategory>();
+            foreach (object idTypeOrInstance in logicalCategories.LogicalCategoryIdsTypesOrInstances)
+            {
+                logicalCategoriesIds.Add(idTypeOrInstance as IProcessUniqueIdentification ?? new StringToIProcessUniqueIdentification(
+                    idTypeOrInstance is System.Type ? ((System.Type)idTypeOrInstance).FullName : idTypeOrInstance.ToString()));
+            }
+
+            KeyValuePair<ICategoryGoal, CategoryGoalOnComplete> loadingPair = Loading.CreateInstanceForCategory(this);
+            Initialize(new KeyValuePair<ICategoryGoal, CategoryGoalOnComplete>(loadingPair.Key, () => BeginLoading(loadingPair.Value)),
+                Loaded.CreateInstanceForCategory(this), Core.Instance.ViewCategories.Add);
+        }
+
+        /// <summary>
         /// Because logical categories are loaded only on demand, and because view categories initiate on demand
         /// loading, we need this method to be called whenever a reference to an instance of this class is loaded.
         /// Loading a view category should essentially load each of its logical categories on demand.

@@ -388,6 +388,8 @@ namespace PelviMex.Utilities.SystemInformation
             {
                 WarrantyExpirationDate = FirstUseDate.AddYears(lengthOfWarrantyYears);
             }
+
+            WarrantyStatus = WarrantyExpirationDate > DateTime.Now ? WarrantyState.UnderWarranty : WarrantyState.OutOfWarranty;
         }
 
         private static string CreateConditionString(BatteryCondition condition, BatteryHealthStatus health)

@@ -38,9 +38,10 @@ namespace PelviMex.Utilities.Ui.Presentation
                 for (int i = 1; i <= count; i++)
                 {
                     string imageName = string.Format("spinner\\{0}{1}", "working_", i);
+                    int index = i - 1;
                     ((IUIFrameworkPresentation)Core.Instance.UIFramework).ImageManager.GetImage(imageName, delegate(ImageSource source)
                     {
-                        _images[i - 1] = source;
+                        _images[index] = source;
                     });
                 }
 

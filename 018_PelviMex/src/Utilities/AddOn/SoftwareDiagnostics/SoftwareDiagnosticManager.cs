@@ -38,6 +38,7 @@ namespace PelviMex.Utilities.AddOn.SoftwareDiagnostics
             if (!Core.Instance.Application.IsAuthenticated)
             {
                 onLoaded(null);
+                return;
             }
 
             // Passes this Id to the loader together with a callback that hands the add-on's
