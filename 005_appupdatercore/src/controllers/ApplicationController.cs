@@ -10,7 +10,6 @@ using System.IO;
 using System.Reflection;
 using System.Security.Cryptography.X509Certificates;
 using appupdatercommon.utilities;
-using appupdatercommon.utilities.utility;
 using appupdatercore.models;
 using appupdatercore.applicationworkers;
 using appupdatercore.interfaces;
@@ -626,7 +625,7 @@ namespace appupdatercore.controllers
 
         private void ApplicationWorkerFinishAsync(object sender, RunWorkerCompletedEventArgs e)
         {
-            _applicationWorkerResult = e.Result as ApplicationWorkerResult;
+            _applicationWorkerResult = e.Cancelled || e.Error != null ? null : e.Result as ApplicationWorkerResult;
 
             if( e.Cancelled ) 
             {
