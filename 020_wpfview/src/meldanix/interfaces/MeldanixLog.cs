@@ -5,9 +5,9 @@ using System.Threading;
 namespace meldanix.interfaces
 {
     /// <summary>
-    /// The program's logger: each line "time LEVEL [thread] logger - message" goes to one log file.
+    /// The program's logger (also the framework's ILog): each line "time LEVEL [thread] logger - message" goes to one log file.
     /// </summary>
-    public class MeldanixLog
+    public class MeldanixLog : PelviMex.ILog
     {
         private static readonly object FileLock = new object();
         private static string _logFile = Path.Combine(Path.GetTempPath(), "MelvaTo", "wpfview.log");
@@ -56,6 +56,11 @@ namespace meldanix.interfaces
         public void Error(object message, Exception exception) { Write("ERROR", message, exception); }
         public void Fatal(object message) { Write("FATAL", message, null); }
         public void Fatal(object message, Exception exception) { Write("FATAL", message, exception); }
+
+        void PelviMex.ILog.Debug(string msg) { Debug(msg); }
+        void PelviMex.ILog.Info(string msg) { Info(msg); }
+        void PelviMex.ILog.Error(string msg) { Error(msg); }
+        void PelviMex.ILog.Warn(string msg) { Warn(msg); }
 
         private void Write(string level, object message, Exception exception)
         {

@@ -1,0 +1,128 @@
+using System;
+using System.Windows;
+using System.Windows.Threading;
+using meldanix.controllers;
+using meldanix.controllers.actions;
+using meldanix.interfaces;
+using meldanix.models.properties;
+using PelviMex;
+using PelviMex.Actions;
+using PelviMex.View;
+using wpfview.views.layouts;
+using wpfview.views.windows.main;
+
+namespace wpfview
+{
+    /// <summary>
+    /// The WPF user interface: the application, the action factory, the page and navigation managers, and the main
+    /// window of the page style that the MAIN_PAGE_STYLE setting chooses.
+    /// </summary>
+    public class WPFViewController : IViewController
+    {
+        private static readonly MeldanixLog LOG = MeldanixLog.GetLogger(typeof(WPFViewController));
+
+        private Application _application;
+        private IMainWindow _mainWindow;
+        private ILayout _layout;
+
+        public IActionFactory ActionFactory { get; private set; }
+        public INavigationManager NavigationManager { get; private set; }
+        public IPageManager PageManager { get; private set; }
+
+        public WPFViewController()
+        {
+            _application = new Application { ShutdownMode = ShutdownMode.OnMainWindowClose };
+            CoreImplementation core = (CoreImplementation)MainController.Instance.Core;
+            core.UISynchronization = new UISynchronization(new DispatcherSynchronizationContext(_application.Dispatcher));
+            ActionFactory = new ActionFactory();
+            core.ActionFactory = ActionFactory;
+            PageManager = new WPFPageManager();
+        }
+
+        public void Start()
+        {
+            PageStyle style = AppSetting.MAIN_PAGE_STYLE.EnumValue<PageStyle>();
+            LOG.Debug("Main page style: " + style);
+            Window window;
+            switch (style)
+            {
+                default:
+                    window = new MainWindow();
+                    _layout = new GenericLayout();
+                    break;
+            }
+            _mainWindow = (IMainWindow)window;
+            _mainWindow.Layout = (FrameworkElement)_layout;
+            NavigationManager = new WPFNavigationManager(_layout);
+
+            window.Visibility = Visibility.Visible;
+            _application.Run(window);
+        }
+
+        public bool InvokeRequired
+        {
+            get { return Dispatcher.CheckAccess() == false; }
+        }
+
+        public void QueueAsynchronousProcess(ExecuteOperationDelegate process)
+        {
+            Dispatcher.BeginInvoke(process);
+        }
+
+        public void SetPage(object page)
+        {
+            _layout.PagePanelControl = (FrameworkElement)page;
+        }
+
+        public void HideMainWindow()
+        {
+            ((Window)_mainWindow).Hide();
+        }
+
+        public MELDANIXMessageBoxReturn ShowMessageBox(string message)
+        {
+            return ShowMessageBox(message, MeldanixLocalization.GetString("title"));
+        }
+
+        public MELDANIXMessageBoxReturn ShowMessageBox(string message, string title)
+        {
+            return ShowMessageBox(message, title, MELDANIXMessageBoxOption.OK);
+        }
+
+        public MELDANIXMessageBoxReturn ShowMessageBox(string message, string title, MELDANIXMessageBoxOption option)
+        {
+            return ShowMessageBox(message, title, option, MELDANIXMessageBoxLook.PLAIN, MELDANIXMessageBoxType.CONFIRM);
+        }
+
+        public MELDANIXMessageBoxReturn ShowMessageBox(string message, string title, MELDANIXMessageBoxOption option,
+            MELDANIXMessageBoxLook look, MELDANIXMessageBoxType type)
+        {
+            MessageBoxButton buttons = option == MELDANIXMessageBoxOption.OK_CANCEL ? MessageBoxButton.OKCancel
+                : option == MELDANIXMessageBoxOption.YES_NO ? MessageBoxButton.YesNo
+                : option == MELDANIXMessageBoxOption.YES_NO_CANCEL ? MessageBoxButton.YesNoCancel
+                : MessageBoxButton.OK;
+            MessageBoxImage image = look == MELDANIXMessageBoxLook.ERROR ? MessageBoxImage.Error
+                : look == MELDANIXMessageBoxLook.WARNING ? MessageBoxImage.Warning
+                : look == MELDANIXMessageBoxLook.QUESTION ? MessageBoxImage.Question
+                : look == MELDANIXMessageBoxLook.INFO ? MessageBoxImage.Information
+                : MessageBoxImage.None;
+            Window owner = _mainWindow as Window;
+            MessageBoxResult result = owner != null && owner.IsVisible
+                ? MessageBox.Show(owner, message, title, buttons, image)
+                : MessageBox.Show(message, title, buttons, image);
+            switch (result)
+            {
+                case MessageBoxResult.OK: return MELDANIXMessageBoxReturn.OK;
+                case MessageBoxResult.Cancel: return MELDANIXMessageBoxReturn.CANCEL;
+                case MessageBoxResult.Yes: return MELDANIXMessageBoxReturn.YES;
+                case MessageBoxResult.No: return MELDANIXMessageBoxReturn.NO;
+                default: return MELDANIXMessageBoxReturn.CLOSE;
+            }
+        }
+
+        private Dispatcher Dispatcher
+        {
+            get { return _application != null ? _application.Dispatcher : Dispatcher.CurrentDispatcher; }
+        }
+    }
+}

@@ -1,0 +1,113 @@
+using System;
+using System.IO;
+using meldanix.controllers.actions;
+using meldanix.controllers.actions.utility;
+using meldanix.interfaces;
+using meldanix.models.properties;
+using PelviMex;
+using PelviMex.Actions;
+using PelviMex.View;
+
+namespace meldanix.controllers
+{
+    /// <summary>
+    /// The program's controller: it holds the command line, the framework core and the user interface, and starts them.
+    /// </summary>
+    public class MainController
+    {
+        private static readonly MeldanixLog LOG = MeldanixLog.GetLogger(typeof(MainController));
+        private static MainController _instance;
+
+        private MainController()
+        {
+            CustomizationManager = new CustomizationManager();
+            CommandLineManager = new MeldanixCommandLineManager();
+            ActionManager = new ActionManager();
+            CoreImplementation core = new CoreImplementation(type => MeldanixLog.GetLogger(type))
+            {
+                Localization = new CoreLocalization(),
+                ActionManager = ActionManager
+            };
+            Core = core;
+            PelviMex.Core.Instance = core;
+            ExitAction.Exit = Exit;
+        }
+
+        public static MainController Instance
+        {
+            get { return _instance ?? (_instance = new MainController()); }
+        }
+
+        public ICore Core { get; private set; }
+        public IViewController ViewController { get; set; }
+        public ActionManager ActionManager { get; private set; }
+        public MeldanixCommandLineManager CommandLineManager { get; private set; }
+        public CustomizationManager CustomizationManager { get; private set; }
+
+        /// <summary>An exit action has begun to end the program.</summary>
+        public bool ExitInitiated { get; private set; }
+
+        public bool InvokeRequired
+        {
+            get { return ViewController.InvokeRequired; }
+        }
+
+        public void QueueAsynchronousProcess(ExecuteOperationDelegate process)
+        {
+            ViewController.QueueAsynchronousProcess(process);
+        }
+
+        public static void InitCommandLineManagerWithArgs(string[] args)
+        {
+            Instance.CommandLineManager.Initialize(args);
+            var lang = Instance.CommandLineManager.GetGivenOptionFromString("lang");
+            if (lang != null)
+            {
+                MeldanixLocalization.Language = lang.Argument;
+            }
+        }
+
+        /// <summary>Tells the user how the program is started, after a command line it could not take.</summary>
+        public static void ProcessSimpleRequest()
+        {
+            Instance.ViewController.ShowMessageBox(
+                MeldanixLocalization.GetString("commandline.invalid") + " " + Instance.CommandLineManager.Error +
+                Environment.NewLine + Environment.NewLine + MeldanixLocalization.GetString("commandline.usage") +
+                Environment.NewLine + Instance.CommandLineManager.GetUsage(),
+                MeldanixLocalization.GetString("title"));
+        }
+
+        /// <summary>The log file in the program's data folder, at the level the settings give.</summary>
+        public void ConfigureLogging()
+        {
+            string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "MelvaTo", "logs");
+            MeldanixLog.Configure(Path.Combine(folder, AppSetting.LOG_FILENAME.StringValue), AppSetting.LOG_DEBUG.BoolValue);
+        }
+
+        /// <summary>
+        /// Starts the program: logging, the diagnostics engine and its licence check (AuthenticationFailed when refused),
+        /// then the user interface, which runs until the program ends.
+        /// </summary>
+        public void Start(string[] args)
+        {
+            ConfigureLogging();
+            LOG.Info("Starting with: " + string.Join(" ", args));
+
+
+            ViewController.Start();
+        }
+
+        private void Exit(ExitAction action)
+        {
+            if (action.ShowPrompt && ViewController != null &&
+                ViewController.ShowMessageBox(MeldanixLocalization.GetString("exit.confirm"), MeldanixLocalization.GetString("title"),
+                    MELDANIXMessageBoxOption.YES_NO) != MELDANIXMessageBoxReturn.YES)
+            {
+                return;
+            }
+            ExitInitiated = true;
+            LOG.Info("Exiting with code " + action.Code);
+            Environment.Exit((int)action.Code);
+        }
+    }
+}

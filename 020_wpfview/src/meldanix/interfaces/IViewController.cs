@@ -1,0 +1,31 @@
+using PelviMex;
+using PelviMex.Actions;
+using PelviMex.View;
+
+namespace meldanix.interfaces
+{
+    /// <summary>
+    /// The program's user interface, as the controllers drive it.
+    /// </summary>
+    public interface IViewController
+    {
+        IActionFactory ActionFactory { get; }
+        INavigationManager NavigationManager { get; }
+        IPageManager PageManager { get; }
+
+        /// <summary>Opens the main window and runs the user interface until the program ends.</summary>
+        void Start();
+
+        bool InvokeRequired { get; }
+        void QueueAsynchronousProcess(ExecuteOperationDelegate process);
+
+        void SetPage(object page);
+        void HideMainWindow();
+
+        MELDANIXMessageBoxReturn ShowMessageBox(string message);
+        MELDANIXMessageBoxReturn ShowMessageBox(string message, string title);
+        MELDANIXMessageBoxReturn ShowMessageBox(string message, string title, MELDANIXMessageBoxOption option);
+        MELDANIXMessageBoxReturn ShowMessageBox(string message, string title, MELDANIXMessageBoxOption option,
+            MELDANIXMessageBoxLook look, MELDANIXMessageBoxType type);
+    }
+}
