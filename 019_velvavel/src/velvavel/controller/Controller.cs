@@ -47,10 +47,10 @@ namespace velvavel.controller
             this.window = mainWindow;
 
             Actions.Validate();
+            application.Run(mainWindow);
 
             // Only the panels end the program with success; closing the window counts as a cancel.
-            Environment.ExitCode = 1;
-            application.Run(mainWindow);
+            Environment.Exit(1);
         }
 
         internal void SetContent(UserControl content)
