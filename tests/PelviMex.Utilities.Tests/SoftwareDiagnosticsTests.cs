@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
+using Moq;
 using PelviMex.AddOn;
+using PelviMex.DataStore;
 using PelviMex.Utilities.AddOn.SoftwareDiagnostics;
 using PelviMex.Utilities.Tracking;
 using Xunit;
@@ -31,8 +33,12 @@ namespace PelviMex.Utilities.Tests
             Status = status;
         }
 
+        public int Runs;
+
         protected override void ExecuteInternal()
         {
+            Runs++;
+            Status = FixActionStatus.Launched;
         }
     }
 
@@ -165,6 +171,39 @@ namespace PelviMex.Utilities.Tests
             Assert.Equal(SoftwareDiagResult.NotApplicable, read.Result);
             Assert.Empty(read.GetIssues().Single().GetFixes());
             Assert.Null(new LeakDiag().GetResultFromSessionState("<SoftwareDiagnosticResult />"));
+        }
+
+        [Fact]
+        public void AFixRunsInTheLastSessionsFixTransactionAndIsRecorded()
+        {
+            var manager = new Mock<ISoftwareDiagnosticManager>();
+            manager.Setup(m => m.Diagnostics).Returns(new[] { new Mock<ITypeProvider>().Object });
+            var managerAddOn = new Mock<ITypeProvider>();
+            managerAddOn.Setup(p => p.ProvideType<ISoftwareDiagnosticManager>()).Returns(manager.Object);
+            TestCore.Mock.Setup(c => c.AddOnLoader.GetLoadedAddOnById(It.Is<IProcessUniqueIdentification>(i => i.Id == SoftwareDiagnosticManager.Id)))
+                .Returns(managerAddOn.Object);
+            TestCore.Mock.Setup(c => c.UISynchronization.IsCurrentThreadNotTheUIThread).Returns(true);
+            var fix = new RecordedFix("restart", "app.exe");
+            var record = new Mock<IFix>();
+            var transaction = new Mock<IFixTransaction>();
+            transaction.Setup(t => t.StartFix(fix)).Returns(record.Object);
+            var session = new Mock<ISession>();
+            session.Setup(s => s.GetFixTransaction(true)).Returns(transaction.Object);
+            var store = Mock.Get(TestCore.Mock.Object.DataStore.SoftwareDiagnostic);
+            store.Setup(s => s.GetLastSession()).Returns(session.Object);
+            var statuses = new List<FixActionStatus>();
+            fix.StatusChanged += statuses.Add;
+
+            fix.Execute();
+
+            Assert.Equal(1, fix.Runs);
+            Assert.Equal(new[] { FixActionStatus.Executing, FixActionStatus.Launched }, statuses.ToArray());
+            record.Verify(r => r.End(fix));
+
+            // without a session to record it in, the fix does not run
+            store.Setup(s => s.GetLastSession()).Returns((ISession)null);
+            fix.Execute();
+            Assert.Equal(1, fix.Runs);
         }
 
         [Fact]
