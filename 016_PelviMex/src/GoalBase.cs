@@ -125,7 +125,7 @@ namespace PelviMex
     /// A goal whose instance hands its completion to a <typeparamref name="TInitializer"/>.
     /// </summary>
     public abstract class GoalBase<T, TInitializer> : GoalBase<T>
-        where T : GoalBase<T, TInitializer>, new()
+        where T : GoalBase<T>, new()
         where TInitializer : IGoalInitializer, new()
     {
         protected GoalBase()
