@@ -110,14 +110,19 @@ struct UploadManager {
         if (dir.empty()) { memoryPackets.erase(id); return; }
         std::string from = dir + "/packets/" + std::to_string(id) + ".gz";
         if (archive) {
+            std::string gz;
+            readFile(from, gz);
             makeDirs(dir + "/archive");
-            rename(from.c_str(), (dir + "/archive/" + std::to_string(id) + ".gz").c_str());
+            rename(from.c_str(), (dir + "/archive/" + packetAttr(gz, "id") + ".gz").c_str());
         } else remove(from.c_str());
     }
-    static int64_t packetStamp(const std::string &gz) {
+    static std::string packetAttr(const std::string &gz, const char *attr) {
         std::string x;
         gzipUnpack(gz, x);
-        std::string c = xmlAttr(x, "packet", "created");
+        return xmlAttr(x, "packet", attr);
+    }
+    static int64_t packetStamp(const std::string &gz) {
+        std::string c = packetAttr(gz, "created");
         return c.empty() ? 0 : std::stoll(c);
     }
     std::string packetXml(const std::string &global, size_t from, size_t to) {
@@ -178,7 +183,7 @@ int UploadManager::upload(S3Settings *s, int timeout, int64_t maxTs, int protoco
     failed = false;
     for (auto &p : packets()) {
         if ((maxCount && (unsigned)sent >= maxCount) || (maxTs && packetStamp(p.second) > maxTs)) break;
-        std::string name = std::to_string(p.first) + ".gz", key = s->key, response;
+        std::string name = packetAttr(p.second, "id") + ".gz", key = s->key, response;
         size_t f = key.find("${filename}");
         if (f != std::string::npos) key.replace(f, 11, name);
         std::vector<std::pair<std::string, std::string>> fields = {{"key", key}, {"acl", s->acl}, {"Content-Type", s->contentType},
