@@ -28,6 +28,7 @@ namespace updateserver
                     Thread.Sleep(Timeout.Infinite); // no console: runs until it is ended
                 }
             }
+            signer.Distrust();
             return 0;
         }
 

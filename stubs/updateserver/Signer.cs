@@ -12,7 +12,6 @@ namespace updateserver
     public class Signer
     {
         public const string StoreName = "PelviMex, Inc.";
-        private const string Subject = "CN=Update server stand-in";
 
         private readonly RSACryptoServiceProvider _certificateKey;
         private readonly RSACryptoServiceProvider _recordKey = new RSACryptoServiceProvider(2048);
@@ -28,7 +27,8 @@ namespace updateserver
         {
             Directory.CreateDirectory(folder);
             string key = KeyFile = Path.Combine(folder, "signer.key"), cert = CertificateFile = Path.Combine(folder, "signer.crt"), pfx = Path.Combine(folder, "signer.pfx");
-            OpenSsl("req -x509 -newkey rsa:2048 -nodes -days 2 -subj \"/CN=Update server stand-in\" -keyout \"" + key + "\" -out \"" + cert + "\"");
+            // Each signer has a name of its own, so that signers of runs side by side trust their own certificates.
+            OpenSsl("req -x509 -newkey rsa:2048 -nodes -days 2 -subj \"/CN=Update server stand-in " + Guid.NewGuid().ToString("N") + "\" -keyout \"" + key + "\" -out \"" + cert + "\"");
             OpenSsl("pkcs12 -export -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1 -passout pass: -inkey \"" + key + "\" -in \"" + cert + "\" -out \"" + pfx + "\"");
             Certificate = new X509Certificate2(pfx, "", X509KeyStorageFlags.Exportable);
             _certificateKey = (RSACryptoServiceProvider)Certificate.PrivateKey;
@@ -48,24 +48,34 @@ namespace updateserver
         }
 
         /// <summary>
-        /// Puts the certificate (without its key) in the machine's store the updater trusts, in place of earlier ones,
-        /// and makes it a trusted root for Mono's chain checks (its hashed trust folder), so that Verify() passes.
+        /// Puts the certificate (without its key) in the machine's store the updater trusts, and makes it a trusted
+        /// root for Mono's chain checks (its hashed trust folder), so that Verify() passes.
         /// </summary>
         public void Trust()
+        {
+            File.Copy(CertificateFile, RootFile(), true);
+            var store = new X509Store(StoreName, StoreLocation.LocalMachine);
+            store.Open(OpenFlags.ReadWrite);
+            store.Add(new X509Certificate2(Certificate.RawData));
+            store.Close();
+        }
+
+        /// <summary>Takes the certificate out of the store and the trusted roots again.</summary>
+        public void Distrust()
+        {
+            File.Delete(RootFile());
+            var store = new X509Store(StoreName, StoreLocation.LocalMachine);
+            store.Open(OpenFlags.ReadWrite);
+            store.Remove(new X509Certificate2(Certificate.RawData));
+            store.Close();
+        }
+
+        private string RootFile()
         {
             string hash = OpenSsl("x509 -noout -subject_hash -in \"" + CertificateFile + "\"").Trim();
             string roots = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), ".mono", "new-certs", "Trust");
             Directory.CreateDirectory(roots);
-            File.Copy(CertificateFile, Path.Combine(roots, hash + ".0"), true);
-
-            var store = new X509Store(StoreName, StoreLocation.LocalMachine);
-            store.Open(OpenFlags.ReadWrite);
-            foreach (X509Certificate2 old in store.Certificates.Find(X509FindType.FindBySubjectDistinguishedName, Subject, false))
-            {
-                store.Remove(old);
-            }
-            store.Add(new X509Certificate2(Certificate.RawData));
-            store.Close();
+            return Path.Combine(roots, hash + ".0");
         }
 
         /// <summary>The record-signing public key, as hex DER, signed by the certificate's key.</summary>

@@ -44,7 +44,7 @@ public class UpdaterFixture : IDisposable
         Environment.CurrentDirectory = Work;
 
         var random = new Random(5);
-        foreach (string patch in new[] { "patch-100.bin", "patch-200.bin", "patch-300.bin", "patch-400.bin", "patch-800.bin", "patch-900.bin" })
+        foreach (string patch in new[] { "patch-100.bin", "patch-200.bin", "patch-300.bin", "patch-400.bin", "patch-800.bin", "patch-900.bin", "patch-110.bin" })
         {
             var bytes = new byte[10000];
             random.NextBytes(bytes);
@@ -72,7 +72,8 @@ public class UpdaterFixture : IDisposable
             Build("1.0.600.0", "setup-fail.exe"),
             Build("1.0.700.0", "setup-unsigned.exe"),
             Build("1.0.800.0", "patch-800.bin", new XElement("os", "BeOS 5 32")),
-            Build("1.0.900.0", "patch-900.bin")).Save(Path.Combine(Content, "catalog.xml"));
+            Build("1.0.900.0", "patch-900.bin"),
+            Build("1.0.110.0", "patch-110.bin")).Save(Path.Combine(Content, "catalog.xml"));
 
         ApplicationController.Initialize(new TestSettings());
         Form = new MainForm();
@@ -81,6 +82,7 @@ public class UpdaterFixture : IDisposable
     public void Dispose()
     {
         Server.Dispose();
+        _signer.Distrust();
         Environment.CurrentDirectory = Path.GetTempPath();
         try
         {

@@ -75,17 +75,24 @@ public class UpdaterTests
         Assert.Equal(ExitCode(MeldanixExitCode.UpdateNotFound), UpdaterFixture.RunExample(_f.Work, "-c", "7.7.777.0", "-dmic"));
     }
 
-    [Fact]
-    public void CheckRefusesAPublicKeyThatNoTrustedCertificateSigned()
+    /// <summary>Runs the check-only example in a folder whose settings fetch one URL from a file of the server instead.</summary>
+    private int CheckWithServedFile(string folderName, string url, string file, Func<string, string> spoil)
     {
-        string folder = Path.Combine(_f.Work, "forged");
+        string folder = Path.Combine(_f.Work, folderName);
         UpdaterFixture.WriteUpdaterFiles(folder, _f.Server.BaseUrl);
         string settings = Path.Combine(folder, "settings_appupdater.xml");
-        File.WriteAllText(settings, File.ReadAllText(settings).Replace(_f.Server.BaseUrl + "/key", _f.Server.BaseUrl + "/files/forged-key.xml"));
-        string key = new WebClient().DownloadString(_f.Server.BaseUrl + "/key");
-        File.WriteAllText(Path.Combine(_f.Content, "forged-key.xml"), key.Substring(0, 30) + (key[30] == '0' ? '1' : '0') + key.Substring(31));
+        File.WriteAllText(settings, File.ReadAllText(settings).Replace(_f.Server.BaseUrl + url + "\"", _f.Server.BaseUrl + "/files/" + file + "\""));
+        File.WriteAllText(Path.Combine(_f.Content, file), spoil(new WebClient().DownloadString(_f.Server.BaseUrl + url)));
+        return UpdaterFixture.RunExample(folder, "-c", "1.0.300.0", "-dmic");
+    }
 
-        Assert.Equal(ExitCode(MeldanixExitCode.NoInternet), UpdaterFixture.RunExample(folder, "-c", "1.0.300.0", "-dmic"));
+    [Fact]
+    public void CheckRefusesAKeyOrARecordThatWasNotSignedByTheTrustedKeys()
+    {
+        Assert.Equal(ExitCode(MeldanixExitCode.NoInternet),
+            CheckWithServedFile("forged-key", "/key", "forged-key.xml", key => key.Substring(0, 30) + (key[30] == '0' ? '1' : '0') + key.Substring(31)));
+        Assert.Equal(ExitCode(MeldanixExitCode.InvalidMasterSignature),
+            CheckWithServedFile("forged-master", "/master", "forged-master.xml", master => master.Replace("1.0.300.0", "1.0.300.1")));
     }
 
     [Fact]
@@ -167,6 +174,21 @@ public class UpdaterTests
         {
             File.WriteAllBytes(served, original);
         }
+    }
+
+    [Fact]
+    public void DownloadRefusesToWriteThroughALink()
+    {
+        var controller = _f.Prepare("-d", "1.0.110.0");
+        Assert.Null(Check());
+        string elsewhere = Path.Combine(_f.Work, "elsewhere.txt");
+        File.WriteAllText(elsewhere, "keep");
+        Directory.CreateDirectory(BuildUpdateManager.GetRootDownloadFolder());
+        System.Diagnostics.Process.Start("ln", "-s \"" + elsewhere + "\" \"" + DownloadedPatch("patch-110.bin").Replace('\\', '/') + "\"").WaitForExit();
+
+        Assert.Null(new DownloadUpdatesApplicationWorker().RunSynchronously(null));
+        Assert.False(Record(controller).ReadyToInstall);
+        Assert.Equal("keep", File.ReadAllText(elsewhere));
     }
 
     [Fact]
