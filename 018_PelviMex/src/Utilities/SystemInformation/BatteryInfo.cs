@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using PelviMex.AddOn;
-using PelviMex.Core;
-using PelviMex.Core.Interfaces;
-using PelviMex.CustomControls.debugging;
 using PelviMex.SystemInformation;
 using PelviMex.Utilities.AddOn;
 using PelviMex.Utilities.Numeric;
@@ -391,6 +388,8 @@ namespace PelviMex.Utilities.SystemInformation
             {
                 WarrantyExpirationDate = FirstUseDate.AddYears(lengthOfWarrantyYears);
             }
+
+            WarrantyStatus = WarrantyExpirationDate > DateTime.Now ? WarrantyState.UnderWarranty : WarrantyState.OutOfWarranty;
         }
 
         private static string CreateConditionString(BatteryCondition condition, BatteryHealthStatus health)
