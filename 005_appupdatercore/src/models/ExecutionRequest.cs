@@ -62,10 +62,12 @@ namespace appupdatercore.models
 			request.VisibleUI = request.Has("show") && !request.Has("silent");
 			request.MultipleInstanceCheck = !request.Has("dmic");
 			request.CheckRunAgain = request.Has("check-run-again");
+			// -managed skips the requirement checks (the rules) of a managed environment.
 			request.ExecuteRules = !request.Has("managed");
 			request.ShowBillboards = request.Has("billboard");
 			request.ArchiveUpdates = request.Has("archive");
 			request.Terminate = request.Has("terminate");
+			// The installer's and the rule DLL's signatures are checked unless the settings say otherwise.
 			request.RequirePatchCertificateCheck = P5IManager.Instance.ValueAsBool("require.patch.certificate.check", true);
 			request.RequireRuleCertificateCheck = P5IManager.Instance.ValueAsBool("require.rule.certificate.check", true);
 			request.InstallCertGroup = request.Argument("cert-install");
