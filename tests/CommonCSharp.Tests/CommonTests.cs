@@ -69,7 +69,10 @@ public class OperatingSystemTests
         var os = meldanix.OperatingSystem.getCurrentOperatingSystem();
         Assert.Equal(OperatingSystemPlatform.OperatingSystemPlatform_ENUM.LINUX_VAL, os.getPlatform().enumValue());
         Assert.True(os.getMajor().platform().operatorEquals(OperatingSystemPlatform.LINUX()));
-        var expected = System.Environment.Is64BitOperatingSystem ? "X86_64" : "X86_32";
+        var arch = System.Runtime.InteropServices.RuntimeInformation.OSArchitecture;
+        var expected = arch == System.Runtime.InteropServices.Architecture.X64 ? "X86_64"
+            : arch == System.Runtime.InteropServices.Architecture.X86 ? "X86_32"
+            : arch == System.Runtime.InteropServices.Architecture.Arm64 ? "AARCH64" : "ARM";
         Assert.Equal(expected, meldanix.OperatingSystem.getCurrentOperatingSystemArchitecture().toString());
         Assert.True(os.operatorEquals(meldanix.OperatingSystem.getCurrentOperatingSystem()));
         Assert.StartsWith("LINUX " + expected + " ", os.toString());
