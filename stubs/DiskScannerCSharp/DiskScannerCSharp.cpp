@@ -17,28 +17,23 @@
 #include <cstdlib>
 #include <cstring>
 #include <ctime>
-#include <codecvt>
-#include <locale>
 #include <memory>
 #include <string>
 #include <vector>
 #include <algorithm>
-#include "../datastorecsharp/common_strings.h"
+#include "../CommonCSharp/meldanix_string.h"
 
 #define API extern "C" __attribute__((visibility("default")))
 typedef std::u16string ustr;
 typedef void (*ExceptionCallback)(const char *);
 typedef void (*DirectorCallback)(void *);
-using meldanix_string::helper;
+/* Strings leave as the common module's native strings (CommonCSharp), which its MeldanixStringHelper reads and
+   frees; string out-parameters are its MeldanixStringReference. */
+static void *helper(const ustr &s) { return ms_new(s); }
 
 static ExceptionCallback applicationError;
 
 API void SWIGRegisterExceptionCallbacks_DiskScannerCSharp(ExceptionCallback application) { applicationError = application; }
-
-static ustr utf16(const std::string &s)
-{
-    return std::wstring_convert<std::codecvt_utf8_utf16<char16_t>, char16_t>().from_bytes(s);
-}
 
 static const unsigned INIT_SIZE = 256, MAX_ITEMS = 65536;
 API unsigned CSharp_INIT_SIZE_get() { return INIT_SIZE; }
@@ -202,7 +197,7 @@ enum { FILE_ATTRIBUTE_READONLY = 0x1, FILE_ATTRIBUTE_HIDDEN = 0x2, FILE_ATTRIBUT
 static bool walk(DiskScanner *scanner, const std::string &path, FolderData &folder)
 {
     if (scanner->stop) return false;
-    ProgressObserverData progress{utf16(path)};
+    ProgressObserverData progress{ms_from_utf8(path)};
     notify(scanner->progressObservers, &progress);
     DIR *dir = opendir(path.c_str());
     if (!dir) return !scanner->stop;
@@ -220,7 +215,7 @@ static bool walk(DiskScanner *scanner, const std::string &path, FolderData &fold
             FolderData *child = new FolderData();
             child->depth = folder.depth + 1;
             child->key = ++scanner->nextKey;
-            child->name = utf16(name);
+            child->name = ms_from_utf8(name);
             folder.folders.items.emplace_back(child);
             bool finished = walk(scanner, full, *child);
             folder.totalDirectories += 1 + child->totalDirectories;
@@ -233,7 +228,7 @@ static bool walk(DiskScanner *scanner, const std::string &path, FolderData &fold
             if (!scanner->keepFiles) continue;
             FileAttribute *file = new FileAttribute();
             file->key = ++scanner->nextKey;
-            file->name = utf16(name);
+            file->name = ms_from_utf8(name);
             file->size = sx.stx_size;
             file->attributes = FILE_ATTRIBUTE_ARCHIVE | (name[0] == '.' ? FILE_ATTRIBUTE_HIDDEN : 0) |
                                ((sx.stx_mode & 0222) ? 0 : FILE_ATTRIBUTE_READONLY);
@@ -275,7 +270,7 @@ API void CSharp_DiskScanner_RemoveProgress(DiskScanner *s, Observer *o)
 API unsigned CSharp_DiskScanner_ScanDrive(DiskScanner *s, const char16_t *driveLetter, unsigned enableLite)
 {
     ustr drive = driveLetter ? ustr(driveLetter) : ustr();
-    std::string letter = std::wstring_convert<std::codecvt_utf8_utf16<char16_t>, char16_t>().to_bytes(drive);
+    std::string letter = ms_to_utf8(drive);
     std::string root = driveRoot(letter);
     struct stat st;
     if (root.empty() || stat(root.c_str(), &st) != 0 || !S_ISDIR(st.st_mode)) {

@@ -3,7 +3,7 @@
    diagnostics, issues, fix actions, restore points, queries by date), the key/value/group application state store
    and the general log, each in a database file at the paths DataStoreSettings gives. Every value goes into SQL as a
    parameter. Entry points follow SWIG's C# conventions: bool as unsigned int, strings in as UTF-16, strings out as
-   meldanix string helpers (common_strings.h), errors raised through the registered exception callbacks. */
+   the common module's native strings, errors raised through the registered exception callbacks. */
 #include <sqlite3.h>
 #include <sys/stat.h>
 #include <cerrno>
@@ -11,17 +11,18 @@
 #include <cstdlib>
 #include <cstring>
 #include <ctime>
-#include <codecvt>
-#include <locale>
 #include <map>
 #include <string>
 #include <vector>
-#include "common_strings.h"
+#include "../CommonCSharp/meldanix_string.h"
 
 #define API extern "C" __attribute__((visibility("default")))
 typedef std::u16string ustr;
 typedef void (*ExceptionCallback)(const char *);
-using meldanix_string::helper;
+/* Strings leave as the common module's native strings (CommonCSharp), which its MeldanixStringHelper reads and
+   frees; string out-parameters are its MeldanixStringReference. */
+static void *helper(const ustr &s) { return ms_new(s); }
+static void setReference(void *ref, const ustr &s) { if (ref) ((MeldanixString *)ref)->text = s; }
 
 static ExceptionCallback applicationError, databaseError, databaseCorrupted, databaseIOError;
 
@@ -40,11 +41,6 @@ static void raise(ExceptionCallback callback, const std::string &message)
 }
 
 static ustr U(const char16_t *s) { return s ? ustr(s) : ustr(); }
-
-static std::string utf8(const ustr &s)
-{
-    return std::wstring_convert<std::codecvt_utf8_utf16<char16_t>, char16_t>().to_bytes(s);
-}
 
 /* ---- TimeStamp: seconds since 1970 (UTC); an uninitialized one stands for "no time" (SQL NULL). ---- */
 struct TimeStamp {
@@ -186,7 +182,7 @@ static Store *openStore(const ustr &path, const char *schema)
 {
     Store *s = new Store();
     s->path = path;
-    std::string file = utf8(path);
+    std::string file = ms_to_utf8(path);
     for (size_t slash = file.find('/', 1); slash != std::string::npos; slash = file.find('/', slash + 1))
         mkdir(file.substr(0, slash).c_str(), 0755);
     int rc = sqlite3_open(file.c_str(), &s->db);
@@ -215,11 +211,11 @@ static int64_t version(Store *s)
 
 static unsigned checkValidity(Store *s, void *errorMessage)
 {
-    if (!s->db) { meldanix_string::setReference(errorMessage, u"Cannot access a closed database"); return 0; }
+    if (!s->db) { setReference(errorMessage, u"Cannot access a closed database"); return 0; }
     Stmt q(s, "PRAGMA integrity_check");
     ustr result = q.row() ? q.text(0) : u"integrity check failed";
     if (result == u"ok") return 1;
-    meldanix_string::setReference(errorMessage, result);
+    setReference(errorMessage, result);
     return 0;
 }
 
@@ -259,7 +255,8 @@ static const Kind ISSUE = {"issue", "id, session_id, sw_diag_id, name, descripti
 static const Kind FIX = {"fix_action", "id, session_id, state, type_uuid, summary, result, start_time, end_time", 3, 3, 2};
 
 /* Records of one kind matching an optional condition on one key, within [from, to] by their first time column
-   (a null or uninitialized bound is open), ordered by that time, and at most limit of them (limit <= 0: all). */
+   (a null or uninitialized bound is open), in the order they were logged, and at most limit of them (limit <= 0:
+   all). */
 static RecordList *query(Store *s, const Kind &k, const char *where, int64_t key, const TimeStamp *from,
                          const TimeStamp *to, bool descending, int limit)
 {
@@ -268,7 +265,7 @@ static RecordList *query(Store *s, const Kind &k, const char *where, int64_t key
     if (where) sql += std::string(" AND ") + where;
     if (from && from->init) sql += std::string(" AND ") + timeColumn + " >= ?";
     if (to && to->init) sql += std::string(" AND ") + timeColumn + " <= ?";
-    sql += std::string(" ORDER BY ") + timeColumn + (descending ? " DESC, id DESC" : ", id");
+    sql += descending ? " ORDER BY id DESC" : " ORDER BY id";
     if (limit > 0) sql += " LIMIT ?";
     Stmt q(s, sql);
     if (where) q.bind(key);
@@ -667,7 +664,7 @@ API unsigned CSharp_LogKeyValueSet_append(LogKeyValueSet *set, LogKeyValue *kv)
 API unsigned CSharp_LogKeyValueSet_getKeyValue(LogKeyValueSet *set, const char16_t *key, void *value)
 {
     LogKeyValue *kv = find(set, U(key));
-    if (kv) meldanix_string::setReference(value, kv->value);
+    if (kv) setReference(value, kv->value);
     return kv != nullptr;
 }
 API unsigned CSharp_LogKeyValueSet_updateKeyValue(LogKeyValueSet *set, const char16_t *key, const char16_t *value)
