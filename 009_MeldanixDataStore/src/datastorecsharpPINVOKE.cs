@@ -30,13 +30,18 @@ class datastorecsharpPINVOKE {
       SWIGPendingException.Set(new ApplicationException(message, SWIGPendingException.Retrieve()));
     }
     static void SetPendingDatabaseError(string message) {
-      SWIGPendingException.Set(new DatabaseError(message));
+      SetPendingFirst(new DatabaseError(message));
     }
     static void SetPendingDatabaseCorrupted(string message) {
-      SWIGPendingException.Set(new DatabaseCorrupted(message));
+      SetPendingFirst(new DatabaseCorrupted(message));
     }
     static void SetPendingDatabaseIOError(string message) {
-      SWIGPendingException.Set(new DatabaseIOError(message));
+      SetPendingFirst(new DatabaseIOError(message));
+    }
+
+    // A native call that fails more than once reports its first database error.
+    static void SetPendingFirst(Exception e) {
+      if (!SWIGPendingException.Pending) SWIGPendingException.Set(e);
     }
 
     static SWIGExceptionHelper() {
