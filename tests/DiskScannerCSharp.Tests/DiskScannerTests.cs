@@ -51,77 +51,85 @@ public class DiskScannerTests : IDisposable
     [Fact]
     public void ScanningADriveTotalsItsFolderTree()
     {
-        var scanner = new DiskScanner();
-        var results = new Results();
-        var progress = new Progress();
-        scanner.Add(results);
-        scanner.AddProgress(progress);
+        using (var scanner = new DiskScanner())
+        {
+            var results = new Results();
+            var progress = new Progress();
+            scanner.Add(results);
+            scanner.AddProgress(progress);
 
-        Assert.True(scanner.ScanDrive("T:", false));
+            Assert.True(scanner.ScanDrive("T:", false));
 
-        var data = Assert.Single(results.Received);
-        Assert.Equal("T:", data.GetDriveLetter());
-        Assert.Equal(3ul, data.m_FileCount);
-        Assert.Equal(2130ul, data.m_FileSize);
-        var top = data.m_Directory;
-        Assert.Equal(3, top.m_totalDirectoriesUnderMe);
-        Assert.Equal("a.txt", data.m_DriveFileArray.GetAt(0).GetFileName());
-        var docs = Child(top, "docs");
-        Assert.Equal(2030, docs.m_totalFileSizeUnderMe);
-        Assert.Equal(2, docs.m_totalFileCountUnderMe);
-        Assert.Equal(1, docs.m_depth);
-        var file = Child(docs, "deep").m_fileArray.GetAt(0);
-        Assert.Equal(30ul, file.m_fileSize);
-        Assert.Equal(DateTime.Now.Year, file.m_ftLastWrite.m_year);
-        Assert.Equal(0x20u, file.m_Attributes & 0x20u);
-        Assert.Equal(0, Child(top, "empty").m_totalFileCountUnderMe);
+            var data = Assert.Single(results.Received);
+            Assert.Equal("T:", data.GetDriveLetter());
+            Assert.Equal(3ul, data.m_FileCount);
+            Assert.Equal(2130ul, data.m_FileSize);
+            var top = data.m_Directory;
+            Assert.Equal(3, top.m_totalDirectoriesUnderMe);
+            Assert.Equal("a.txt", data.m_DriveFileArray.GetAt(0).GetFileName());
+            var docs = Child(top, "docs");
+            Assert.Equal(2030, docs.m_totalFileSizeUnderMe);
+            Assert.Equal(2, docs.m_totalFileCountUnderMe);
+            Assert.Equal(1, docs.m_depth);
+            var file = Child(docs, "deep").m_fileArray.GetAt(0);
+            Assert.Equal(30ul, file.m_fileSize);
+            Assert.Equal(DateTime.Now.Year, file.m_ftLastWrite.m_year);
+            Assert.Equal(0x20u, file.m_Attributes & 0x20u);
+            Assert.Equal(0, Child(top, "empty").m_totalFileCountUnderMe);
 
-        Assert.Equal(4, progress.Paths.Count);
-        Assert.Contains(Path.Combine(root, "docs", "deep"), progress.Paths);
+            Assert.Equal(4, progress.Paths.Count);
+            Assert.Contains(Path.Combine(root, "docs", "deep"), progress.Paths);
+        }
     }
 
     [Fact]
     public void LiteScansKeepTotalsButNoFileRecords()
     {
-        var scanner = new DiskScanner();
-        var results = new Results();
-        scanner.Add(results);
-        Assert.True(scanner.ScanDrive("T:", true));
-        var data = Assert.Single(results.Received);
-        Assert.Equal(2130ul, data.m_FileSize);
-        Assert.Equal(0u, data.m_DriveFileArray.Length());
+        using (var scanner = new DiskScanner())
+        {
+            var results = new Results();
+            scanner.Add(results);
+            Assert.True(scanner.ScanDrive("T:", true));
+            var data = Assert.Single(results.Received);
+            Assert.Equal(2130ul, data.m_FileSize);
+            Assert.Equal(0u, data.m_DriveFileArray.Length());
+        }
     }
 
     [Fact]
     public void StopEndsTheScanWithoutAResult()
     {
-        var scanner = new DiskScanner();
-        var results = new Results();
-        var progress = new Progress();
-        progress.OnUpdate = path => scanner.Stop();
-        scanner.Add(results);
-        scanner.AddProgress(progress);
+        using (var scanner = new DiskScanner())
+        {
+            var results = new Results();
+            var progress = new Progress();
+            progress.OnUpdate = path => scanner.Stop();
+            scanner.Add(results);
+            scanner.AddProgress(progress);
 
-        Assert.False(scanner.ScanDrive("T:", false));
-        Assert.Single(progress.Paths);
-        Assert.Empty(results.Received);
+            Assert.False(scanner.ScanDrive("T:", false));
+            Assert.Single(progress.Paths);
+            Assert.Empty(results.Received);
+        }
     }
 
     [Fact]
     public void StopCachingDropsTheFileRecordsOfTheRestOfTheScan()
     {
-        var scanner = new DiskScanner();
-        var results = new Results();
-        var progress = new Progress();
-        progress.OnUpdate = path => { if (path.EndsWith("docs")) scanner.StopCaching(); };
-        scanner.Add(results);
-        scanner.AddProgress(progress);
+        using (var scanner = new DiskScanner())
+        {
+            var results = new Results();
+            var progress = new Progress();
+            progress.OnUpdate = path => { if (path.EndsWith("docs")) scanner.StopCaching(); };
+            scanner.Add(results);
+            scanner.AddProgress(progress);
 
-        Assert.True(scanner.ScanDrive("T:", false));
-        var top = Assert.Single(results.Received).m_Directory;
-        Assert.Equal(1u, top.m_fileArray.Length());
-        Assert.Equal(0u, Child(top, "docs").m_fileArray.Length());
-        Assert.Equal(2030, Child(top, "docs").m_totalFileSizeUnderMe);
+            Assert.True(scanner.ScanDrive("T:", false));
+            var top = Assert.Single(results.Received).m_Directory;
+            Assert.Equal(1u, top.m_fileArray.Length());
+            Assert.Equal(0u, Child(top, "docs").m_fileArray.Length());
+            Assert.Equal(2030, Child(top, "docs").m_totalFileSizeUnderMe);
+        }
     }
 
     [Fact]
