@@ -3,7 +3,7 @@
    payloads and their lists, tracking sessions), the add-on data store and the director ends of the four
    callback classes. The network, crypto and upload work is in net.cpp and upload.cpp. */
 #include "tonopah.h"
-#include <dlfcn.h>
+#include "../CommonCSharp/meldanix_string.h"
 #include <sys/stat.h>
 #include <ctime>
 #include <cstring>
@@ -11,110 +11,17 @@
 #include <random>
 #include <filesystem>
 
-/* ---- strings, through the common module's string reference and helper ---- */
-namespace {
-struct Common {
-    void *(*newRef)();
-    void (*setString)(void *, const WC *);
-    void *(*toString)(void *);
-    void (*deleteRef)(void *);
-    unsigned (*size)(void *);
-    uint16_t (*charAt)(void *, unsigned);
-    void (*deleteHelper)(void *);
-    bool ok = false;
-};
-Common &common() {
-    static Common c = [] {
-        Common r{};
-        Dl_info info;
-        std::string dir;
-        if (dladdr((void *)&U8, &info) && info.dli_fname) {
-            dir = info.dli_fname;
-            dir = dir.substr(0, dir.find_last_of('/') + 1);
-        }
-        void *h = dlopen((dir + "libCommonCSharp.so").c_str(), RTLD_NOW);
-        if (!h) h = dlopen("libCommonCSharp.so", RTLD_NOW);
-        if (!h) { fprintf(stderr, "tonopahclientcsharp: %s\n", dlerror()); return r; }
-        r.newRef = (void *(*)())dlsym(h, "CSharp_new_MeldanixStringReference__SWIG_0");
-        r.setString = (void (*)(void *, const WC *))dlsym(h, "CSharp_MeldanixStringReference_setString");
-        r.toString = (void *(*)(void *))dlsym(h, "CSharp_MeldanixStringReference_toString");
-        r.deleteRef = (void (*)(void *))dlsym(h, "CSharp_delete_MeldanixStringReference");
-        r.size = (unsigned (*)(void *))dlsym(h, "CSharp_MeldanixStringHelper_size");
-        r.charAt = (uint16_t (*)(void *, unsigned))dlsym(h, "CSharp_MeldanixStringHelper_charAt");
-        r.deleteHelper = (void (*)(void *))dlsym(h, "CSharp_delete_MeldanixStringHelper");
-        r.ok = r.newRef && r.setString && r.toString && r.deleteRef && r.size && r.charAt && r.deleteHelper;
-        return r;
-    }();
-    return c;
-}
-}
-
-std::string U8(const WC *s) {
-    std::string o;
-    if (!s) return o;
-    for (; *s; ++s) {
-        uint32_t c = *s;
-        if (c >= 0xD800 && c < 0xDC00 && s[1] >= 0xDC00 && s[1] < 0xE000) c = 0x10000 + ((c - 0xD800) << 10) + (*++s - 0xDC00);
-        if (c < 0x80) o += (char)c;
-        else if (c < 0x800) { o += (char)(0xC0 | c >> 6); o += (char)(0x80 | (c & 63)); }
-        else if (c < 0x10000) { o += (char)(0xE0 | c >> 12); o += (char)(0x80 | (c >> 6 & 63)); o += (char)(0x80 | (c & 63)); }
-        else { o += (char)(0xF0 | c >> 18); o += (char)(0x80 | (c >> 12 & 63)); o += (char)(0x80 | (c >> 6 & 63)); o += (char)(0x80 | (c & 63)); }
-    }
-    return o;
-}
-
-std::u16string U16(const std::string &s) {
-    std::u16string o;
-    for (size_t i = 0; i < s.size();) {
-        unsigned char b = s[i];
-        uint32_t c;
-        int n = b < 0x80 ? 0 : b < 0xE0 ? 1 : b < 0xF0 ? 2 : 3;
-        c = n == 0 ? b : n == 1 ? (b & 31) : n == 2 ? (b & 15) : (b & 7);
-        for (int k = 1; k <= n && i + k < s.size(); ++k) c = c << 6 | (s[i + k] & 63);
-        i += n + 1;
-        if (c >= 0x10000) { c -= 0x10000; o += (WC)(0xD800 + (c >> 10)); o += (WC)(0xDC00 + (c & 0x3FF)); }
-        else o += (WC)c;
-    }
-    return o;
-}
-
-void setRef(void *ref, const std::string &utf8) {
-    if (ref && common().ok) common().setString(ref, U16(utf8).c_str());
-}
-
-void *S(const std::string &utf8) {
-    Common &c = common();
-    if (!c.ok) return nullptr;
-    void *ref = c.newRef();
-    c.setString(ref, U16(utf8).c_str());
-    void *helper = c.toString(ref);
-    c.deleteRef(ref);
-    return helper;
-}
-
-std::string getRef(void *ref) {
-    Common &c = common();
-    if (!ref || !c.ok) return "";
-    void *h = c.toString(ref);
-    std::u16string w;
-    for (unsigned i = 0, n = c.size(h); i < n; ++i) w += (WC)c.charAt(h, i);
-    c.deleteHelper(h);
-    return U8(w.c_str());
-}
+/* ---- strings: the common module's native strings (stubs/CommonCSharp/meldanix_string.h), which its
+   MeldanixStringHelper and MeldanixStringReference read, write and free ---- */
+std::string U8(const WC *s) { return ms_to_utf8(ms_from_wide((const uint16_t *)s)); }
+std::u16string U16(const std::string &s) { return ms_from_utf8(s); }
+void *S(const std::string &utf8) { return ms_new(ms_from_utf8(utf8)); }
+void setRef(void *ref, const std::string &utf8) { if (ref) ((MeldanixString *)ref)->text = ms_from_utf8(utf8); }
+std::string getRef(void *ref) { return ref ? ms_to_utf8(((MeldanixString *)ref)->text) : ""; }
 
 /* ---- pending exceptions ---- */
-typedef void (*ExceptionCallback)(const char *);
-static ExceptionCallback exceptionCallbacks[11];
-API void SWIGRegisterExceptionCallbacks_tonopahclientcsharp(ExceptionCallback a, ExceptionCallback b, ExceptionCallback c,
-    ExceptionCallback d, ExceptionCallback e, ExceptionCallback f, ExceptionCallback g, ExceptionCallback h,
-    ExceptionCallback i, ExceptionCallback j, ExceptionCallback k) {
-    ExceptionCallback all[] = {a, b, c, d, e, f, g, h, i, j, k};
-    memcpy(exceptionCallbacks, all, sizeof all);
-}
-API void SWIGRegisterExceptionArgumentCallbacks_tonopahclientcsharp(void *, void *, void *) {}
-void setPending(int kind, const std::string &msg) {
-    if (exceptionCallbacks[kind]) exceptionCallbacks[kind](msg.c_str());
-}
+SWIG_CALLBACK_GLUE(tonopahclientcsharp)
+void setPending(const std::string &msg) { swig_throw_application(msg); }
 
 /* ---- text and files ---- */
 std::string xmlEscape(const std::string &s) {
@@ -249,7 +156,7 @@ API void CSharp_CacheSettings_setAllowUsageData(CacheSettings *, BOOL32 allow) {
 struct TimeStamp { int64_t t = 0; };
 API void *CSharp_new_TimeStamp__SWIG_0() { return new TimeStamp; }
 API void *CSharp_new_TimeStamp__SWIG_1(int64_t t) { return new TimeStamp{t}; }
-API void *CSharp_new_TimeStamp__SWIG_2(void *) { setPending(0, "DateTime values are not available here"); return new TimeStamp; }
+API void *CSharp_new_TimeStamp__SWIG_2(void *) { setPending("DateTime values are not available here"); return new TimeStamp; }
 API void *CSharp_new_TimeStamp__SWIG_3(TimeStamp *o) { return new TimeStamp(o ? *o : TimeStamp()); }
 API void CSharp_delete_TimeStamp(TimeStamp *p) { delete p; }
 API BOOL32 CSharp_TimeStamp_isInitialized(TimeStamp *p) { return p->t != 0; }
@@ -278,7 +185,7 @@ API BOOL32 CSharp_SessionParameters_get(SessionParameters *p, const WC *k, void 
     return 1;
 }
 API void CSharp_SessionParameters_getPair(SessionParameters *p, uint32_t *index, void *key, void *value) {
-    if (!index || *index >= p->m.size()) { setPending(3, "index out of range"); return; }
+    if (!index || *index >= p->m.size()) { setPending("index out of range"); return; }
     auto it = std::next(p->m.begin(), *index);
     setRef(key, it->first);
     setRef(value, it->second);
@@ -299,7 +206,7 @@ API void *CSharp_new_TrackingSessionList__SWIG_1(TrackingSessionList *o) { retur
 API void CSharp_delete_TrackingSessionList(TrackingSessionList *p) { delete p; }
 API unsigned CSharp_TrackingSessionList_size(TrackingSessionList *p) { return p->v.size(); }
 API void *CSharp_TrackingSessionList_get(TrackingSessionList *p, unsigned i) {
-    if (i >= p->v.size()) { setPending(3, "index out of range"); return nullptr; }
+    if (i >= p->v.size()) { setPending("index out of range"); return nullptr; }
     return &p->v[i];
 }
 API void CSharp_TrackingSessionList_clear(TrackingSessionList *p) { p->v.clear(); }
@@ -316,7 +223,7 @@ struct PacketizeSettings {
     }
 };
 API void *CSharp_new_PacketizeSettings__SWIG_0() { return new PacketizeSettings; }
-API void *CSharp_new_PacketizeSettings__SWIG_1(void *) { setPending(0, "record arrays are not available here"); return new PacketizeSettings; }
+API void *CSharp_new_PacketizeSettings__SWIG_1(void *) { setPending("record arrays are not available here"); return new PacketizeSettings; }
 API void *CSharp_new_PacketizeSettings__SWIG_2(PacketizeSettings *o) { return new PacketizeSettings(o ? *o : PacketizeSettings()); }
 API void CSharp_delete_PacketizeSettings(PacketizeSettings *p) { delete p; }
 #define FIELD(C, T, F, SET) \
@@ -396,7 +303,7 @@ API void CSharp_delete_UploadGlobalInfo(UploadGlobalInfo *p) { delete p; }
 #define X(f, F) SFIELD(UploadGlobalInfo, f, set##F)
 GLOBAL_FIELDS(X)
 #undef X
-API BOOL32 CSharp_UploadGlobalInfo_import(UploadGlobalInfo *, void *) { setPending(0, "XML elements are not available here"); return 0; }
+API BOOL32 CSharp_UploadGlobalInfo_import(UploadGlobalInfo *, void *) { setPending("XML elements are not available here"); return 0; }
 API BOOL32 CSharp_UploadGlobalInfo_operatorEquals(UploadGlobalInfo *a, UploadGlobalInfo *b) { return b && a->xml() == b->xml(); }
 API BOOL32 CSharp_UploadGlobalInfo_operatorNotEquals(UploadGlobalInfo *a, UploadGlobalInfo *b) { return !b || a->xml() != b->xml(); }
 API void *CSharp_UploadGlobalInfo_toString(UploadGlobalInfo *p) { return S(p->xml()); }
@@ -428,7 +335,7 @@ API void CSharp_delete_AddOnPayloadList(AddOnPayloadList *p) { delete p; }
 API unsigned CSharp_AddOnPayloadList_size(AddOnPayloadList *p) { return p->v.size(); }
 API void CSharp_AddOnPayloadList_clear(AddOnPayloadList *p) { p->v.clear(); }
 API void *CSharp_AddOnPayloadList_get__SWIG_0(AddOnPayloadList *p, unsigned i) {
-    if (i >= p->v.size()) { setPending(3, "index out of range"); return nullptr; }
+    if (i >= p->v.size()) { setPending("index out of range"); return nullptr; }
     return p->v[i].get();
 }
 API void CSharp_AddOnPayloadList_add(AddOnPayloadList *p, AddOnPayload *a) { if (a) p->v.emplace_back(new AddOnPayload(*a)); }
@@ -527,12 +434,9 @@ API BOOL32 CSharp_AddOnDataStore_remove__SWIG_1(AddOnDataStore *p, const WC *id,
 
 /* ---- directors ---- */
 std::string callWithRef(void (*cb)(void *, void *), const std::string &arg) {
-    if (!common().ok) return "";
-    void *ref = common().newRef();
-    cb(S(arg), ref);
-    std::string value = getRef(ref);
-    common().deleteRef(ref);
-    return value;
+    MeldanixString ref;
+    cb(S(arg), &ref);
+    return ms_to_utf8(ref.text);
 }
 bool ICustomPropertyProvider::getProperty(const std::string &key, std::string &value) {
     if (!getProperty_cb) return false;

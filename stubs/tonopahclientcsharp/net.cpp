@@ -674,7 +674,7 @@ static std::string tips(const std::string &test, const std::string &device, cons
 }
 API void *CSharp_RMAUtility_getRMATipXml__SWIG_0(RMAUtility *, const WC *test, void *, const WC *device, const WC *dir) { return S(tips(U8(test), U8(device), U8(dir))); }
 API void *CSharp_RMAUtility_getRMATipXml__SWIG_1(RMAUtility *, void *, void *, void *, const WC *) {
-    setPending(0, "test objects are read through their guids here");
+    setPending("test objects are read through their guids here");
     return S("");
 }
 API void *CSharp_RMAUtility_getRMATipXml__SWIG_2(RMAUtility *, const WC *test, void *, void *, const WC *dir) { return S(tips(U8(test), "", U8(dir))); }

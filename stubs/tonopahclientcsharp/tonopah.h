@@ -1,8 +1,8 @@
 /* Stand-in for the native Tonopah client library (tonopahclientcsharp.dll) behind 013's SWIG wrappers: the
    shared declarations of its three files. The real client can't be had; this replacement does the work of each
    call the wrappers make with libcurl (HTTP), OpenSSL (SHA-512 RSA signatures and hashes) and zlib (gzip, zip).
-   Strings cross as UTF-16: arguments arrive as char16_t text, results leave as native string helpers of the
-   common module (libCommonCSharp.so), made through that module's own entry points. */
+   Strings cross as UTF-16: arguments arrive as char16_t text, results leave as the common module's native strings
+   (stubs/CommonCSharp/meldanix_string.h), which its MeldanixStringHelper reads and frees. */
 #pragma once
 #include <cstdint>
 #include <cstdio>
@@ -22,7 +22,7 @@ void *S(const std::string &utf8);              /* a new string helper that the m
 void setRef(void *ref, const std::string &utf8);  /* writes into a MeldanixStringReference */
 std::string getRef(void *ref);
 std::string callWithRef(void (*cb)(void *, void *), const std::string &arg);  /* a director call that answers through a string reference */
-void setPending(int kind, const std::string &msg);  /* sets a pending managed exception (kind: 0 application, 6 IO) */
+void setPending(const std::string &msg);  /* sets a pending managed ApplicationException */
 
 /* text helpers */
 std::string xmlEscape(const std::string &s);
