@@ -34,7 +34,7 @@ SWIG_CALLBACK_GLUE(asapicsharp)
 typedef void (*CustomExceptionCallback)(const char *exceptionName, const char *message);
 static CustomExceptionCallback custom_exception;
 API void SWIGRegisterCustomExceptionCallback_asapicsharp(CustomExceptionCallback cb) { custom_exception = cb; }
-static void raise(const char *name, const std::string &message)
+static void raise_engine_exception(const char *name, const std::string &message)
 {
     if (custom_exception)
         custom_exception(name, message.c_str());
@@ -301,7 +301,7 @@ API MeldanixString *CSharp_ZalnonoLocale_customer(Locale *l) { return S(l->custo
 API MeldanixString *CSharp_ZalnonoLocale_variant(Locale *l) { return S(l->variant); }
 API MeldanixString *CSharp_ZalnonoLocale_language(Locale *l) { return S(l->language); }
 
-API void CSharp_checkAuthentication() { raise("AuthenticationFailed", "no licence for this engine"); }
+API void CSharp_checkAuthentication() { raise_engine_exception("AuthenticationFailed", "no licence for this engine"); }
 API BOOL CSharp_IsSplashRequired(BOOL) { return 1; }
 
 /* ---- enumeration ---- */
@@ -572,7 +572,7 @@ static void load_script(Script *s, const std::string &xml)
     XmlReader r{xml};
     bool ok = r.skip_misc() && r.element(root) && r.skip_misc() && r.i >= xml.size();
     if (!ok || lower(root.name) != "script") {
-        raise("NotADiagnosticScript", ok ? "the document is not a diagnostic script" : "the document is not well-formed XML");
+        raise_engine_exception("NotADiagnosticScript", ok ? "the document is not a diagnostic script" : "the document is not well-formed XML");
         return;
     }
     s->name = root.attrs["name"];
