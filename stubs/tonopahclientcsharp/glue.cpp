@@ -104,6 +104,37 @@ bool writeFile(const std::string &path, const std::string &data) {
 void makeDirs(const std::string &path) { std::error_code e; std::filesystem::create_directories(path, e); }
 void removeTree(const std::string &path) { std::error_code e; std::filesystem::remove_all(path, e); }
 
+/* tab-separated rows, one a line, with tabs, line ends and backslashes escaped */
+std::string rowEscape(const std::string &s) {
+    std::string o;
+    for (char c : s) o += c == '\\' ? "\\\\" : c == '\t' ? "\\t" : c == '\n' ? "\\n" : c == '\r' ? "\\r" : std::string(1, c);
+    return o;
+}
+static std::string rowUnescape(const std::string &s) {
+    std::string o;
+    for (size_t i = 0; i < s.size(); ++i) {
+        if (s[i] != '\\' || i + 1 == s.size()) { o += s[i]; continue; }
+        char c = s[++i];
+        o += c == 't' ? '\t' : c == 'n' ? '\n' : c == 'r' ? '\r' : c;
+    }
+    return o;
+}
+std::vector<std::vector<std::string>> readRows(const std::string &file) {
+    std::vector<std::vector<std::string>> rows;
+    std::ifstream f(file);
+    for (std::string line; std::getline(f, line);) {
+        std::vector<std::string> r;
+        for (size_t s = 0;;) {
+            size_t e = line.find('\t', s);
+            r.push_back(rowUnescape(line.substr(s, e == std::string::npos ? e : e - s)));
+            if (e == std::string::npos) break;
+            s = e + 1;
+        }
+        rows.push_back(r);
+    }
+    return rows;
+}
+
 /* ---- settings file ---- */
 static std::string settingsPath() {
     const char *p = getenv("TONOPAH_CLIENT_SETTINGS");
@@ -362,30 +393,12 @@ API void CSharp_delete_AddOnDownloaderException(AddOnDownloaderException *p) { d
 struct AddOnDataStore {
     std::string file;
     std::map<std::string, std::map<std::string, std::string>> m;
-    static std::string esc(const std::string &s) {
-        std::string o;
-        for (char c : s) o += c == '\\' ? "\\\\" : c == '\t' ? "\\t" : c == '\n' ? "\\n" : std::string(1, c);
-        return o;
-    }
-    static std::string unesc(const std::string &s) {
-        std::string o;
-        for (size_t i = 0; i < s.size(); ++i) {
-            if (s[i] != '\\' || i + 1 == s.size()) { o += s[i]; continue; }
-            char c = s[++i];
-            o += c == 't' ? '\t' : c == 'n' ? '\n' : c;
-        }
-        return o;
-    }
     void load() {
-        std::ifstream f(file);
-        for (std::string line; std::getline(f, line);) {
-            size_t a = line.find('\t'), b = line.find('\t', a + 1);
-            if (b != std::string::npos) m[unesc(line.substr(0, a))][unesc(line.substr(a + 1, b - a - 1))] = unesc(line.substr(b + 1));
-        }
+        for (auto &r : readRows(file)) if (r.size() == 3) m[r[0]][r[1]] = r[2];
     }
     bool save() {
         std::string t;
-        for (auto &id : m) for (auto &kv : id.second) t += esc(id.first) + "\t" + esc(kv.first) + "\t" + esc(kv.second) + "\n";
+        for (auto &id : m) for (auto &kv : id.second) t += rowEscape(id.first) + "\t" + rowEscape(kv.first) + "\t" + rowEscape(kv.second) + "\n";
         return writeFile(file, t);
     }
 };

@@ -34,6 +34,8 @@ bool readFile(const std::string &path, std::string &out);
 bool writeFile(const std::string &path, const std::string &data);
 void makeDirs(const std::string &path);
 void removeTree(const std::string &path);
+std::string rowEscape(const std::string &s);  /* a field of a tab-separated row file */
+std::vector<std::vector<std::string>> readRows(const std::string &file);
 
 /* the client's settings file (key=value lines): TONOPAH_CLIENT_SETTINGS, else ~/.config/tonopahclient/settings */
 std::string setting(const std::string &key, const std::string &fallback = "");

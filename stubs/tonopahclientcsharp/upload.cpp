@@ -7,7 +7,6 @@
    TrackingManager drives it with the upload policy named by the client settings. */
 #include "tonopah.h"
 #include <ctime>
-#include <fstream>
 #include <filesystem>
 
 std::string globalXml(void *g);
@@ -21,36 +20,6 @@ struct PacketizeSettings {
     BOOL32 enableProfiling, savePacketFile;
 };
 struct S3Settings { std::string url, key, acl, contentType, bucket, AWSAccessKeyId, policy, signature; };
-
-static std::string esc(const std::string &s) {
-    std::string o;
-    for (char c : s) o += c == '\\' ? "\\\\" : c == '\t' ? "\\t" : c == '\n' ? "\\n" : c == '\r' ? "\\r" : std::string(1, c);
-    return o;
-}
-static std::string unesc(const std::string &s) {
-    std::string o;
-    for (size_t i = 0; i < s.size(); ++i) {
-        if (s[i] != '\\' || i + 1 == s.size()) { o += s[i]; continue; }
-        char c = s[++i];
-        o += c == 't' ? '\t' : c == 'n' ? '\n' : c == 'r' ? '\r' : c;
-    }
-    return o;
-}
-static std::vector<std::vector<std::string>> readRows(const std::string &file) {
-    std::vector<std::vector<std::string>> rows;
-    std::ifstream f(file);
-    for (std::string line; std::getline(f, line);) {
-        std::vector<std::string> r;
-        for (size_t s = 0;;) {
-            size_t e = line.find('\t', s);
-            r.push_back(unesc(line.substr(s, e == std::string::npos ? e : e - s)));
-            if (e == std::string::npos) break;
-            s = e + 1;
-        }
-        rows.push_back(r);
-    }
-    return rows;
-}
 
 struct UploadManager {
     struct Record { int64_t utc; std::string session, xml; };
@@ -79,13 +48,13 @@ struct UploadManager {
     bool save() {
         if (dir.empty()) return true;
         std::string rs, ss, st;
-        for (auto &r : records) rs += std::to_string(r.utc) + "\t" + esc(r.session) + "\t" + esc(r.xml) + "\n";
+        for (auto &r : records) rs += std::to_string(r.utc) + "\t" + rowEscape(r.session) + "\t" + rowEscape(r.xml) + "\n";
         for (auto &s : sessions) {
-            ss += esc(s.id) + "\t" + std::to_string(s.created);
-            for (auto &kv : s.params.m) ss += "\t" + esc(kv.first) + "\t" + esc(kv.second);
+            ss += rowEscape(s.id) + "\t" + std::to_string(s.created);
+            for (auto &kv : s.params.m) ss += "\t" + rowEscape(kv.first) + "\t" + rowEscape(kv.second);
             ss += "\n";
         }
-        for (auto &kv : state) st += esc(kv.first) + "\t" + esc(kv.second) + "\n";
+        for (auto &kv : state) st += rowEscape(kv.first) + "\t" + rowEscape(kv.second) + "\n";
         return writeFile(dir + "/records.txt", rs) && writeFile(dir + "/sessions.txt", ss) && writeFile(dir + "/state.txt", st);
     }
     /* packets, oldest first: id -> gz data */
