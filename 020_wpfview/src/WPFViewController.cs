@@ -46,6 +46,10 @@ namespace wpfview
             Window window;
             switch (style)
             {
+                case PageStyle.PAGE_STYLE_MODERN:
+                    window = new ChromelessWindow();
+                    _layout = new PageOnlyLayout();
+                    break;
                 default:
                     window = new MainWindow();
                     _layout = new GenericLayout();
