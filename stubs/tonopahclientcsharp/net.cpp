@@ -8,6 +8,8 @@
    state api hash url>[<targeting>...</targeting>]</payload>...</manifest>, hash = SHA-512 hex of the zip.
    Targeting: <targeting><property name="n" value="v"/>...</targeting>, every property must match. */
 #include "tonopah.h"
+#include "../CommonCSharp/meldanix_string.h"
+#include <dlfcn.h>
 #include <curl/curl.h>
 #include <openssl/evp.h>
 #include <openssl/pem.h>
@@ -654,27 +656,51 @@ API void *CSharp_SysHelper_getSystemXml__SWIG_0(SysHelper *, const WC *f, unsign
 API void *CSharp_SysHelper_getSystemXml__SWIG_1(SysHelper *, const WC *f, unsigned from) { return S(systemXml(U8(f), from, 0)); }
 API void *CSharp_SysHelper_getSystemXml__SWIG_2(SysHelper *, const WC *f) { return S(systemXml(U8(f), 0, 0)); }
 
-/* repair tips: the <tip test="guid" [device="guid"]>...</tip> elements of the *.xml files in filterDir that fit
-   the test; the engine's Test and Device objects are read only through their guids here */
+/* repair tips: the <tip test="guid" [device="guid"] [result="n"]>...</tip> elements of the *.xml files in filterDir
+   that fit the test, its device and its result. The diagnostics engine's Test, Device and TestResult objects are
+   read through the engine's own entry points (its stand-in, libasapicsharp.so beside this library). */
 struct RMAUtility {};
 API void *CSharp_new_RMAUtility() { return new RMAUtility; }
 API void CSharp_delete_RMAUtility(RMAUtility *p) { delete p; }
-static std::string tips(const std::string &test, const std::string &device, const std::string &dir) {
-    std::string out = "<rmaTips test=\"" + xmlEscape(test) + "\">";
+static void *engine(const char *name) {
+    static void *lib = [] {
+        Dl_info info;
+        std::string dir;
+        if (dladdr((void *)&engine, &info) && info.dli_fname) dir = info.dli_fname;
+        void *h = dlopen((dir.substr(0, dir.find_last_of('/') + 1) + "libasapicsharp.so").c_str(), RTLD_NOW);
+        return h ? h : dlopen("libasapicsharp.so", RTLD_NOW);
+    }();
+    return lib ? dlsym(lib, name) : nullptr;
+}
+static std::string engineGuid(const char *entry, void *object) {
+    auto guid = (MeldanixString * (*)(void *)) engine(entry);
+    if (!object || !guid) return "";
+    MeldanixString *s = guid(object);
+    std::string g = ms_to_utf8(s->text);
+    delete s;
+    return g;
+}
+static std::string tips(const std::string &test, void *result, const std::string &device, const std::string &dir) {
+    auto value = (int (*)(void *))engine("CSharp_TestResult_value");
+    std::string r = result && value ? std::to_string(value(result)) : "";
+    std::string out = "<rmaTips test=\"" + xmlEscape(test) + "\" device=\"" + xmlEscape(device) + "\" result=\"" + r + "\">";
     std::error_code e;
     for (auto &f : std::filesystem::directory_iterator(dir, e)) {
         std::string x;
         if (f.path().extension() != ".xml" || !readFile(f.path().string(), x)) continue;
         for (auto &t : xmlElements(x, "tip")) {
-            std::string d = xmlAttr(t, "tip", "device");
-            if (xmlAttr(t, "tip", "test") == test && (d.empty() || d == device)) out += t;
+            std::string d = xmlAttr(t, "tip", "device"), tr = xmlAttr(t, "tip", "result");
+            if (xmlAttr(t, "tip", "test") == test && (d.empty() || d == device) && (tr.empty() || tr == r)) out += t;
         }
     }
     return out + "</rmaTips>";
 }
-API void *CSharp_RMAUtility_getRMATipXml__SWIG_0(RMAUtility *, const WC *test, void *, const WC *device, const WC *dir) { return S(tips(U8(test), U8(device), U8(dir))); }
-API void *CSharp_RMAUtility_getRMATipXml__SWIG_1(RMAUtility *, void *, void *, void *, const WC *) {
-    setPending("test objects are read through their guids here");
-    return S("");
+API void *CSharp_RMAUtility_getRMATipXml__SWIG_0(RMAUtility *, const WC *test, void *result, const WC *device, const WC *dir) {
+    return S(tips(U8(test), result, U8(device), U8(dir)));
 }
-API void *CSharp_RMAUtility_getRMATipXml__SWIG_2(RMAUtility *, const WC *test, void *, void *, const WC *dir) { return S(tips(U8(test), "", U8(dir))); }
+API void *CSharp_RMAUtility_getRMATipXml__SWIG_1(RMAUtility *, void *test, void *result, void *device, const WC *dir) {
+    return S(tips(engineGuid("CSharp_Test_guid", test), result, engineGuid("CSharp_Device_guid", device), U8(dir)));
+}
+API void *CSharp_RMAUtility_getRMATipXml__SWIG_2(RMAUtility *, const WC *test, void *result, void *device, const WC *dir) {
+    return S(tips(U8(test), result, engineGuid("CSharp_Device_guid", device), U8(dir)));
+}
