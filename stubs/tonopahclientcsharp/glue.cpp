@@ -425,18 +425,9 @@ API BOOL32 CSharp_AddOnDataStore_setValue(AddOnDataStore *p, const WC *id, const
     p->m[U8(id)][U8(key)] = U8(value);
     return p->save();
 }
-/* values: key=value lines */
-API BOOL32 CSharp_AddOnDataStore_setValues(AddOnDataStore *p, const WC *id, const WC *values) {
-    std::string v = U8(values), i = U8(id);
-    for (size_t s = 0; s < v.size();) {
-        size_t e = v.find('\n', s);
-        if (e == std::string::npos) e = v.size();
-        std::string line = v.substr(s, e - s);
-        if (!line.empty() && line.back() == '\r') line.pop_back();
-        size_t eq = line.find('=');
-        if (eq != std::string::npos) p->m[i][line.substr(0, eq)] = line.substr(eq + 1);
-        s = e + 1;
-    }
+/* the key takes the value for every add-on the store holds */
+API BOOL32 CSharp_AddOnDataStore_setValues(AddOnDataStore *p, const WC *key, const WC *value) {
+    for (auto &id : p->m) id.second[U8(key)] = U8(value);
     return p->save();
 }
 API BOOL32 CSharp_AddOnDataStore_remove__SWIG_0(AddOnDataStore *p, const WC *id) { return p->m.erase(U8(id)) && p->save(); }

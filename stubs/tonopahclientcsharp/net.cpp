@@ -545,7 +545,7 @@ struct AddOnDownloader {
         if (!p.targetingXML.empty()) {
             p.targetingLog.clear();
             p.targetingState = evaluateTargeting(p.targetingXML, provider, p.targetingLog);
-            if (p.targetingState == 2) return true;
+            if (p.targetingState == 2) { p.contentDirectory.clear(); return true; }
         }
         if (!CSharp_IAddOnAssistant_isUrlAcceptable(a, U16(masterUrl).c_str(), &p)) { dm.errors += p.uuid + ": URL refused\n"; return false; }
         if (!CSharp_IAddOnAssistant_isApiCompatible(a, &p)) { dm.errors += p.uuid + ": API " + p.api + " not compatible\n"; return false; }

@@ -50,22 +50,27 @@ namespace tonopahclientcsharp.Tests
                 "<payload uuid=\"a1\" type=\"content\" state=\"live\" api=\"3\" hash=\"" + hash + "\" url=\"" + server.Url("addons/tips.zip") + "\"/>" +
                 "<payload uuid=\"a2\" type=\"content\" state=\"live\" api=\"2\" hash=\"" + hash + "\" url=\"" + server.Url("addons/tips.zip") + "\"/>" +
                 "<payload uuid=\"a3\" type=\"tool\" state=\"live\" api=\"3\" hash=\"" + hash + "\" url=\"" + server.Url("addons/tips.zip") + "\"/>" +
+                "<payload uuid=\"a4\" type=\"content\" state=\"live\" api=\"3\" hash=\"" + hash + "\" url=\"" + server.Url("addons/tips.zip") + "\">" +
+                "<targeting><property name=\"country\" value=\"FR\"/></targeting></payload>" +
                 "</manifest>");
             string badManifest = server.Put("addons/bad.xml",
                 "<manifest><payload uuid=\"b1\" type=\"content\" api=\"3\" hash=\"" + new string('0', 128) + "\" url=\"" + server.Url("addons/tips.zip") + "\"/></manifest>");
             string cache = Path.Combine(server.Folder, "addon-cache");
             using (var validator = Validator())
             using (var assistant = new Assistant())
-            using (var downloader = new AddOnDownloader(cache, assistant, null))
+            using (var provider = new CountryProvider("DE"))
+            using (var downloader = new AddOnDownloader(cache, assistant, provider))
             using (var list = new AddOnPayloadList())
             {
                 downloader.AddAllowedManifestType("content");
                 Assert.False(downloader.DownloadPayloadsViaMaster(validator, manifest)); // a2's API is refused
                 Assert.Contains("a2: API 2 not compatible", downloader.getErrors());
                 downloader.GetCurrentPayloadList(list);
-                Assert.Equal(1u, list.size());
+                Assert.Equal(2u, list.size());
                 Assert.Equal("a1", list.get(0).uuid());
                 Assert.Equal("<p>tip</p>", File.ReadAllText(Path.Combine(list.get(0).contentDirectory(), "pages", "tip.html")));
+                Assert.Equal(TargetingState.TargetingState_NotTargeted, list.get(1).targetingState()); // a4 is for France only
+                Assert.Equal("", list.get(1).contentDirectory());
 
                 downloader.clearErrors();
                 Assert.False(downloader.DownloadPayloadsViaMaster(validator, badManifest));

@@ -79,21 +79,13 @@ namespace tonopahclientcsharp.Tests
             }
         }
 
-        private class Country : ICustomPropertyProvider
-        {
-            public override void getProperty(string key, meldanix.MeldanixStringReference value)
-            {
-                if (key == "country") value.setString("DE");
-            }
-        }
-
         [Fact]
         public void ResolvesProxyUrls()
         {
             server.Put("proxy/8f3c1d2e", "<proxy><match property=\"country\" value=\"DE\">https://example.invalid/{country}/help</match><default>https://example.invalid/help</default></proxy>");
             server.Put("proxy/77aa0b1c", "<proxy><match property=\"country\" value=\"FR\">https://example.invalid/fr</match><default>https://example.invalid/help</default></proxy>");
             using (var validator = Validator())
-            using (var provider = new Country())
+            using (var provider = new CountryProvider("DE"))
             using (var agent = new UrlProxyAgent(server.Url("proxy/"), provider))
             {
                 Assert.Equal("https://example.invalid/DE/help", agent.ProxyUrlToUrl(validator, "proxy://8f3c1d2e"));

@@ -50,6 +50,19 @@ namespace tonopahclientcsharp.Tests
         }
     }
 
+    /// <summary>A property provider that knows the country only.</summary>
+    public class CountryProvider : tonopahclient.ICustomPropertyProvider
+    {
+        private readonly string country;
+
+        public CountryProvider(string country) => this.country = country;
+
+        public override void getProperty(string key, meldanix.MeldanixStringReference value)
+        {
+            if (key == "country") value.setString(country);
+        }
+    }
+
     [CollectionDefinition("server")]
     public class ServerCollection : ICollectionFixture<ServerFixture> { }
 }
