@@ -35,6 +35,7 @@ struct UploadManager {
     UploadManager(const std::string &d, bool t) : dir(d), transient(t) {
         if (dir.empty()) return;
         makeDirs(dir + "/packets");
+        if (!std::filesystem::is_directory(dir + "/packets")) setPending("cannot create the tracking store " + dir);
         for (auto &r : readRows(dir + "/records.txt")) if (r.size() == 3) records.push_back({std::stoll(r[0]), r[1], r[2]});
         for (auto &r : readRows(dir + "/sessions.txt")) {
             if (r.size() < 2) continue;

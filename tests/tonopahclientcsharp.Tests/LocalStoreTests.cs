@@ -51,6 +51,7 @@ namespace tonopahclientcsharp.Tests
                 Assert.Equal(0u, uploads.findSessions(filter).size());
                 Assert.False(uploads.findSessionByID("no-such-session").isValid());
             }
+            Assert.Throws<ApplicationException>(() => new UploadManager("/proc/tonopah-tracking"));
         }
 
         [Fact]
