@@ -18,7 +18,8 @@ namespace tonopahclientcsharp.Tests
         {
             public readonly List<double> Done = new List<double>();
             public string ContentType;
-            public override int handleProgress(double totalBytes, double downloadedBytes) { Done.Add(downloadedBytes); return 0; }
+            public bool Stop;
+            public override int handleProgress(double totalBytes, double downloadedBytes) { Done.Add(downloadedBytes); return Stop ? 1 : 0; }
             public override void handleContentType(string contentType) => ContentType = contentType;
         }
 
@@ -56,6 +57,10 @@ namespace tonopahclientcsharp.Tests
                 Assert.Equal(text, File.ReadAllText(file));
                 Assert.StartsWith("text/plain", observer.ContentType);
                 Assert.Equal(200000, observer.Done[observer.Done.Count - 1]);
+
+                observer.Stop = true; // a non-zero answer to the progress report stops the download
+                Assert.False(manager.downloadToFile(observer, url, file));
+                Assert.Equal((int)DownloadResult.DOWNLOADERROR, manager.lastResult());
             }
         }
 
