@@ -15,6 +15,15 @@ namespace wpfview.Tests
     public class StartTests
     {
         [Fact]
+        public void LicenceRefusedByTheEngineStopsTheStart()
+        {
+            MainController.Instance.ViewController = new RecordingViewController();
+
+            Assert.ThrowsAny<AuthenticationFailed>(() => MainController.Instance.Start(new string[0]));
+            Assert.False(((RecordingViewController)MainController.Instance.ViewController).Started);
+        }
+
+        [Fact]
         public void ExitActionEndsTheProgramWithItsCode()
         {
             ExitAction ended = null;
@@ -32,6 +41,24 @@ namespace wpfview.Tests
 
             Assert.Equal(MeldanixExitCode.AuthenticationFailed, ended.Code);
             Assert.Equal(MeldanixExitCode.AuthenticationFailed, ExitAction.ExitCode);
+        }
+
+        private class RecordingViewController : IViewController
+        {
+            public bool Started;
+            public IActionFactory ActionFactory { get { return null; } }
+            public INavigationManager NavigationManager { get { return null; } }
+            public IPageManager PageManager { get { return null; } }
+            public void Start() { Started = true; }
+            public bool InvokeRequired { get { return false; } }
+            public void QueueAsynchronousProcess(PelviMex.ExecuteOperationDelegate process) { process(); }
+            public void SetPage(object page) { }
+            public void HideMainWindow() { }
+            public MELDANIXMessageBoxReturn ShowMessageBox(string message) { return MELDANIXMessageBoxReturn.OK; }
+            public MELDANIXMessageBoxReturn ShowMessageBox(string message, string title) { return MELDANIXMessageBoxReturn.OK; }
+            public MELDANIXMessageBoxReturn ShowMessageBox(string message, string title, MELDANIXMessageBoxOption option) { return MELDANIXMessageBoxReturn.OK; }
+            public MELDANIXMessageBoxReturn ShowMessageBox(string message, string title, MELDANIXMessageBoxOption option,
+                MELDANIXMessageBoxLook look, MELDANIXMessageBoxType type) { return MELDANIXMessageBoxReturn.OK; }
         }
     }
 }

@@ -25,6 +25,7 @@ namespace meldanix.controllers
             ActionManager = new ActionManager();
             CoreImplementation core = new CoreImplementation(type => MeldanixLog.GetLogger(type))
             {
+                Configuration = new CoreConfiguration(CommandLineManager),
                 Localization = new CoreLocalization(),
                 ActionManager = ActionManager
             };
@@ -92,6 +93,9 @@ namespace meldanix.controllers
         {
             ConfigureLogging();
             LOG.Info("Starting with: " + string.Join(" ", args));
+
+            zalnono.asapicsharp.checkAuthentication();
+            zalnono.asapicsharp.openConnection();
 
 
             ViewController.Start();
