@@ -101,15 +101,51 @@ namespace wpfview
         public MELDANIXMessageBoxReturn ShowMessageBox(string message, string title, MELDANIXMessageBoxOption option,
             MELDANIXMessageBoxLook look, MELDANIXMessageBoxType type)
         {
-            MessageBoxButton buttons = option == MELDANIXMessageBoxOption.OK_CANCEL ? MessageBoxButton.OKCancel
-                : option == MELDANIXMessageBoxOption.YES_NO ? MessageBoxButton.YesNo
-                : option == MELDANIXMessageBoxOption.YES_NO_CANCEL ? MessageBoxButton.YesNoCancel
-                : MessageBoxButton.OK;
-            MessageBoxImage image = look == MELDANIXMessageBoxLook.ERROR ? MessageBoxImage.Error
-                : look == MELDANIXMessageBoxLook.WARNING ? MessageBoxImage.Warning
-                : look == MELDANIXMessageBoxLook.QUESTION ? MessageBoxImage.Question
-                : look == MELDANIXMessageBoxLook.INFO ? MessageBoxImage.Information
-                : MessageBoxImage.None;
+            MessageBoxButton buttons;
+            switch (option)
+            {
+                case MELDANIXMessageBoxOption.OK_CANCEL:
+                case MELDANIXMessageBoxOption.OkCancel:
+                case MELDANIXMessageBoxOption.MELDANIXMessageBoxButtons_OKCancel:
+                case MELDANIXMessageBoxOption.OKCancelMELDANIXMessageBox:
+                    buttons = MessageBoxButton.OKCancel;
+                    break;
+                case MELDANIXMessageBoxOption.YES_NO:
+                case MELDANIXMessageBoxOption.MELDANIXMessageBoxButtons_YesNo:
+                case MELDANIXMessageBoxOption.YesNoMELDANIXMessageBox:
+                    buttons = MessageBoxButton.YesNo;
+                    break;
+                case MELDANIXMessageBoxOption.YES_NO_CANCEL:
+                case MELDANIXMessageBoxOption.YesNoCancel:
+                case MELDANIXMessageBoxOption.MELDANIXMessageBoxButtons_YesNoCancel:
+                case MELDANIXMessageBoxOption.YesNoCancelMELDANIXMessageBox:
+                    buttons = MessageBoxButton.YesNoCancel;
+                    break;
+                default:
+                    buttons = MessageBoxButton.OK;
+                    break;
+            }
+            MessageBoxImage image;
+            switch (look)
+            {
+                case MELDANIXMessageBoxLook.ERROR:
+                case MELDANIXMessageBoxLook.ICON_XMARK:
+                    image = MessageBoxImage.Error;
+                    break;
+                case MELDANIXMessageBoxLook.WARNING:
+                    image = MessageBoxImage.Warning;
+                    break;
+                case MELDANIXMessageBoxLook.QUESTION:
+                    image = MessageBoxImage.Question;
+                    break;
+                case MELDANIXMessageBoxLook.INFO:
+                case MELDANIXMessageBoxLook.Info:
+                    image = MessageBoxImage.Information;
+                    break;
+                default:
+                    image = MessageBoxImage.None;
+                    break;
+            }
             Window owner = _mainWindow as Window;
             MessageBoxResult result = owner != null && owner.IsVisible
                 ? MessageBox.Show(owner, message, title, buttons, image)
