@@ -12,6 +12,12 @@ namespace meldanix.controllers
             get { return Environment.OSVersion.Platform == PlatformID.Win32NT; }
         }
 
+        /// <summary>The engine's customer is Torritix.</summary>
+        public bool IsTorritix
+        {
+            get { return zalnono.asapicsharp.locale().customer() == "torritix"; }
+        }
+
         /// <summary>Windows XP (NT 5.x), which has no service mode.</summary>
         public bool IsXP
         {
