@@ -179,7 +179,7 @@ namespace wpfview
                         LOG.Debug("It looks like the 'Users' group has write permissions to %programdata%\\" + folderName + ".  Removing permissions.");
 
                         /* Set the properties on the programdata folder (all folders and files underneath). */
-                        directorySecurity = Directory.GetAccessControl(programData);
+                        directorySecurity = Directory.GetAccessControl(programDataFolder);
                         directorySecurity.RemoveAccessRule(new FileSystemAccessRule(usersSID,
                             FileSystemRights.Write,
                             InheritanceFlags.ContainerInherit,
