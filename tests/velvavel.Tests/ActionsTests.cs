@@ -10,15 +10,6 @@ namespace velvavel.Tests
     public class ActionsTests
     {
         [Fact]
-        public void GetErrorMessageGivesTheMessageOfAKnownAnswerCode()
-        {
-            string message = Actions.GetErrorMessage(Actions.ERR_INVALID_PASSWORD);
-
-            Assert.Equal(Controller.Instance.ResourceManager.GetString("error.ERR_INVALID_PASSWORD"), message);
-            Assert.False(string.IsNullOrEmpty(message));
-        }
-
-        [Fact]
         public void GetErrorMessageNamesAnUnknownAnswerCode()
         {
             Assert.Contains("(error 4711)", Actions.GetErrorMessage(4711));
@@ -36,9 +27,10 @@ namespace velvavel.Tests
 
             Assert.Contains("button.next", keys);
             Assert.Empty(keys.Where(k => string.IsNullOrEmpty(Controller.Instance.ResourceManager.GetString(k))));
-            foreach (int code in new[] { 0, Actions.ERR_NO_CONNECTION, Actions.ERR_NOT_ACTIVATED, Actions.ERR_CODE_IN_USE,
-                Actions.ERR_LICENSE_EXPIRED, Actions.ERR_REFUSED })
-                Assert.False(string.IsNullOrEmpty(Actions.GetErrorMessage(code)));
+            var messages = new[] { 0, Actions.ERR_NO_CONNECTION, Actions.ERR_NOT_ACTIVATED, Actions.ERR_CODE_IN_USE,
+                Actions.ERR_LICENSE_EXPIRED, Actions.ERR_REFUSED, Actions.ERR_INVALID_PASSWORD }.Select(Actions.GetErrorMessage).ToList();
+            Assert.DoesNotContain(messages, string.IsNullOrEmpty);
+            Assert.Equal(messages.Count, messages.Distinct().Count());
         }
 
         private static string RepoRoot()
