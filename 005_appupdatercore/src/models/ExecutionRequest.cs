@@ -67,9 +67,9 @@ namespace appupdatercore.models
 			request.ShowBillboards = request.Has("billboard");
 			request.ArchiveUpdates = request.Has("archive");
 			request.Terminate = request.Has("terminate");
-			// The installer's and the rule DLL's signatures are checked unless the settings say otherwise.
-			request.RequirePatchCertificateCheck = P5IManager.Instance.ValueAsBool("require.patch.certificate.check", true);
-			request.RequireRuleCertificateCheck = P5IManager.Instance.ValueAsBool("require.rule.certificate.check", true);
+			// The installer's and the rule DLL's signatures are always checked.
+			request.RequirePatchCertificateCheck = true;
+			request.RequireRuleCertificateCheck = true;
 			request.InstallCertGroup = request.Argument("cert-install");
 			request.AULauncherPath = request.Argument("aulauncher-uac-callback");
 			request._prompts = request.ParsePrompts();
