@@ -53,7 +53,7 @@ namespace PelviMex.Internet
       TestFramework, // Test suites change download level.
       OnlineDiagnosticsEngine, // Automatically opts in digital services.
       OptInViaNotYetSetFix, // The user acknowledges the Internet not yet set error
-      Koala, // KOALA set it,
+      Koala, // KOALA set it
       Local,
       Temporary,
       UNKNOWN,
