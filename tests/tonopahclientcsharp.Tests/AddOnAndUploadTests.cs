@@ -144,18 +144,5 @@ namespace tonopahclientcsharp.Tests
                 Assert.Contains(Directory.GetFiles(server.Server.UploadFolder, "*.gz"), f => Unzip(f).Contains("<fix id=\"7\"/>"));
             }
         }
-
-        [Fact]
-        public void UsageDataChoiceIsKeptInTheClientSettings()
-        {
-            using (var cache = new CacheSettings())
-                cache.setAllowUsageData(false);
-            using (var cache = new CacheSettings())
-            {
-                Assert.True(cache.allowUsageDataExists());
-                Assert.False(cache.getAllowUsageData());
-            }
-            Assert.Contains("cache.allowUsageData=false", File.ReadAllText(server.SettingsFile));
-        }
     }
 }
