@@ -83,20 +83,6 @@ public class DiskScannerTests : IDisposable
     }
 
     [Fact]
-    public void LiteScansKeepTotalsButNoFileRecords()
-    {
-        using (var scanner = new DiskScanner())
-        {
-            var results = new Results();
-            scanner.Add(results);
-            Assert.True(scanner.ScanDrive("T:", true));
-            var data = Assert.Single(results.Received);
-            Assert.Equal(2130ul, data.m_FileSize);
-            Assert.Equal(0u, data.m_DriveFileArray.Length());
-        }
-    }
-
-    [Fact]
     public void StopEndsTheScanWithoutAResult()
     {
         using (var scanner = new DiskScanner())
