@@ -42,13 +42,14 @@ namespace PelviMex.Actions
         Terminated = 1,
         DownloadFailed = 2,
         UserRestartRequested = 3,
-        Normal,
         KoalaParentProcessExited,
         RESTART_WITHOUT_RESET,
         FSDiagNoSoftwareIssues,
         SOME_OPTIONAL_TESTS_WERE_SKIPPED,
-        SUCCESS,
-        Success,
-        UserInitiatedExit
+        UserInitiatedExit,
+        RIAPPMAN__FOUND_LICENSING_PROBLEM_OR_LIMIT_ON_STARTUP = AuthenticationFailed,
+        Normal = Ok,
+        SUCCESS = Ok,
+        Success = Ok
     }
 }
