@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using meldanix.interfaces;
+
+namespace meldanix.models.properties
+{
+    public interface IImageManager<T>
+    {
+        T GetImage();
+    }
+
+    public interface IImageManagerFactory<T>
+    {
+        IImageManager<T> CreateInstance(string imagePath);
+    }
+
+    /// <summary>
+    /// Loads the program's images by name (a path under resources/images, without extension: ".png" is added) and keeps
+    /// one manager per image, so that each image loads once.
+    /// </summary>
+    public abstract class ImageManagerBase<T, TFactory> : IImageManager<T>
+        where T : class
+        where TFactory : IImageManagerFactory<T>, new()
+    {
+        private static readonly MeldanixLog LOG = MeldanixLog.GetLogger(typeof(ImageManagerBase<T, TFactory>));
+        private static readonly Dictionary<string, IImageManager<T>> Managers = new Dictionary<string, IImageManager<T>>();
+
+        protected T image;
+        protected readonly string filePath;
+
+        protected ImageManagerBase(string path)
+        {
+            filePath = path;
+        }
+
+        public abstract T GetImage();
+
+        protected void LogDebug(string message)
+        {
+            LOG.Debug(message);
+        }
+
+        public static string ImagesFolder
+        {
+            get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "resources", "images"); }
+        }
+
+        public static T GetImage(string imageName)
+        {
+            string relative = imageName.Replace('\\', Path.DirectorySeparatorChar);
+            if (!Path.HasExtension(relative))
+            {
+                relative += ".png";
+            }
+            string path = Path.Combine(ImagesFolder, relative);
+            IImageManager<T> manager;
+            lock (Managers)
+            {
+                if (!Managers.TryGetValue(path, out manager))
+                {
+                    manager = new TFactory().CreateInstance(path);
+                    Managers[path] = manager;
+                }
+            }
+            return manager.GetImage();
+        }
+
+        public static void GetImage(string imageName, Action<T> onLoaded)
+        {
+            onLoaded(GetImage(imageName));
+        }
+    }
+}
