@@ -21,6 +21,7 @@ namespace meldanix.controllers
         private MainController()
         {
             CustomizationManager = new CustomizationManager();
+            EnumerationManager = new EnumerationManager();
             CommandLineManager = new MeldanixCommandLineManager();
             ActionManager = new ActionManager();
             CoreImplementation core = new CoreImplementation(type => MeldanixLog.GetLogger(type))
@@ -44,6 +45,7 @@ namespace meldanix.controllers
         public ActionManager ActionManager { get; private set; }
         public MeldanixCommandLineManager CommandLineManager { get; private set; }
         public CustomizationManager CustomizationManager { get; private set; }
+        public EnumerationManager EnumerationManager { get; private set; }
 
         /// <summary>An exit action has begun to end the program.</summary>
         public bool ExitInitiated { get; private set; }

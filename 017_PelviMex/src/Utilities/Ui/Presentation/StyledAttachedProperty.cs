@@ -6,7 +6,9 @@ namespace PelviMex.Utilities.Ui.Presentation
     {
         NotSet,
         Valid,
-        Invalid
+        Invalid,
+        Normal = NotSet,
+        NotValid = Invalid
     }
 
     public class TextBoxBorderChanger : DependencyObject

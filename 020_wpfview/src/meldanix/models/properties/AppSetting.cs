@@ -11,6 +11,13 @@ namespace meldanix.models.properties
         public static readonly AppSetting MAIN_PAGE_STYLE = new AppSetting("main.page.style", "PAGE_STYLE_MODERN");
         public static readonly AppSetting LOG_DEBUG = new AppSetting("log.debug", "false");
         public static readonly AppSetting LOG_FILENAME = new AppSetting("log.filename", "wpfview.log");
+        public static readonly AppSetting TOOLBOXREMOTE_ENABLED = new AppSetting("toolboxremote.enabled", "false");
+        public static readonly AppSetting TOOLBOXREMOTE_URL = new AppSetting("toolboxremote.url", "");
+        public static readonly AppSetting TOOLBOXREMOTE_DEVICETOKEN_LENGTH = new AppSetting("toolboxremote.devicetoken.length", "7");
+        public static readonly AppSetting SETTINGS_ENABLED_PANES = new AppSetting("settings.enabled.panes", "BackgroundMon,InternetAccess,DriveScanner");
+        public static readonly AppSetting BACKGROUND_SETTING_STYLE = new AppSetting("background.setting.style", "false");
+        public static readonly AppSetting SETTINGS_APPUPDATE_EXTENDED = new AppSetting("settings.appupdate.extended", "false");
+        public static readonly AppSetting IMS_SUPPORTED_COUNTRIES = new AppSetting("ims.supported.countries", "");
 
         private readonly string _defaultValue;
 

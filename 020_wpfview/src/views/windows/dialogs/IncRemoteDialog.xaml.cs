@@ -4,6 +4,7 @@ namespace wpfview.views.windows.dialogs {
   using System.Windows;
   using System.Windows.Controls;
   using System.Windows.Media;
+  using Color = System.Windows.Media.Color;
 
   using meldanix.controllers;
   using meldanix.controllers.actions.pagenav;
