@@ -46,6 +46,10 @@ namespace wpfview
             Window window;
             switch (style)
             {
+                case PageStyle.Inception:
+                    window = new InceptionWindow();
+                    _layout = new InceptionLayout();
+                    break;
                 case PageStyle.PAGE_STYLE_MODERN:
                     window = new ChromelessWindow();
                     _layout = new PageOnlyLayout();
@@ -76,6 +80,22 @@ namespace wpfview
         public void SetPage(object page)
         {
             _layout.PagePanelControl = (FrameworkElement)page;
+        }
+
+        public void SetCursor(CursorTypes cursor)
+        {
+            _mainWindow.Cursor = cursor == CursorTypes.Wait ? System.Windows.Input.Cursors.Wait : null;
+        }
+
+        public System.Drawing.Point MainWindowLocation()
+        {
+            return new System.Drawing.Point((int)_mainWindow.Left, (int)_mainWindow.Top);
+        }
+
+        public System.Drawing.Size MainWindowSize()
+        {
+            Window window = (Window)_mainWindow;
+            return new System.Drawing.Size((int)window.ActualWidth, (int)window.ActualHeight);
         }
 
         public void HideMainWindow()

@@ -53,6 +53,9 @@ namespace wpfview.Tests
             public bool InvokeRequired { get { return false; } }
             public void QueueAsynchronousProcess(PelviMex.ExecuteOperationDelegate process) { process(); }
             public void SetPage(object page) { }
+            public void SetCursor(CursorTypes cursor) { }
+            public System.Drawing.Point MainWindowLocation() { return System.Drawing.Point.Empty; }
+            public System.Drawing.Size MainWindowSize() { return System.Drawing.Size.Empty; }
             public void HideMainWindow() { }
             public MELDANIXMessageBoxReturn ShowMessageBox(string message) { return MELDANIXMessageBoxReturn.OK; }
             public MELDANIXMessageBoxReturn ShowMessageBox(string message, string title) { return MELDANIXMessageBoxReturn.OK; }

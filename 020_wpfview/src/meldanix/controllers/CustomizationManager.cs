@@ -19,6 +19,11 @@ namespace meldanix.controllers
         }
 
         /// <summary>Windows XP (NT 5.x), which has no service mode.</summary>
+        public bool IsWindows7
+        {
+            get { return IsWindows && Environment.OSVersion.Version.Major == 6 && Environment.OSVersion.Version.Minor == 1; }
+        }
+
         public bool IsXP
         {
             get { return IsWindows && Environment.OSVersion.Version.Major == 5; }

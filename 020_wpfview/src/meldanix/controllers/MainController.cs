@@ -22,6 +22,7 @@ namespace meldanix.controllers
         {
             CustomizationManager = new CustomizationManager();
             EnumerationManager = new EnumerationManager();
+            UpdateManager = new UpdateManager();
             CommandLineManager = new MeldanixCommandLineManager();
             ActionManager = new ActionManager();
             CoreImplementation core = new CoreImplementation(type => MeldanixLog.GetLogger(type))
@@ -46,6 +47,7 @@ namespace meldanix.controllers
         public MeldanixCommandLineManager CommandLineManager { get; private set; }
         public CustomizationManager CustomizationManager { get; private set; }
         public EnumerationManager EnumerationManager { get; private set; }
+        public UpdateManager UpdateManager { get; private set; }
 
         /// <summary>An exit action has begun to end the program.</summary>
         public bool ExitInitiated { get; private set; }

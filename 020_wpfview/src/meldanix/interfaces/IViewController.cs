@@ -4,6 +4,12 @@ using PelviMex.View;
 
 namespace meldanix.interfaces
 {
+    public enum CursorTypes
+    {
+        Normal,
+        Wait
+    }
+
     /// <summary>
     /// The program's user interface, as the controllers drive it.
     /// </summary>
@@ -20,7 +26,10 @@ namespace meldanix.interfaces
         void QueueAsynchronousProcess(ExecuteOperationDelegate process);
 
         void SetPage(object page);
+        void SetCursor(CursorTypes cursor);
         void HideMainWindow();
+        System.Drawing.Point MainWindowLocation();
+        System.Drawing.Size MainWindowSize();
 
         MELDANIXMessageBoxReturn ShowMessageBox(string message);
         MELDANIXMessageBoxReturn ShowMessageBox(string message, string title);

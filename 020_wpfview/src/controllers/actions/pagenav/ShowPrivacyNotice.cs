@@ -5,14 +5,11 @@ namespace wpfview.controllers.actions.pagenav
     using System.Windows.Forms;
     using meldanix.controllers;
     using meldanix.controllers.actions;
-    using meldanix.controllers.actions.testing;
     using meldanix.helpers;
     using meldanix.models.properties;
     using meldanix.interfaces;
-    using meldanix.models.script;
     using meldanix.views.custom.utilities;
     using meldanix.views.windows.dialogs.carecenter;
-    using meldanix.views.localize.labels;
     using wpfview.views.windows.dialogs;
     using wpfview.views.windows.main;
     using System.Windows;

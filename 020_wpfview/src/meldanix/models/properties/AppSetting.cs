@@ -17,6 +17,8 @@ namespace meldanix.models.properties
         public static readonly AppSetting SETTINGS_ENABLED_PANES = new AppSetting("settings.enabled.panes", "BackgroundMon,InternetAccess,DriveScanner");
         public static readonly AppSetting BACKGROUND_SETTING_STYLE = new AppSetting("background.setting.style", "false");
         public static readonly AppSetting SETTINGS_APPUPDATE_EXTENDED = new AppSetting("settings.appupdate.extended", "false");
+        public static readonly AppSetting TONOPAH_DISPLAY_CONTENT = new AppSetting("tonopah.display.content", "true");
+        public static readonly AppSetting EULA_FILE = new AppSetting("eula.file", "eula.rtf");
         public static readonly AppSetting IMS_SUPPORTED_COUNTRIES = new AppSetting("ims.supported.countries", "");
 
         private readonly string _defaultValue;

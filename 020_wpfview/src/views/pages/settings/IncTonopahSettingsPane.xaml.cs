@@ -1,5 +1,6 @@
 using meldanix.controllers;
 using meldanix.controllers.actions.pagenav;
+using wpfview.controllers.actions.pagenav;
 using meldanix.controllers.actions.utility;
 using meldanix.controllers.tonopah;
 using meldanix.interfaces;

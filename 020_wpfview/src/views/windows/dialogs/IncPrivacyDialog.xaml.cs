@@ -1,6 +1,6 @@
 using System;
 using System.Windows;
-using PelviMex.GAPI.Handlers;
+using PelviMex.Actions;
 using PelviMex.Utilities.Ui.Presentation;
 using PelviMex.Utilities.Ui.Presentation.Helpers;
 using PelviMex.View;

@@ -1,0 +1,40 @@
+using System.Globalization;
+
+namespace meldanix.controllers.tonopah
+{
+    /// <summary>
+    /// The settings of the content (offers and messages) service: whether the program shows its content at all
+    /// (setting tonopah.display.content) and the user's country (a locale id, kept in the data store).
+    /// </summary>
+    public class TonopahSettings
+    {
+        private const string CountryKey = "tonopah.country";
+        private static readonly TonopahSettings Instance = new TonopahSettings();
+
+        public static TonopahSettings Get
+        {
+            get { return Instance; }
+        }
+
+        public bool GlobalDisplayContent
+        {
+            get { return models.properties.AppSetting.TONOPAH_DISPLAY_CONTENT.BoolValue; }
+        }
+
+        public int Country
+        {
+            get
+            {
+                int id;
+                string value = MainController.Instance.Core.DataStore.GetValue(CountryKey);
+                return int.TryParse(value, out id) ? id : CultureInfo.CurrentCulture.LCID;
+            }
+            set { MainController.Instance.Core.DataStore.WriteValue(CountryKey, value.ToString(CultureInfo.InvariantCulture)); }
+        }
+
+        public string LocalizedCountryString
+        {
+            get { return new RegionInfo(Country).DisplayName; }
+        }
+    }
+}
