@@ -60,6 +60,7 @@ namespace wpfview
                     break;
             }
             _mainWindow = (IMainWindow)window;
+            window.SizeChanged += OnMainWindowSizeChanged;
             _mainWindow.Layout = (FrameworkElement)_layout;
             NavigationManager = new WPFNavigationManager(_layout);
 
@@ -80,6 +81,27 @@ namespace wpfview
         public void SetPage(object page)
         {
             _layout.PagePanelControl = (FrameworkElement)page;
+        }
+
+        public FormFactor CurrentFormFactor { get; private set; } = new FormFactor(FormFactorUnit.Normal, FormFactorUnit.Normal);
+
+        public event EventHandler<FormFactorChangedEventArgs> FormFactorChanged;
+
+        private static FormFactorUnit UnitOf(double length, double small, double normal)
+        {
+            return length < small ? FormFactorUnit.Small : length < normal ? FormFactorUnit.Normal : FormFactorUnit.Double;
+        }
+
+        private void OnMainWindowSizeChanged(object sender, SizeChangedEventArgs e)
+        {
+            FormFactor previous = CurrentFormFactor;
+            FormFactor current = new FormFactor(UnitOf(e.NewSize.Width, 800, 1280), UnitOf(e.NewSize.Height, 500, 800));
+            if (current.HorizontalFormFactor == previous.HorizontalFormFactor && current.VerticalFormFactor == previous.VerticalFormFactor)
+            {
+                return;
+            }
+            CurrentFormFactor = current;
+            FormFactorChanged?.Invoke(this, new FormFactorChangedEventArgs(current, previous));
         }
 
         public void SetCursor(CursorTypes cursor)

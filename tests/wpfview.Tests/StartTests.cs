@@ -54,6 +54,8 @@ namespace wpfview.Tests
             public void QueueAsynchronousProcess(PelviMex.ExecuteOperationDelegate process) { process(); }
             public void SetPage(object page) { }
             public void SetCursor(CursorTypes cursor) { }
+            public FormFactor CurrentFormFactor { get { return null; } }
+            public event EventHandler<FormFactorChangedEventArgs> FormFactorChanged { add { } remove { } }
             public System.Drawing.Point MainWindowLocation() { return System.Drawing.Point.Empty; }
             public System.Drawing.Size MainWindowSize() { return System.Drawing.Size.Empty; }
             public void HideMainWindow() { }

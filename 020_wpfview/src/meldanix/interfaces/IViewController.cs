@@ -27,6 +27,10 @@ namespace meldanix.interfaces
 
         void SetPage(object page);
         void SetCursor(CursorTypes cursor);
+
+        /// <summary>The size class of the main window, which dialogs and pages follow.</summary>
+        FormFactor CurrentFormFactor { get; }
+        event System.EventHandler<FormFactorChangedEventArgs> FormFactorChanged;
         void HideMainWindow();
         System.Drawing.Point MainWindowLocation();
         System.Drawing.Size MainWindowSize();

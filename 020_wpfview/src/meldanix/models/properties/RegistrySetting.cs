@@ -15,7 +15,7 @@ namespace meldanix.models.properties
         private readonly string _name;
         private readonly bool _default;
 
-        private RegistrySetting(string name, bool defaultValue)
+        protected RegistrySetting(string name, bool defaultValue)
         {
             _name = name;
             _default = defaultValue;

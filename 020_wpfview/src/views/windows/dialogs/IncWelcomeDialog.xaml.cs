@@ -7,12 +7,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 
-using PelviMex.Core.Interfaces;
-using PelviMex.Core.Interfaces.Runtime;
 using PelviMex.GAPI;
-using PelviMex.GAPI.Handlers;
+using PelviMex.Actions;
 using PelviMex.Internet;
-using PelviMex.Models.Action.PageNavigation;
 using PelviMex.Utilities.Ui.Presentation;
 using PelviMex.Utilities.Ui.Presentation.Helpers;
 using PelviMex.View;
@@ -22,9 +19,7 @@ using meldanix.controllers;
 using meldanix.controllers.actions.pagenav;
 using wpfview.controllers.actions.pagenav;
 using meldanix.controllers.actions.utility;
-using meldanix.controllers.amvc.pagenav;
 
-using meldanix.controllers.tasks.watchable.updatemanager;
 using meldanix.models.properties;
 using wpfview.views.helpers;
 using UIEHelpers = PelviMex.Utilities.Ui.Presentation.Helpers.UIElementHelper;

@@ -9,7 +9,6 @@ using PelviMex;
 using meldanix.controllers;
 using meldanix.controllers.actions.pagenav;
 using PelviMex.AddOn;
-using PelviMex.Core.Loader.AddOn;
 using PelviMex.CustomControls;
 using PelviMex.Loader;
 using PelviMex.Utilities;
