@@ -1,7 +1,6 @@
 using System;
 using System.Net;
 using System.Net.Http;
-using System.Net.NetworkInformation;
 using System.Threading.Tasks;
 using meldanix.controllers;
 using meldanix.interfaces;
@@ -122,7 +121,7 @@ namespace meldanix.helpers.toolboxremote
             return Send(HttpMethod.Delete, null);
         }
 
-        private Task<HttpResponseMessage> Send(HttpMethod method, HttpContent content)
+        private async Task<HttpResponseMessage> Send(HttpMethod method, HttpContent content)
         {
             if (string.IsNullOrWhiteSpace(URI))
             {
@@ -132,12 +131,15 @@ namespace meldanix.helpers.toolboxremote
             {
                 throw new BadSystemIdException();
             }
-            if (!NetworkInterface.GetIsNetworkAvailable())
+            var request = new HttpRequestMessage(method, URI.TrimEnd('/') + "/systems/" + Uri.EscapeDataString(SystemId)) { Content = content };
+            try
+            {
+                return await _client.SendAsync(request).ConfigureAwait(false);
+            }
+            catch (HttpRequestException e) when ((e.InnerException as WebException)?.Status == WebExceptionStatus.NameResolutionFailure)
             {
                 throw new NoInternetException();
             }
-            var request = new HttpRequestMessage(method, URI.TrimEnd('/') + "/systems/" + Uri.EscapeDataString(SystemId)) { Content = content };
-            return _client.SendAsync(request);
         }
     }
 }
