@@ -4,19 +4,11 @@ namespace wpfview.controllers.actions.pagenav
 	using System.Windows;
     using meldanix.controllers;
     using meldanix.controllers.actions;
-    using meldanix.controllers.actions.precreated;
-    using meldanix.controllers.actions.testing;
     using meldanix.controllers.actions.utility;
     using meldanix.helpers;
-    using meldanix.models.script;
-    using meldanix.tonopah.util;
-    using meldanix.views.layout.dialog;
     using meldanix.models.properties;
     using meldanix.interfaces;
-    using meldanix.views.localize.labels;
     using meldanix.views.windows.dialogs;
-    using meldanix.tonopah.dao;
-    using wpfview.views.pages.systemscans.RENBELIX;
     using wpfview.views.windows.dialogs;
     using wpfview.views.windows.main;
 

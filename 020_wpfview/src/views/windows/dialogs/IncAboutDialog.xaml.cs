@@ -4,7 +4,6 @@ using PelviMex.Utilities.Ui.Presentation;
 using meldanix.controllers;
 using meldanix.controllers.actions.pagenav;
 using meldanix.models.properties;
-using meldanix.models.report;
 using PelviMex;
 using PelviMex.Actions;
 using PelviMex.View;

@@ -6,6 +6,7 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using meldanix.models.properties;
+using PelviMex;
 using PelviMex.AddOn;
 using PelviMex.View;
 
