@@ -78,6 +78,11 @@ namespace wpfview
             Dispatcher.BeginInvoke(process);
         }
 
+        public void Invoke(ExecuteOperationDelegate process)
+        {
+            Dispatcher.Invoke(process);
+        }
+
         public void SetPage(object page)
         {
             _layout.PagePanelControl = (FrameworkElement)page;

@@ -57,6 +57,17 @@ namespace meldanix.controllers
             get { return ViewController.InvokeRequired; }
         }
 
+        /// <summary>Runs the process on the user interface's thread and waits for it.</summary>
+        public void Invoke(ExecuteOperationDelegate process)
+        {
+            ViewController.Invoke(process);
+        }
+
+        public void SetPage(object page)
+        {
+            ViewController.SetPage(page);
+        }
+
         public void QueueAsynchronousProcess(ExecuteOperationDelegate process)
         {
             ViewController.QueueAsynchronousProcess(process);

@@ -24,6 +24,7 @@ namespace meldanix.interfaces
 
         bool InvokeRequired { get; }
         void QueueAsynchronousProcess(ExecuteOperationDelegate process);
+        void Invoke(ExecuteOperationDelegate process);
 
         void SetPage(object page);
         void SetCursor(CursorTypes cursor);

@@ -9,6 +9,12 @@ namespace meldanix.controllers.actions
     {
         public virtual string HeaderString { get; protected set; }
 
+        /// <summary>The status a page action shows for its page (none unless the action says).</summary>
+        public virtual PelviMex.AddOn.ActionItemStatus PageStatus
+        {
+            get { return PelviMex.AddOn.ActionItemStatus.None; }
+        }
+
         public virtual bool CanExecute()
         {
             return true;
