@@ -9,16 +9,16 @@ namespace meldanix.controllers.actions
     /// </summary>
     public class ActionManager : IActionManager
     {
-        private readonly List<IAction> _pageHistory = new List<IAction>();
+        private readonly PageHistoryList _pageHistory = new PageHistoryList();
 
         public event Action<IAction> OnActionExecuted;
 
         /// <summary>The last tracked action executed.</summary>
         public IAction CurrentAction { get; private set; }
 
-        public IList<IAction> PageHistory
+        public IPageHistoryList PageHistory
         {
-            get { return _pageHistory.AsReadOnly(); }
+            get { return _pageHistory; }
         }
 
         public void Execute(IAction action)
