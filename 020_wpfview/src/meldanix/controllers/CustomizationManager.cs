@@ -24,6 +24,21 @@ namespace meldanix.controllers
             get { return IsWindows && Environment.OSVersion.Version.Major == 6 && Environment.OSVersion.Version.Minor == 1; }
         }
 
+        public bool IsWindows8
+        {
+            get { return IsWindows && Environment.OSVersion.Version.Major == 6 && Environment.OSVersion.Version.Minor == 2; }
+        }
+
+        public bool IsWindows8Dot1
+        {
+            get { return IsWindows && Environment.OSVersion.Version.Major == 6 && Environment.OSVersion.Version.Minor == 3; }
+        }
+
+        public bool IsWindows10
+        {
+            get { return IsWindows && Environment.OSVersion.Version.Major == 10; }
+        }
+
         public bool IsXP
         {
             get { return IsWindows && Environment.OSVersion.Version.Major == 5; }

@@ -19,6 +19,13 @@ namespace meldanix.models.properties
         public static readonly AppSetting SETTINGS_APPUPDATE_EXTENDED = new AppSetting("settings.appupdate.extended", "false");
         public static readonly AppSetting TONOPAH_DISPLAY_CONTENT = new AppSetting("tonopah.display.content", "true");
         public static readonly AppSetting EULA_FILE = new AppSetting("eula.file", "eula.rtf");
+        public static readonly AppSetting URL_SELF_DIAG = new AppSetting("url.self.diag", "");
+        public static readonly AppSetting URL_FAQ = new AppSetting("url.faq", "");
+        public static readonly AppSetting URL_SUPPORT = new AppSetting("url.support", "");
+        public static readonly AppSetting URL_DOWNLOADS = new AppSetting("url.downloads", "");
+        public static readonly AppSetting URL_FORUMS = new AppSetting("url.forums", "");
+        public static readonly AppSetting SHOW_WINDOWS_SUPPORT = new AppSetting("show.windows.support", "true");
+        public static readonly AppSetting APP_REMOTE_ASSISTANCE = new AppSetting("app.remote.assistance", "msra.exe");
         public static readonly AppSetting IMS_SUPPORTED_COUNTRIES = new AppSetting("ims.supported.countries", "");
 
         private readonly string _defaultValue;

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
+using Color = System.Windows.Media.Color;
 
 using meldanix.controllers;
 using PelviMex;
@@ -11,7 +12,7 @@ using PelviMex.Actions;
 using PelviMex.CustomControls;
 using PelviMex.View;
 using PelviMex.Utilities.Ui.Presentation;
-using PelviMex.Utilities.Ui.Presentation.Framework;
+using static PelviMex.Utilities.Ui.Presentation.Framework;
 using PelviMex.Utilities.Ui;
 
 using meldanix.models.properties;
