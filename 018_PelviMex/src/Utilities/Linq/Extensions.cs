@@ -17,5 +17,26 @@ namespace PelviMex.Utilities.Linq
                 action(item);
             }
         }
+
+        /// <summary>The items with the separator between each two of them.</summary>
+        public static IEnumerable<T> Intersperse<T>(this IEnumerable<T> source, T separator)
+        {
+            bool first = true;
+            foreach (T item in source)
+            {
+                if (!first)
+                {
+                    yield return separator;
+                }
+                first = false;
+                yield return item;
+            }
+        }
+
+        /// <summary>The strings joined into one.</summary>
+        public static string Concat(this IEnumerable<string> source)
+        {
+            return string.Concat(source);
+        }
     }
 }

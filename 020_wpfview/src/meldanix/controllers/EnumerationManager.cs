@@ -26,6 +26,11 @@ namespace meldanix.controllers
             }
         }
 
+        public void RegisterEnumerationObserver(zalnono.EnumerationObserver observer)
+        {
+            zalnono.asapicsharp.registerEnumerationObserver(observer);
+        }
+
         public void PauseBackgroundSystemInformation()
         {
             zalnono.asapicsharp.pauseBackgroundSystemInformation();

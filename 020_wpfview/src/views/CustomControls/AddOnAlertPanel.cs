@@ -8,7 +8,6 @@ namespace wpfview.views.CustomControls
     using meldanix.models.properties;
     using PelviMex.Actions;
     using meldanix.controllers.actions.pagenav;
-    using PelviMex.Core;
     using System;
     using System.Linq;
     using System.Windows;

@@ -10,7 +10,6 @@ namespace wpfview.views.CustomControls
     using System.Windows.Shapes;
     using PelviMex;
     using PelviMex.AddOn;
-    using PelviMex.Core;
     using meldanix.controllers;
     using PelviMex.Events;
     using PelviMex.GAPI;

@@ -4,7 +4,6 @@ using System.Windows.Documents;
 using zalnono;
 using PelviMex;
 using PelviMex.Actions;
-using PelviMex.Core;
 using PelviMex.GAPI;
 using meldanix.controllers;
 using meldanix.controllers.actions.pagenav;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Controls;
 using System.Windows.Media;
 using PelviMex.AddOn;
-using PelviMex.Core;
 using PelviMex.Utilities.Logging;
 using PelviMex.Utilities.Ui;
 using wpfview.util;

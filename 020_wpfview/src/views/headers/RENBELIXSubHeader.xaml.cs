@@ -12,7 +12,6 @@ using PelviMex.GAPI;
 using PelviMex.View;
 using wpfview.controllers;
 using wpfview.controllers.actions.pagenav;
-using wpfview.controllers.events.gapi;
 
 namespace wpfview.views.headers
 {
@@ -32,7 +31,7 @@ namespace wpfview.views.headers
 			// nothing else sets it.
 			MainController.Instance.ActionManager.OnPageActionExecuted += ActionManager_OnPageActionExecuted;
 			// The Tag is built here so that backButton_Click can find the action to execute.
-			backButton.Tag = ElementTagHelper.CreateFromElement<ISingleActionContainer>(new ElementTagWithAction(new ShowMostRecentNonPcCheckupPage()), backButton);	
+			backButton.Tag = ElementTagHelper.CreateFromElement(new ElementTagWithAction(new ShowMostRecentNonPcCheckupPage()), backButton);	
 		}
 
 		

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Documents;
 using System.Windows.Media;
-using PelviMex.Core;
 using meldanix;
 using meldanix.models.properties;
 using TextBlock = System.Windows.Controls.TextBlock;

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 
-using PelviMex.Core;
 using PelviMex.Utilities.Ui;
 using PelviMex.View;
 using wpfview.controllers.actions.decorator;

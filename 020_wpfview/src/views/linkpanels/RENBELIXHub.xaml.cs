@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Extensions;
+using System.Windows.Shell;
 using PelviMex;
 using PelviMex.AddOn;
 using PelviMex.View;
@@ -114,7 +114,7 @@ namespace wpfview.views.linkpanels
                 return;
             var uiElement = element as UIElement;
             if(uiElement!=null)
-                WindowChrome.SetHitTestable(uiElement, true);
+                WindowChrome.SetIsHitTestVisibleInChrome(uiElement, true);
         }
 
         public UIElement BackButton

@@ -10,7 +10,7 @@ using PelviMex;
 using PelviMex.Actions;
 using PelviMex.GAPI;
 using PelviMex.Utilities.Ui;
-using PelviMex.Utilities.Ui.Presentation.Framework;
+using static PelviMex.Utilities.Ui.Presentation.Framework;
 using PelviMex.View;
 using meldanix.controllers;
 using meldanix.controllers.actions.pagenav;

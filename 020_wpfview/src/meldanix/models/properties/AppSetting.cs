@@ -27,6 +27,8 @@ namespace meldanix.models.properties
         public static readonly AppSetting SHOW_WINDOWS_SUPPORT = new AppSetting("show.windows.support", "true");
         public static readonly AppSetting APP_REMOTE_ASSISTANCE = new AppSetting("app.remote.assistance", "msra.exe");
         public static readonly AppSetting IMS_SUPPORTED_COUNTRIES = new AppSetting("ims.supported.countries", "");
+        public static readonly AppSetting DETECT_REMOTE_CONTROL = new AppSetting("detect.remote.control", "false");
+        public static readonly AppSetting ALLOW_RC_TESTING = new AppSetting("allow.rc.testing", "false");
 
         private readonly string _defaultValue;
 
@@ -34,6 +36,13 @@ namespace meldanix.models.properties
         {
             Key = key;
             _defaultValue = defaultValue;
+        }
+
+        /// <summary>The setting under the key, if the settings hold it.</summary>
+        public static bool TryGetAppSetting(string key, out AppSetting setting)
+        {
+            setting = ResourceFile.Get(MeldanixLocalization.DefaultResource, key) != null ? new AppSetting(key, null) : null;
+            return setting != null;
         }
 
         public string Key { get; private set; }

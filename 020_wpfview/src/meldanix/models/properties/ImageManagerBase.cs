@@ -66,6 +66,13 @@ namespace meldanix.models.properties
             return manager.GetImage();
         }
 
+        /// <summary>The image in one of the sizes it is drawn at (16, 24, 32, 48 or 64 pixels): name_size.</summary>
+        public static T GetImage16(string imageName) { return GetImage(imageName + "_16"); }
+        public static T GetImage24(string imageName) { return GetImage(imageName + "_24"); }
+        public static T GetImage32(string imageName) { return GetImage(imageName + "_32"); }
+        public static T GetImage48(string imageName) { return GetImage(imageName + "_48"); }
+        public static T GetImage64(string imageName) { return GetImage(imageName + "_64"); }
+
         public static void GetImage(string imageName, Action<T> onLoaded)
         {
             onLoaded(GetImage(imageName));

@@ -7,7 +7,6 @@ using meldanix.controllers.logocompliance;
 using meldanix.helpers.Utilities;
 using meldanix.interfaces;
 using meldanix.models.properties;
-using meldanix.view;
 using PelviMex;
 using PelviMex.Actions;
 using PelviMex.CustomControls;

@@ -497,7 +497,7 @@ namespace meldanix.controllers.actions
 
         public virtual IAction CreateGoBackInHistoryAction()
         {
-            return new ErrorAction("CreateGoBackInHistoryAction");
+            return new pagenav.GoBackInHistoryAction();
         }
 
         public virtual IAction CreateZalneRiaRescueAndRecovery(string path)

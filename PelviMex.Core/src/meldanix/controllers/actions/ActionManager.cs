@@ -13,6 +13,9 @@ namespace meldanix.controllers.actions
 
         public event Action<IAction> OnActionExecuted;
 
+        /// <summary>Raised after a tracked page action has executed.</summary>
+        public event EventHandler<PageActionExecutedEvtArgs> OnPageActionExecuted;
+
         /// <summary>The last tracked action executed.</summary>
         public IAction CurrentAction { get; private set; }
 
@@ -37,6 +40,10 @@ namespace meldanix.controllers.actions
             if (OnActionExecuted != null)
             {
                 OnActionExecuted(action);
+            }
+            if (pageAction != null && OnPageActionExecuted != null)
+            {
+                OnPageActionExecuted(this, new PageActionExecutedEvtArgs(pageAction));
             }
         }
 

@@ -8,6 +8,10 @@ namespace meldanix.controllers.actions
     public interface IPageHistoryList : IEnumerable<IAction>
     {
         int CurrentIndex { get; }
+
+        bool CanGoBack();
+
+        bool CanGoForward();
     }
 
     /// <summary>The action manager's page history: a page action that is executed becomes the current page.</summary>
@@ -17,10 +21,41 @@ namespace meldanix.controllers.actions
 
         public int CurrentIndex { get; private set; } = -1;
 
+        /// <summary>
+        /// A page shown anew drops the pages ahead of the current one; the current page, shown again when
+        /// going back or forward, stays where it is.
+        /// </summary>
         public void Add(IAction page)
         {
+            if (CurrentIndex >= 0 && _pages[CurrentIndex] == page)
+            {
+                return;
+            }
+            _pages.RemoveRange(CurrentIndex + 1, _pages.Count - CurrentIndex - 1);
             _pages.Add(page);
             CurrentIndex = _pages.Count - 1;
+        }
+
+        public bool CanGoBack()
+        {
+            return CurrentIndex > 0;
+        }
+
+        public bool CanGoForward()
+        {
+            return CurrentIndex < _pages.Count - 1;
+        }
+
+        /// <summary>Makes the previous page the current one and returns it (null at the first page).</summary>
+        public IAction GoBack()
+        {
+            return CanGoBack() ? _pages[--CurrentIndex] : null;
+        }
+
+        /// <summary>Makes the next page the current one and returns it (null at the last page).</summary>
+        public IAction GoForward()
+        {
+            return CanGoForward() ? _pages[++CurrentIndex] : null;
         }
 
         public IEnumerator<IAction> GetEnumerator()
