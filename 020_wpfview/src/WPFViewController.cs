@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Threading;
 using meldanix.controllers;
@@ -43,6 +44,7 @@ namespace wpfview
         {
             PageStyle style = AppSetting.MAIN_PAGE_STYLE.EnumValue<PageStyle>();
             LOG.Debug("Main page style: " + style);
+            SettingsInformationInitialized.Instance.OnComplete();
             Window window;
             switch (style)
             {
@@ -128,6 +130,39 @@ namespace wpfview
         public void HideMainWindow()
         {
             ((Window)_mainWindow).Hide();
+        }
+
+        public void BringMainWindowToFront()
+        {
+            Window window = (Window)_mainWindow;
+            window.Show();
+            if (window.WindowState == WindowState.Minimized)
+            {
+                window.WindowState = WindowState.Normal;
+            }
+            window.Activate();
+        }
+
+        /// <summary>The pages another program (KOALA) may ask for by name, and the actions that show them.</summary>
+        private static readonly Dictionary<string, Func<IActionFactory, IAction>> DesignatedPages =
+            new Dictionary<string, Func<IActionFactory, IAction>>(StringComparer.OrdinalIgnoreCase)
+            {
+                { "home", factory => factory.CreateShowHomePage() },
+                { "support", factory => factory.CreateShowSupportPage() },
+                { "settings", factory => factory.CreateShowApplicationSettingsPage() },
+                { "systeminformation", factory => factory.CreateShowSystemInformationPage() },
+                { "history", factory => factory.CreateShowPerformanceAndConfigurationHistoryPage() },
+                { "pccheckup", factory => factory.CreateShowPCCheckupPage() }
+            };
+
+        public bool PageExists(string pageName)
+        {
+            return DesignatedPages.ContainsKey(pageName);
+        }
+
+        public void LoadDesignatedPage(string pageName)
+        {
+            MainController.Instance.ActionManager.Execute(DesignatedPages[pageName](ActionFactory));
         }
 
         public MELDANIXMessageBoxReturn ShowMessageBox(string message)

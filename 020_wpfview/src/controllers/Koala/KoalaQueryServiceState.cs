@@ -41,8 +41,8 @@ namespace wpfview.controllers.Koala
             Core.Instance.StateManager.ScriptRunningStateMachine.OnStateChanged += () =>
             {
                 KoalaServiceState newState = Core.Instance.StateManager.ScriptRunningStateMachine.State ?
-                    KoalaServiceState.ScriptRunning :
-                    KoalaServiceState.Idle;
+                    KoalaServiceState.DiagnosticsRunning :
+                    KoalaServiceState.RealtimeStarted;
                 _currentState = newState;
             };
         }

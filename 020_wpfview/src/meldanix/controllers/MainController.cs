@@ -29,7 +29,8 @@ namespace meldanix.controllers
             {
                 Configuration = new CoreConfiguration(CommandLineManager),
                 Localization = new CoreLocalization(),
-                ActionManager = ActionManager
+                ActionManager = ActionManager,
+                StateManager = new StateManager()
             };
             Core = core;
             PelviMex.Core.Instance = core;

@@ -33,6 +33,7 @@ namespace meldanix.interfaces
         FormFactor CurrentFormFactor { get; }
         event System.EventHandler<FormFactorChangedEventArgs> FormFactorChanged;
         void HideMainWindow();
+        void BringMainWindowToFront();
         System.Drawing.Point MainWindowLocation();
         System.Drawing.Size MainWindowSize();
 

@@ -66,16 +66,21 @@ namespace meldanix.models.properties
             return manager.GetImage();
         }
 
-        /// <summary>The image in one of the sizes it is drawn at (16, 24, 32, 48 or 64 pixels): name_size.</summary>
-        public static T GetImage16(string imageName) { return GetImage(imageName + "_16"); }
-        public static T GetImage24(string imageName) { return GetImage(imageName + "_24"); }
-        public static T GetImage32(string imageName) { return GetImage(imageName + "_32"); }
-        public static T GetImage48(string imageName) { return GetImage(imageName + "_48"); }
-        public static T GetImage64(string imageName) { return GetImage(imageName + "_64"); }
+        /// <summary>The 32x32 variant of an image, kept in the images' "32x32" folder.</summary>
+        public static T GetImage32(string imageName)
+        {
+            return GetImage(Path.Combine("32x32", imageName));
+        }
 
         public static void GetImage(string imageName, Action<T> onLoaded)
         {
             onLoaded(GetImage(imageName));
         }
+
+        /// <summary>The variants of an image in the other sizes it is drawn at, kept like the 32x32 ones.</summary>
+        public static T GetImage16(string imageName) { return GetImage(Path.Combine("16x16", imageName)); }
+        public static T GetImage24(string imageName) { return GetImage(Path.Combine("24x24", imageName)); }
+        public static T GetImage48(string imageName) { return GetImage(Path.Combine("48x48", imageName)); }
+        public static T GetImage64(string imageName) { return GetImage(Path.Combine("64x64", imageName)); }
     }
 }

@@ -13,9 +13,6 @@ namespace meldanix.controllers.actions
 
         public event Action<IAction> OnActionExecuted;
 
-        /// <summary>Raised after a tracked page action has executed.</summary>
-        public event EventHandler<PageActionExecutedEvtArgs> OnPageActionExecuted;
-
         /// <summary>The last tracked action executed.</summary>
         public IAction CurrentAction { get; private set; }
 
@@ -23,6 +20,9 @@ namespace meldanix.controllers.actions
         {
             get { return _pageHistory; }
         }
+
+        /// <summary>Raised after a tracked page action has executed.</summary>
+        public event EventHandler<PageActionExecutedEvtArgs> OnPageActionExecuted;
 
         public void Execute(IAction action)
         {
@@ -37,13 +37,15 @@ namespace meldanix.controllers.actions
                 _pageHistory.Add(action);
             }
             action.Execute();
-            if (OnActionExecuted != null)
-            {
-                OnActionExecuted(action);
-            }
+
             if (pageAction != null && OnPageActionExecuted != null)
             {
                 OnPageActionExecuted(this, new PageActionExecutedEvtArgs(pageAction));
+            }
+
+            if (OnActionExecuted != null)
+            {
+                OnActionExecuted(action);
             }
         }
 
