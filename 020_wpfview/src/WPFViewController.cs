@@ -88,6 +88,14 @@ namespace wpfview
             _layout.PagePanelControl = (FrameworkElement)page;
         }
 
+        public void SetLayoutRequirement(ILayoutRequirement requirement)
+        {
+            _layout.HeaderVisible = !requirement.NeedsHeaderHidden;
+            _layout.LinkPanelVisible = !requirement.NeedsLinkPanelHidden;
+            _layout.SubLinkPanelVisible = !requirement.NeedsSubLinkPanelHidden;
+            _layout.FooterVisible = !requirement.NeedsFooterHidden;
+        }
+
         public FormFactor CurrentFormFactor { get; private set; } = new FormFactor(FormFactorUnit.Normal, FormFactorUnit.Normal);
 
         public event EventHandler<FormFactorChangedEventArgs> FormFactorChanged;

@@ -53,6 +53,7 @@ namespace wpfview.Tests
             public bool InvokeRequired { get { return false; } }
             public void QueueAsynchronousProcess(PelviMex.ExecuteOperationDelegate process) { process(); }
             public void SetPage(object page) { }
+            public void SetLayoutRequirement(PelviMex.Actions.ILayoutRequirement requirement) { }
             public void Invoke(PelviMex.ExecuteOperationDelegate process) { process(); }
             public void SetCursor(CursorTypes cursor) { }
             public FormFactor CurrentFormFactor { get { return null; } }

@@ -72,7 +72,7 @@ namespace PelviMex.Actions
         IAction CreateShowSystemFixesPage();
         IAction CreateShowPCCheckupToolsPage();
         IAction CreateShowSupportPage();
-        IAction CreateSubPageSimple(string name, SubpageUpdates update, string header = "");
+        IAction CreateSubPageSimple(string name, SubpageUpdates update = SubpageUpdates.Simple, string header = "");
         IAction CreateCheckForUpdates();
         IAction CreateCheckForUpdates(ExecuteOperationDelegate OnUpdateCancelled);
         IAction CreateShowSettingsDialog(IProcessUniqueIdentification opentoTab, bool onlyShowOkButton);

@@ -25,6 +25,7 @@ namespace meldanix.controllers
             UpdateManager = new UpdateManager();
             CommandLineManager = new MeldanixCommandLineManager();
             ActionManager = new ActionManager();
+            DiskScannerManager = new DiskScannerManager();
             CoreImplementation core = new CoreImplementation(type => MeldanixLog.GetLogger(type))
             {
                 Configuration = new CoreConfiguration(CommandLineManager),
@@ -48,6 +49,12 @@ namespace meldanix.controllers
         public CustomizationManager CustomizationManager { get; private set; }
         public EnumerationManager EnumerationManager { get; private set; }
         public UpdateManager UpdateManager { get; private set; }
+        public DiskScannerManager DiskScannerManager { get; private set; }
+
+        public bool DiskScannerRunning
+        {
+            get { return DiskScannerManager.IsScanningInternal; }
+        }
 
         /// <summary>An exit action has begun to end the program.</summary>
         public bool ExitInitiated { get; private set; }

@@ -27,6 +27,8 @@ namespace meldanix.interfaces
         void Invoke(ExecuteOperationDelegate process);
 
         void SetPage(object page);
+        /// <summary>Shows or hides the parts of the main window's layout as the page asks.</summary>
+        void SetLayoutRequirement(PelviMex.Actions.ILayoutRequirement requirement);
         void SetCursor(CursorTypes cursor);
 
         /// <summary>The size class of the main window, which dialogs and pages follow.</summary>

@@ -4,11 +4,7 @@ using wpfview.views.pages.diskutility;
 using meldanix.controllers;
 using PelviMex;
 using wpfview.views.helpers;
-using meldanix.models.script;
-using wpfview.views.pages.sysinfo;
-using wpfview.views.pages.hardwaretests;
 using PelviMex.Actions;
-using meldanix.models.system;
 using meldanix.interfaces;
 
 namespace wpfview.controllers.actions.pagenav {

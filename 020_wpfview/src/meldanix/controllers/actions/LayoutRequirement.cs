@@ -14,5 +14,11 @@ namespace meldanix.controllers.actions
         public bool NeedsSubLinkPanelHidden { get; set; }
         public bool NeedsFooterHidden { get; set; }
         public IProcessUniqueIdentification SubLinkPanelId { get; set; }
+
+        /// <summary>A page without the link panel.</summary>
+        public static LayoutRequirement HiddenLinkPanelRequirement
+        {
+            get { return new LayoutRequirement { NeedsLinkPanelHidden = true }; }
+        }
     }
 }

@@ -33,6 +33,17 @@ namespace meldanix.models.properties
             return GetAlternateStringInLang(DefaultResource, key, _language);
         }
 
+        /// <summary>The string with each {name} placeholder replaced by its value.</summary>
+        public static string GetString(string key, Params parameters)
+        {
+            string text = GetString(key);
+            foreach (var parameter in parameters)
+            {
+                text = text.Replace("{" + parameter.Key + "}", parameter.Value);
+            }
+            return text;
+        }
+
         public static string GetStringInLang(string key, string language)
         {
             return GetAlternateStringInLang(DefaultResource, key, language);

@@ -387,7 +387,7 @@ namespace wpfview.views.pages.diskutility
 
         internal void Clear()
         {
-            if (MainController.Instance.ViewController.InvokeRequired())
+            if (MainController.Instance.ViewController.InvokeRequired)
             {
                 MainController.Instance.ViewController.QueueAsynchronousProcess(() => Clear());
                 return;

@@ -18,7 +18,6 @@ using meldanix.interfaces;
 using meldanix.models.properties;
 using meldanix.views.custom.utilities;
 using PelviMex.Actions;
-using PelviMex.Core;
 using PelviMex.CustomControls;
 using PelviMex.Utilities.Ui;
 using PelviMex.Utilities.Ui.Presentation;

@@ -15,12 +15,11 @@ using meldanix.controllers.actions.pagenav;
 using meldanix.interfaces;
 using meldanix.models.properties;
 using meldanix.views.custom.utilities;
-using PelviMex.Core;
 using PelviMex.CustomControls;
 using PelviMex.View;
+using PelviMex.Actions;
 using wpfview.controllers.actions;
 using wpfview.models.properties;
-using wpfview.viewcontrollers;
 using File = System.IO.File;
 using MouseEventHandler = System.Windows.Forms.MouseEventHandler;
 using oldpelvimex = meldanix;
@@ -70,8 +69,8 @@ namespace wpfview.views.pages.diskutility
             currentFileTimer = new Timer(200) { AutoReset = true };
             currentFileTimer.Elapsed += currentFileTimer_Elapsed;
 
-            ZoomInImage.Background = new ImageBrush(ImageManagerFactory.GetImage("dsm\\zoom_in"));
-            ZoomOutImage.Background = new ImageBrush(ImageManagerFactory.GetImage("dsm\\zoom_out"));
+            ZoomInImage.Background = new ImageBrush(ImageManagerBase<ImageSource, ImageManagerFactory>.GetImage("dsm\\zoom_in"));
+            ZoomOutImage.Background = new ImageBrush(ImageManagerBase<ImageSource, ImageManagerFactory>.GetImage("dsm\\zoom_out"));
             ZoomInImage.ToolTip = new StyledToolTip(ZoomInImage) { Content = MeldanixLocalization.GetString("drivespace.zoomin.tooltip") };
             ZoomOutImage.ToolTip = new StyledToolTip(ZoomOutImage) { Content = MeldanixLocalization.GetString("drivespace.zoomout.tooltip") };
             ZoomLabel.Text = MeldanixLocalization.GetString("drivespace.zoom");

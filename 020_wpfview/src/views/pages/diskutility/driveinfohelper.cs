@@ -131,7 +131,7 @@ namespace wpfview.views.pages.diskutility
 
 		public void SetDriveDisplayText(DriveInfo drive, ComboBox partitions)
 		{
-			if (MainController.Instance.ViewController.InvokeRequired())
+			if (MainController.Instance.ViewController.InvokeRequired)
 			{
 				MainController.Instance.ViewController.QueueAsynchronousProcess
 					(delegate { SetDriveDisplayText(drive, partitions); });

@@ -10,7 +10,6 @@ using meldanix.controllers;
 using meldanix.interfaces;
 using PelviMex;
 using PelviMex.Utilities.Ui.Presentation;
-using PelviMex.View.Format;
 using Color = System.Windows.Media.Color;
 using MouseEventArgs = System.Windows.Input.MouseEventArgs;
 using UserControl = System.Windows.Controls.UserControl;
@@ -86,13 +85,13 @@ namespace wpfview.views.pages.diskutility.Controls
 
         public void UpdateValues(IEnumerable<CategoryData> newSlices)
         {
-            if (MainController.Instance.ViewController.InvokeRequired())
+            if (MainController.Instance.ViewController.InvokeRequired)
             {
                 MainController.Instance.ViewController.QueueAsynchronousProcess(()=>UpdateValues(newSlices));
                 return;
             }
             
-            slices = newSlices.ToArray();
+            slices = newSlices.Where(categoryData => categoryData.Visible).ToArray();
             int index = 0;
             ContentGrid.Children.Clear();
             ContentGrid.Children.Add(CategorySummary);
