@@ -1,3 +1,6 @@
+using System.Reflection;
+using meldanix.controllers.actions.utility;
+
 namespace meldanix.models.externaltools
 {
     /// <summary>The Windows tools the views open: Explorer on a file or folder, and the installed programs.</summary>
@@ -9,6 +12,14 @@ namespace meldanix.models.externaltools
         public static ExternalToolAction EXPLORE_FILE(string path)
         {
             return new ExternalToolAction("explorer.exe", System.IO.Directory.Exists(path) ? "\"" + path + "\"" : "/select,\"" + path + "\"");
+        }
+
+        /// <summary>The tool of that name (any case) as an action to run, or null (KOALA's RunTool).</summary>
+        public static RunExternalToolAction tryLoadTool(string name)
+        {
+            FieldInfo field = typeof(ExternalToolsUtility).GetField(name, BindingFlags.Public | BindingFlags.Static | BindingFlags.IgnoreCase);
+            ExternalToolAction tool = field == null ? null : field.GetValue(null) as ExternalToolAction;
+            return tool == null ? null : new RunExternalToolAction(tool.Program, tool.Arguments);
         }
     }
 }
