@@ -9,6 +9,7 @@ using meldanix.models.properties;
 using PelviMex;
 using PelviMex.Actions;
 using PelviMex.View;
+using wpfview.views.headers;
 using wpfview.views.layouts;
 using wpfview.views.windows.main;
 
@@ -51,6 +52,7 @@ namespace wpfview
                 case PageStyle.Inception:
                     window = new InceptionWindow();
                     _layout = new InceptionLayout();
+                    _layout.HeaderPanelControl = new InceptionHeader();
                     break;
                 case PageStyle.PAGE_STYLE_MODERN:
                     window = new ChromelessWindow();

@@ -11,7 +11,6 @@ using meldanix.models;
 using meldanix.models.properties;
 using PelviMex.View;
 using SWF = System.Windows.Forms;
-using wpfview.controllers.factories;
 using System.Windows.Media;
 using wpfview.views.headers;
 

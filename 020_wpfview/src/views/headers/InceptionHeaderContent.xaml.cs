@@ -2,9 +2,8 @@ using System;
 using System.Windows.Controls;
 using System.Windows.Media;
 using PelviMex.AddOn;
-using PelviMex.Utilities.Logging;
+using PelviMex;
 using PelviMex.Utilities.Ui;
-using wpfview.util;
 
 namespace wpfview.views.headers
 {
