@@ -12,7 +12,7 @@ namespace PelviMex.Utilities.Tracking
 {
     public static class XmlUtility
     {
-        public static XElement GetLastChildElement(XElement xml)
+        public static XElement GetLastChildElement(this XElement xml)
         {
             // Goes down through first children only; for parent > ui A > ui B it returns ui B.
             var element = xml.FirstNode as XElement;

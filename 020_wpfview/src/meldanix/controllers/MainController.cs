@@ -30,12 +30,12 @@ namespace meldanix.controllers
             {
                 Configuration = new CoreConfiguration(CommandLineManager),
                 Localization = new CoreLocalization(),
-                ActionManager = ActionManager,
-                StateManager = new StateManager()
+                ActionManager = ActionManager
             };
             Core = core;
             PelviMex.Core.Instance = core;
             ExitAction.Exit = Exit;
+            core.StateManager = new StateManager();
         }
 
         public static MainController Instance
