@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.InteropServices;
+using zalnono;
+
+namespace meldanix.models.script
+{
+    /// <summary>Rules on scripts: their devices, their tests, and the scripts made from others.</summary>
+    public static class ScriptUtility
+    {
+        [DllImport("winmm.dll", EntryPoint = "mciSendStringW", CharSet = CharSet.Unicode)]
+        private static extern int MciSendString(string command, System.Text.StringBuilder returnValue, int returnLength, IntPtr callback);
+
+        private static IEnumerable<TestRunSpec> TestRunSpecs(Script script)
+        {
+            for (uint i = 0; i < script.testRunSpecCount(); i++)
+            {
+                yield return script.testRunSpecAtIndex(i);
+            }
+        }
+
+        public static string GetDescription(this Script script)
+        {
+            return script.description();
+        }
+
+        /// <summary>Whether all the script's tests are on one device.</summary>
+        public static bool HasSingleDevice(this Script script)
+        {
+            return GetUniqueDevices(script).Count <= 1;
+        }
+
+        /// <summary>The devices the script tests, each once, in the order of their first test.</summary>
+        public static List<Device> GetUniqueDevices(Script script)
+        {
+            var devices = new List<Device>();
+            foreach (TestRunSpec spec in TestRunSpecs(script))
+            {
+                Device device = spec.device();
+                if (devices.All(d => d.guid() != device.guid()))
+                {
+                    devices.Add(device);
+                }
+            }
+            return devices;
+        }
+
+        /// <summary>The script's test runs (after a run) that tested the device.</summary>
+        public static IEnumerable<MultiPassTestRun> GetMultiPassTestRunsForDevice(Script script, Device device)
+        {
+            for (uint i = 0; i < script.multiPassTestRunCount(); i++)
+            {
+                MultiPassTestRun run = script.multiPassTestRunAtIndex(i);
+                if (run.testRunSpec().device().guid() == device.guid())
+                {
+                    yield return run;
+                }
+            }
+        }
+
+        public static bool HasInteractiveTests(Script script)
+        {
+            return TestRunSpecs(script).Any(spec => spec.test().isInteractive());
+        }
+
+        public static bool ScriptHasParallelTests(Script script)
+        {
+            return TestRunSpecs(script).Any(spec => spec.isParallel());
+        }
+
+        /// <summary>
+        /// The script with only its tests of the device, under the same name, description and passes; the script
+        /// itself when no device is given.
+        /// </summary>
+        public static Script RestrictToDevice(Script script, Device device)
+        {
+            if (device == null)
+            {
+                return script;
+            }
+            var restricted = new Script();
+            restricted.setName(script.name());
+            restricted.setDescription(script.description());
+            restricted.setPasses(script.passes());
+            foreach (TestRunSpec spec in TestRunSpecs(script).Where(spec => spec.device().guid() == device.guid()))
+            {
+                restricted.append(spec);
+            }
+            return restricted;
+        }
+
+        /// <summary>Adds the tests of the second script after those of the first, and returns the first.</summary>
+        public static Script Append(Script script, Script scriptToAppend)
+        {
+            foreach (TestRunSpec spec in TestRunSpecs(scriptToAppend))
+            {
+                script.append(spec);
+            }
+            return script;
+        }
+
+        /// <summary>Opens the optical drive's door when the script tested an optical drive.</summary>
+        public static void EjectCDIfOpticalTested(Script script)
+        {
+            if (GetUniqueDevices(script).Any(device => device.deviceType().isCapable(DeviceCapability.Optical())))
+            {
+                MciSendString("set cdaudio door open", null, 0, IntPtr.Zero);
+            }
+        }
+    }
+}

@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using meldanix.controllers.actions.testing;
+using meldanix.models.engine;
+using meldanix.models.script;
+using meldanix.models.test;
+using Xunit;
+using zalnono;
+
+namespace wpfview.Tests
+{
+    /// <summary>
+    /// Running a script as the running page does (RunScriptAction, the engine's callbacks through
+    /// TestRunObserverWrapper), and the rules on scripts and test names the test pages rest on; against the engine
+    /// stand-in started on its home copied beside the tests.
+    /// </summary>
+    public class TestrunTests
+    {
+        static readonly string Home = Path.Combine(Path.GetDirectoryName(new Uri(typeof(TestrunTests).Assembly.CodeBase).LocalPath), "engine");
+
+        public TestrunTests()
+        {
+            zalnono.asapicsharp.openConnection(Home, false);
+            zalnono.asapicsharp.enumerateDevices();
+        }
+
+        private static Script ScriptOf(params string[] deviceGuids)
+        {
+            var script = new Script();
+            script.setName("checkup");
+            foreach (Device device in deviceGuids.Select(zalnono.asapicsharp.deviceByGuid))
+                foreach (Test test in device.tests())
+                    script.append(new TestRunSpec(device, test));
+            return script;
+        }
+
+        private class Holder : ITestNameHolder
+        {
+            public string TestName { get; set; }
+        }
+
+        [Fact]
+        public void A_script_run_tells_each_test_run_and_keeps_the_skipped_test_keys()
+        {
+            Script script = ScriptOf("CPU-0001", "HDD-0001");
+            var events = new List<KeyValuePair<string, TestRunEventType>>();
+            var wrapper = new TestRunObserverWrapper();
+            wrapper.OnTestStateChanged += (source, args) => events.Add(new KeyValuePair<string, TestRunEventType>(args.TestRunInfo.test().keyInModule(), args.Type));
+            script.registerTestRunObserver(wrapper);
+            var action = new RunScriptAction(new UIScriptContainer(script), Enumerable.Empty<PelviMex.AddOn.ISoftwareDiag>());
+            var finished = new ManualResetEvent(false);
+            bool started = false;
+            action.OnScriptStartedRunning += () => started = true;
+            action.OnScriptFinishedRunning += () => finished.Set();
+
+            action.Execute();
+
+            Assert.True(finished.WaitOne(10000));
+            Assert.True(started);
+            Assert.Equal(new[] { TestRunEventType.TEST_RUN_START_STAGED, TestRunEventType.TEST_RUN_START, TestRunEventType.TEST_RUN_PROGRESS,
+                                 TestRunEventType.TEST_RUN_UPDATE, TestRunEventType.TEST_RUN_COMPLETE },
+                         events.Where(e => e.Key == "disk.read").Select(e => e.Value).ToArray());
+            Assert.Equal(4, events.Count(e => e.Value == TestRunEventType.Finish));
+            Assert.Equal(new[] { "cpu.turbo" }, RunScriptAction.TestKeysSkippedByLastScriptRun);
+            GC.KeepAlive(wrapper);
+        }
+
+        [Fact]
+        public void Restricting_to_a_device_keeps_its_tests_and_appending_adds_them_after()
+        {
+            Script both = ScriptOf("CPU-0001", "HDD-0001");
+            Device drive = zalnono.asapicsharp.deviceByGuid("HDD-0001");
+
+            Script restricted = ScriptUtility.RestrictToDevice(both, drive);
+            Assert.Equal("checkup", restricted.name());
+            Assert.Equal(new[] { "HDD-0001", "HDD-0001" }, Enumerable.Range(0, (int)restricted.testRunSpecCount())
+                .Select(i => restricted.testRunSpecAtIndex((uint)i).device().guid()));
+            Assert.Same(both, ScriptUtility.RestrictToDevice(both, null));
+            Assert.True(restricted.HasSingleDevice());
+
+            Script appended = ScriptUtility.Append(ScriptOf("MEM-0001"), restricted);
+            Assert.Equal(new[] { "MEM-0001", "HDD-0001" }, ScriptUtility.GetUniqueDevices(appended).Select(d => d.guid()));
+            Assert.Equal(3u, appended.testRunSpecCount());
+            Assert.False(appended.HasSingleDevice());
+        }
+
+        [Fact]
+        public void Tests_of_the_same_name_are_numbered_and_others_keep_their_names()
+        {
+            var holders = new[] { "Read", "Seek", "Read", "Read" }.Select(n => new Holder { TestName = n }).ToList();
+
+            TestUtility.FixTestNamesWhenDuplicates(holders);
+            TestUtility.FixTestNamesWhenDuplicates(holders);
+
+            Assert.Equal(new[] { "Read (1)", "Seek", "Read (2)", "Read (3)" }, holders.Select(h => h.TestName));
+        }
+    }
+}
