@@ -17,6 +17,11 @@ namespace PelviMex.Utilities.AddOn.SoftwareDiagnostics
             Priority = int.TryParse(priority, out value) ? value : 0;
         }
 
+        public ISoftwareTweak Tweak
+        {
+            get { return tweak; }
+        }
+
         public override string Key
         {
             get { return tweak.Id; }
