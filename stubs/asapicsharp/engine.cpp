@@ -12,7 +12,8 @@
  * - running: Script.run runs every test run spec on the caller's thread; the device's result for a test is
  *   the one the fixture gives. ScriptObserver and TestRunObserver callbacks fire from here, results come
  *   back as TestResult, and each run is added to the event history (EventDataStore) with an alert for each
- *   test that did not pass.
+ *   test that did not pass. Each diag-log appender (XmlAppender, added with addDiagLogAppender) collects the
+ *   run as <script name result><testrun device test name result/>...</script>.
  * - licence: checkAuthentication always refuses (AuthenticationFailed), and the splash screen of an
  *   unlicensed engine is always required.
  */
@@ -778,6 +779,26 @@ static void tell_test_run(Script *s, Spec *p, int handler, int result, uint32_t 
             ((void (*)(TestRunInfo *))o->cb[handler])(new TestRunInfo{p->device, p->test, result, percent, progress});
 }
 
+/* ---- the diag log: XmlAppenders the managed side adds collect each script run as XML ---- */
+struct XmlAppender {
+    std::string filterBase, content;
+};
+static std::vector<XmlAppender *> diag_log_appenders;
+API XmlAppender *CSharp_new_XmlAppender__SWIG_2(const char *filterBase) { return new XmlAppender{str(filterBase), ""}; }
+API XmlAppender *CSharp_new_XmlAppender__SWIG_3() { return new XmlAppender{"", ""}; }
+API void CSharp_delete_XmlAppender(XmlAppender *a) { forget(diag_log_appenders, a); delete a; }
+API MeldanixString *CSharp_XmlAppender_getContent(XmlAppender *a) { return S(a->content); }
+API void CSharp_XmlAppender_clear(XmlAppender *a) { a->content.clear(); }
+API void CSharp_addDiagLogAppender__SWIG_0(XmlAppender *a) { diag_log_appenders.push_back(a); }
+API void CSharp_removeDiagLogAppender__SWIG_0(XmlAppender *a) { forget(diag_log_appenders, a); }
+static std::string xml_attribute(const std::string &name, const std::string &value)
+{
+    std::string escaped;
+    for (char c : value)
+        escaped += c == '&' ? "&amp;" : c == '<' ? "&lt;" : c == '>' ? "&gt;" : c == '"' ? "&quot;" : std::string(1, c);
+    return " " + name + "=\"" + escaped + "\"";
+}
+
 API void CSharp_Script_run(Script *s)
 {
     const int pass = index_of(K_TestResult, "PASS"), notRun = index_of(K_TestResult, "TESTNOTSTARTED"),
@@ -820,6 +841,12 @@ API void CSharp_Script_run(Script *s)
                                               log->time});
     }
     s->result = log->result = overall(results);
+    std::string xml = "<script" + xml_attribute("name", s->name) + xml_attribute("result", TestResult_names[s->result]) + ">";
+    for (TestRunLog *l : log->testRuns)
+        xml += "<testrun" + xml_attribute("device", l->deviceGuid) + xml_attribute("test", l->testGuid) +
+               xml_attribute("name", l->testName) + xml_attribute("result", TestResult_names[l->result]) + "/>";
+    for (XmlAppender *a : diag_log_appenders)
+        a->content += xml + "</script>";
     script_logs.push_back(log);
     s->state = index_of(K_TestState, "EXITED");
     s->percent = 100;

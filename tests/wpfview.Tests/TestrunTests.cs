@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using meldanix.controllers;
 using meldanix.controllers.actions.testing;
+using meldanix.helpers.Utilities;
 using meldanix.models.engine;
 using meldanix.models.script;
 using meldanix.models.test;
@@ -66,6 +68,27 @@ namespace wpfview.Tests
             Assert.Equal(4, events.Count(e => e.Value == TestRunEventType.Finish));
             Assert.Equal(new[] { "cpu.turbo" }, RunScriptAction.TestKeysSkippedByLastScriptRun);
             GC.KeepAlive(wrapper);
+        }
+
+        [Fact]
+        public void A_script_run_goes_into_the_script_logs_which_save_it()
+        {
+            MainController.Instance.InitXmlAppenders(true);
+            Script script = ScriptOf("HDD-0001");
+
+            script.run();
+
+            string log = MainController.Instance.ScriptLogAppender.GetContent(PelviMex.ScriptLogAppender.Unfiltered);
+            Assert.Contains("<script name=\"checkup\" result=\"FAIL\"><testrun device=\"HDD-0001\" test=\"T-HDD-0001\" name=\"SMART status check\" result=\"PASS\"/>", log);
+            Assert.Equal(log, MainController.Instance.Core.ScriptLogAppender.GetContent(PelviMex.ScriptLogAppender.GlobalScriptLogAppender));
+            string file = Path.Combine(Path.GetTempPath(), "testrun-" + Guid.NewGuid() + ".xml");
+            var helper = new SaveScriptHelper(file, script, MainController.Instance.ScriptLogAppender.UnfilteredScriptLogAppender);
+            bool completed = false;
+            helper.OnComplete += () => completed = true;
+            helper.Execute();
+            Assert.True(completed);
+            Assert.Equal(log, File.ReadAllText(file));
+            File.Delete(file);
         }
 
         [Fact]

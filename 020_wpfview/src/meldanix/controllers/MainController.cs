@@ -26,11 +26,13 @@ namespace meldanix.controllers
             CommandLineManager = new MeldanixCommandLineManager();
             ActionManager = new ActionManager();
             DiskScannerManager = new DiskScannerManager();
+            ScriptLogAppender = new ScriptLogAppenders();
             CoreImplementation core = new CoreImplementation(type => MeldanixLog.GetLogger(type))
             {
                 Configuration = new CoreConfiguration(CommandLineManager),
                 Localization = new CoreLocalization(),
-                ActionManager = ActionManager
+                ActionManager = ActionManager,
+                ScriptLogAppender = ScriptLogAppender
             };
             Core = core;
             PelviMex.Core.Instance = core;
@@ -50,6 +52,7 @@ namespace meldanix.controllers
         public EnumerationManager EnumerationManager { get; private set; }
         public UpdateManager UpdateManager { get; private set; }
         public DiskScannerManager DiskScannerManager { get; private set; }
+        public ScriptLogAppenders ScriptLogAppender { get; private set; }
 
         public bool DiskScannerRunning
         {
@@ -118,9 +121,20 @@ namespace meldanix.controllers
 
             zalnono.asapicsharp.checkAuthentication();
             zalnono.asapicsharp.openConnection();
-
+            InitXmlAppenders(false);
 
             ViewController.Start();
+        }
+
+        /// <summary>Has the engine write each script run into the global and the unfiltered script logs; clears them when asked.</summary>
+        public void InitXmlAppenders(bool clear)
+        {
+            ScriptLogAppender.InitializeAppender(PelviMex.ScriptLogAppender.GlobalScriptLogAppender);
+            ScriptLogAppender.InitializeAppender(PelviMex.ScriptLogAppender.UnfilteredScriptLogAppender);
+            if (clear)
+            {
+                ScriptLogAppender.Clear();
+            }
         }
 
         private void Exit(ExitAction action)

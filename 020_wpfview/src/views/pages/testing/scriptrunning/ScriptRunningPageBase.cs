@@ -17,7 +17,6 @@ using meldanix.controllers;
 using meldanix.controllers.actions.testing;
 using meldanix.controllers.actions.utility;
 using meldanix.helpers.Utilities;
-using meldanix.helpers.Utilities.UtilSaveScriptResult;
 using meldanix.interfaces;
 using meldanix.models.engine;
 using meldanix.models.properties;
@@ -25,6 +24,7 @@ using meldanix.models.script;
 using meldanix.models.version;
 using meldanix.views.pages.testing.scriptrunning;
 using wpfview.views.pages.testing.scriptrunning.RENBELIX;
+using DateTime = System.DateTime;
 
 namespace wpfview.views.pages.testing.scriptrunning {
 
