@@ -32,7 +32,8 @@ namespace meldanix.controllers
                 Configuration = new CoreConfiguration(CommandLineManager),
                 Localization = new CoreLocalization(),
                 ActionManager = ActionManager,
-                ScriptLogAppender = ScriptLogAppender
+                ScriptLogAppender = ScriptLogAppender,
+                StateManager = new StateManager()
             };
             Core = core;
             PelviMex.Core.Instance = core;
