@@ -7,7 +7,7 @@ namespace wpfview.controllers.actions.pagenav
     using PelviMex.AddOn;
     using PelviMex.DataStore;
     using meldanix.controllers;
-    using meldanix.controllers.actions.testing;
+    using meldanix.controllers.actions;
     using meldanix.controllers.actions.utility;
     using meldanix.interfaces;
 

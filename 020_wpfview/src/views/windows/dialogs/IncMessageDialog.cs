@@ -2,19 +2,17 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 
-using PelviMex.Core.Interfaces;
 using PelviMex.Utilities.Ui.Presentation;
 using PelviMex.Utilities.Ui.Presentation.Helpers;
+using PelviMex.Actions;
 using PelviMex.View;
 
 using meldanix.controllers;
 using meldanix.controllers.actions.pagenav;
 using wpfview.controllers.actions.pagenav;
 using meldanix.controllers.actions.utility;
-using meldanix.controllers.actions.system;
 using meldanix.models;
 using meldanix.models.properties;
-using wpfview.controllers.wpfhost;
 using wpfview.views.helpers;
 
 namespace wpfview.views.windows.dialogs

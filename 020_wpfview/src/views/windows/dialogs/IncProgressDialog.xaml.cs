@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using meldanix.interfaces;
 using meldanix.controllers;
-using PelviMex.Core;
 using wpfview.views.windows.main;
 namespace wpfview.views.windows.dialogs {
     /// <summary>

@@ -7,7 +7,6 @@ using System.Windows.Media;
 using System.Windows.Media.Animation;
 using appupdatercommon.utilities;
 using appupdatercommon.utilities.Registry;
-using appupdatercommon.utilities.Types;
 using meldanix.helpers.Utilities;
 using meldanix.models.properties;
 using PelviMex;
