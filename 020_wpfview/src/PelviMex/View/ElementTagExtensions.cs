@@ -9,5 +9,10 @@ namespace PelviMex.View
         {
             ElementTagHelper.ExecuteActionOfTaggedElement(element);
         }
+
+        public static T FromTaggedElement<T>(this object element) where T : class
+        {
+            return ElementTagHelper.FromTaggedElement<T>(element);
+        }
     }
 }

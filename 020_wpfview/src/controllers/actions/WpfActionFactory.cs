@@ -12,7 +12,6 @@ using meldanix.controllers.actions.utility;
 using meldanix.controllers.actions.pagenav;
 
 using wpfview.controllers.actions.decorator;
-using meldanix.controllers.actions.decorator;
 using wpfview.controllers.actions.pagenav;
 using wpfview.controllers.actions.utility;
 

@@ -48,6 +48,7 @@ namespace meldanix.controllers
         public CustomizationManager CustomizationManager { get; private set; }
         public EnumerationManager EnumerationManager { get; private set; }
         public UpdateManager UpdateManager { get; private set; }
+        public tonopah.TonopahController Tonopah { get { return tonopah.TonopahController.Instance; } }
 
         /// <summary>An exit action has begun to end the program.</summary>
         public bool ExitInitiated { get; private set; }

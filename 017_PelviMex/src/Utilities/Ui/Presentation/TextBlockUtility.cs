@@ -23,7 +23,7 @@ namespace PelviMex.Utilities.Ui.Presentation
             AddTooltipIfTrimmedImp(control, EventArgs.Empty);
         }
 
-        public static void AddTooltipIfTrimmedOnChanged(TextBlock textBlock)
+        public static void AddTooltipIfTrimmedOnChanged(this TextBlock textBlock)
         {
             AddTooltipIfTrimmedOnChanged(textBlock, true);
         }

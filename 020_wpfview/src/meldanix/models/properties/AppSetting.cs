@@ -27,6 +27,8 @@ namespace meldanix.models.properties
         public static readonly AppSetting SHOW_WINDOWS_SUPPORT = new AppSetting("show.windows.support", "true");
         public static readonly AppSetting APP_REMOTE_ASSISTANCE = new AppSetting("app.remote.assistance", "msra.exe");
         public static readonly AppSetting IMS_SUPPORTED_COUNTRIES = new AppSetting("ims.supported.countries", "");
+        public static readonly AppSetting SHOW_PRIVACY_DIALOG_ON_PROXY = new AppSetting("show.privacy.dialog.on.proxy", "true");
+        public static readonly AppSetting TONOPAH_PUBLIC_KEY = new AppSetting("tonopah.publickey", "");
 
         private readonly string _defaultValue;
 

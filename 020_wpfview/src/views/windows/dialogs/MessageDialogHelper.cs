@@ -14,7 +14,7 @@ namespace wpfview.views.windows.dialogs
 {
     public static class MessageDialogHelper
     {
-        public static void SetupButtonPanel(StackPanel buttonPanel, MELDANIXMessageBoxOption option, Style primaryButtonStyle, Style secondaryButtonStyle, Thickness buttonMargin, RoutedEventHandler onButtonClick)
+        public static void SetupButtonPanel(this StackPanel buttonPanel, MELDANIXMessageBoxOption option, Style primaryButtonStyle, Style secondaryButtonStyle, Thickness buttonMargin, RoutedEventHandler onButtonClick)
         {
             Button okButton = CreateButton("Ok", MeldanixLocalization.GetString("MessageBox.OK"), MELDANIXMessageBoxReturn.OKPCDMessageBoxReturn, primaryButtonStyle);
             Button cancelButton = CreateButton("Cancel", MeldanixLocalization.GetString("MessageBox.CANCEL"), MELDANIXMessageBoxReturn.CancelMELDANIXMessageBoxReturn, secondaryButtonStyle);
@@ -64,7 +64,7 @@ namespace wpfview.views.windows.dialogs
             SetDefaultButtons(buttonPanel);
         }
 
-        public static void SetDefaultButtons(StackPanel buttonPanel)
+        public static void SetDefaultButtons(this StackPanel buttonPanel)
         {
             // Set the first button to default button (will respond to the Enter key)
             Button b = buttonPanel.Children.OfType<Button>().FirstOrDefault();

@@ -8,6 +8,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
 using System.Windows.Media.Animation;
 using PelviMex;
+using PelviMex.Actions;
 using PelviMex.Utilities.Ui.Presentation;
 using meldanix.controllers;
 using meldanix.controllers.actions.pagenav;
