@@ -7,7 +7,6 @@ using meldanix.controllers.actions;
 using wpfview.views.helpers;
 using meldanix.models.script;
 using wpfview.views.pages.sysinfo;
-using wpfview.views.pages.hardwaretests;
 using PelviMex.AddOn;
 using meldanix.interfaces;
 

@@ -29,6 +29,7 @@ namespace meldanix.models.properties
         public static readonly AppSetting IMS_SUPPORTED_COUNTRIES = new AppSetting("ims.supported.countries", "");
         public static readonly AppSetting SHOW_PRIVACY_DIALOG_ON_PROXY = new AppSetting("show.privacy.dialog.on.proxy", "true");
         public static readonly AppSetting TONOPAH_PUBLIC_KEY = new AppSetting("tonopah.publickey", "");
+        public static readonly AppSetting REGISTRY_BASEDIRECTORY = new AppSetting("registry.basedirectory", @"Software\MelvaTo");
 
         private readonly string _defaultValue;
 
