@@ -1,9 +1,12 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using meldanix.controllers.actions.pagenav;
 using meldanix.controllers.actions.utility;
 using PelviMex;
+using PelviMex.AddOn;
 using PelviMex.Internet;
+using PelviMex.Loader;
 using Xunit;
 
 namespace wpfview.Tests
@@ -93,6 +96,58 @@ namespace wpfview.Tests
             string ran = null;
             new CreateBRDAndLaunchAction(new Consent { Allow = allow }, () => ran = "cancelled", () => ran = "action", "upload").Execute();
             Assert.Equal(expected, ran);
+        }
+
+        /// <summary>A loaded page add-on: a view whose content is the add-on it shows.</summary>
+        private class PageAddOn : ITypeProvider, IViewElement, IContainer<IProcessUniqueIdentification>
+        {
+            public IProcessUniqueIdentification Content { get; set; }
+            public object UIElement { get { return "page view"; } }
+            public T ProvideType<T>() where T : class { return this as T; }
+        }
+
+        /// <summary>Has only the page add-on "Pages.Support" loaded.</summary>
+        private class Loader : IAddOnLoader
+        {
+            public readonly PageAddOn Page = new PageAddOn();
+            public event AddOnLoadedEventHandler AddOnLoaded { add { } remove { } }
+            public void ExecuteOrSubscribeToAddition(IProcessUniqueIdentification id, Action<ITypeProvider> onAdded)
+            {
+                if (id.Id == "Pages.Support") { onAdded(Page); }
+            }
+            public IEnumerable<ITypeProvider> GetLoadedAndSubscribeToNotLoadedAddonsForLogicalCategoryIds(IEnumerable<IProcessUniqueIdentification> ids, AddOnLoadedEventHandler handler) { throw new NotSupportedException(); }
+            public void AddAddOnToContainer(ITypeProvider addOn, IViewContainer viewContainer) { throw new NotSupportedException(); }
+            public void EnsureLogicalCategoryInstanceForType(IProcessUniqueIdentification id, Type type) { throw new NotSupportedException(); }
+            public ITypeProvider GetLoadedAddOnById(IProcessUniqueIdentification id) { throw new NotSupportedException(); }
+            public ISingleton GetLoadedAddOnSingletonById(IProcessUniqueIdentification id) { throw new NotSupportedException(); }
+            public string GetAddOnVersionStringById(IProcessUniqueIdentification id) { throw new NotSupportedException(); }
+            public List<IProcessUniqueIdentification> GetAllLoadedAddonIds() { throw new NotSupportedException(); }
+            public IProcessUniqueIdentification AttemptGetIdFromClassName(string addonName) { throw new NotSupportedException(); }
+        }
+
+        [Fact]
+        public void PageAddOnShowsItsViewWithTheAddOnAsContentAndItsButtons()
+        {
+            ICore saved = Core.Instance;
+            var savedShow = ShowPageAddOn.ShowPage;
+            var loader = new Loader();
+            var shown = new List<string>();
+            Core.Instance = new PelviMex.CoreImplementation(t => null) { AddOnLoader = loader };
+            ShowPageAddOn.ShowPage = (action, page) => shown.Add(page + " at " + action.LinkPanelButton);
+            try
+            {
+                var addOn = new StringToIProcessUniqueIdentification("Support.Warranty");
+                new ShowPageAddOn(new StringToIProcessUniqueIdentification("Pages.Support"), "GetHelp", null) { AddOnId = addOn }.Execute();
+                new ShowPageAddOn(new StringToIProcessUniqueIdentification("Pages.NotLoaded")).Execute();
+
+                Assert.Equal(new[] { "page view at GetHelp" }, shown);
+                Assert.Same(addOn, loader.Page.Content);
+            }
+            finally
+            {
+                Core.Instance = saved;
+                ShowPageAddOn.ShowPage = savedShow;
+            }
         }
     }
 }

@@ -35,6 +35,7 @@ namespace meldanix.controllers
             Core = core;
             PelviMex.Core.Instance = core;
             ExitAction.Exit = Exit;
+            actions.pagenav.ShowPageAddOn.ShowPage = ShowAddOnPage;
         }
 
         public static MainController Instance
@@ -74,6 +75,26 @@ namespace meldanix.controllers
         public void SetPage(object page)
         {
             ViewController.SetPage(page);
+        }
+
+        /// <summary>Puts an add-on's page on screen, on the UI thread, with its link-panel buttons selected.</summary>
+        private void ShowAddOnPage(actions.pagenav.ShowPageAddOn action, object page)
+        {
+            if (InvokeRequired)
+            {
+                Invoke(() => ShowAddOnPage(action, page));
+                return;
+            }
+
+            SetPage(page);
+            if (action.LinkPanelButton != null)
+            {
+                ViewController.NavigationManager.SetCurrentLinkPanelButton(action.LinkPanelButton);
+            }
+            if (action.SubLinkPanelButton != null)
+            {
+                ViewController.NavigationManager.SetCurrentLinkPanelButton(action.SubLinkPanelButton, NavigationContext.SecondTier);
+            }
         }
 
         public void QueueAsynchronousProcess(ExecuteOperationDelegate process)

@@ -217,17 +217,17 @@ namespace meldanix.controllers.actions
 
         public virtual IAction CreateShowPageAddOn(IProcessUniqueIdentification pageId)
         {
-            return new ErrorAction("CreateShowPageAddOn");
+            return new pagenav.ShowPageAddOn(pageId);
         }
 
         public virtual IAction CreateShowPageAddOn(IProcessUniqueIdentification pageId, string linkPanelButton, string subLinkPanelButton)
         {
-            return new ErrorAction("CreateShowPageAddOn");
+            return new pagenav.ShowPageAddOn(pageId, linkPanelButton, subLinkPanelButton);
         }
 
         public virtual IAction CreateShowPageAddOnWithAddOn(IProcessUniqueIdentification pageId, IProcessUniqueIdentification addonId, string linkPanelButton)
         {
-            return new ErrorAction("CreateShowPageAddOnWithAddOn");
+            return new pagenav.ShowPageAddOn(pageId, linkPanelButton, null) { AddOnId = addonId };
         }
 
         public virtual IAction CreateShowApplicationSettingsPage()
