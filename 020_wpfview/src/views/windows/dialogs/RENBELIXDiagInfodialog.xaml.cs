@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Controls;
-using PelviMex.Core;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media;
@@ -11,9 +10,6 @@ using PelviMex.GAPI;
 using meldanix.models.properties;
 using PelviMex.Actions;
 using PelviMex.View;
-using wpfview.views.CustomControls.HyperLinks;
-using wpfview.views.main.content.pages.testResults;
-using wpfview.views.windows.main;
 using meldanix.controllers;
 namespace wpfview.views.windows.dialogs {
     /// <summary>

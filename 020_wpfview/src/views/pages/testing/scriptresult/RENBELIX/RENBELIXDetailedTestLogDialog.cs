@@ -19,7 +19,6 @@ using PelviMex.AddOn;
 using PelviMex.Utilities.AddOn.SoftwareDiagnostics;
 using PelviMex.Utilities.IO;
 using PelviMex.Utilities.Numeric;
-using PelviMex.Utilities.Ui.Data;
 using PelviMex.Utilities.Ui.Presentation;
 using PelviMex.View;
 using wpfview.views.pages.testing.scriptresult.RENBELIX.detailedtestlog.data;
@@ -42,7 +41,7 @@ namespace wpfview.views.pages.testing.scriptresult.RENBELIX
         private readonly zalnono.Script _script;
         private readonly zalnono.Device _device;
 
-        public RENBELIXDetailedTestLogDialog(zalnono.Script script, zalnono.Device device)
+        public RENBELIXDetailedTestLogDialog(zalnono.Script script, zalnono.Device device = null)
             : base()
         {
             // name
