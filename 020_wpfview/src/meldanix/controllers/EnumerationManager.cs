@@ -1,3 +1,6 @@
+using System;
+using meldanix.interfaces;
+
 namespace meldanix.controllers
 {
     public enum EnumerationState
@@ -34,6 +37,51 @@ namespace meldanix.controllers
         public void ResumeSystemInformation()
         {
             zalnono.asapicsharp.resumeBackgroundSystemInformation();
+        }
+
+        public bool HasFirstEnumerationHappened
+        {
+            get { return MachineEnumeratedState == EnumerationState.Succeeded; }
+        }
+
+        private EventHandler<EnumerationFinishedEventArgs> enumerationFinished;
+        private FinishedObserver finishedObserver;
+
+        /// <summary>Raised each time the engine finishes enumerating; the engine is watched from the first subscriber on.</summary>
+        public event EventHandler<EnumerationFinishedEventArgs> OnEnumerationFinished
+        {
+            add
+            {
+                lock (this)
+                {
+                    if (finishedObserver == null)
+                    {
+                        finishedObserver = new FinishedObserver(this);
+                        zalnono.asapicsharp.registerEnumerationObserver(finishedObserver);
+                    }
+                    enumerationFinished += value;
+                }
+            }
+            remove { lock (this) { enumerationFinished -= value; } }
+        }
+
+        private class FinishedObserver : zalnono.EnumerationObserver
+        {
+            private readonly EnumerationManager owner;
+
+            public FinishedObserver(EnumerationManager owner)
+            {
+                this.owner = owner;
+            }
+
+            public override void handleEnumerationComplete(bool enumerationDataAvailable)
+            {
+                var handler = owner.enumerationFinished;
+                if (handler != null)
+                {
+                    handler(owner, new EnumerationFinishedEventArgs());
+                }
+            }
         }
     }
 }

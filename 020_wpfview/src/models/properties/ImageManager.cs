@@ -11,6 +11,11 @@ namespace wpfview.models.properties
         {
             return new ImageManager(imagePath);
         }
+
+        public static ImageSource GetImage32(string imageName)
+        {
+            return ImageManager.GetImage32(imageName);
+        }
     }
 
     class ImageManager : ImageManagerBase<ImageSource, ImageManagerFactory>

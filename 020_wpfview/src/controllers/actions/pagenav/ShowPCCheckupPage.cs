@@ -2,7 +2,6 @@ namespace wpfview.controllers.actions.pagenav
 {
     #region Using
     using meldanix.controllers.actions;
-    using wpfview.views.pages.systemscans.RENBELIX.HistoryView;
     #endregion
 
     #region ShowPCCheckupPage
@@ -14,7 +13,7 @@ namespace wpfview.controllers.actions.pagenav
     {
         public override void Execute()
         {
-            var page = new wpfview.views.pages.systemscans.RENBELIXSystemScanPage();
+            var page = new wpfview.views.pages.pccheckup.DSCPCCheckupPage();
             meldanix.controllers.MainController.Instance.SetPage(page);
             meldanix.controllers.MainController.Instance.ViewController.NavigationManager.SetCurrentLinkPanelButton("Checkup");
             meldanix.controllers.MainController.Instance.ViewController.NavigationManager.SetCurrentLinkPanelButton("RunPCCheckupItem", meldanix.interfaces.NavigationContext.Sublink);

@@ -2,7 +2,6 @@ namespace wpfview.controllers.actions.pagenav
 {
     #region Using
     using meldanix.controllers.actions;
-    using wpfview.views.pages.systemscans.RENBELIX;
     using wpfview.views.pages.pccheckup;
     #endregion
 

@@ -5,7 +5,6 @@ using wpfview.views.pages.testing.scriptconfirmation.Inception;
 using wpfview.views.pages.testing.scriptconfirmation.RENBELIX;
 using meldanix.models.properties;
 using PelviMex.Actions;
-using wpfview.views.pages.custom;
 using wpfview.views.pages.testing;
 
 namespace wpfview.controllers.actions.pagenav {

@@ -66,6 +66,12 @@ namespace meldanix.models.properties
             return manager.GetImage();
         }
 
+        /// <summary>The 32x32 variant of an image, kept in the images' "32x32" folder.</summary>
+        public static T GetImage32(string imageName)
+        {
+            return GetImage(Path.Combine("32x32", imageName));
+        }
+
         public static void GetImage(string imageName, Action<T> onLoaded)
         {
             onLoaded(GetImage(imageName));

@@ -33,6 +33,11 @@ namespace meldanix.models.properties
             return GetAlternateStringInLang(DefaultResource, key, _language);
         }
 
+        public static string GetString(string key, System.Collections.Generic.Dictionary<string, string> parameters)
+        {
+            return new CoreLocalization().GetString(key, parameters);
+        }
+
         public static string GetStringInLang(string key, string language)
         {
             return GetAlternateStringInLang(DefaultResource, key, language);

@@ -39,11 +39,11 @@ namespace wpfview.views.pages.pccheckup
             CustomScanTitle.Text = MeldanixLocalization.GetString("AbstractDevicePage.runTestProperName", new Params { { "TestName", MeldanixLocalization.GetString("AbstractTestConfirmationPage.customScan") } });
             DefaultScanDescription.Text = MeldanixLocalization.GetString("AbstractTestConfirmationPage.defaultScan.description");
             CustomScanDescription.Text = MeldanixLocalization.GetString("AbstractTestConfirmationPage.customScan.description");
-            DefaultScanButtonImage.Source = PelviMex.Source = ImageManager.GetImage("RENBELIX\\pc_check_up_icon");
+            DefaultScanButtonImage.Source = CustomScanButtonImage.Source = ImageManager.GetImage("RENBELIX\\pc_check_up_icon");
 
             if (MeldanixLocalization.IsRTLLanguage)
             {
-                PelviMex.FlowDirection = DefaultScanButtonImage.FlowDirection = FlowDirection.RightToLeft;
+                CustomScanButtonImage.FlowDirection = DefaultScanButtonImage.FlowDirection = FlowDirection.RightToLeft;
             }
 
             viewReportLink.Inlines.Clear();
@@ -52,7 +52,7 @@ namespace wpfview.views.pages.pccheckup
 
             SettingsButton.ToolTip = MeldanixLocalization.GetString("CUIWindow.tablink.settings");
 
-            var lastScan = Core.Instance.SystemInformation.Hardware.HardwareScan();
+            var lastScan = Core.Instance.SystemInformation.Hardware.HardwareScan(null);
             if (lastScan == null)
             {
                 lastScanResult.Visibility = Visibility.Collapsed;
@@ -101,7 +101,7 @@ namespace wpfview.views.pages.pccheckup
                 imageOpacity = Visibility.Visible;
             }
 
-            PelviMex.Visibility = DefaultScanButtonImage.Visibility = imageOpacity;
+            CustomScanButtonImage.Visibility = DefaultScanButtonImage.Visibility = imageOpacity;
             DefaultScanButton.FontSize = CustomScanButton.FontSize = CustomScanDescription.FontSize = DefaultScanDescription.FontSize = fontSize;
         }
 

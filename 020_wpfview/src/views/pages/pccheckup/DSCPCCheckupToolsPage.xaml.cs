@@ -19,6 +19,7 @@ using PelviMex.Utilities.Ui;
 using PelviMex.Utilities.Ui.Presentation;
 using PelviMex.Utilities.Ui.Presentation.Helpers;
 using PelviMex.View;
+using Color = System.Windows.Media.Color;
 
 namespace wpfview.views.pages.pccheckup
 {
@@ -118,7 +119,7 @@ namespace wpfview.views.pages.pccheckup
 
         private void SetSize(FormFactor formFactor)
         {
-            if(formFactor.HorizontalFormFactor >= HorizontalFormFactor.Normal)
+            if(formFactor.HorizontalFormFactor >= FormFactorUnit.Normal)
             {
                 foreach (Grid categoryTable in contentPanel.Children.OfType<Grid>().Where(categoryTable => categoryTable.Children.Count >= 4))
                 {

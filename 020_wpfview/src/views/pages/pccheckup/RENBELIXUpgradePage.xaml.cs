@@ -18,7 +18,7 @@ namespace wpfview.views.pages.pccheckup
 			
 			upgradeButton.Content = MeldanixLocalization.GetString("panel.link.upgrade");
 			upgradeButton.Tag = ElementTagHelper.CreateFromElement(
-				MainController.Instance.ViewController.ActionFactory.CreateLaunchWebPage("http://www.vendor.example"), upgradeButton);
+				new ElementTagWithAction(MainController.Instance.ViewController.ActionFactory.CreateLaunchWebPage("http://www.vendor.example")), upgradeButton);
 		}
 
 		public override void OnApplyTemplate ()

@@ -1,0 +1,9 @@
+using System;
+
+namespace meldanix.interfaces
+{
+    /// <summary>Passed to EnumerationManager.OnEnumerationFinished when the engine has enumerated the machine.</summary>
+    public class EnumerationFinishedEventArgs : EventArgs
+    {
+    }
+}
