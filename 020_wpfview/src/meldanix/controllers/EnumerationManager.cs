@@ -39,6 +39,11 @@ namespace meldanix.controllers
             zalnono.asapicsharp.resumeBackgroundSystemInformation();
         }
 
+        public void RegisterEnumerationObserver(zalnono.EnumerationObserver observer)
+        {
+            zalnono.asapicsharp.registerEnumerationObserver(observer);
+        }
+
         public bool HasFirstEnumerationHappened
         {
             get { return MachineEnumeratedState == EnumerationState.Succeeded; }

@@ -8,7 +8,6 @@ using meldanix.models.properties;
 using wpfview.models.properties;
 using PelviMex.Utilities.Ui.Presentation;
 using PelviMex.Utilities.Ui;
-using wpfview.views.system;
 
 namespace wpfview.views.pages.testing.scriptconfirmation
 {

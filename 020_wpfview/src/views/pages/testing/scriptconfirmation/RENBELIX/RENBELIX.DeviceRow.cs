@@ -20,7 +20,6 @@ using meldanix.models.script.conditionalscripts;
 using wpfview.controllers.actions;
 using wpfview.models.properties;
 using wpfview.views.helpers;
-using Category = zalnono.Category;
 using System.Windows.Markup;
 using System.ComponentModel;
 namespace wpfview.views.pages.testing.scriptconfirmation.RENBELIX

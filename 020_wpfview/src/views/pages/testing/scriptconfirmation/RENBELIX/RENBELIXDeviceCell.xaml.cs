@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using meldanix.interfaces;
-using meldanix.models.configuration;
 using meldanix.models.device;
 using meldanix.models.properties;
 using meldanix.models.script;
@@ -20,7 +19,6 @@ using meldanix.controllers;
 using meldanix.controllers.actions.pagenav;
 using wpfview.controllers.actions;
 using wpfview.models.properties;
-using wpfview.views.dialog.common;
 using wpfview.views.helpers;
 using wpfview.views.windows.main;
 
