@@ -8,9 +8,7 @@ using System.Windows;
 using System.Windows.Controls;
 using wpfview.controllers.actions;
 using meldanix.models.properties;
-using meldanix.interfaces.system;
 using meldanix.interfaces;
-using meldanix.models.system;
 using PelviMex.AddOn;
 using PelviMex;
 

@@ -11,7 +11,6 @@ using PelviMex.Utilities.Numeric;
 using PelviMex.Utilities.Ui.Presentation;
 using PelviMex.Utilities.Ui.Presentation.Helpers;
 using PelviMex.View;
-using PelviMex.View.Format;
 using UserControl = System.Windows.Controls.UserControl;
 using meldanix.models.properties;
 using meldanix.controllers.actions.pagenav;

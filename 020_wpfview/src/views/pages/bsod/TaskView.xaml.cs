@@ -10,7 +10,6 @@ using PelviMex.Internet;
 using PelviMex.SystemInformation;
 using PelviMex.Utilities;
 using PelviMex.Utilities.AddOn.SoftwareDiagnostics;
-using PelviMex.Utilities.SystemInformation.OperatingSystem.Bsod;
 using PelviMex.Utilities.Ui.Presentation;
 using PelviMex.Utilities.Ui.Presentation.Helpers;
 using PelviMex.View;
@@ -19,10 +18,8 @@ using meldanix.controllers;
 using meldanix.controllers.actions;
 using meldanix.controllers.actions.utility;
 using meldanix.controllers.actions.pagenav;
-using meldanix.controllers.configuration;
 using meldanix.interfaces;
 using meldanix.models;
-using meldanix.models.info;
 using meldanix.models.properties;
 using wpfview.controllers.actions.utility;
 

@@ -10,7 +10,6 @@ using PelviMex.View;
 
 using meldanix.controllers;
 using meldanix.controllers.actions.pagenav;
-using meldanix.helpers.ObjectHelpers;
 using meldanix.views.pages.sysinfo.webbrowsercontent;
 using meldanix.models.properties;
 

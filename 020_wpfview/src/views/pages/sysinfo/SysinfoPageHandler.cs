@@ -6,7 +6,6 @@ using meldanix.models.sysinfo.page;
 using System.Windows;
 using System.Windows.Media;
 using System.Windows.Controls;
-using meldanix.models.sysinfo.model;
 
 using meldanix.models.sysinfo.observer;
 using meldanix.models.device;
@@ -24,7 +23,6 @@ using PelviMex.Utilities.Ui.Presentation.Helpers;
 using System.Windows.Documents;
 using wpfview.views.CustomControls.Expander;
 using wpfview.views.pages.testing.scriptconfirmation;
-using meldanix.controllers.actions.usage;
 using PelviMex.View;
 using wpfview.controllers.actions.pagenav;
 using System.Windows.Controls.Primitives;

@@ -13,7 +13,7 @@ using meldanix.controllers.actions.pagenav;
 using meldanix.interfaces;
 using meldanix.models.properties;
 using PelviMex.Utilities.Ui.Presentation;
-using PelviMex.Utilities.Ui.Presentation.Framework;
+using static PelviMex.Utilities.Ui.Presentation.Framework;
 using PelviMex.Utilities.Ui.Presentation.Helpers;
 using PelviMex.View;
 

@@ -6,7 +6,7 @@ using PelviMex;
 using PelviMex.AddOn;
 using PelviMex.SystemInformation;
 using PelviMex.Utilities.Ui.Presentation;
-using PelviMex.Utilities.Ui.Presentation.Framework;
+using static PelviMex.Utilities.Ui.Presentation.Framework;
 using PelviMex.Utilities.Ui.Presentation.Helpers;
 using PelviMex.Utilities.Numeric;
 using PelviMex.Utilities.SystemInformation;

@@ -11,7 +11,7 @@ namespace meldanix.controllers.actions
     {
         private readonly PageHistoryList _pageHistory = new PageHistoryList();
 
-        public event Action<IAction> OnActionExecuted;
+        public event EventHandler<ActionExecutedEvtArgs> OnActionExecuted;
 
         /// <summary>The last tracked action executed.</summary>
         public IAction CurrentAction { get; private set; }
@@ -36,7 +36,7 @@ namespace meldanix.controllers.actions
             action.Execute();
             if (OnActionExecuted != null)
             {
-                OnActionExecuted(action);
+                OnActionExecuted(this, new ActionExecutedEvtArgs(action));
             }
         }
 
