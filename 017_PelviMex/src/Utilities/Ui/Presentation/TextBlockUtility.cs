@@ -23,12 +23,12 @@ namespace PelviMex.Utilities.Ui.Presentation
             AddTooltipIfTrimmedImp(control, EventArgs.Empty);
         }
 
-        public static void AddTooltipIfTrimmedOnChanged(TextBlock textBlock)
+        public static void AddTooltipIfTrimmedOnChanged(this TextBlock textBlock)
         {
             AddTooltipIfTrimmedOnChanged(textBlock, true);
         }
 
-        public static void AddTooltipIfTrimmedOnChanged(ContentControl control)
+        public static void AddTooltipIfTrimmedOnChanged(this ContentControl control)
         {
             AddTooltipIfTrimmedOnChanged(control, true);
         }

@@ -14,5 +14,10 @@ namespace meldanix.controllers.actions
         public bool NeedsSubLinkPanelHidden { get; set; }
         public bool NeedsFooterHidden { get; set; }
         public IProcessUniqueIdentification SubLinkPanelId { get; set; }
+
+        public static LayoutRequirement HiddenLinkAndFooterRequirement
+        {
+            get { return new LayoutRequirement { NeedsLinkPanelHidden = true, NeedsFooterHidden = true }; }
+        }
     }
 }

@@ -27,6 +27,8 @@ namespace meldanix.models.properties
         public static readonly AppSetting SHOW_WINDOWS_SUPPORT = new AppSetting("show.windows.support", "true");
         public static readonly AppSetting APP_REMOTE_ASSISTANCE = new AppSetting("app.remote.assistance", "msra.exe");
         public static readonly AppSetting IMS_SUPPORTED_COUNTRIES = new AppSetting("ims.supported.countries", "");
+        public static readonly AppSetting AUTOSAVE_FILE_LOCATION = new AppSetting("autosave.file.location", "");
+        public static readonly AppSetting SHOW_SYSINFO_TEST_LINKS = new AppSetting("show.sysinfo.test.links", "true");
 
         private readonly string _defaultValue;
 

@@ -6,6 +6,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Shapes;
+using PelviMex;
 using PelviMex.AddOn;
 using PelviMex.SystemInformation;
 using PelviMex.Utilities.Ui;

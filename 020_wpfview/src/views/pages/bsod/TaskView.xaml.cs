@@ -10,6 +10,7 @@ using PelviMex.Internet;
 using PelviMex.SystemInformation;
 using PelviMex.Utilities;
 using PelviMex.Utilities.AddOn.SoftwareDiagnostics;
+using PelviMex.Utilities.SystemInformation.OperatingSystem.Bsod;
 using PelviMex.Utilities.Ui.Presentation;
 using PelviMex.Utilities.Ui.Presentation.Helpers;
 using PelviMex.View;

@@ -162,7 +162,7 @@ namespace wpfview.views.pages.sysinfo
                 return;
             }
 
-            if (MainController.Instance.ViewController.InvokeRequired())
+            if (MainController.Instance.ViewController.InvokeRequired)
             {
                 MainController.Instance.ViewController.QueueAsynchronousProcess(() =>
                                                         {

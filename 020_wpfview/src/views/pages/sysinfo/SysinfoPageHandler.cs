@@ -23,11 +23,13 @@ using PelviMex.Utilities.Ui.Presentation.Helpers;
 using System.Windows.Documents;
 using wpfview.views.CustomControls.Expander;
 using wpfview.views.pages.testing.scriptconfirmation;
+using meldanix.controllers.actions.pagenav;
 using PelviMex.View;
 using wpfview.controllers.actions.pagenav;
 using System.Windows.Controls.Primitives;
 
 using Helpers=PelviMex.Utilities.Ui.Presentation.Helpers;
+using Color = System.Windows.Media.Color;
 
 namespace wpfview.views.pages.sysinfo
 {

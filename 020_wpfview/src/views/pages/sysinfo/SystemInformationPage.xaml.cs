@@ -16,6 +16,8 @@ using PelviMex.Utilities.Ui.Presentation;
 using static PelviMex.Utilities.Ui.Presentation.Framework;
 using PelviMex.Utilities.Ui.Presentation.Helpers;
 using PelviMex.View;
+using PelviMex.Actions;
+using Color = System.Windows.Media.Color;
 
 namespace wpfview.views.pages.sysinfo
 {

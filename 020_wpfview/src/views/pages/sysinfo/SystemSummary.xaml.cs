@@ -197,7 +197,7 @@ namespace wpfview.views.pages.sysinfo
             var chassisType = Core.Instance.SystemInformation.GetCustomProperty("ChassisType", SetSystemImage);
             if (File.Exists(systemImagePath + ".png"))
             {
-                Framework.Get.ImageManager.GetImage(systemImagePath, source => systemImage.SetImageSource(source));
+                Framework.Get.ImageManager.GetImage(systemImagePath, source => UIElementHelper.SetImageSource(systemImage, source));
             }
             else
             {
@@ -224,7 +224,7 @@ namespace wpfview.views.pages.sysinfo
                 return;
             }
             string fullImageName = ImageObserverHelper.BuildWireframeImagePath(chassisType, Core.Instance.Configuration.Variant.ToLowerInvariant());
-            Framework.Get.ImageManager.GetImage(fullImageName, source => systemImage.SetImageSource(source));
+            Framework.Get.ImageManager.GetImage(fullImageName, source => UIElementHelper.SetImageSource(systemImage, source));
         }
     }
 }

@@ -1,0 +1,7 @@
+namespace PelviMex
+{
+    /// <summary>The warranty information of this computer has been read.</summary>
+    public class WarrantyInfoReady : GoalBase<WarrantyInfoReady>
+    {
+    }
+}
