@@ -1,11 +1,54 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using meldanix.models.sysinfo.page;
 using meldanix.views.pages.sysinfo.webbrowsercontent;
+using PelviMex.Actions;
 using Xunit;
 
 namespace wpfview.Tests
 {
     /// <summary>The system-information page as saved HTML: what the page handler writes of sections, devices and properties.</summary>
+    [Collection("MainController")]
     public class SysinfoTests
     {
+        static readonly string Home = Path.Combine(Path.GetDirectoryName(new Uri(typeof(SysinfoTests).Assembly.CodeBase).LocalPath), "engine");
+
+        private class Recorder : ISysinfoPageHandler
+        {
+            public readonly List<string> Seen = new List<string>();
+            public bool CanHandleNonUISection { get { return false; } }
+            public void HandleSection(string title, string description, string imageName) { Seen.Add("section " + title); }
+            public void HandleSection(string title, string description, string imageName, string trackName) { Seen.Add("section " + title + " (" + trackName + ")"); }
+            public void EndSection() { Seen.Add("end section"); }
+            public void HandleDevice(string title, zalnono.Device device) { Seen.Add("device " + title); }
+            public void EndDevice() { Seen.Add("end device"); }
+            public void HandleProperty(string key, string title, string value, string guid, bool isDetailedInfo) { Seen.Add("property " + title + "=" + value + " of " + guid); }
+            public void HandleProperty(string key, string title, zalnono.Table value, string guid, bool isDetailedInfo) { Seen.Add("table " + title); }
+            public void EndProperty() { Seen.Add("end property"); }
+            public void HandleTool(string title, string description, string trackingId, IAction action) { Seen.Add("tool " + title + " (" + trackingId + ")"); }
+            public void IterationCompleted() { Seen.Add("done"); }
+        }
+
+        [Fact]
+        public void PageIsWalkedIntoSectionsDevicesPropertiesAndTools()
+        {
+            zalnono.asapicsharp.openConnection(Home, false);
+            zalnono.asapicsharp.enumerateDevices();
+            var recorder = new Recorder();
+
+            new SysinfoPageIterator(recorder).Iterate(false);
+
+            int memory = recorder.Seen.IndexOf("section Memory (memory)");
+            Assert.True(memory > 0);
+            Assert.Equal(new[]
+            {
+                "section Memory (memory)", "device 8 GB DDR4 memory", "property Size=8192 MB of MEM-0001", "end property",
+                "end device", "tool Memory diagnostics (memdiag)", "end section", "section Storage (storage)"
+            }, recorder.Seen.GetRange(memory, 8));
+            Assert.Equal("done", recorder.Seen[recorder.Seen.Count - 1]);
+        }
+
         [Fact]
         public void SavedPageLeavesOutDetailsUnlessAskedAndTellsWhenDone()
         {

@@ -15,6 +15,11 @@ namespace meldanix.controllers.actions
         public bool NeedsFooterHidden { get; set; }
         public IProcessUniqueIdentification SubLinkPanelId { get; set; }
 
+        public static LayoutRequirement HiddenLinkPanelRequirement
+        {
+            get { return new LayoutRequirement { NeedsLinkPanelHidden = true }; }
+        }
+
         public static LayoutRequirement HiddenLinkAndFooterRequirement
         {
             get { return new LayoutRequirement { NeedsLinkPanelHidden = true, NeedsFooterHidden = true }; }

@@ -1,60 +1,35 @@
 using System;
 using System.Diagnostics;
+using meldanix.interfaces;
 
 namespace meldanix.controllers.actions.utility
 {
     /// <summary>
-    /// Starts an external program (environment variables in its path expanded) with its arguments, in a working
-    /// directory if one is given; when asked, waits for it to end and hands its exit code on.
+    /// Starts an external program (a Windows tool, a control-panel applet) with its arguments; environment
+    /// variables in the command and the arguments (%windir%, ...) are expanded.
     /// </summary>
     public class RunExternalToolAction : ActionForUIElementBase
     {
-        public RunExternalToolAction(string command) : this(command, "")
+        private static readonly MeldanixLog LOG = MeldanixLog.GetLogger(typeof(RunExternalToolAction));
+
+        private readonly string command;
+        private readonly string arguments;
+
+        public RunExternalToolAction(string command, string arguments)
         {
+            this.command = command;
+            this.arguments = arguments ?? "";
+            HeaderString = "RunExternalToolAction";
         }
-
-        public RunExternalToolAction(string command, string arguments) : this(command, arguments, null, false)
-        {
-        }
-
-        public RunExternalToolAction(string command, string arguments, string workingDirectory, bool waitForExit)
-            : this(command, arguments, workingDirectory, waitForExit, false)
-        {
-        }
-
-        public RunExternalToolAction(string command, string arguments, string workingDirectory, bool waitForExit, bool useShellExecute)
-        {
-            Command = command;
-            Arguments = arguments ?? "";
-            WorkingDirectory = workingDirectory;
-            WaitForExit = waitForExit;
-            UseShellExecute = useShellExecute;
-            HeaderString = command;
-        }
-
-        public string Command { get; private set; }
-        public string Arguments { get; private set; }
-        public string WorkingDirectory { get; private set; }
-        public bool WaitForExit { get; private set; }
-        public bool UseShellExecute { get; set; }
-        public bool UseTaskUACLaunch { get; set; }
-
-        /// <summary>Told the exit code of the program, when the action waits for it.</summary>
-        public Action<int> ExecuteAction { get; set; }
 
         public override void Execute()
         {
-            var info = new ProcessStartInfo(Environment.ExpandEnvironmentVariables(Command), Arguments) { UseShellExecute = UseShellExecute };
-            if (!string.IsNullOrEmpty(WorkingDirectory))
-                info.WorkingDirectory = Environment.ExpandEnvironmentVariables(WorkingDirectory);
-            using (Process process = Process.Start(info))
+            var startInfo = new ProcessStartInfo(Environment.ExpandEnvironmentVariables(command), Environment.ExpandEnvironmentVariables(arguments))
             {
-                if (!WaitForExit || process == null)
-                    return;
-                process.WaitForExit();
-                if (ExecuteAction != null)
-                    ExecuteAction(process.ExitCode);
-            }
+                UseShellExecute = true
+            };
+            LOG.Debug("Starting " + startInfo.FileName + " " + startInfo.Arguments);
+            Process.Start(startInfo);
         }
     }
 }

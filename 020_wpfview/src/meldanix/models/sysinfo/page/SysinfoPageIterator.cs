@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Threading;
-using PelviMex;
+using meldanix.controllers.actions.utility;
 using zalnono;
 
 namespace meldanix.models.sysinfo.page
@@ -99,8 +99,7 @@ namespace meldanix.models.sysinfo.page
 
         public override bool handleTool(ToolNode node)
         {
-            handler.HandleTool(node.title(), node.description(), node.key(),
-                Core.Instance.ActionFactory.CreateRunExternalToolAction(node.execCommand(), node.execArguments()));
+            handler.HandleTool(node.title(), node.description(), node.key(), new RunExternalToolAction(node.execCommand(), node.execArguments()));
             return true;
         }
     }
