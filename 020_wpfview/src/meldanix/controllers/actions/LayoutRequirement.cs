@@ -15,6 +15,7 @@ namespace meldanix.controllers.actions
         public bool NeedsFooterHidden { get; set; }
         public IProcessUniqueIdentification SubLinkPanelId { get; set; }
 
+        /// <summary>A page without the link panel.</summary>
         public static LayoutRequirement HiddenLinkPanelRequirement
         {
             get { return new LayoutRequirement { NeedsLinkPanelHidden = true }; }
