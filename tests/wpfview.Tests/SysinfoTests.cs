@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using meldanix.models.device;
 using meldanix.models.sysinfo.page;
 using meldanix.views.pages.sysinfo.webbrowsercontent;
 using PelviMex.Actions;
@@ -28,6 +29,28 @@ namespace wpfview.Tests
             public void EndProperty() { Seen.Add("end property"); }
             public void HandleTool(string title, string description, string trackingId, IAction action) { Seen.Add("tool " + title + " (" + trackingId + ")"); }
             public void IterationCompleted() { Seen.Add("done"); }
+        }
+
+        private class DeviceRecorder : IDeviceSysinfoHandler
+        {
+            public readonly List<string> Seen = new List<string>();
+            public void HandleDevice(zalnono.Device device, int indentLevel) { Seen.Add(indentLevel + " " + device.name()); }
+            public void HandleProperty(string name, string value, int indentLevel) { Seen.Add(indentLevel + " " + name + "=" + value); }
+            public void HandleProperty(string name, zalnono.Table table, int indentLevel) { Seen.Add(indentLevel + " table " + name); }
+            public void AddVersion() { }
+        }
+
+        [Fact]
+        public void DeviceInformationListsItsPropertiesThenEachSubDeviceIndented()
+        {
+            zalnono.asapicsharp.openConnection(Home, false);
+            zalnono.asapicsharp.enumerateDevices();
+            var recorder = new DeviceRecorder();
+
+            new DeviceSysinfoIterator(zalnono.asapicsharp.deviceByGuid("SYS-0001"), recorder, true).Start();
+
+            Assert.Equal(new[] { "0 Manufacturer=Example Computers", "0 Model=Demo 3000", "0 WarrantyEndDate=2027-06-30", "1 Desktop chassis", "2 ChassisType=Desktop", "1 Demo quad-core processor", "2 Cores=4" },
+                recorder.Seen.GetRange(0, 7));
         }
 
         [Fact]
