@@ -32,6 +32,8 @@ namespace meldanix.models.properties
         public static readonly AppSetting SHOW_PRIVACY_DIALOG_ON_PROXY = new AppSetting("show.privacy.dialog.on.proxy", "true");
         public static readonly AppSetting TONOPAH_PUBLIC_KEY = new AppSetting("tonopah.publickey", "");
         public static readonly AppSetting REGISTRY_BASEDIRECTORY = new AppSetting("registry.basedirectory", @"Software\MelvaTo");
+        public static readonly AppSetting AUTOSAVE_FILE_LOCATION = new AppSetting("autosave.file.location", "");
+        public static readonly AppSetting SHOW_SYSINFO_TEST_LINKS = new AppSetting("show.sysinfo.test.links", "true");
 
         private readonly string _defaultValue;
 
