@@ -4,7 +4,8 @@ using System;
 using System.Runtime.InteropServices;
 
 /// <summary>
-/// One logged difference between two system-information snapshots: when, and how many changes it found.
+/// One logged difference between two system-information snapshots: when, how many changes it found, and
+/// (accept) each change, handed to a visitor.
 /// </summary>
 public class ProfilerDiffLog : IDisposable {
   private HandleRef swigCPtr;
@@ -46,6 +47,11 @@ public class ProfilerDiffLog : IDisposable {
     uint ret = asapicsharpPINVOKE.ProfilerDiffLog_numberOfChanges(swigCPtr);
     if (asapicsharpPINVOKE.SWIGPendingException.Pending) throw asapicsharpPINVOKE.SWIGPendingException.Retrieve();
     return ret;
+  }
+
+  public void accept(IProfilingChangeVisitor visitor) {
+    asapicsharpPINVOKE.ProfilerDiffLog_accept(swigCPtr, IProfilingChangeVisitor.getCPtr(visitor));
+    if (asapicsharpPINVOKE.SWIGPendingException.Pending) throw asapicsharpPINVOKE.SWIGPendingException.Retrieve();
   }
 }
 

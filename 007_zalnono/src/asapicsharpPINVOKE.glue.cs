@@ -4364,6 +4364,9 @@ class asapicsharpPINVOKE {
   [global::System.Runtime.InteropServices.DllImport("asapicsharp", EntryPoint="CSharp_ProfilerDiffLog_numberOfChanges")]
   public static extern uint ProfilerDiffLog_numberOfChanges(global::System.Runtime.InteropServices.HandleRef jarg1);
 
+  [global::System.Runtime.InteropServices.DllImport("asapicsharp", EntryPoint="CSharp_ProfilerDiffLog_accept")]
+  public static extern void ProfilerDiffLog_accept(global::System.Runtime.InteropServices.HandleRef jarg1, global::System.Runtime.InteropServices.HandleRef jarg2);
+
   [global::System.Runtime.InteropServices.DllImport("asapicsharp", EntryPoint="CSharp_delete_ICategoryHandler")]
   public static extern void delete_ICategoryHandler(global::System.Runtime.InteropServices.HandleRef jarg1);
 

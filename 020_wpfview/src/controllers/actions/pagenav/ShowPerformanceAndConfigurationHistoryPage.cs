@@ -4,32 +4,13 @@ namespace wpfview.controllers.actions.pagenav
 
     using System;
     using meldanix.controllers;
-  using meldanix.models.MenuModels.MenuItems;
     using meldanix.controllers.actions;
-    using meldanix.controllers.actions.precreated;
-    using meldanix.controllers.actions.testing;
     using meldanix.models.properties;
-    using meldanix.views.pages.systemscans;
-    using meldanix.views.pages.systemscans.bsod;
-    using meldanix.views.pages.systemscans.Inception.results;
-    using meldanix.views.pages.systemscans.Inception.results.echo_driver;
-  using meldanix.views.pages.logging;
-    using meldanix.models.TestSpecificationsModels.DownloadSpecificationsModels;
-    using meldanix.views.framework.contentpane;
     using meldanix.views.windows.dialogs;
-    using meldanix.tonopah.util;
     using meldanix.interfaces;
-    using meldanix.models.script;
-    using meldanix.tonopah.dao;
-    using meldanix.views.pages.systemscans.RENBELIX;
     using meldanix.helpers;
-    using meldanix.controllers.layout.mainpanel;
-    using meldanix.views.layout.progressbar;
-    using meldanix.views.localize.labels;
     using meldanix.views.custom.utilities;
     using wpfview.views.pages.performanceandhistory.RENBELIX;
-    using wpfview.views.pages.CPU.RENBELIX;
-    using wpfview.views.pages.testing.scriptexecution.RENBELIX;
     #endregion
 
     /// <summary>

@@ -7,6 +7,8 @@ using meldanix.models.datetime;
 using meldanix.models.properties;
 using PelviMex.SystemInformation;
 using DateTime = System.DateTime;
+using AlertType = zalnono.AlertType;
+using HistoryEntry = wpfview.views.pages.performanceandhistory.RENBELIX.RENBELIXHistoryEntry;
 
 namespace wpfview.views.pages.performanceandhistory
 {

@@ -9,6 +9,7 @@ namespace wpfview.views.pages.performanceandhistory
 		TestIgnored,
 		TestInterrupted,
 		Medium,
-		Critical
+		Critical,
+		Warning = Medium
 		}
 	}

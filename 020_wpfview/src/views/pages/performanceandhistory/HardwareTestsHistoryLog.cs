@@ -7,6 +7,7 @@ namespace wpfview.views.pages.performanceandhistory
     using meldanix.models.datetime;
     using meldanix.models.properties;
     using DateTime = System.DateTime;
+    using HistoryEntry = wpfview.views.pages.performanceandhistory.RENBELIX.RENBELIXHistoryEntry;
 
     internal class HardwareTestsHistoryLog : CategoryHistoryLog
     {

@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using meldanix.controllers;
 using meldanix.interfaces;
-using meldanix.models.diagnostics;
 using meldanix.models.eventdatastore;
 using meldanix.models.properties;
 using meldanix.models.systemhistory;

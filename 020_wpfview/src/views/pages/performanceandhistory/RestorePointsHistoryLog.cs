@@ -8,9 +8,9 @@ using meldanix.controllers;
 using meldanix.models.datetime;
 using meldanix.models.properties;
 using meldanix.models.systemhistory;
-using wpfview.support;
 using wpfview.views.pages.performanceandhistory.RENBELIX;
 using DateTime = System.DateTime;
+using HistoryEntry = wpfview.views.pages.performanceandhistory.RENBELIX.RENBELIXHistoryEntry;
 
 namespace wpfview.views.pages.performanceandhistory
 {

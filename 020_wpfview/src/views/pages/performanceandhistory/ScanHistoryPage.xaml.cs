@@ -4,37 +4,15 @@ using System.Windows;
 using System.Windows.Automation.Peers;
 using System.Windows.Controls;
 using zalnono;
-using meldanix.controllers.characters;
 using meldanix.models.properties;
-using wpfview.framework.messaging.PageLoadInfo;
-using wpfview.framework.pages;
-using wpfview.modules.performanceandhistory;
 using wpfview.controllers.actions;
 using PelviMex.Actions;
-using PelviMex.Core.Interfaces.Data.MeldanixGenericScripts;
-using PelviMex.Core.PostScanFix;
-using PelviMex.ECMS2Common.WPFControls;
-using PelviMex.Utilities.ScriptestHelper;
 using meldanix.models.script;
 using wpfview.controllers.actions.pagenav;
 using meldanix.interfaces;
-using PelviMex.Core.Interfaces.PostScanFix;
-using PelviMex.ECMS2Common.Firebase;
-using PelviMex.Core.Update;
 using PelviMex.CustomControls;
 using PelviMex.Utilities;
-using wpfview.framework.pages.Controls;
-using PelviMex.Utilities.ModernUI.DialogService.MsgBox;
-using wpfview.framework.customattributes;
-using PelviMex.SoftwareScan.ViewModel;
-using PelviMex.Utilities.MyWorkerClass;
-using PelviMex.Core;
-using PelviMex.ECMS2Common.Firebase.Event;
 using PelviMex.AddOn;
-using static wpfview.controllers.CharacterController;
-using PelviMex.Utilities.ModernUI.DialogService;
-using PelviMex.Core.Interfaces.Localization;
-using PelviMex.Utilities.Ui.Presentation.Settings;
 
 namespace wpfview.views.pages.performanceandhistory
 {

@@ -20,6 +20,8 @@ using meldanix.models.properties;
 using wpfview.models.properties;
 using wpfview.views.pages.sysinfo;
 using PelviMex.View;
+using PelviMex.Actions;
+using DateTime = System.DateTime;
 
 namespace wpfview.views.pages.performanceandhistory
 {

@@ -8,6 +8,7 @@ using meldanix.models.eventdatastore;
 using meldanix.models.properties;
 using meldanix.models.systemhistory;
 using DateTime = System.DateTime;
+using HistoryEntry = wpfview.views.pages.performanceandhistory.RENBELIX.RENBELIXHistoryEntry;
 
 namespace wpfview.views.pages.performanceandhistory
 {

@@ -7,11 +7,10 @@ using meldanix.controllers;
 using meldanix.models.eventdatastore;
 using meldanix.models.properties;
 using meldanix.models.systemhistory;
-using wpfview.support;
-using wpfview.support.Cames.CAMES;
 using wpfview.views.pages.performanceandhistory.RENBELIX;
 using ChangeType = meldanix.models.systemhistory.ChangeType;
 using DateTime = System.DateTime;
+using HistoryEntry = wpfview.views.pages.performanceandhistory.RENBELIX.RENBELIXHistoryEntry;
 
 namespace wpfview.views.pages.performanceandhistory
 {

@@ -17,20 +17,18 @@ using PelviMex.Utilities.Tracking;
 using PelviMex.Utilities.Ui.Presentation;
 using PelviMex.Utilities.Ui.Presentation.Helpers;
 using PelviMex.View;
-using PelviMex.View.GAPI.Element;
 using zalnono;
 using meldanix.controllers;
 using meldanix.controllers.actions.pagenav;
-using meldanix.controllers.history.log;
 using meldanix.models.datetime;
 using meldanix.models.externaltools;
-using meldanix.models.properties;
 using meldanix.models.script;
+using meldanix.models.properties;
 using meldanix.models.systemhistory;
 using meldanix.models.eventdatastore;
 using System.Windows.Controls.Primitives;
 
-using Category = PelviMex.Actions.Category;
+using Category = wpfview.views.pages.performanceandhistory.Category;
 using Color = PelviMex.View.Color;
 
 namespace wpfview.views.pages.performanceandhistory.RENBELIX

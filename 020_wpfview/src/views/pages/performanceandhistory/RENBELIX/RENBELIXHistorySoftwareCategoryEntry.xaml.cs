@@ -8,8 +8,8 @@ using PelviMex.AddOn;
 using PelviMex.DataStore;
 using PelviMex.Utilities.Tracking;
 using PelviMex.Utilities.Ui.Presentation;
-using wpfview.models.script;
 using meldanix.models.properties;
+using wpfview.models.script;
 
 namespace wpfview.views.pages.performanceandhistory.RENBELIX
 {

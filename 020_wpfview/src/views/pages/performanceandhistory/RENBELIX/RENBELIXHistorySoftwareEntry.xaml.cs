@@ -4,11 +4,11 @@ using System.Windows.Controls;
 using PelviMex.AddOn;
 using PelviMex.DataStore;
 using PelviMex.Utilities.Ui.Presentation;
-using wpfview.models.script;
 using meldanix.models.properties;
 
 using System.Collections.Generic;
 using PelviMex.Utilities.Tracking;
+using wpfview.models.script;
 
 namespace wpfview.views.pages.performanceandhistory.RENBELIX
 {

@@ -7,12 +7,8 @@ using PelviMex;
 using PelviMex.Utilities;
 using PelviMex.Utilities.SystemInformation;
 using PelviMex.View;
-using meldanix.exports;
 using meldanix.interfaces;
 using meldanix.models.properties;
-using pcduicommon.controls.events;
-using pcduicommon.controls.spotfixresources;
-using wpfview.views.pages.pccheckup;
 using EventArgs = System.EventArgs;
 using Control = System.Windows.Controls.Control;
 

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using pcduicommon.controls;
 using Control = System.Windows.Controls.Control;
 
 namespace wpfview.views.pages.performanceandhistory.RENBELIX

@@ -1,9 +1,4 @@
 using zalnono;
-using PelviMex.Controller;
-using PelviMex.CustomControls.Controls;
-using PelviMex.CustomControls.CustomDialog;
-using PelviMex.Localization;
-using PelviMex.Preferences;
 using PelviMex.Utilities.Ui.Presentation;
 using System;
 using System.Collections.Generic;
@@ -12,10 +7,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Media;
-using wpfview.controller;
-using wpfview.localization;
-using wpfview.models.script;
 using wpfview.views.pages.performanceandhistory.RENBELIX;
+using wpfview.models.script;
 
 namespace wpfview.views.pages.performanceandhistory.RENBELIX
 {

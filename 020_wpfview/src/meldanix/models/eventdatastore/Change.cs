@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+using meldanix.models.systemhistory;
+
+namespace meldanix.models.eventdatastore
+{
+    /// <summary>
+    /// A device (program, service, hardware) that a profiler diff found added, removed or changed, with its
+    /// properties keyed by property key.
+    /// </summary>
+    public class Change
+    {
+        public Change(ChangeType changeType, string deviceName, string deviceType, Dictionary<string, PropertyNameValuePair> properties)
+        {
+            ChangeType = changeType;
+            DeviceName = deviceName;
+            DeviceType = deviceType;
+            Properties = properties;
+        }
+
+        public ChangeType ChangeType { get; }
+        public string DeviceName { get; }
+        public string DeviceType { get; }
+        public Dictionary<string, PropertyNameValuePair> Properties { get; }
+    }
+}

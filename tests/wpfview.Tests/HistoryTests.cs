@@ -1,0 +1,57 @@
+using System;
+using System.Collections.Generic;
+using meldanix.models.datetime;
+using meldanix.models.eventdatastore;
+using meldanix.models.systemhistory;
+using Xunit;
+
+namespace wpfview.Tests
+{
+    /// <summary>The history's rules: engine dates in days, and the changes of a day's diff logs grouped by change type.</summary>
+    public class HistoryTests
+    {
+        private static Change Program(ChangeType type, string name, bool service = false)
+        {
+            var properties = new Dictionary<string, PropertyNameValuePair>();
+            if (service)
+                properties["ServiceDescription"] = new PropertyNameValuePair("Description", "runs " + name, false);
+            return new Change(type, name, "Program", properties);
+        }
+
+        [Fact]
+        public void EngineDatesConvertBothWays()
+        {
+            var local = new DateTime(2026, 3, 14, 23, 30, 0, DateTimeKind.Local);
+            var engine = local.ToZalnonoDateTime();
+            Assert.Equal(local.ToUniversalTime(), engine.ToSystemDateTime());
+            Assert.Equal(local, engine.ToSystemDateTime().ToLocalTime());
+        }
+
+        [Fact]
+        public void SystemChangesAreGroupedByChangeTypeAndTheLatestLogStands()
+        {
+            var handler = new ProfilerDiffLogHandler(true, new List<string>(), null);
+            handler.HandleChange(Program(ChangeType.Added, "Editor"), "Operating System");
+            handler.HandleChange(Program(ChangeType.Removed, "Game"), "Operating System");
+            handler.HandleChange(Program(ChangeType.Added, "Editor"), "Operating System");
+
+            Assert.Single(handler.Changes[ChangeType.Added]);
+            Assert.Single(handler.Changes[ChangeType.Removed]);
+            Assert.Empty(handler.Changes[ChangeType.Changed]);
+            Assert.Empty(handler.ServicesChanges[ChangeType.Added]);
+        }
+
+        [Fact]
+        public void PerformanceChangesSplitIntoServicesAndStartupProgramsOfTheGivenCapabilities()
+        {
+            var handler = new ProfilerDiffLogHandler(true, new List<string> { "Operating System" }, null);
+            handler.HandleChange(Program(ChangeType.Added, "Spooler", service: true), "Operating System");
+            handler.HandleChange(Program(ChangeType.Added, "Updater"), "Operating System");
+            handler.HandleChange(Program(ChangeType.Added, "Disk"), "Storage");
+
+            Assert.Equal("Spooler", Assert.Single(handler.ServicesChanges[ChangeType.Added]).DeviceName);
+            Assert.Equal("Updater", Assert.Single(handler.StartupProcessChanges[ChangeType.Added]).DeviceName);
+            Assert.Empty(handler.Changes[ChangeType.Added]);
+        }
+    }
+}
