@@ -15,5 +15,11 @@ namespace PelviMex.Utilities.Numeric
         {
             return DateTime.TryParse(text, USCulture, DateTimeStyles.AllowWhiteSpaces, out result);
         }
+
+        /// <summary>Parses a date as the user's culture writes it.</summary>
+        public static bool TryParseDateWithLocalCulture(string text, out DateTime result)
+        {
+            return DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.AllowWhiteSpaces, out result);
+        }
     }
 }

@@ -70,7 +70,8 @@ namespace PelviMex.Utilities.SystemInformation
             DownloadingAddons,
             UpdatingWarranty,
             EnumeratingSoftwareDiagnostics,
-            Finished
+            Finished,
+            RefreshUpdateComplete = Finished
         }
     }
 }

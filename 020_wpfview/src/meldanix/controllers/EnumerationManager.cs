@@ -35,5 +35,10 @@ namespace meldanix.controllers
         {
             zalnono.asapicsharp.resumeBackgroundSystemInformation();
         }
+
+        public void RegisterEnumerationObserver(zalnono.EnumerationObserver observer)
+        {
+            zalnono.asapicsharp.registerEnumerationObserver(observer);
+        }
     }
 }

@@ -7,7 +7,8 @@ namespace meldanix.interfaces
     public enum CursorTypes
     {
         Normal,
-        Wait
+        Wait,
+        Arrow = Normal
     }
 
     /// <summary>

@@ -23,17 +23,17 @@ namespace PelviMex.Utilities.Ui.Presentation
             AddTooltipIfTrimmedImp(control, EventArgs.Empty);
         }
 
-        public static void AddTooltipIfTrimmedOnChanged(TextBlock textBlock)
+        public static void AddTooltipIfTrimmedOnChanged(this TextBlock textBlock)
         {
             AddTooltipIfTrimmedOnChanged(textBlock, true);
         }
 
-        public static void AddTooltipIfTrimmedOnChanged(ContentControl control)
+        public static void AddTooltipIfTrimmedOnChanged(this ContentControl control)
         {
             AddTooltipIfTrimmedOnChanged(control, true);
         }
 
-        public static void AddTooltipIfTrimmedOnChanged(TextBlock textBlock, bool checkNow)
+        public static void AddTooltipIfTrimmedOnChanged(this TextBlock textBlock, bool checkNow)
         {
             textBlock.SizeChanged += AddTooltipIfTrimmedImp;
             DependencyPropertyDescriptor.FromProperty(TextBlock.TextProperty, typeof(TextBlock)).AddValueChanged
@@ -44,7 +44,7 @@ namespace PelviMex.Utilities.Ui.Presentation
             }
         }
 
-        public static void AddTooltipIfTrimmedOnChanged(ContentControl control, bool checkNow)
+        public static void AddTooltipIfTrimmedOnChanged(this ContentControl control, bool checkNow)
         {
             control.SizeChanged += AddTooltipIfTrimmedImp;
             DependencyPropertyDescriptor.FromProperty(ContentControl.ContentProperty, typeof(ContentControl)).AddValueChanged

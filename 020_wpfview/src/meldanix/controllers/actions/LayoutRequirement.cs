@@ -14,5 +14,15 @@ namespace meldanix.controllers.actions
         public bool NeedsSubLinkPanelHidden { get; set; }
         public bool NeedsFooterHidden { get; set; }
         public IProcessUniqueIdentification SubLinkPanelId { get; set; }
+
+        public static LayoutRequirement HiddenLinkPanelRequirement
+        {
+            get { return new LayoutRequirement { NeedsLinkPanelHidden = true }; }
+        }
+
+        public static LayoutRequirement HiddenLinkAndFooterRequirement
+        {
+            get { return new LayoutRequirement { NeedsLinkPanelHidden = true, NeedsFooterHidden = true }; }
+        }
     }
 }

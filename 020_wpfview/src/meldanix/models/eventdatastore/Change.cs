@@ -5,7 +5,7 @@ namespace meldanix.models.eventdatastore
 {
     /// <summary>
     /// A device (program, service, hardware) that a profiler diff found added, removed or changed, with its
-    /// properties keyed by property key.
+    /// properties keyed by property key and, for a changed device, the property values that changed.
     /// </summary>
     public class Change
     {
@@ -21,5 +21,6 @@ namespace meldanix.models.eventdatastore
         public string DeviceName { get; }
         public string DeviceType { get; }
         public Dictionary<string, PropertyNameValuePair> Properties { get; }
+        public List<PropertyValueChange> PropertyChanges { get; } = new List<PropertyValueChange>();
     }
 }

@@ -39,6 +39,8 @@ namespace meldanix.models.eventdatastore
         private class ChangeVisitor : IProfilingChangeVisitor
         {
             private readonly ProfilerDiffLogHandler handler;
+            private Change changed;
+            private string changedCapability;
 
             public ChangeVisitor(ProfilerDiffLogHandler handler)
             {
@@ -50,6 +52,23 @@ namespace meldanix.models.eventdatastore
             public override void visitGenericDeviceRemoved(GenericDeviceRemoved change) { Handle(ChangeType.Removed, change.device()); }
             public override void visitDeviceChanged(DeviceChanged change) { Handle(ChangeType.Changed, change.newDevice()); }
             public override void visitGenericDeviceChanged(GenericDeviceChanged change) { Handle(ChangeType.Changed, change.newDevice()); }
+            public override void exitDeviceChanged(DeviceChanged change) { ExitChanged(); }
+            public override void exitGenericDeviceChanged(GenericDeviceChanged change) { ExitChanged(); }
+
+            // The property changes of a changed device come between its visit and its exit.
+            public override void visitPropertyChanged(PropertyChanged change)
+            {
+                changed?.PropertyChanges.Add(new PropertyValueChange(change.oldProperty().value(), change.newProperty().value()));
+            }
+
+            private void ExitChanged()
+            {
+                if (changed != null)
+                {
+                    handler.HandleChange(changed, changedCapability);
+                }
+                changed = null;
+            }
 
             private void Handle(ChangeType type, Device device)
             {
@@ -66,8 +85,17 @@ namespace meldanix.models.eventdatastore
                 }
                 var deviceType = device.deviceType().localizedDescription();
                 var parent = device.parent();
-                handler.HandleChange(new Change(type, device.name(), deviceType, properties),
-                    parent != null ? parent.deviceType().localizedDescription() : deviceType);
+                var change = new Change(type, device.name(), deviceType, properties);
+                var capability = parent != null ? parent.deviceType().localizedDescription() : deviceType;
+                if (type == ChangeType.Changed)
+                {
+                    changed = change;
+                    changedCapability = capability;
+                }
+                else
+                {
+                    handler.HandleChange(change, capability);
+                }
             }
         }
     }

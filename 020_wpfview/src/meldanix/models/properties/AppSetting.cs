@@ -27,6 +27,9 @@ namespace meldanix.models.properties
         public static readonly AppSetting SHOW_WINDOWS_SUPPORT = new AppSetting("show.windows.support", "true");
         public static readonly AppSetting APP_REMOTE_ASSISTANCE = new AppSetting("app.remote.assistance", "msra.exe");
         public static readonly AppSetting IMS_SUPPORTED_COUNTRIES = new AppSetting("ims.supported.countries", "");
+        public static readonly AppSetting PNC_SHOW_FAILED_TESTS_FIRST = new AppSetting("pnc.show.failed.tests.first", "false");
+        public static readonly AppSetting DEFAULT_SCRIPT_NAME = new AppSetting("default.script.name", "defaultscan");
+        public static readonly AppSetting COLORS_TESTRESULT_PASS = new AppSetting("colors.testresult.pass", "#008000");
 
         private readonly string _defaultValue;
 
@@ -56,6 +59,11 @@ namespace meldanix.models.properties
         public double DoubleValue
         {
             get { return double.Parse(StringValue, CultureInfo.InvariantCulture); }
+        }
+
+        public System.Drawing.Color ColorValue
+        {
+            get { return System.Drawing.ColorTranslator.FromHtml(StringValue); }
         }
 
         public T EnumValue<T>() where T : struct

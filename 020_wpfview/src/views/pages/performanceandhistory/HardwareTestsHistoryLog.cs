@@ -23,6 +23,10 @@ namespace wpfview.views.pages.performanceandhistory
             this.scriptNamesToInclude = nameToInclude;
         }
 
+        public HardwareTestsHistoryLog(string localizedName) : this(localizedName, null, null)
+        {
+        }
+
         protected override void ClearLogs()
         {
             scriptLogs.Clear();

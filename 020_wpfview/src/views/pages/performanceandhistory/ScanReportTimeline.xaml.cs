@@ -22,6 +22,7 @@ using wpfview.views.pages.sysinfo;
 using PelviMex.View;
 using PelviMex.Actions;
 using DateTime = System.DateTime;
+using AlertType = zalnono.AlertType;
 
 namespace wpfview.views.pages.performanceandhistory
 {
@@ -720,13 +721,13 @@ namespace wpfview.views.pages.performanceandhistory
         private void InitImageStateMap()
         {
             dayStateToImageMap.Add(DayState.Clear, null);
-            dayStateToImageMap.Add(DayState.Information, ImageManagerFactory.GetImage("historyreport\\history_report_blue"));
-            dayStateToImageMap.Add(DayState.Critical, ImageManagerFactory.GetImage("historyreport\\history_report_red"));
-            dayStateToImageMap.Add(DayState.Healthy, ImageManagerFactory.GetImage("historyreport\\history_report_green"));
-            dayStateToImageMap.Add(DayState.Medium, ImageManagerFactory.GetImage("historyreport\\history_report_yellow"));
-            dayStateToImageMap.Add(DayState.TestIgnored, ImageManagerFactory.GetImage("historyreport\\history_report_gray"));
-            dayStateToImageMap.Add(DayState.TestInterrupted, ImageManagerFactory.GetImage("historyreport\\history_report_black"));
-            dayStateToImageMap.Add(DayState.ScriptletIgnored, ImageManagerFactory.GetImage("historyreport\\history_report_gray"));
+            dayStateToImageMap.Add(DayState.Information, ImageManager.GetImage("historyreport\\history_report_blue"));
+            dayStateToImageMap.Add(DayState.Critical, ImageManager.GetImage("historyreport\\history_report_red"));
+            dayStateToImageMap.Add(DayState.Healthy, ImageManager.GetImage("historyreport\\history_report_green"));
+            dayStateToImageMap.Add(DayState.Medium, ImageManager.GetImage("historyreport\\history_report_yellow"));
+            dayStateToImageMap.Add(DayState.TestIgnored, ImageManager.GetImage("historyreport\\history_report_gray"));
+            dayStateToImageMap.Add(DayState.TestInterrupted, ImageManager.GetImage("historyreport\\history_report_black"));
+            dayStateToImageMap.Add(DayState.ScriptletIgnored, ImageManager.GetImage("historyreport\\history_report_gray"));
         }
 
         private void UpdateHistoryLogs()

@@ -8,6 +8,7 @@ namespace meldanix.controllers.actions
     public interface IPageHistoryList : IEnumerable<IAction>
     {
         int CurrentIndex { get; }
+        void GotoPreviousPage();
     }
 
     /// <summary>The action manager's page history: a page action that is executed becomes the current page.</summary>
@@ -21,6 +22,17 @@ namespace meldanix.controllers.actions
         {
             _pages.Add(page);
             CurrentIndex = _pages.Count - 1;
+        }
+
+        /// <summary>Shows the page before the current one again; it becomes the current page.</summary>
+        public void GotoPreviousPage()
+        {
+            if (CurrentIndex <= 0)
+            {
+                return;
+            }
+            CurrentIndex--;
+            _pages[CurrentIndex].Execute();
         }
 
         public IEnumerator<IAction> GetEnumerator()

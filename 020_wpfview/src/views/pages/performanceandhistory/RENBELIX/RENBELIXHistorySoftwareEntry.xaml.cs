@@ -24,7 +24,7 @@ namespace wpfview.views.pages.performanceandhistory.RENBELIX
         public RENBELIXHistorySoftwareEntry(IDiagnostic softwareScan)
             : this()
         {
-            overallResult = softwareScan.Result.ToSoftwareDiagResult();
+            overallResult = SoftwareDiagResultUtility.ToSoftwareDiagResult(softwareScan.Result);
             CategoryName.Text = softwareScan.Name;
             CategoryOverallResult.Style = ScanHistoryUtil.GetTestResultStyle(overallResult);
 

@@ -7,6 +7,7 @@ using PelviMex;
 using PelviMex.Utilities;
 using PelviMex.Utilities.SystemInformation;
 using PelviMex.View;
+using wpfview.views.pages.pccheckup;
 using meldanix.interfaces;
 using meldanix.models.properties;
 using EventArgs = System.EventArgs;
