@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using meldanix.controllers.actions;
 using meldanix.models.datetime;
 using meldanix.models.eventdatastore;
 using meldanix.models.systemhistory;
@@ -7,7 +8,7 @@ using Xunit;
 
 namespace wpfview.Tests
 {
-    /// <summary>The history's rules: engine dates in days, and the changes of a day's diff logs grouped by change type.</summary>
+    /// <summary>The history's rules: Back from the history page, engine dates, and the changes of a day's diff logs grouped by change type.</summary>
     public class HistoryTests
     {
         private static Change Program(ChangeType type, string name, bool service = false)
@@ -16,6 +17,30 @@ namespace wpfview.Tests
             if (service)
                 properties["ServiceDescription"] = new PropertyNameValuePair("Description", "runs " + name, false);
             return new Change(type, name, "Program", properties);
+        }
+
+        private class Page : BasicPageAction
+        {
+            public int Shown;
+            public override void Execute() { Shown++; }
+        }
+
+        [Fact]
+        public void BackFromTheHistoryPageShowsThePreviousPageUntilTheFirst()
+        {
+            var manager = new ActionManager();
+            var home = new Page();
+            var history = new Page();
+            manager.Execute(home);
+            manager.Execute(history);
+
+            manager.PageHistory.GotoPreviousPage();
+            manager.PageHistory.GotoPreviousPage();
+
+            Assert.Equal(2, home.Shown);
+            Assert.Equal(1, history.Shown);
+            Assert.Equal(0, manager.PageHistory.CurrentIndex);
+            Assert.Same(home, manager.CurrentAction);
         }
 
         [Fact]

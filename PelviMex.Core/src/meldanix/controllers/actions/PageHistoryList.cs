@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using PelviMex.Actions;
@@ -15,6 +16,12 @@ namespace meldanix.controllers.actions
     public class PageHistoryList : IPageHistoryList
     {
         private readonly List<IAction> _pages = new List<IAction>();
+        private readonly Action<IAction> _show;
+
+        public PageHistoryList(Action<IAction> show)
+        {
+            _show = show;
+        }
 
         public int CurrentIndex { get; private set; } = -1;
 
@@ -32,7 +39,7 @@ namespace meldanix.controllers.actions
                 return;
             }
             CurrentIndex--;
-            _pages[CurrentIndex].Execute();
+            _show(_pages[CurrentIndex]);
         }
 
         public IEnumerator<IAction> GetEnumerator()

@@ -23,6 +23,7 @@ using meldanix.controllers.actions.pagenav;
 using meldanix.models.datetime;
 using meldanix.models.externaltools;
 using meldanix.models.script;
+using wpfview.models.script;
 using meldanix.models.properties;
 using meldanix.models.systemhistory;
 using meldanix.models.eventdatastore;

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
+using PelviMex;
 using PelviMex.AddOn;
 using PelviMex.DataStore;
 using PelviMex.Utilities.Tracking;
