@@ -56,11 +56,12 @@ namespace wpfview.Tests
         public void SystemChangesAreGroupedByChangeTypeAndTheLatestLogStands()
         {
             var handler = new ProfilerDiffLogHandler(true, new List<string>(), null);
+            var later = Program(ChangeType.Added, "Editor");
             handler.HandleChange(Program(ChangeType.Added, "Editor"), "Operating System");
             handler.HandleChange(Program(ChangeType.Removed, "Game"), "Operating System");
-            handler.HandleChange(Program(ChangeType.Added, "Editor"), "Operating System");
+            handler.HandleChange(later, "Operating System");
 
-            Assert.Single(handler.Changes[ChangeType.Added]);
+            Assert.Same(later, Assert.Single(handler.Changes[ChangeType.Added]));
             Assert.Single(handler.Changes[ChangeType.Removed]);
             Assert.Empty(handler.Changes[ChangeType.Changed]);
             Assert.Empty(handler.ServicesChanges[ChangeType.Added]);
