@@ -34,6 +34,9 @@ namespace meldanix.models.properties
         public static readonly AppSetting REGISTRY_BASEDIRECTORY = new AppSetting("registry.basedirectory", @"Software\MelvaTo");
         public static readonly AppSetting AUTOSAVE_FILE_LOCATION = new AppSetting("autosave.file.location", "");
         public static readonly AppSetting SHOW_SYSINFO_TEST_LINKS = new AppSetting("show.sysinfo.test.links", "true");
+        public static readonly AppSetting PNC_SHOW_FAILED_TESTS_FIRST = new AppSetting("pnc.show.failed.tests.first", "false");
+        public static readonly AppSetting DEFAULT_SCRIPT_NAME = new AppSetting("default.script.name", "defaultscan");
+        public static readonly AppSetting COLORS_TESTRESULT_PASS = new AppSetting("colors.testresult.pass", "#008000");
 
         private readonly string _defaultValue;
 
@@ -70,6 +73,11 @@ namespace meldanix.models.properties
         public double DoubleValue
         {
             get { return double.Parse(StringValue, CultureInfo.InvariantCulture); }
+        }
+
+        public System.Drawing.Color ColorValue
+        {
+            get { return System.Drawing.ColorTranslator.FromHtml(StringValue); }
         }
 
         public T EnumValue<T>() where T : struct

@@ -7,6 +7,7 @@ namespace wpfview.views.pages.performanceandhistory
     using meldanix.models.datetime;
     using meldanix.models.properties;
     using DateTime = System.DateTime;
+    using HistoryEntry = wpfview.views.pages.performanceandhistory.RENBELIX.RENBELIXHistoryEntry;
 
     internal class HardwareTestsHistoryLog : CategoryHistoryLog
     {
@@ -20,6 +21,10 @@ namespace wpfview.views.pages.performanceandhistory
             scriptLogs = new List<List<ScriptLog>>();
             this.scriptNamesToExclude = nameToExclude;
             this.scriptNamesToInclude = nameToInclude;
+        }
+
+        public HardwareTestsHistoryLog(string localizedName) : this(localizedName, null, null)
+        {
         }
 
         protected override void ClearLogs()

@@ -9,7 +9,12 @@ namespace meldanix.controllers.actions
     /// </summary>
     public class ActionManager : IActionManager
     {
-        private readonly PageHistoryList _pageHistory = new PageHistoryList();
+        private readonly PageHistoryList _pageHistory;
+
+        public ActionManager()
+        {
+            _pageHistory = new PageHistoryList(ShowAgain);
+        }
 
         public event EventHandler<ActionExecutedEvtArgs> OnActionExecuted;
 
@@ -46,6 +51,17 @@ namespace meldanix.controllers.actions
             if (OnActionExecuted != null)
             {
                 OnActionExecuted(this, new ActionExecutedEvtArgs(action));
+            }
+        }
+
+        /// <summary>A page of the history shown again becomes the current action, without being added again.</summary>
+        private void ShowAgain(IAction page)
+        {
+            CurrentAction = page;
+            page.Execute();
+            if (OnActionExecuted != null)
+            {
+                OnActionExecuted(page);
             }
         }
 
