@@ -408,6 +408,13 @@ API MeldanixString *CSharp_Test_keyInModule(Test *t) { return S(t->key); }
 API MeldanixString *CSharp_Test_localizedName(Test *t) { return S(t->name); }
 API MeldanixString *CSharp_Test_localizedDescription(Test *t) { return S(t->name); }
 API BOOL CSharp_Test_isInteractive(Test *t) { return t->interactive; }
+API PtrVector *CSharp_Test_devices(Test *t)
+{
+    PtrVector *v = new PtrVector;
+    if (t->device)
+        v->push_back(t->device);
+    return v;
+}
 API Test *CSharp_testByGuid(const char *guid)
 {
     for (Test *t : tests)

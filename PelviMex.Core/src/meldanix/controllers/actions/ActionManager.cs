@@ -9,9 +9,14 @@ namespace meldanix.controllers.actions
     /// </summary>
     public class ActionManager : IActionManager
     {
-        private readonly PageHistoryList _pageHistory = new PageHistoryList();
+        private readonly PageHistoryList _pageHistory;
 
-        public event Action<IAction> OnActionExecuted;
+        public ActionManager()
+        {
+            _pageHistory = new PageHistoryList(ShowAgain);
+        }
+
+        public event EventHandler<ActionExecutedEvtArgs> OnActionExecuted;
 
         /// <summary>The last tracked action executed.</summary>
         public IAction CurrentAction { get; private set; }
@@ -45,7 +50,18 @@ namespace meldanix.controllers.actions
 
             if (OnActionExecuted != null)
             {
-                OnActionExecuted(action);
+                OnActionExecuted(this, new ActionExecutedEvtArgs(action));
+            }
+        }
+
+        /// <summary>A page of the history shown again becomes the current action, without being added again.</summary>
+        private void ShowAgain(IAction page)
+        {
+            CurrentAction = page;
+            page.Execute();
+            if (OnActionExecuted != null)
+            {
+                OnActionExecuted(this, new ActionExecutedEvtArgs(page));
             }
         }
 

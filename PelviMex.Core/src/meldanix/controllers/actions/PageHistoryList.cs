@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using PelviMex.Actions;
@@ -12,12 +13,19 @@ namespace meldanix.controllers.actions
         bool CanGoBack();
 
         bool CanGoForward();
+        void GotoPreviousPage();
     }
 
     /// <summary>The action manager's page history: a page action that is executed becomes the current page.</summary>
     public class PageHistoryList : IPageHistoryList
     {
         private readonly List<IAction> _pages = new List<IAction>();
+        private readonly Action<IAction> _show;
+
+        public PageHistoryList(Action<IAction> show)
+        {
+            _show = show;
+        }
 
         public int CurrentIndex { get; private set; } = -1;
 
@@ -56,6 +64,17 @@ namespace meldanix.controllers.actions
         public IAction GoForward()
         {
             return CanGoForward() ? _pages[++CurrentIndex] : null;
+        }
+
+        /// <summary>Shows the page before the current one again; it becomes the current page.</summary>
+        public void GotoPreviousPage()
+        {
+            if (CurrentIndex <= 0)
+            {
+                return;
+            }
+            CurrentIndex--;
+            _show(_pages[CurrentIndex]);
         }
 
         public IEnumerator<IAction> GetEnumerator()
