@@ -44,11 +44,6 @@ namespace meldanix.controllers
             zalnono.asapicsharp.resumeBackgroundSystemInformation();
         }
 
-        public void RegisterEnumerationObserver(zalnono.EnumerationObserver observer)
-        {
-            zalnono.asapicsharp.registerEnumerationObserver(observer);
-        }
-
         public bool HasFirstEnumerationHappened
         {
             get { return MachineEnumeratedState == EnumerationState.Succeeded; }

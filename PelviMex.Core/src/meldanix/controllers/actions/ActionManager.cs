@@ -61,7 +61,7 @@ namespace meldanix.controllers.actions
             page.Execute();
             if (OnActionExecuted != null)
             {
-                OnActionExecuted(page);
+                OnActionExecuted(this, new ActionExecutedEvtArgs(page));
             }
         }
 

@@ -64,6 +64,8 @@ namespace meldanix.controllers.actions
         public IAction GoForward()
         {
             return CanGoForward() ? _pages[++CurrentIndex] : null;
+        }
+
         /// <summary>Shows the page before the current one again; it becomes the current page.</summary>
         public void GotoPreviousPage()
         {
