@@ -73,6 +73,12 @@ namespace meldanix.controllers
             ViewController.Invoke(process);
         }
 
+        /// <summary>Asserts that the caller runs on the user interface's thread.</summary>
+        public void AssertIsMainUIThread()
+        {
+            System.Diagnostics.Debug.Assert(!InvokeRequired, "Not called on the user interface's thread");
+        }
+
         public void SetPage(object page)
         {
             ViewController.SetPage(page);

@@ -36,5 +36,37 @@ namespace meldanix.helpers.Utilities
                 }
             }
         }
+    
+
+        /// <summary>How the program's taskbar button shows progress.</summary>
+        public enum ProgressState
+        {
+            NoProgress,
+            Indeterminate,
+            Normal,
+            Error,
+            Paused
+        }
+
+        private static System.Windows.Shell.TaskbarItemInfo MainWindowTaskbarItem
+        {
+            get
+            {
+                System.Windows.Window window = System.Windows.Application.Current.MainWindow;
+                return window.TaskbarItemInfo ?? (window.TaskbarItemInfo = new System.Windows.Shell.TaskbarItemInfo());
+            }
+        }
+
+        /// <summary>Shows the percentage on the program's taskbar button.</summary>
+        public static void SetProgressPercent(uint percent)
+        {
+            MainWindowTaskbarItem.ProgressState = System.Windows.Shell.TaskbarItemProgressState.Normal;
+            MainWindowTaskbarItem.ProgressValue = percent / 100.0;
+        }
+
+        public static void SetProgressState(ProgressState state)
+        {
+            MainWindowTaskbarItem.ProgressState = (System.Windows.Shell.TaskbarItemProgressState)state;
+        }
     }
 }

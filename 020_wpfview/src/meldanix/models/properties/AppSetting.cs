@@ -27,6 +27,10 @@ namespace meldanix.models.properties
         public static readonly AppSetting SHOW_WINDOWS_SUPPORT = new AppSetting("show.windows.support", "true");
         public static readonly AppSetting APP_REMOTE_ASSISTANCE = new AppSetting("app.remote.assistance", "msra.exe");
         public static readonly AppSetting IMS_SUPPORTED_COUNTRIES = new AppSetting("ims.supported.countries", "");
+        public static readonly AppSetting SHOW_VERSION_IN_TITLE = new AppSetting("show.version.in.title", "false");
+        public static readonly AppSetting OPTICAL_EJECT_AFTER_SCRIPT_FINISHES = new AppSetting("optical.eject.after.script.finishes", "false");
+        public static readonly AppSetting IMAGES_TESTROW_HELP = new AppSetting("images.testrow.help", "testrow_help");
+        public static readonly AppSetting IMAGES_TESTRESULT_NA = new AppSetting("images.testresult.na", "testresult_na");
 
         private readonly string _defaultValue;
 

@@ -34,7 +34,7 @@ namespace meldanix.models.properties
         }
 
         /// <summary>The string with each {name} placeholder replaced by its value.</summary>
-        public static string GetString(string key, Params parameters)
+        public static string GetString(string key, System.Collections.Generic.Dictionary<string, string> parameters)
         {
             string text = GetString(key);
             foreach (var parameter in parameters)

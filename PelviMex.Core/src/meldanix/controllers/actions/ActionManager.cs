@@ -47,5 +47,12 @@ namespace meldanix.controllers.actions
                 action.Execute();
             }
         }
+    
+
+        /// <summary>Executes the action on a worker thread.</summary>
+        public void ExecuteAsBackgroundWork(IAction action)
+        {
+            new System.Threading.Thread(() => Execute(action)) { IsBackground = true }.Start();
+        }
     }
 }

@@ -22,6 +22,7 @@ using wpfview.models.script;
 using wpfview.views.pages.performanceandhistory;
 using zalnono;
 using PelviMex.Data;
+using DateTime = System.DateTime;
 
 namespace wpfview.views.pages.testing.scriptrunning.RENBELIX
 {
