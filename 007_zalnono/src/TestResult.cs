@@ -628,7 +628,22 @@ public class TestResult : IDisposable {
     /// Set explicitly to 49, the same number as TestResult_MAX, so the two cannot be told apart by
     /// value, and Enum.ToString may show either name.
     /// </summary>
-    TestResult_UNDEFINED = 49
+    TestResult_UNDEFINED = 49,
+    /// <summary>
+    /// The names the views' result styles use for the engine's results, and results of that version of the program
+    /// that this engine never reports.
+    /// </summary>
+    PASSED = PASS_VAL,
+    FAILED = FAIL_VAL,
+    ABORTED = USERABORTED_VAL,
+    RUNNING = TESTINGINPROGRESS_VAL,
+    PASSED_WITH_INTERVENTION = 50,
+    DEVICE_SCAN_COMPLETE_NO_SUPPORT,
+    DEVICE_PRESENT_NO_SUPPORT,
+    DEVICE_SCAN_COMPLETE_SPECIAL_CONDITION_SUPPORT,
+    FAILED_DEVICE_SCAN_COMPLETE_SPECIAL_CONDITION_SUPPORT,
+    ABORTED_DUE_TO_SPECIAL_CONDITION,
+    FAILED_DEVICE_PRESENT_SPECIAL_CONDITION_SUPPORT
   }
 }
 

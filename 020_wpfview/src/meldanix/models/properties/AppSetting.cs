@@ -27,6 +27,16 @@ namespace meldanix.models.properties
         public static readonly AppSetting SHOW_WINDOWS_SUPPORT = new AppSetting("show.windows.support", "true");
         public static readonly AppSetting APP_REMOTE_ASSISTANCE = new AppSetting("app.remote.assistance", "msra.exe");
         public static readonly AppSetting IMS_SUPPORTED_COUNTRIES = new AppSetting("ims.supported.countries", "");
+        public static readonly AppSetting DETECT_REMOTE_CONTROL = new AppSetting("detect.remote.control", "false");
+        public static readonly AppSetting ALLOW_RC_TESTING = new AppSetting("allow.rc.testing", "false");
+        public static readonly AppSetting SHOW_PRIVACY_DIALOG_ON_PROXY = new AppSetting("show.privacy.dialog.on.proxy", "true");
+        public static readonly AppSetting TONOPAH_PUBLIC_KEY = new AppSetting("tonopah.publickey", "");
+        public static readonly AppSetting REGISTRY_BASEDIRECTORY = new AppSetting("registry.basedirectory", @"Software\MelvaTo");
+        public static readonly AppSetting AUTOSAVE_FILE_LOCATION = new AppSetting("autosave.file.location", "");
+        public static readonly AppSetting SHOW_SYSINFO_TEST_LINKS = new AppSetting("show.sysinfo.test.links", "true");
+        public static readonly AppSetting PNC_SHOW_FAILED_TESTS_FIRST = new AppSetting("pnc.show.failed.tests.first", "false");
+        public static readonly AppSetting DEFAULT_SCRIPT_NAME = new AppSetting("default.script.name", "defaultscan");
+        public static readonly AppSetting COLORS_TESTRESULT_PASS = new AppSetting("colors.testresult.pass", "#008000");
         public static readonly AppSetting SHOW_VERSION_IN_TITLE = new AppSetting("show.version.in.title", "false");
         public static readonly AppSetting OPTICAL_EJECT_AFTER_SCRIPT_FINISHES = new AppSetting("optical.eject.after.script.finishes", "false");
         public static readonly AppSetting IMAGES_TESTROW_HELP = new AppSetting("images.testrow.help", "testrow_help");
@@ -38,6 +48,13 @@ namespace meldanix.models.properties
         {
             Key = key;
             _defaultValue = defaultValue;
+        }
+
+        /// <summary>The setting under the key, if the settings hold it.</summary>
+        public static bool TryGetAppSetting(string key, out AppSetting setting)
+        {
+            setting = ResourceFile.Get(MeldanixLocalization.DefaultResource, key) != null ? new AppSetting(key, null) : null;
+            return setting != null;
         }
 
         public string Key { get; private set; }
@@ -60,6 +77,11 @@ namespace meldanix.models.properties
         public double DoubleValue
         {
             get { return double.Parse(StringValue, CultureInfo.InvariantCulture); }
+        }
+
+        public System.Drawing.Color ColorValue
+        {
+            get { return System.Drawing.ColorTranslator.FromHtml(StringValue); }
         }
 
         public T EnumValue<T>() where T : struct
