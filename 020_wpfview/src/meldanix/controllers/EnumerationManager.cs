@@ -29,6 +29,11 @@ namespace meldanix.controllers
             }
         }
 
+        public void RegisterEnumerationObserver(zalnono.EnumerationObserver observer)
+        {
+            zalnono.asapicsharp.registerEnumerationObserver(observer);
+        }
+
         public void PauseBackgroundSystemInformation()
         {
             zalnono.asapicsharp.pauseBackgroundSystemInformation();
@@ -37,11 +42,6 @@ namespace meldanix.controllers
         public void ResumeSystemInformation()
         {
             zalnono.asapicsharp.resumeBackgroundSystemInformation();
-        }
-
-        public void RegisterEnumerationObserver(zalnono.EnumerationObserver observer)
-        {
-            zalnono.asapicsharp.registerEnumerationObserver(observer);
         }
 
         public bool HasFirstEnumerationHappened

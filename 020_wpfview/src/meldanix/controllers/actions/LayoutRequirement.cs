@@ -20,5 +20,10 @@ namespace meldanix.controllers.actions
         {
             get { return new LayoutRequirement { NeedsLinkPanelHidden = true }; }
         }
+
+        public static LayoutRequirement HiddenLinkAndFooterRequirement
+        {
+            get { return new LayoutRequirement { NeedsLinkPanelHidden = true, NeedsFooterHidden = true }; }
+        }
     }
 }

@@ -50,9 +50,10 @@ namespace wpfview.views.pages.performanceandhistory
 
             UpdateLogsImp(eventDataStore, StartDate.ToZalnonoDateTime(), EndDate.ToZalnonoDateTime());
 
-            toolTips.Zip(dayStates, (tip, state) => new {tip, state})
-                    .Where(tuple => tuple.state != DayState.Clear)
-                    .Select((tuple, i) => toolTips[i] = GetHistoryToolTip(i));
+            foreach (var i in Enumerable.Range(0, dayStates.Count).Where(i => dayStates[i] != DayState.Clear))
+            {
+                toolTips[i] = GetHistoryToolTip(i);
+            }
         }
 
         public bool UpdateTodaysLogs(EventDataStore eventDataStore, DateTime startTime, DateTime endTime)

@@ -13,9 +13,11 @@ using meldanix.controllers.actions.pagenav;
 using meldanix.interfaces;
 using meldanix.models.properties;
 using PelviMex.Utilities.Ui.Presentation;
-using PelviMex.Utilities.Ui.Presentation.Framework;
+using static PelviMex.Utilities.Ui.Presentation.Framework;
 using PelviMex.Utilities.Ui.Presentation.Helpers;
 using PelviMex.View;
+using PelviMex.Actions;
+using Color = System.Windows.Media.Color;
 
 namespace wpfview.views.pages.sysinfo
 {
