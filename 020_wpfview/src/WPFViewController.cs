@@ -153,6 +153,11 @@ namespace wpfview
             window.Activate();
         }
 
+        public void SetFocusOnMainWindow()
+        {
+            ((Window)_mainWindow).Focus();
+        }
+
         /// <summary>The pages another program (KOALA) may ask for by name, and the actions that show them.</summary>
         private static readonly Dictionary<string, Func<IActionFactory, IAction>> DesignatedPages =
             new Dictionary<string, Func<IActionFactory, IAction>>(StringComparer.OrdinalIgnoreCase)

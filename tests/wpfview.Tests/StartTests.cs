@@ -62,6 +62,7 @@ namespace wpfview.Tests
             public System.Drawing.Size MainWindowSize() { return System.Drawing.Size.Empty; }
             public void HideMainWindow() { }
             public void BringMainWindowToFront() { }
+            public void SetFocusOnMainWindow() { }
             public MELDANIXMessageBoxReturn ShowMessageBox(string message) { return MELDANIXMessageBoxReturn.OK; }
             public MELDANIXMessageBoxReturn ShowMessageBox(string message, string title) { return MELDANIXMessageBoxReturn.OK; }
             public MELDANIXMessageBoxReturn ShowMessageBox(string message, string title, MELDANIXMessageBoxOption option) { return MELDANIXMessageBoxReturn.OK; }

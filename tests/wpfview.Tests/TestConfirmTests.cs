@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using meldanix.controllers;
+using meldanix.models.device;
 using meldanix.models.script.conditionalscripts;
 using wpfview.views.pages.testing.scriptconfirmation.RENBELIX;
 using Xunit;
@@ -67,6 +68,15 @@ namespace wpfview.Tests
             Assert.Equal("full", script.name());
             Assert.Equal(new[] { "disk.smart", "disk.read", "disk.read" },
                 Enumerable.Range(0, (int)script.testRunSpecCount()).Select(i => script.testRunSpecAtIndex((uint)i).test().keyInModule()));
+        }
+
+        [Fact]
+        public void OnlyDevicesWithPropertiesToShowGetADetailsLink()
+        {
+            Disk();
+
+            Assert.True(new DevicePropFilterHelper(zalnono.asapicsharp.deviceByGuid("HDD-0001")).DisplayDevice());
+            Assert.False(new DevicePropFilterHelper(zalnono.asapicsharp.deviceByGuid("RP-0001")).DisplayDevice());
         }
 
         private static Device Disk()

@@ -37,6 +37,8 @@ namespace meldanix.interfaces
         event System.EventHandler<FormFactorChangedEventArgs> FormFactorChanged;
         void HideMainWindow();
         void BringMainWindowToFront();
+        /// <summary>Gives the main window the keyboard focus.</summary>
+        void SetFocusOnMainWindow();
         System.Drawing.Point MainWindowLocation();
         System.Drawing.Size MainWindowSize();
 

@@ -37,6 +37,10 @@ namespace meldanix.models.properties
         public static readonly AppSetting PNC_SHOW_FAILED_TESTS_FIRST = new AppSetting("pnc.show.failed.tests.first", "false");
         public static readonly AppSetting DEFAULT_SCRIPT_NAME = new AppSetting("default.script.name", "defaultscan");
         public static readonly AppSetting COLORS_TESTRESULT_PASS = new AppSetting("colors.testresult.pass", "#008000");
+        public static readonly AppSetting SHOW_MULTIPASS_SELECTION = new AppSetting("show.multipass.selection", "false");
+        public static readonly AppSetting SHOW_SAVE_BUTTON_ON_RESULTS_PAGE = new AppSetting("show.save.button.on.results.page", "true");
+        public static readonly AppSetting SHOW_FULL_TEST_BUTTON = new AppSetting("show.full.test.button", "true");
+        public static readonly AppSetting SHOW_ADVANCED_TEST_BUTTON = new AppSetting("show.advanced.test.button", "false");
 
         private readonly string _defaultValue;
 

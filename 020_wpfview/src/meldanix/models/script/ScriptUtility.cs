@@ -108,5 +108,19 @@ namespace meldanix.models.script
                 MciSendString("set cdaudio door open", null, 0, IntPtr.Zero);
             }
         }
+
+        /// <summary>
+        /// The name a run's saved log starts with: the device's name for a run on one device, else the script's
+        /// description (its name if it has none), with the characters a file name cannot hold replaced.
+        /// </summary>
+        public static string GetBaseFileNameToSave(Script script, Device device)
+        {
+            string name = device != null ? device.name() : (string.IsNullOrEmpty(script.GetDescription()) ? script.name() : script.GetDescription());
+            foreach (char invalid in System.IO.Path.GetInvalidFileNameChars())
+            {
+                name = name.Replace(invalid, '_');
+            }
+            return name;
+        }
     }
 }

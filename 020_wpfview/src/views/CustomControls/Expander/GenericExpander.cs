@@ -30,7 +30,14 @@ namespace wpfview.views.CustomControls.Expander
 
             RoutedEventArgs eventToRaise = new RoutedEventArgs(decorator.IsExpanded ? GenericExpander.ExpandCompletedEvent : GenericExpander.CollapseCompletedEvent);
             RaiseEvent(eventToRaise);
+            if (decorator.IsExpanded && AutoBringIntoView)
+            {
+                BringIntoView();
+            }
         }
+
+        /// <summary>Whether the expander scrolls into view once it has opened.</summary>
+        public bool AutoBringIntoView { get; set; } = true;
 
         public event RoutedEventHandler CollapseCompleted
         {

@@ -138,7 +138,7 @@ namespace wpfview.views.pages.testing.scriptconfirmation
                 HorizontalAlignment = HorizontalAlignment.Left,
                 VerticalAlignment = VerticalAlignment.Center,
                 Margin = new Thickness(indentation, 5, 5, 3),
-                Source = icon == null ? null : wpfview.models.properties.ImageManagerFactory.GetImage24(icon),
+                Source = icon == null ? null : wpfview.models.properties.ImageManager.GetImage24(icon),
                 Visibility = Visibility.Collapsed
             };
             if (!defaultStyle || icon == null)
@@ -285,7 +285,7 @@ namespace wpfview.views.pages.testing.scriptconfirmation
 
         public static void UpdatePropertyValue(object updatable, object value)
         {
-            if (meldanix.controllers.MainController.Instance.ViewController.InvokeRequired())
+            if (meldanix.controllers.MainController.Instance.ViewController.InvokeRequired)
             {
                 meldanix.controllers.MainController.Instance.ViewController.QueueAsynchronousProcess(delegate
                 {

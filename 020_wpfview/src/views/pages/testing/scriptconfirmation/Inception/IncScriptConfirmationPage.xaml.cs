@@ -31,6 +31,8 @@ using wpfview.models.script;
 using wpfview.views.pages.testing.scriptrunning;
 using wpfview.views.pages.testing.scriptresult.RENBELIX;
 using wpfview.views.windows.main;
+using Color = System.Windows.Media.Color;
+using DateTime = System.DateTime;
 
 namespace wpfview.views.pages.testing.scriptconfirmation.Inception
 {
@@ -143,22 +145,22 @@ namespace wpfview.views.pages.testing.scriptconfirmation.Inception
                 ShowAllButton.Content = MeldanixLocalization.GetString("inception.showAll");
                 ShowAllButton.Tag =
                     ElementTagHelper.CreateFromElement(
-                        Core.Instance.ActionFactory.CreateSubPageSimple(ShowAllButton.Name, SubpageUpdates.Rerender), ShowAllButton);
+                        new ElementTagWithAction(Core.Instance.ActionFactory.CreateSubPageSimple(ShowAllButton.Name, SubpageUpdates.Rerender)), ShowAllButton);
 
                 TestLogButton.Content = MeldanixLocalization.GetString("inception.testLog");
                 TestLogButton.Tag =
                     ElementTagHelper.CreateFromElement(
-                        Core.Instance.ActionFactory.CreateSubPageSimple(TestLogButton.Name, SubpageUpdates.ContentOnly), TestLogButton);
+                        new ElementTagWithAction(Core.Instance.ActionFactory.CreateSubPageSimple(TestLogButton.Name, SubpageUpdates.ContentOnly)), TestLogButton);
 
                 ViewHistoryButton.Content = MeldanixLocalization.GetString("inception.testHistory");
-                ViewHistoryButton.Tag = ElementTagHelper.CreateFromElement(new ShowPerformanceAndConfigurationHistoryPage(), ViewHistoryButton);
+                ViewHistoryButton.Tag = ElementTagHelper.CreateFromElement(new ElementTagWithAction(new ShowPerformanceAndConfigurationHistoryPage()), ViewHistoryButton);
 
                 if (showSaveButton)
                 {
                     SaveLogButton.Content = MeldanixLocalization.GetString("inception.saveLog");
                     SaveLogButton.Tag =
                         ElementTagHelper.CreateFromElement(
-                        Core.Instance.ActionFactory.CreateSubPageSimple(SaveLogButton.Name, SubpageUpdates.ContentOnly), SaveLogButton);
+                        new ElementTagWithAction(Core.Instance.ActionFactory.CreateSubPageSimple(SaveLogButton.Name, SubpageUpdates.ContentOnly)), SaveLogButton);
                 }
             }
             else
@@ -181,7 +183,7 @@ namespace wpfview.views.pages.testing.scriptconfirmation.Inception
                 passesLabel.Content = MeldanixLocalization.GetString("TestConfirmationPage.passcount.label");
                 this.passesDropdown.SelectionChanged += OnSelectionChanged;
                 passesDropdown.Tag = ElementTagHelper.CreateFromElement(
-                            Core.Instance.ActionFactory.CreateSubPageSimple(passesDropdown.Name, SubpageUpdates.ContentOnly), passesDropdown);
+                            new ElementTagWithAction(Core.Instance.ActionFactory.CreateSubPageSimple(passesDropdown.Name, SubpageUpdates.ContentOnly)), passesDropdown);
             }
             else
             {
@@ -207,7 +209,7 @@ namespace wpfview.views.pages.testing.scriptconfirmation.Inception
 
         private void TagScriptButton(System.Windows.Controls.Primitives.ButtonBase button, string scriptPath)
         {
-            ElementTagHelper helper = ElementTagHelper.CreateFromElement(Core.Instance.ActionFactory.CreateSubPageSimple(button.Name, SubpageUpdates.ContentOnly), button);
+            ElementTagHelper helper = ElementTagHelper.CreateFromElement(new ElementTagWithAction(Core.Instance.ActionFactory.CreateSubPageSimple(button.Name, SubpageUpdates.ContentOnly)), button);
             helper.AddTag(scriptPath);
 
             button.Tag = helper;
@@ -815,7 +817,7 @@ namespace wpfview.views.pages.testing.scriptconfirmation.Inception
                              new meldanix.views.custom.formatters.ScriptResultHtml(this.previousScriptRun,false,new List<PelviMex.AddOn.ISoftwareDiag>()).ToString() //all sw results
                              : new meldanix.views.custom.formatters.ScriptResultText(this.previousScriptRun).ToString();
 
-            StreamWriterUtility.Write(content, overwrite: true, filename: fileName, append: false, encoding: Encoding.Unicode);
+            StreamWriterUtility.Write(content, true, fileName, false, Encoding.Unicode);
         }
 
         #endregion

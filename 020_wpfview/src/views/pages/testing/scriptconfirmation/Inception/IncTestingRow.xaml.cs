@@ -28,6 +28,8 @@ using wpfview.views.pages.testing.scriptresult;
 using wpfview.views.windows.main;
 using meldanix.interfaces;
 using ITestNameHolder = meldanix.models.test.ITestNameHolder;
+using Color = System.Windows.Media.Color;
+using DateTime = System.DateTime;
 
 namespace wpfview.views.pages.testing.scriptconfirmation.Inception
 {
@@ -504,7 +506,7 @@ namespace wpfview.views.pages.testing.scriptconfirmation.Inception
 
         public void SetTestRunSpec(Script script, TestRunSpec testRunSpec)
         {
-            _lastScriptRun = DateTime.Now.ToUnixTimestamp();
+            _lastScriptRun = PelviMex.Utilities.Numeric.DateTimeUtility.ToUnixTimestamp(DateTime.Now);
             runningScript = script;
             deviceTestLink.IsEnabled = false;
             deviceTestLink.Inlines.Clear();

@@ -15,6 +15,7 @@ using meldanix.models.properties;
 using meldanix.views.pages.sysinfo;
 
 using wpfview.views.windows.dialogs;
+using DateTime = System.DateTime;
 
 namespace wpfview.views.pages.testing.scriptconfirmation.RENBELIX
 {
