@@ -35,6 +35,7 @@ namespace meldanix.interfaces
         FormFactor CurrentFormFactor { get; }
         event System.EventHandler<FormFactorChangedEventArgs> FormFactorChanged;
         void HideMainWindow();
+        void BringMainWindowToFront();
         System.Drawing.Point MainWindowLocation();
         System.Drawing.Size MainWindowSize();
 

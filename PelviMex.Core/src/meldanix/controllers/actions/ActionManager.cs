@@ -21,6 +21,9 @@ namespace meldanix.controllers.actions
             get { return _pageHistory; }
         }
 
+        /// <summary>Raised after a tracked page action has executed.</summary>
+        public event EventHandler<PageActionExecutedEvtArgs> OnPageActionExecuted;
+
         public void Execute(IAction action)
         {
             if (!action.CanExecute())
@@ -34,6 +37,12 @@ namespace meldanix.controllers.actions
                 _pageHistory.Add(action);
             }
             action.Execute();
+
+            if (pageAction != null && OnPageActionExecuted != null)
+            {
+                OnPageActionExecuted(this, new PageActionExecutedEvtArgs(pageAction));
+            }
+
             if (OnActionExecuted != null)
             {
                 OnActionExecuted(this, new ActionExecutedEvtArgs(action));
