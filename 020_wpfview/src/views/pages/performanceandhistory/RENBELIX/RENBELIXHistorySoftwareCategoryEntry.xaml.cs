@@ -4,12 +4,13 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
+using PelviMex;
 using PelviMex.AddOn;
 using PelviMex.DataStore;
 using PelviMex.Utilities.Tracking;
 using PelviMex.Utilities.Ui.Presentation;
-using wpfview.models.script;
 using meldanix.models.properties;
+using wpfview.models.script;
 
 namespace wpfview.views.pages.performanceandhistory.RENBELIX
 {
