@@ -393,6 +393,7 @@ API Constant *CSharp_Device_deviceType(Device *d)
 API Device *CSharp_Device_parent(Device *d) { return d->parent; }
 API PtrVector *CSharp_Device_children(Device *d) { return new PtrVector(d->children.begin(), d->children.end()); }
 API PtrVector *CSharp_Device_tests(Device *d) { return new PtrVector(d->tests.begin(), d->tests.end()); }
+API Test *CSharp_Device_firstTest(Device *d) { return d->tests.empty() ? 0 : d->tests[0]; }
 API PtrVector *CSharp_Device_getProperties__SWIG_1(Device *d) { return new PtrVector(d->properties.begin(), d->properties.end()); }
 
 API void CSharp_delete_DeviceProperty(Property *) {}
@@ -408,6 +409,7 @@ API MeldanixString *CSharp_Test_keyInModule(Test *t) { return S(t->key); }
 API MeldanixString *CSharp_Test_localizedName(Test *t) { return S(t->name); }
 API MeldanixString *CSharp_Test_localizedDescription(Test *t) { return S(t->name); }
 API BOOL CSharp_Test_isInteractive(Test *t) { return t->interactive; }
+API BOOL CSharp_Test_isEnabled(Test *) { return 1; }  // the fixture's tests are all enabled
 API Test *CSharp_testByGuid(const char *guid)
 {
     for (Test *t : tests)

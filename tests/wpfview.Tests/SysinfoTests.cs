@@ -54,6 +54,19 @@ namespace wpfview.Tests
         }
 
         [Fact]
+        public void OnlyDevicesWithTestsAreOfferedForTesting()
+        {
+            zalnono.asapicsharp.openConnection(Home, false);
+            zalnono.asapicsharp.enumerateDevices();
+            var disk = zalnono.asapicsharp.deviceByGuid("HDD-0001");
+            var chassis = zalnono.asapicsharp.deviceByGuid("CHS-0001");
+
+            Assert.True(DeviceUtility.DisplayDevice(disk) && DeviceUtility.CanRunTests(disk));
+            Assert.False(DeviceUtility.DisplayDevice(chassis) || DeviceUtility.CanRunTests(chassis));
+            Assert.Equal("HardDrive_Demo SSD 256 GB_HDD-0001", disk.GetUniqueGAPIDeviceIdentifier());
+        }
+
+        [Fact]
         public void PageIsWalkedIntoSectionsDevicesPropertiesAndTools()
         {
             zalnono.asapicsharp.openConnection(Home, false);
