@@ -22,6 +22,7 @@
 #include <ctime>
 #include <fstream>
 #include <map>
+#include <mutex>
 #include <sstream>
 #include <vector>
 #include <algorithm>
@@ -307,9 +308,12 @@ API BOOL CSharp_IsSplashRequired(BOOL) { return 1; }
 
 /* ---- enumeration ---- */
 
-/* The fixture is read once; the observers are told on that first enumeration and whenever one is forced. */
+/* The fixture is read once; the observers are told on that first enumeration and whenever one is forced.
+   Enumerations from several threads take turns, so that the fixture is not read twice. */
+static std::recursive_mutex enumeration_lock;
 static BOOL enumerate(bool force = false)
 {
+    std::lock_guard<std::recursive_mutex> turn(enumeration_lock);
     if (!connected) {
         swig_throw_application("enumerateDevices: no connection to the engine");
         return 0;

@@ -156,7 +156,7 @@ namespace wpfview.views.pages.testing.scriptconfirmation.RENBELIX
                 window.ApplyDarkLayer();
             }
             RENBELIXDeviceInfoDialog ddi = new RENBELIXDeviceInfoDialog(device);
-            PelviMex.Core.Instance.DataRedistributor.SubmitData(new PelviMex.AddOn.RawTrackingData(wpfview.views.helpers.TrackingInfoProvider.ProvideViewTrackingString(ddi.Name)));
+            PelviMex.Core.Instance.DataRedistributor.SubmitData(new PelviMex.RawTrackingData(wpfview.views.helpers.TrackingInfoProvider.ProvideViewTrackingString(ddi.Name)));
             ddi.ShowDialog();
             if (window != null)
             {

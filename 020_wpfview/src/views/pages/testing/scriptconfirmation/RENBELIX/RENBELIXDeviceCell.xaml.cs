@@ -172,7 +172,7 @@ namespace wpfview.views.pages.testing.scriptconfirmation.RENBELIX
             }
 
             var window = new RENBELIXDeviceInfoDialog(device);
-            PelviMex.Core.Instance.DataRedistributor.SubmitData(new PelviMex.AddOn.RawTrackingData(wpfview.views.helpers.TrackingInfoProvider.ProvideViewTrackingString(window.Name)));
+            PelviMex.Core.Instance.DataRedistributor.SubmitData(new PelviMex.RawTrackingData(wpfview.views.helpers.TrackingInfoProvider.ProvideViewTrackingString(window.Name)));
             window.ShowDialog();
 
             if (mainWindow != null)
