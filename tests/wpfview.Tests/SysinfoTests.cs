@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using meldanix.models.device;
 using meldanix.models.sysinfo.page;
+using meldanix.views.custom.formatters;
 using meldanix.views.pages.sysinfo.webbrowsercontent;
 using PelviMex.Actions;
 using Xunit;
@@ -51,6 +52,22 @@ namespace wpfview.Tests
 
             Assert.Equal(new[] { "0 Manufacturer=Example Computers", "0 Model=Demo 3000", "0 WarrantyEndDate=2027-06-30", "1 Desktop chassis", "2 ChassisType=Desktop", "1 Demo quad-core processor", "2 Cores=4" },
                 recorder.Seen.GetRange(0, 7));
+        }
+
+        [Fact]
+        public void SavedDeviceInformationIsIndentedByLevelAndEndsWithTheVersion()
+        {
+            zalnono.asapicsharp.openConnection(Home, false);
+            zalnono.asapicsharp.enumerateDevices();
+            var text = new DeviceInformationText("Demo desktop PC");
+
+            new DeviceSysinfoIterator(zalnono.asapicsharp.deviceByGuid("SYS-0001"), text, false).Start();
+            text.AddVersion();
+
+            string[] lines = text.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.None);
+            Assert.Equal(new[] { "Demo desktop PC", "", "Manufacturer: Example Computers", "Model: Demo 3000", "WarrantyEndDate: 2027-06-30", "  Desktop chassis", "    ChassisType: Desktop" },
+                new List<string>(lines).GetRange(0, 7));
+            Assert.EndsWith(": " + meldanix.models.version.VersionUtility.GetMajorMinorBuildIDRevision(), lines[lines.Length - 2]);
         }
 
         [Fact]
