@@ -1,12 +1,12 @@
 namespace meldanix.helpers.Utilities
 {
-    /// <summary>File type filters of the save dialogs.</summary>
+    /// <summary>The file types the save dialogs offer.</summary>
     public static class FileDialogFilterExtensions
     {
-        /// <summary>HTML files first, then text files.</summary>
+        /// <summary>An HTML page (first, the reports' default) or a text file.</summary>
         public static string GetTextAndHtmlExtensionsFilter()
         {
-            return "HTML Files(*.html)|*.html|Text Files(*.txt)|*.txt";
+            return "HTML (*.html)|*.html|Text (*.txt)|*.txt";
         }
     }
 }

@@ -100,6 +100,33 @@ namespace meldanix.models.script
             return script;
         }
 
+        /// <summary>
+        /// A script of the tests that the tokens (test keys, separated by commas or spaces) name, each on every device
+        /// it tests; the tokens that name no test are handed back. Null when no token names a test.
+        /// </summary>
+        public static Script GenerateScriptFromTokens(string tokens, out string[] unrecognizedTokens)
+        {
+            var script = new Script();
+            var unrecognized = new List<string>();
+            foreach (string token in tokens.Split(new[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                uint count = script.testRunSpecCount();
+                foreach (Test test in asapicsharp.getTests(token))
+                {
+                    foreach (Device device in test.devices())
+                    {
+                        script.append(new TestRunSpec(device, test));
+                    }
+                }
+                if (script.testRunSpecCount() == count)
+                {
+                    unrecognized.Add(token);
+                }
+            }
+            unrecognizedTokens = unrecognized.ToArray();
+            return script.testRunSpecCount() > 0 ? script : null;
+        }
+
         /// <summary>Opens the optical drive's door when the script tested an optical drive.</summary>
         public static void EjectCDIfOpticalTested(Script script)
         {
@@ -107,6 +134,20 @@ namespace meldanix.models.script
             {
                 MciSendString("set cdaudio door open", null, 0, IntPtr.Zero);
             }
+        }
+
+        /// <summary>
+        /// The name a run's saved log starts with: the device's name for a run on one device, else the script's
+        /// description (its name if it has none), with the characters a file name cannot hold replaced.
+        /// </summary>
+        public static string GetBaseFileNameToSave(Script script, Device device)
+        {
+            string name = device != null ? device.name() : (string.IsNullOrEmpty(script.GetDescription()) ? script.name() : script.GetDescription());
+            foreach (char invalid in System.IO.Path.GetInvalidFileNameChars())
+            {
+                name = name.Replace(invalid, '_');
+            }
+            return name;
         }
     }
 }
