@@ -1,10 +1,13 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using meldanix.controllers;
 using meldanix.controllers.actions;
 using meldanix.models.externaltools;
 using meldanix.models.script;
 using PelviMex.Actions;
+using wpfview.controllers.actions.utility;
 using Xunit;
 using zalnono;
 
@@ -65,6 +68,39 @@ namespace wpfview.Tests
         {
             Assert.NotNull(ExternalToolsUtility.tryLoadTool("installed_programs"));
             Assert.Null(ExternalToolsUtility.tryLoadTool("no_such_tool"));
+        }
+    
+        private class LanguageChangeDependencies : ILanguageChangeActionDependencyProvider
+        {
+            public ProcessStartInfo Relauncher;
+            public void ShowDialog(Action confirmFunc, Action cancelFunc) { confirmFunc(); }
+            public void WriteLanguageFile(string language, string languageFile) { throw new InvalidOperationException("not restarted"); }
+            public bool RunProcessRelauncher(ProcessStartInfo startInfo) { Relauncher = startInfo; return false; }
+            public string GetCurrentProcessArguments() { return "-service -lang \"en\""; }
+        }
+
+        [Fact]
+        public void ALanguageChangeRestartsInTheNewLanguageAndIsCanceledWhenTheRestartFails()
+        {
+            Assert.NotNull(MainController.Instance.Core);
+            var dependencies = new LanguageChangeDependencies();
+            var action = new LanguageChangeAction("de");
+            bool canceled = false;
+            action.ChangeCanceled += () => canceled = true;
+            ILanguageChangeActionDependencyProvider original = LanguageChangeAction.DependencyProvider;
+            LanguageChangeAction.DependencyProvider = dependencies;
+            try
+            {
+                action.Execute();
+            }
+            finally
+            {
+                LanguageChangeAction.DependencyProvider = original;
+            }
+
+            Assert.Equal("ProcessReLauncher.exe", Path.GetFileName(dependencies.Relauncher.FileName));
+            Assert.EndsWith("-a \" -service -lang de -relaunch\"", dependencies.Relauncher.Arguments);
+            Assert.True(canceled);
         }
     }
 }

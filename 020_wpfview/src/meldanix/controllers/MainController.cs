@@ -65,6 +65,12 @@ namespace meldanix.controllers
         /// <summary>An exit action has begun to end the program.</summary>
         public bool ExitInitiated { get; private set; }
 
+        /// <summary>KOALA started the program (it gave its process to watch) and drives it through its pipe.</summary>
+        public static bool KoalaRun
+        {
+            get { return Instance.Core.Configuration.IsKOALARun(); }
+        }
+
         public bool InvokeRequired
         {
             get { return ViewController.InvokeRequired; }
