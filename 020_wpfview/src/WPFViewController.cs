@@ -11,6 +11,7 @@ using PelviMex.Actions;
 using PelviMex.View;
 using wpfview.views.headers;
 using wpfview.views.layouts;
+using wpfview.views.linkpanels;
 using wpfview.views.windows.main;
 
 namespace wpfview
@@ -98,6 +99,11 @@ namespace wpfview
             _layout.LinkPanelVisible = !requirement.NeedsLinkPanelHidden;
             _layout.SubLinkPanelVisible = !requirement.NeedsSubLinkPanelHidden;
             _layout.FooterVisible = !requirement.NeedsFooterHidden;
+            RENBELIXSubLinkPanel subLinkPanel = _layout.SubLinkPanelControl as RENBELIXSubLinkPanel;
+            if (subLinkPanel != null)
+            {
+                subLinkPanel.SetSubLinkPanel(requirement.SubLinkPanelId);
+            }
         }
 
         public FormFactor CurrentFormFactor { get; private set; } = new FormFactor(FormFactorUnit.Normal, FormFactorUnit.Normal);

@@ -320,7 +320,7 @@ namespace wpfview.views.windows.main
             {
                 RemoteControlUtil.RegisterRemote(hwnd);
             }
-            if (!SettingsInformationInitialized.Instance.IfNotCompleteSubscribe(OnSettingsInitialized))
+            if (SettingsInformationInitialized.Instance.IfNotCompleteSubscribe(OnSettingsInitialized))
             {
                 OnSettingsInitialized(null);
             }
