@@ -30,7 +30,8 @@ namespace meldanix.controllers
             {
                 Configuration = new CoreConfiguration(CommandLineManager),
                 Localization = new CoreLocalization(),
-                ActionManager = ActionManager
+                ActionManager = ActionManager,
+                DataStore = new PelviMex.DataStore.MetaDataStore()
             };
             Core = core;
             PelviMex.Core.Instance = core;
