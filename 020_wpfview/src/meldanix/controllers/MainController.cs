@@ -31,8 +31,10 @@ namespace meldanix.controllers
                 Configuration = new CoreConfiguration(CommandLineManager),
                 Localization = new CoreLocalization(),
                 ActionManager = ActionManager,
-                DataStore = new PelviMex.DataStore.MetaDataStore()
+                DataStore = new PelviMex.DataStore.MetaDataStore(),
+                Application = new CoreApplication()
             };
+            core.Internet = new PelviMex.Internet.Internet(core.DataStore, core.Configuration, core.GetLogger(typeof(PelviMex.Internet.Internet)));
             Core = core;
             PelviMex.Core.Instance = core;
             ExitAction.Exit = Exit;
