@@ -26,11 +26,14 @@ namespace meldanix.controllers
             CommandLineManager = new MeldanixCommandLineManager();
             ActionManager = new ActionManager();
             DiskScannerManager = new DiskScannerManager();
+            ScriptLogAppender = new ScriptLogAppenders();
             CoreImplementation core = new CoreImplementation(type => MeldanixLog.GetLogger(type))
             {
                 Configuration = new CoreConfiguration(CommandLineManager),
                 Localization = new CoreLocalization(),
                 ActionManager = ActionManager,
+                ScriptLogAppender = ScriptLogAppender,
+                StateManager = new StateManager(),
                 DataStore = new PelviMex.DataStore.MetaDataStore(),
                 Application = new CoreApplication()
             };
@@ -38,6 +41,7 @@ namespace meldanix.controllers
             Core = core;
             PelviMex.Core.Instance = core;
             ExitAction.Exit = Exit;
+            actions.pagenav.ShowPageAddOn.ShowPage = ShowAddOnPage;
         }
 
         public static MainController Instance
@@ -52,7 +56,9 @@ namespace meldanix.controllers
         public CustomizationManager CustomizationManager { get; private set; }
         public EnumerationManager EnumerationManager { get; private set; }
         public UpdateManager UpdateManager { get; private set; }
+        public tonopah.TonopahController Tonopah { get { return tonopah.TonopahController.Instance; } }
         public DiskScannerManager DiskScannerManager { get; private set; }
+        public ScriptLogAppenders ScriptLogAppender { get; private set; }
 
         public bool DiskScannerRunning
         {
@@ -76,6 +82,26 @@ namespace meldanix.controllers
         public void SetPage(object page)
         {
             ViewController.SetPage(page);
+        }
+
+        /// <summary>Puts an add-on's page on screen, on the UI thread, with its link-panel buttons selected.</summary>
+        private void ShowAddOnPage(actions.pagenav.ShowPageAddOn action, object page)
+        {
+            if (InvokeRequired)
+            {
+                Invoke(() => ShowAddOnPage(action, page));
+                return;
+            }
+
+            SetPage(page);
+            if (action.LinkPanelButton != null)
+            {
+                ViewController.NavigationManager.SetCurrentLinkPanelButton(action.LinkPanelButton);
+            }
+            if (action.SubLinkPanelButton != null)
+            {
+                ViewController.NavigationManager.SetCurrentLinkPanelButton(action.SubLinkPanelButton, NavigationContext.SecondTier);
+            }
         }
 
         public void QueueAsynchronousProcess(ExecuteOperationDelegate process)
@@ -121,9 +147,20 @@ namespace meldanix.controllers
 
             zalnono.asapicsharp.checkAuthentication();
             zalnono.asapicsharp.openConnection();
-
+            InitXmlAppenders(false);
 
             ViewController.Start();
+        }
+
+        /// <summary>Has the engine write each script run into the global and the unfiltered script logs; clears them when asked.</summary>
+        public void InitXmlAppenders(bool clear)
+        {
+            ScriptLogAppender.InitializeAppender(PelviMex.ScriptLogAppender.GlobalScriptLogAppender);
+            ScriptLogAppender.InitializeAppender(PelviMex.ScriptLogAppender.UnfilteredScriptLogAppender);
+            if (clear)
+            {
+                ScriptLogAppender.Clear();
+            }
         }
 
         private void Exit(ExitAction action)

@@ -7,7 +7,8 @@ namespace meldanix.interfaces
     public enum CursorTypes
     {
         Normal,
-        Wait
+        Wait,
+        Arrow = Normal
     }
 
     /// <summary>
@@ -35,6 +36,7 @@ namespace meldanix.interfaces
         FormFactor CurrentFormFactor { get; }
         event System.EventHandler<FormFactorChangedEventArgs> FormFactorChanged;
         void HideMainWindow();
+        void BringMainWindowToFront();
         System.Drawing.Point MainWindowLocation();
         System.Drawing.Size MainWindowSize();
 

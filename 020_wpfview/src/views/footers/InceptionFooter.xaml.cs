@@ -4,7 +4,6 @@ using System.Windows.Documents;
 using zalnono;
 using PelviMex;
 using PelviMex.Actions;
-using PelviMex.Core;
 using PelviMex.GAPI;
 using meldanix.controllers;
 using meldanix.controllers.actions.pagenav;
@@ -12,7 +11,6 @@ using meldanix.models;
 using meldanix.models.properties;
 using PelviMex.View;
 using SWF = System.Windows.Forms;
-using wpfview.controllers.factories;
 using System.Windows.Media;
 using wpfview.views.headers;
 

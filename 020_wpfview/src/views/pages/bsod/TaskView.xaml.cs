@@ -19,10 +19,8 @@ using meldanix.controllers;
 using meldanix.controllers.actions;
 using meldanix.controllers.actions.utility;
 using meldanix.controllers.actions.pagenav;
-using meldanix.controllers.configuration;
 using meldanix.interfaces;
 using meldanix.models;
-using meldanix.models.info;
 using meldanix.models.properties;
 using wpfview.controllers.actions.utility;
 

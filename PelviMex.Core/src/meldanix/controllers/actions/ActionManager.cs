@@ -9,9 +9,14 @@ namespace meldanix.controllers.actions
     /// </summary>
     public class ActionManager : IActionManager
     {
-        private readonly PageHistoryList _pageHistory = new PageHistoryList();
+        private readonly PageHistoryList _pageHistory;
 
-        public event Action<IAction> OnActionExecuted;
+        public ActionManager()
+        {
+            _pageHistory = new PageHistoryList(ShowAgain);
+        }
+
+        public event EventHandler<ActionExecutedEvtArgs> OnActionExecuted;
 
         /// <summary>The last tracked action executed.</summary>
         public IAction CurrentAction { get; private set; }
@@ -20,6 +25,9 @@ namespace meldanix.controllers.actions
         {
             get { return _pageHistory; }
         }
+
+        /// <summary>Raised after a tracked page action has executed.</summary>
+        public event EventHandler<PageActionExecutedEvtArgs> OnPageActionExecuted;
 
         public void Execute(IAction action)
         {
@@ -34,9 +42,26 @@ namespace meldanix.controllers.actions
                 _pageHistory.Add(action);
             }
             action.Execute();
+
+            if (pageAction != null && OnPageActionExecuted != null)
+            {
+                OnPageActionExecuted(this, new PageActionExecutedEvtArgs(pageAction));
+            }
+
             if (OnActionExecuted != null)
             {
-                OnActionExecuted(action);
+                OnActionExecuted(this, new ActionExecutedEvtArgs(action));
+            }
+        }
+
+        /// <summary>A page of the history shown again becomes the current action, without being added again.</summary>
+        private void ShowAgain(IAction page)
+        {
+            CurrentAction = page;
+            page.Execute();
+            if (OnActionExecuted != null)
+            {
+                OnActionExecuted(this, new ActionExecutedEvtArgs(page));
             }
         }
 

@@ -4,11 +4,11 @@ using System.Windows.Controls;
 using PelviMex.AddOn;
 using PelviMex.DataStore;
 using PelviMex.Utilities.Ui.Presentation;
-using wpfview.models.script;
 using meldanix.models.properties;
 
 using System.Collections.Generic;
 using PelviMex.Utilities.Tracking;
+using wpfview.models.script;
 
 namespace wpfview.views.pages.performanceandhistory.RENBELIX
 {
@@ -24,7 +24,7 @@ namespace wpfview.views.pages.performanceandhistory.RENBELIX
         public RENBELIXHistorySoftwareEntry(IDiagnostic softwareScan)
             : this()
         {
-            overallResult = softwareScan.Result.ToSoftwareDiagResult();
+            overallResult = SoftwareDiagResultUtility.ToSoftwareDiagResult(softwareScan.Result);
             CategoryName.Text = softwareScan.Name;
             CategoryOverallResult.Style = ScanHistoryUtil.GetTestResultStyle(overallResult);
 
