@@ -14,9 +14,10 @@ namespace PelviMex.DataStore
         private readonly object _lock = new object();
         private event ExecuteOperationDelegate Refreshed;
 
-        /// <summary>The store in the database file that DataStoreSettings gives.</summary>
+        /// <summary>The stores in the database files that DataStoreSettings gives.</summary>
         public MetaDataStore() : this(new AppStateDataStore())
         {
+            SoftwareDiagnostic = new SoftwareDiagDataStore();
         }
 
         public MetaDataStore(AppStateDataStore store)
