@@ -20,7 +20,7 @@ namespace wpfview
     /// The WPF user interface: the application, the action factory, the page and navigation managers, and the main
     /// window of the page style that the MAIN_PAGE_STYLE setting chooses.
     /// </summary>
-    public class WPFViewController : IViewController
+    public class WPFViewController : IViewController, IUIFrameworkPresentation, IUIFrameworkType
     {
         private static readonly MeldanixLog LOG = MeldanixLog.GetLogger(typeof(WPFViewController));
 
@@ -39,6 +39,7 @@ namespace wpfview
             core.UISynchronization = new UISynchronization(new DispatcherSynchronizationContext(_application.Dispatcher));
             ActionFactory = new ActionFactory();
             core.ActionFactory = ActionFactory;
+            core.UIFramework = this;
             PageManager = new WPFPageManager();
         }
 
@@ -66,6 +67,7 @@ namespace wpfview
             }
             _mainWindow = (IMainWindow)window;
             window.SizeChanged += OnMainWindowSizeChanged;
+            window.IsVisibleChanged += (sender, e) => OnWindowVisibilityChanged?.Invoke((bool)e.NewValue);
             _mainWindow.Layout = (FrameworkElement)_layout;
             NavigationManager = new WPFNavigationManager(_layout);
 
@@ -267,5 +269,89 @@ namespace wpfview
         {
             get { return _application != null ? _application.Dispatcher : Dispatcher.CurrentDispatcher; }
         }
+
+        /* The framework's view of the user interface (Core.UIFramework). */
+
+        public IUIFrameworkType UIFrameworkType
+        {
+            get { return this; }
+        }
+
+        public MELDANIXMessageBoxReturn ShowMessageBox(string message, string title, MELDANIXMessageBoxOption option, MELDANIXMessageBoxLook look)
+        {
+            return ShowMessageBox(message, title, option, look, MELDANIXMessageBoxType.CONFIRM);
+        }
+
+        public IImageManagerPresentation ImageManager { get; } = new wpfview.models.properties.ImageManagerPresentation();
+
+        /// <summary>No header of this program shows an overlay image.</summary>
+        public void SetHeaderOverlayImage(object image)
+        {
+        }
+
+        /// <summary>Puts the content into the header, when the layout's header takes content (Inception's).</summary>
+        public void SetHeaderContent(object content, bool hideButtons)
+        {
+            var header = _layout == null ? null : _layout.HeaderPanelControl as IContentHeader;
+            if (header != null)
+            {
+                header.SetContent(content, hideButtons);
+            }
+        }
+
+        /// <summary>
+        /// Calls back with the Tag of the element's nearest ancestor whose Tag is a TTagType, once the element is loaded;
+        /// without such an ancestor, does not call back.
+        /// </summary>
+        public void GetNextTaggedParent<TTagType>(object element, Action<TTagType> onElementLoaded) where TTagType : class
+        {
+            var start = element as DependencyObject;
+            var framework = element as FrameworkElement;
+            var content = element as FrameworkContentElement;
+            if (start == null)
+            {
+                return;
+            }
+            if ((framework != null && !framework.IsLoaded) || (content != null && !content.IsLoaded))
+            {
+                RoutedEventHandler loaded = null;
+                loaded = (sender, e) =>
+                {
+                    if (framework != null) framework.Loaded -= loaded; else content.Loaded -= loaded;
+                    GetNextTaggedParent(element, onElementLoaded);
+                };
+                if (framework != null) framework.Loaded += loaded; else content.Loaded += loaded;
+                return;
+            }
+            for (DependencyObject parent = ParentOf(start); parent != null; parent = ParentOf(parent))
+            {
+                var tag = (parent is FrameworkElement ? ((FrameworkElement)parent).Tag : (parent as FrameworkContentElement)?.Tag) as TTagType;
+                if (tag != null)
+                {
+                    onElementLoaded(tag);
+                    return;
+                }
+            }
+        }
+
+        private static DependencyObject ParentOf(DependencyObject child)
+        {
+            DependencyObject parent = child is System.Windows.Media.Visual ? System.Windows.Media.VisualTreeHelper.GetParent(child) : null;
+            return parent ?? LogicalTreeHelper.GetParent(child);
+        }
+
+        /// <summary>The program has no notification-area icon.</summary>
+        public ITrayIcon TrayIcon
+        {
+            get { return null; }
+        }
+
+        /// <summary>No toast window of this program builds yet (RenbelixToastWindow is still out).</summary>
+        public IToastWindow GetTypedToastWindow()
+        {
+            return null;
+        }
+
+        public event Action<bool> OnWindowVisibilityChanged;
     }
 }
