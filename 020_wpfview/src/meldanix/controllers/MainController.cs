@@ -33,8 +33,11 @@ namespace meldanix.controllers
                 Localization = new CoreLocalization(),
                 ActionManager = ActionManager,
                 ScriptLogAppender = ScriptLogAppender,
-                StateManager = new StateManager()
+                StateManager = new StateManager(),
+                DataStore = new PelviMex.DataStore.MetaDataStore(),
+                Application = new CoreApplication()
             };
+            core.Internet = new PelviMex.Internet.Internet(core.DataStore, core.Configuration, core.GetLogger(typeof(PelviMex.Internet.Internet)));
             Core = core;
             PelviMex.Core.Instance = core;
             ExitAction.Exit = Exit;
@@ -64,6 +67,12 @@ namespace meldanix.controllers
 
         /// <summary>An exit action has begun to end the program.</summary>
         public bool ExitInitiated { get; private set; }
+
+        /// <summary>KOALA started the program (it gave its process to watch) and drives it through its pipe.</summary>
+        public static bool KoalaRun
+        {
+            get { return Instance.Core.Configuration.IsKOALARun(); }
+        }
 
         public bool InvokeRequired
         {

@@ -1,89 +1,88 @@
 using System.Net;
 using System.Text;
 using meldanix.models.device;
+using meldanix.models.properties;
 using meldanix.models.version;
 
 namespace meldanix.views.custom.formatters
 {
     /// <summary>
-    /// A device's information as HTML: each device a heading, its properties rows of a table, indented by level.
-    /// As a whole page it is a complete document (with a plain style sheet if asked), else a fragment.
+    /// A device's system information as HTML (for saving): sub-devices as headings and properties as lines, indented
+    /// by level, or all as rows of one table; table properties as HTML tables. As a document it is a whole HTML page.
     /// </summary>
     public class DeviceInformationHTML : IDeviceSysinfoHandler
     {
-        private readonly StringBuilder html = new StringBuilder();
-        private readonly bool wholePage;
-        private bool inTable;
+        private readonly StringBuilder body = new StringBuilder();
+        private readonly bool asDocument;
+        private readonly bool asTable;
+        private string version = "";
 
-        public DeviceInformationHTML(bool wholePage, bool withStyle)
+        public DeviceInformationHTML(bool asDocument, bool asTable)
         {
-            this.wholePage = wholePage;
-            if (wholePage)
+            this.asDocument = asDocument;
+            this.asTable = asTable;
+        }
+
+        private static string Encode(string text)
+        {
+            return WebUtility.HtmlEncode(text ?? "");
+        }
+
+        /// <summary>The table's cell texts by row and column.</summary>
+        internal static string[,] Cells(zalnono.Table table)
+        {
+            var cells = new string[table.getRows(), table.getCols()];
+            for (uint i = 0; i < table.getCellCount(); i++)
             {
-                html.Append("<html><head><meta charset=\"utf-8\">");
-                if (withStyle)
-                {
-                    html.Append("<style>body{font-family:sans-serif}td{padding:2px 8px;vertical-align:top}</style>");
-                }
-                html.Append("</head><body>");
+                var cell = table.getCellAtIndex(i);
+                cells[cell.getRow(), cell.getColumn()] = cell.getValue().toString().Trim();
             }
+            return cells;
+        }
+
+        private void Add(int indentLevel, string name, string valueHtml, bool heading)
+        {
+            if (asTable)
+                body.Append("<tr><td style=\"padding-left:").Append(20 * indentLevel).Append("px\">").Append(heading ? "<b>" + name + "</b>" : name)
+                    .Append("</td><td>").Append(valueHtml).Append("</td></tr>");
+            else
+                body.Append("<div style=\"margin-left:").Append(20 * indentLevel).Append("px\">")
+                    .Append(heading ? "<h3>" + name + "</h3>" : name + ": " + valueHtml).Append("</div>");
         }
 
         public void HandleDevice(zalnono.Device device, int indentLevel)
         {
-            EndTable();
-            html.AppendFormat("<h3 style=\"margin-left:{0}em\">{1}</h3>", 2 * indentLevel, WebUtility.HtmlEncode(device.name()));
+            Add(indentLevel, Encode(device.description()), "", true);
         }
 
         public void HandleProperty(string name, string value, int indentLevel)
         {
-            Row(indentLevel, WebUtility.HtmlEncode(name), WebUtility.HtmlEncode(value));
+            Add(indentLevel, Encode(name), Encode(value), false);
         }
 
         public void HandleProperty(string name, zalnono.Table table, int indentLevel)
         {
-            var cells = new StringBuilder("<table>");
-            foreach (string[] row in TableRows.Of(table))
+            var html = new StringBuilder("<table border=\"1\">");
+            var cells = Cells(table);
+            for (int row = 0; row < cells.GetLength(0); row++)
             {
-                cells.Append("<tr>");
-                foreach (string cell in row)
-                {
-                    cells.Append("<td>").Append(WebUtility.HtmlEncode(cell ?? "")).Append("</td>");
-                }
-                cells.Append("</tr>");
+                html.Append("<tr>");
+                for (int col = 0; col < cells.GetLength(1); col++)
+                    html.Append("<td>").Append(Encode(cells[row, col])).Append("</td>");
+                html.Append("</tr>");
             }
-            Row(indentLevel, WebUtility.HtmlEncode(name), cells.Append("</table>").ToString());
+            Add(indentLevel, Encode(name), html.Append("</table>").ToString(), false);
         }
 
         public void AddVersion()
         {
-            EndTable();
-            html.Append("<p>Version ").Append(WebUtility.HtmlEncode(VersionUtility.GetMajorMinorBuildIDRevision())).Append("</p>");
+            version = "<p>" + Encode(MeldanixLocalization.GetString("version") + ": " + VersionUtility.GetMajorMinorBuildIDRevision()) + "</p>";
         }
 
         public override string ToString()
         {
-            EndTable();
-            return wholePage ? html + "</body></html>" : html.ToString();
-        }
-
-        private void Row(int indentLevel, string name, string value)
-        {
-            if (!inTable)
-            {
-                html.Append("<table>");
-                inTable = true;
-            }
-            html.AppendFormat("<tr><td style=\"padding-left:{0}em\">{1}</td><td>{2}</td></tr>", 2 * indentLevel, name, value);
-        }
-
-        private void EndTable()
-        {
-            if (inTable)
-            {
-                html.Append("</table>");
-                inTable = false;
-            }
+            string content = (asTable ? "<table>" + body + "</table>" : body.ToString()) + version;
+            return asDocument ? "<html><head><meta charset=\"utf-8\"/></head><body>" + content + "</body></html>" : content;
         }
     }
 }

@@ -1,10 +1,14 @@
 using System.Text;
 using meldanix.models.device;
+using meldanix.models.properties;
 using meldanix.models.version;
 
 namespace meldanix.views.custom.formatters
 {
-    /// <summary>A device's information as a text file: the title, then each device and its properties, indented.</summary>
+    /// <summary>
+    /// A device's system information as plain text (for saving): a title line, then one line per sub-device and
+    /// property, indented two spaces per level; table properties as tab-separated rows.
+    /// </summary>
     public class DeviceInformationText : IDeviceSysinfoHandler
     {
         private readonly StringBuilder text = new StringBuilder();
@@ -14,38 +18,42 @@ namespace meldanix.views.custom.formatters
             text.AppendLine(title).AppendLine();
         }
 
+        private StringBuilder Line(int indentLevel)
+        {
+            return text.Append(' ', 2 * indentLevel);
+        }
+
         public void HandleDevice(zalnono.Device device, int indentLevel)
         {
-            Line(device.name(), indentLevel);
+            Line(indentLevel).AppendLine(device.description());
         }
 
         public void HandleProperty(string name, string value, int indentLevel)
         {
-            Line(name + ": " + value, indentLevel);
+            Line(indentLevel).Append(name).Append(": ").AppendLine(value);
         }
 
         public void HandleProperty(string name, zalnono.Table table, int indentLevel)
         {
-            Line(name + ":", indentLevel);
-            foreach (string[] row in TableRows.Of(table))
+            Line(indentLevel).Append(name).AppendLine(":");
+            var cells = DeviceInformationHTML.Cells(table);
+            for (int row = 0; row < cells.GetLength(0); row++)
             {
-                Line(string.Join("\t", row), indentLevel + 1);
+                Line(indentLevel + 1);
+                for (int col = 0; col < cells.GetLength(1); col++)
+                    text.Append(col > 0 ? "\t" : "").Append(cells[row, col]);
+                text.AppendLine();
             }
         }
 
         public void AddVersion()
         {
-            text.AppendLine().AppendLine("Version " + VersionUtility.GetMajorMinorBuildIDRevision());
+            text.AppendLine().Append(MeldanixLocalization.GetString("version")).Append(": ").AppendLine(VersionUtility.GetMajorMinorBuildIDRevision());
         }
 
         public override string ToString()
         {
             return text.ToString();
-        }
-
-        private void Line(string line, int indentLevel)
-        {
-            text.Append(' ', 4 * indentLevel).AppendLine(line);
         }
     }
 }
