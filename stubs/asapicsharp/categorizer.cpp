@@ -174,3 +174,38 @@ API PropertyCategory *CSharp_PropertyCategory_Summary() { return new PropertyCat
 API BOOL CSharp_PropertyCategory_isCapable(PropertyCategory *c, PropertyCategory *type) { return type && c->name == type->name; }
 API void CSharp_delete_PropertyCategory(PropertyCategory *c) { delete c; }
 API void *CSharp_Value_getType(void *) { return CSharp_DataType_STRING(); }
+
+/* The tree as a page walks it itself, from Categorizer.root: a node's children (a device line standing for the
+   enumerated devices of its capability, as in the walk), and a node handed to the handler callback of its kind. */
+#include <map>
+static std::map<CatNode *, std::vector<CatNode *>> counted;  // each node's children as last counted
+API CatNode *CSharp_Categorizer_root(Categorizer *c) { return &c->root; }
+API uint32_t CSharp_ICategoryNode_childrenCount(CatNode *n)
+{
+    std::vector<CatNode *> &children = counted[n];
+    children.clear();
+    for (CatNode *child : n->children) {
+        if (child->type != DEVICE_NODE) {
+            children.push_back(child);
+            continue;
+        }
+        PtrVector *found = CSharp_getDevices__SWIG_0(CSharp_DeviceCapability_getConstantByString__SWIG_1(child->key.c_str()));
+        for (void *device : *found) {
+            CatNode *node = new CatNode{DEVICE_NODE};  // kept: the managed wrappers only look
+            node->device = device;
+            children.push_back(node);
+        }
+        delete found;
+    }
+    return (uint32_t)children.size();
+}
+API CatNode *CSharp_ICategoryNode_childAt(CatNode *n, uint32_t i)
+{
+    std::vector<CatNode *> &children = counted[n];
+    return i < children.size() ? children[i] : 0;
+}
+API BOOL CSharp_ICategoryNode_dispatchToHandler(CatNode *n, ICategoryHandler *h)
+{
+    static const int callback[] = {0, 2, 6, 7, 4, 8};  // by NodeType: handleCategory, handleDevice, handleTool, ...
+    return call(h, callback[n->type], n);
+}

@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using meldanix.controllers;
+using meldanix.models.categorizer;
 using meldanix.models.device;
 using meldanix.models.script.conditionalscripts;
 using wpfview.views.pages.testing.scriptconfirmation.RENBELIX;
@@ -77,6 +79,19 @@ namespace wpfview.Tests
 
             Assert.True(new DevicePropFilterHelper(zalnono.asapicsharp.deviceByGuid("HDD-0001")).DisplayDevice());
             Assert.False(new DevicePropFilterHelper(zalnono.asapicsharp.deviceByGuid("RP-0001")).DisplayDevice());
+        }
+
+        [Fact]
+        public void ToolsPageListsTheCategoriesWithTheirDevicesAndTools()
+        {
+            Disk();
+
+            List<CategoryNode> categories = CategorizerUtility.GetListOfTopLevelNodes().OfType<CategoryNode>().ToList();
+            List<ICategoryNode> storage = CategorizerUtility.GetListOfTopLevelNodes(categories[0]);
+
+            Assert.Equal(new[] { "storage", "windows" }, categories.Select(category => category.key()));
+            Assert.Equal("HDD-0001", storage.OfType<DeviceNode>().Single().device().guid());
+            Assert.Equal("dfrgui.exe", storage.OfType<ToolNode>().Single().execCommand());
         }
 
         private static Device Disk()
