@@ -149,5 +149,31 @@ namespace wpfview.Tests
                 ShowPageAddOn.ShowPage = savedShow;
             }
         }
+
+        private class DiagResult : ISoftwareDiagResult
+        {
+            public string SessionUUID { get { return "s1"; } }
+            public string DiagnosticId { get; set; }
+            public IEnumerable<IFixAction> GetFixes() { return new IFixAction[0]; }
+            public IEnumerable<IIssue> GetIssues() { return new IIssue[0]; }
+            public SoftwareDiagResult Result { get { return default(SoftwareDiagResult); } }
+            public string GetXML() { return "<result id=\"" + DiagnosticId + "\"/>"; }
+        }
+
+        [Fact]
+        public void FixSessionFileHoldsTheScriptRunsThenEachFixedResult()
+        {
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "wpfview.Tests." + Guid.NewGuid(), "fixes.xml");
+            var results = new[] { new DiagResult { DiagnosticId = "disk" }, new DiagResult { DiagnosticId = "net" } };
+            using (var appender = new zalnono.XmlAppender())
+            {
+                meldanix.helpers.Utilities.UtilSaveScriptResult.SaveFixSessionXML(file, appender, results);
+            }
+
+            var session = System.Xml.Linq.XElement.Load(file);
+            Assert.Equal("<FixSession><ScriptRuns></ScriptRuns><result id=\"disk\" /><result id=\"net\" /></FixSession>",
+                session.ToString(System.Xml.Linq.SaveOptions.DisableFormatting));
+            System.IO.Directory.Delete(System.IO.Path.GetDirectoryName(file), true);
+        }
     }
 }
