@@ -121,6 +121,22 @@ namespace wpfview
             FormFactorChanged?.Invoke(this, new FormFactorChangedEventArgs(current, previous));
         }
 
+        public void SetEnabledStateOfSublinkPanel(bool enabled)
+        {
+            if (_layout.SubLinkPanelControl != null)
+            {
+                _layout.SubLinkPanelControl.IsEnabled = enabled;
+            }
+        }
+
+        public void SetEnabledStateOfHeaderBar(bool enabled)
+        {
+            if (_layout.HeaderPanelControl != null)
+            {
+                _layout.HeaderPanelControl.IsEnabled = enabled;
+            }
+        }
+
         public void SetCursor(CursorTypes cursor)
         {
             _mainWindow.Cursor = cursor == CursorTypes.Wait ? System.Windows.Input.Cursors.Wait : null;

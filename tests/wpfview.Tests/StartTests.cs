@@ -56,6 +56,8 @@ namespace wpfview.Tests
             public void SetLayoutRequirement(PelviMex.Actions.ILayoutRequirement requirement) { }
             public void Invoke(PelviMex.ExecuteOperationDelegate process) { process(); }
             public void SetCursor(CursorTypes cursor) { }
+            public void SetEnabledStateOfSublinkPanel(bool enabled) { }
+            public void SetEnabledStateOfHeaderBar(bool enabled) { }
             public FormFactor CurrentFormFactor { get { return null; } }
             public event EventHandler<FormFactorChangedEventArgs> FormFactorChanged { add { } remove { } }
             public System.Drawing.Point MainWindowLocation() { return System.Drawing.Point.Empty; }

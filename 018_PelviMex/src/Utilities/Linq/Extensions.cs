@@ -10,6 +10,13 @@ namespace PelviMex.Utilities.Linq
             dictionary[key] = value;
         }
 
+        /// <summary>The value under the key when it is a T, else the default.</summary>
+        public static T GetValue<TKey, T>(this IDictionary<TKey, object> dictionary, TKey key, T defaultValue)
+        {
+            object value;
+            return dictionary.TryGetValue(key, out value) && value is T ? (T)value : defaultValue;
+        }
+
         public static void ForEach<T>(this IEnumerable<T> source, Action<T> action)
         {
             foreach (T item in source)

@@ -76,6 +76,18 @@ namespace meldanix.controllers
             ViewController.Invoke(process);
         }
 
+        /// <summary>The program runs for the Koala automation (started with its parent process id).</summary>
+        public static bool KoalaRun
+        {
+            get { return Instance.Core.Configuration.IsKOALARun(); }
+        }
+
+        /// <summary>The program runs the monthly background scan.</summary>
+        public bool IsAppRunningInBackground()
+        {
+            return CommandLineManager.HasGivenOption("backgroundmon");
+        }
+
         /// <summary>Asserts that the caller runs on the user interface's thread.</summary>
         public void AssertIsMainUIThread()
         {

@@ -31,6 +31,9 @@ namespace meldanix.interfaces
         /// <summary>Shows or hides the parts of the main window's layout as the page asks.</summary>
         void SetLayoutRequirement(PelviMex.Actions.ILayoutRequirement requirement);
         void SetCursor(CursorTypes cursor);
+        /// <summary>Lets the user use the sub-link panel and the header bar, or not (while a script runs).</summary>
+        void SetEnabledStateOfSublinkPanel(bool enabled);
+        void SetEnabledStateOfHeaderBar(bool enabled);
 
         /// <summary>The size class of the main window, which dialogs and pages follow.</summary>
         FormFactor CurrentFormFactor { get; }

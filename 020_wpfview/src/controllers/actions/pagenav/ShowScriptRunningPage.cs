@@ -89,6 +89,9 @@ namespace wpfview.controllers.actions.pagenav {
             _swDiags.AddRange(swDiags);
         }
 
+        public ShowScriptRunningPage(string scriptName) : this(scriptName, "") {
+        }
+
         public ShowScriptRunningPage(string scriptName, string description) : this(scriptName, description, 1) {
         }
 

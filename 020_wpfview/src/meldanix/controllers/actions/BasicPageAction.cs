@@ -28,9 +28,12 @@ namespace meldanix.controllers.actions
             get { return ActionLayoutRequirement.NeedsLinkPanelHidden; }
         }
 
+        private bool _recordInHistory = true;
+
         public virtual bool RecordInHistory
         {
-            get { return true; }
+            get { return _recordInHistory; }
+            protected set { _recordInHistory = value; }
         }
 
         public virtual bool DiagnosticsTestRun

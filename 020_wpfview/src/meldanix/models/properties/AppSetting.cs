@@ -41,6 +41,11 @@ namespace meldanix.models.properties
         public static readonly AppSetting OPTICAL_EJECT_AFTER_SCRIPT_FINISHES = new AppSetting("optical.eject.after.script.finishes", "false");
         public static readonly AppSetting IMAGES_TESTROW_HELP = new AppSetting("images.testrow.help", "testrow_help");
         public static readonly AppSetting IMAGES_TESTRESULT_NA = new AppSetting("images.testresult.na", "testresult_na");
+        public static readonly AppSetting IMAGES_TESTRESULT_PASS = new AppSetting("images.testresult.pass", "testresult_pass");
+        public static readonly AppSetting IMAGES_TESTRESULT_FAIL = new AppSetting("images.testresult.fail", "testresult_fail");
+        public static readonly AppSetting IMAGES_TESTRESULT_TESTINGINPROGRESS = new AppSetting("images.testresult.testinginprogress", "testresult_testinginprogress");
+        public static readonly AppSetting IMAGES_TESTRESULT_CANNOTRUN = new AppSetting("images.testresult.cannotrun", "testresult_cannotrun");
+        public static readonly AppSetting IMAGES_TESTRESULT_USERABORTED = new AppSetting("images.testresult.useraborted", "testresult_useraborted");
 
         private readonly string _defaultValue;
 
