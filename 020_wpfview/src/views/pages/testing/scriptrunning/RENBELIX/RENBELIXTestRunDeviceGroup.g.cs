@@ -17,7 +17,7 @@ namespace wpfview.views.pages.testing.scriptrunning.RENBELIX {
     /// <summary>
     /// RENBELIXTestRunDeviceGroup
     /// </summary>
-    public class RENBELIXTestRunDeviceGroup : System.Windows.Controls.UserControl, System.Windows.Markup.IComponentConnector {
+    public partial class RENBELIXTestRunDeviceGroup : System.Windows.Controls.UserControl {
         
         private const zalnono.TestResult.TestResult_ENUM GroupWideStatus = (zalnono.TestResult.TestResult_ENUM)45;
         
@@ -32,50 +32,6 @@ namespace wpfview.views.pages.testing.scriptrunning.RENBELIX {
             (zalnono.TestResult.TestResult_ENUM)9,
             (zalnono.TestResult.TestResult_ENUM)20
         };
-        
-        
-        #line 32 "..\..\..\..\..\..\..\..\Dev\SyteNia\wpfview\Views\Pages\Testing\ScriptRunning\RENBELIX\RENBELIXTestRunDeviceGroup.xaml"
-        internal System.Windows.Controls.Grid DeviceGroupHeaderGrid;
-        
-        #line default
-        #line hidden
-        
-        
-        #line 42 "..\..\..\..\..\..\..\..\Dev\SyteNia\wpfview\Views\Pages\Testing\ScriptRunning\RENBELIX\RENBELIXTestRunDeviceGroup.xaml"
-        internal System.Windows.Controls.ColumnDefinition ResultColumn;
-        
-        #line default
-        #line hidden
-        
-        
-        #line 43 "..\..\..\..\..\..\..\..\Dev\SyteNia\wpfview\Views\Pages\Testing\ScriptRunning\RENBELIX\RENBELIXTestRunDeviceGroup.xaml"
-        internal System.Windows.Shapes.Rectangle StatusImage;
-        
-        #line default
-        #line hidden
-        
-        
-        #line 48 "..\..\..\..\..\..\..\..\Dev\SyteNia\wpfview\Views\Pages\Testing\ScriptRunning\RENBELIX\RENBELIXTestRunDeviceGroup.xaml"
-        internal PelviMex.Utilities.Ui.Presentation.AccessibleTextBlock DeviceName;
-        
-        #line default
-        #line hidden
-        
-        
-        #line 52 "..\..\..\..\..\..\..\..\Dev\SyteNia\wpfview\Views\Pages\Testing\ScriptRunning\RENBELIX\RENBELIXTestRunDeviceGroup.xaml"
-        internal PelviMex.Utilities.Ui.Presentation.AccessibleTextBlock DeviceStatus;
-        
-        #line default
-        #line hidden
-        
-        
-        #line 58 "..\..\..\..\..\..\..\..\Dev\SyteNia\wpfview\Views\Pages\Testing\ScriptRunning\RENBELIX\RENBELIXTestRunDeviceGroup.xaml"
-        internal System.Windows.Controls.StackPanel DeviceTests;
-        
-        #line default
-        #line hidden
-        
-        private bool _contentLoaded;
         
         public RENBELIXTestRunDeviceGroup() {
             InitializeComponent();
@@ -146,54 +102,6 @@ namespace wpfview.views.pages.testing.scriptrunning.RENBELIX {
             StatusImage.Fill = new ImageBrush(image);
             DeviceName.Style = ScanHistoryUtil.GetDeviceResultStyle(tr);
             DeviceStatus.Style = ScanHistoryUtil.GetDeviceResultStyle(tr);
-        }
-
-        /// <summary>
-        /// InitializeComponent
-        /// </summary>
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-        public void InitializeComponent() {
-            if (_contentLoaded) {
-                return;
-            }
-            _contentLoaded = true;
-            System.Uri resourceLocater = new System.Uri("/wpfview;component/views/pages/testing/scriptrunning/renbelix/dsctestrundevicegroup.xaml" +
-                    "", System.UriKind.Relative);
-            
-            #line 1 "..\..\..\..\..\..\..\..\Dev\SyteNia\wpfview\Views\Pages\Testing\ScriptRunning\RENBELIX\RENBELIXTestRunDeviceGroup.xaml"
-            System.Windows.Application.LoadComponent(this, resourceLocater);
-            
-            #line default
-            #line hidden
-        }
-        
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
-        void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target) {
-            switch (connectionId)
-            {
-            case 1:
-            this.DeviceGroupHeaderGrid = ((System.Windows.Controls.Grid)(target));
-            return;
-            case 2:
-            this.ResultColumn = ((System.Windows.Controls.ColumnDefinition)(target));
-            return;
-            case 3:
-            this.StatusImage = ((System.Windows.Shapes.Rectangle)(target));
-            return;
-            case 4:
-            this.DeviceName = ((PelviMex.Utilities.Ui.Presentation.AccessibleTextBlock)(target));
-            return;
-            case 5:
-            this.DeviceStatus = ((PelviMex.Utilities.Ui.Presentation.AccessibleTextBlock)(target));
-            return;
-            case 6:
-            this.DeviceTests = ((System.Windows.Controls.StackPanel)(target));
-            return;
-            }
-            this._contentLoaded = true;
         }
     }
 }

@@ -26,7 +26,7 @@ using DateTime = System.DateTime;
 
 namespace wpfview.views.pages.testing.scriptrunning.RENBELIX
 {
-    public class RENBELIXTestRunRow : UserControl, ITestNameHolder, IComponentConnector
+    public partial class RENBELIXTestRunRow : UserControl, ITestNameHolder
     {
         private static readonly MeldanixLog LOG = MeldanixLog.GetLogger(typeof (TestRunRow));
         private readonly TestRunSpec testRunSpec;
@@ -210,58 +210,5 @@ namespace wpfview.views.pages.testing.scriptrunning.RENBELIX
             this.testRunSummaryDialog.BringToFront();
         }
 
-        internal Grid layoutGrid;
-        internal ColumnDefinition ResultColumn;
-        internal AccessibleTextBlock testName;
-        internal AccessibleTextBlock statusText;
-        internal Grid multiPassGrid;
-        internal AccessibleTextBlock passesLabel;
-        internal AccessibleHyperlink summaryInfoText;
-        private bool _contentLoaded;
-
-        [DebuggerNonUserCode, GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        public void InitializeComponent()
-        {
-            if (this._contentLoaded)
-            {
-                return;
-            }
-            this._contentLoaded = true;
-            Uri resourceLocator = new Uri("/wpfview;component/views/pages/testing/scriptrunning/renbelix/dsctestrunrow.xaml", UriKind.Relative);
-            Application.LoadComponent(this, resourceLocator);
-        }
-
-        [EditorBrowsable(EditorBrowsableState.Never), DebuggerNonUserCode, GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        void IComponentConnector.Connect(int connectionId, object target)
-        {
-            switch (connectionId)
-            {
-                case 1:
-                    this.layoutGrid = (Grid)target;
-                    return;
-                case 2:
-                    this.ResultColumn = (ColumnDefinition)target;
-                    return;
-                case 3:
-                    this.testName = (AccessibleTextBlock)target;
-                    return;
-                case 4:
-                    this.statusText = (AccessibleTextBlock)target;
-                    return;
-                case 5:
-                    this.multiPassGrid = (Grid)target;
-                    return;
-                case 6:
-                    this.passesLabel = (AccessibleTextBlock)target;
-                    return;
-                case 7:
-                    this.summaryInfoText = (AccessibleHyperlink)target;
-                    this.summaryInfoText.Click += new RoutedEventHandler(this.summaryInfoText_Click);
-                    return;
-                default:
-                    this._contentLoaded = true;
-                    return;
-            }
-        }
     }
 }

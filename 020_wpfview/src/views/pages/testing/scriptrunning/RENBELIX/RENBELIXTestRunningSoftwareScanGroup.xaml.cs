@@ -18,16 +18,10 @@ using wpfview.views.pages.performanceandhistory;
 
 namespace wpfview.views.pages.testing.scriptrunning.RENBELIX
 {
-    public class RENBELIXTestRunningSoftwareScanGroup : UserControl, IComponentConnector
+    public partial class RENBELIXTestRunningSoftwareScanGroup : UserControl
     {
         private readonly ISoftwareDiag _softwareDiag;
 
-        internal Grid ScanGroupMainGrid;
-        internal Rectangle ScanStatusImage;
-        internal AccessibleTextBlock ScanCategoryName;
-        internal AccessibleTextBlock ScanStatusText;
-        internal StackPanel IssueFixStackPanel;
-        private bool _contentLoaded;
 
         public RENBELIXTestRunningSoftwareScanGroup( ISoftwareDiag softwareDiag )
         {
@@ -98,45 +92,6 @@ namespace wpfview.views.pages.testing.scriptrunning.RENBELIX
                         Style = issueFixStyle
                     };
                 IssueFixStackPanel.Children.Add(fixText);
-            }
-        }
-
-        [DebuggerNonUserCode, GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        public void InitializeComponent()
-        {
-            if (this._contentLoaded)
-            {
-                return;
-            }
-            this._contentLoaded = true;
-
-            Uri resourceLocator = new Uri("/wpfview;component/views/pages/testing/scriptrunning/renbelix/dsctestrunningsoftwarescangroup.xaml", UriKind.Relative);
-            Application.LoadComponent(this, resourceLocator);
-        }
-
-        [EditorBrowsable(EditorBrowsableState.Never), DebuggerNonUserCode, GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        void IComponentConnector.Connect(int connectionId, object target)
-        {
-            switch (connectionId)
-            {
-                case 1:
-                    this.ScanGroupMainGrid = (Grid)target;
-                    return;
-                case 2:
-                    this.ScanStatusImage = (Rectangle)target;
-                    return;
-                case 3:
-                    this.ScanCategoryName = (AccessibleTextBlock)target;
-                    return;
-                case 4:
-                    this.ScanStatusText = (AccessibleTextBlock)target;
-                    return;
-                case 5:
-                    this.IssueFixStackPanel = (StackPanel)target;
-                    return;
-                default:
-                    this._contentLoaded = true;
-                    return;
             }
         }
     }
