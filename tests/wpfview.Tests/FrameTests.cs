@@ -1,13 +1,23 @@
+using System;
+using System.IO;
 using System.Linq;
 using meldanix.controllers.actions;
+using meldanix.models.externaltools;
+using meldanix.models.script;
 using PelviMex.Actions;
 using Xunit;
+using zalnono;
 
 namespace wpfview.Tests
 {
-    /// <summary>The tab panel's Back and Forward buttons: they move through the page history without growing it.</summary>
+    /// <summary>
+    /// The tab panel's Back and Forward buttons, which move through the page history without growing it; the KOALA
+    /// requests: the script built from the test keys it sends, the tool it names.
+    /// </summary>
     public class FrameTests
     {
+        static readonly string Home = Path.Combine(Path.GetDirectoryName(new Uri(typeof(FrameTests).Assembly.CodeBase).LocalPath), "engine");
+
         private class Page : BasicPageAction
         {
             public override bool RecordInHistory { get { return true; } }
@@ -33,6 +43,28 @@ namespace wpfview.Tests
             Assert.Equal(new IAction[] { home, support }, history.ToArray());
             Assert.False(history.CanGoForward());
             Assert.Null(history.GoForward());
+        }
+    
+        [Fact]
+        public void KoalaDiagnosticsRunTheTestsTheKeysNameAndHandBackTheRest()
+        {
+            asapicsharp.openConnection(Home, false);
+            asapicsharp.enumerateDevices();
+            string[] unrecognized;
+
+            Script script = ScriptUtility.GenerateScriptFromTokens("cpu.stress, bogus,disk.read", out unrecognized);
+
+            Assert.Equal(new[] { "T-CPU-0001", "T-HDD-0002" },
+                Enumerable.Range(0, (int)script.testRunSpecCount()).Select(i => script.testRunSpecAtIndex((uint)i).test().guid()));
+            Assert.Equal(new[] { "bogus" }, unrecognized);
+            Assert.Null(ScriptUtility.GenerateScriptFromTokens("bogus", out unrecognized));
+        }
+
+        [Fact]
+        public void KoalaRunToolFindsTheToolByItsNameInAnyCase()
+        {
+            Assert.NotNull(ExternalToolsUtility.tryLoadTool("installed_programs"));
+            Assert.Null(ExternalToolsUtility.tryLoadTool("no_such_tool"));
         }
     }
 }

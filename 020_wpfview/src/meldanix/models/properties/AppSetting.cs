@@ -46,6 +46,10 @@ namespace meldanix.models.properties
         public static readonly AppSetting IMAGES_TESTRESULT_TESTINGINPROGRESS = new AppSetting("images.testresult.testinginprogress", "testresult_testinginprogress");
         public static readonly AppSetting IMAGES_TESTRESULT_CANNOTRUN = new AppSetting("images.testresult.cannotrun", "testresult_cannotrun");
         public static readonly AppSetting IMAGES_TESTRESULT_USERABORTED = new AppSetting("images.testresult.useraborted", "testresult_useraborted");
+        public static readonly AppSetting SHOW_MULTIPASS_SELECTION = new AppSetting("show.multipass.selection", "false");
+        public static readonly AppSetting SHOW_SAVE_BUTTON_ON_RESULTS_PAGE = new AppSetting("show.save.button.on.results.page", "true");
+        public static readonly AppSetting SHOW_FULL_TEST_BUTTON = new AppSetting("show.full.test.button", "true");
+        public static readonly AppSetting SHOW_ADVANCED_TEST_BUTTON = new AppSetting("show.advanced.test.button", "false");
 
         private readonly string _defaultValue;
 
