@@ -9,7 +9,6 @@ namespace meldanix.views.custom.formatters
     /// A device's system information as plain text (for saving): a title line, then one line per sub-device and
     /// property, indented two spaces per level; table properties as tab-separated rows.
     /// </summary>
-    /// <summary>A device's information as a text file: the title, then each device and its properties, indented.</summary>
     public class DeviceInformationText : IDeviceSysinfoHandler
     {
         private readonly StringBuilder text = new StringBuilder();
@@ -27,15 +26,11 @@ namespace meldanix.views.custom.formatters
         public void HandleDevice(zalnono.Device device, int indentLevel)
         {
             Line(indentLevel).AppendLine(device.description());
-        public void HandleDevice(zalnono.Device device, int indentLevel)
-        {
-            Line(device.name(), indentLevel);
         }
 
         public void HandleProperty(string name, string value, int indentLevel)
         {
             Line(indentLevel).Append(name).Append(": ").AppendLine(value);
-            Line(name + ": " + value, indentLevel);
         }
 
         public void HandleProperty(string name, zalnono.Table table, int indentLevel)
@@ -48,27 +43,17 @@ namespace meldanix.views.custom.formatters
                 for (int col = 0; col < cells.GetLength(1); col++)
                     text.Append(col > 0 ? "\t" : "").Append(cells[row, col]);
                 text.AppendLine();
-            Line(name + ":", indentLevel);
-            foreach (string[] row in TableRows.Of(table))
-            {
-                Line(string.Join("\t", row), indentLevel + 1);
             }
         }
 
         public void AddVersion()
         {
             text.AppendLine().Append(MeldanixLocalization.GetString("version")).Append(": ").AppendLine(VersionUtility.GetMajorMinorBuildIDRevision());
-            text.AppendLine().AppendLine("Version " + VersionUtility.GetMajorMinorBuildIDRevision());
         }
 
         public override string ToString()
         {
             return text.ToString();
-        }
-
-        private void Line(string line, int indentLevel)
-        {
-            text.Append(' ', 4 * indentLevel).AppendLine(line);
         }
     }
 }
