@@ -85,6 +85,12 @@ namespace meldanix.controllers
             ViewController.Invoke(process);
         }
 
+        /// <summary>The program runs the monthly background scan.</summary>
+        public bool IsAppRunningInBackground()
+        {
+            return CommandLineManager.HasGivenOption("backgroundmon");
+        }
+
         /// <summary>Asserts that the caller runs on the user interface's thread.</summary>
         public void AssertIsMainUIThread()
         {
