@@ -5,7 +5,8 @@
  *   <home>/engine.settings; the home is the current directory when none is given.
  * - enumeration: enumerateDevices/enumerateTests load the device tree, properties and tests of the device
  *   fixture <home>/devices.fixture and tell the registered EnumerationObservers; devices are looked up by
- *   GUID or capability, with their properties and tests.
+ *   GUID or capability, with their properties and tests. A forced re-enumeration reads the property values
+ *   again and tells the observers of each that changed.
  * - scripts: a Script is read from XML (<script name passes><testset><devicematch guid|capability/>
  *   <testmatch key/></testset></script>); a document that is not well-formed or not a script raises
  *   NotADiagnosticScript through the glue.
@@ -308,6 +309,28 @@ API BOOL CSharp_IsSplashRequired(BOOL) { return 1; }
 
 /* ---- enumeration ---- */
 
+API Property *CSharp_Device_property(Device *d, const char *key);
+
+/* A forced re-enumeration reads the fixture's property values again: the properties whose value changed */
+static std::vector<Property *> reload_property_values()
+{
+    std::vector<Property *> changed;
+    std::ifstream in(home_file("devices.fixture"));
+    std::string line;
+    while (std::getline(in, line)) {
+        std::vector<std::string> f = split(line, '\t');
+        Device *d = f.size() >= 4 && f[0] == "property" ? find_device(f[1]) : 0;
+        Property *p = d ? CSharp_Device_property(d, f[2].c_str()) : 0;
+        if (d && !p)
+            d->properties.push_back(new Property{d, f[2], f[3]});
+        else if (p && p->value != f[3]) {
+            p->value = f[3];
+            changed.push_back(p);
+        }
+    }
+    return changed;
+}
+
 /* The fixture is read once; the observers are told on that first enumeration and whenever one is forced.
    Enumerations from several threads take turns, so that the fixture is not read twice. */
 static std::recursive_mutex enumeration_lock;
@@ -323,8 +346,13 @@ static BOOL enumerate(bool force = false)
             swig_throw_application("enumerateDevices: no device fixture in " + home_file(""));
             return 0;
         }
-        enumerated = true;
         std::vector<EnumerationObserver *> observers = enumeration_observers;
+        if (enumerated)
+            for (Property *p : reload_property_values())
+                for (EnumerationObserver *o : observers)
+                    if (o->cb[12])  // handlePropertyChanged(device, newProperty)
+                        ((void (*)(void *, void *))o->cb[12])(p->device, p);
+        enumerated = true;
         for (EnumerationObserver *o : observers)
             for (Device *d : devices)
                 if (o->cb[6])
@@ -403,9 +431,15 @@ API PtrVector *CSharp_Device_getProperties__SWIG_1(Device *d) { return new PtrVe
 API void CSharp_delete_DeviceProperty(Property *) {}
 API MeldanixString *CSharp_DeviceProperty_key(Property *p) { return S(p->key); }
 API MeldanixString *CSharp_DeviceProperty_localizedName(Property *p) { return S(p->key); }
+API MeldanixString *CSharp_DeviceProperty_localizedDescription(Property *p) { return S(p->key); }
 API ValueObj *CSharp_DeviceProperty_value(Property *p) { return new ValueObj{p->value}; }
+API ValueObj *CSharp_new_Value__SWIG_8(const char *text) { return new ValueObj{str(text)}; }
 API void CSharp_delete_Value(ValueObj *v) { delete v; }
 API MeldanixString *CSharp_Value_toString(ValueObj *v) { return S(v->text); }
+API int CSharp_Value_toInt32(ValueObj *v) { return atoi(v->text.c_str()); }
+API uint32_t CSharp_Value_toUint32(ValueObj *v) { return (uint32_t)strtoul(v->text.c_str(), 0, 10); }
+API double CSharp_Value_toDouble(ValueObj *v) { return strtod(v->text.c_str(), 0); }
+API BOOL CSharp_Value_toBool(ValueObj *v) { return v->text == "1" || strcasecmp(v->text.c_str(), "true") == 0; }
 
 API void CSharp_delete_Test(Test *) {}
 API MeldanixString *CSharp_Test_guid(Test *t) { return S(t->guid); }
@@ -686,6 +720,7 @@ struct AlertLog {
     int type;
     std::string message;
     int64_t time;
+    std::string key, deviceName;
 };
 struct DateTime {
     int64_t seconds;
@@ -749,6 +784,8 @@ API Constant *CSharp_TestRunLog_result(TestRunLog *l) { return K(K_TestResult, l
 API void CSharp_delete_AlertLog(AlertLog *) {}
 API Constant *CSharp_AlertLog_type(AlertLog *l) { return K(K_AlertType, l->type); }
 API MeldanixString *CSharp_AlertLog_message(AlertLog *l) { return S(l->message); }
+API MeldanixString *CSharp_AlertLog_key(AlertLog *l) { return S(l->key); }
+API MeldanixString *CSharp_AlertLog_deviceName(AlertLog *l) { return S(l->deviceName); }
 API DateTime *CSharp_AlertLog_timeStamp(AlertLog *l) { return new DateTime{l->time}; }
 
 /* ---- running a script ---- */
@@ -851,7 +888,8 @@ API void CSharp_Script_run(Script *s)
             alert_logs.push_back(new AlertLog{index_of(K_AlertType, "HARDWARE_ISSUE"),
                                               r->spec->test->name + " on " + r->spec->device->name + ": " +
                                                   TestResult_names[result],
-                                              log->time});
+                                              log->time, r->spec->test->guid + "@" + r->spec->device->guid,
+                                              r->spec->device->name});
     }
     s->result = log->result = overall(results);
     std::string xml = "<script" + xml_attribute("name", s->name) + xml_attribute("result", TestResult_names[s->result]) + ">";

@@ -35,7 +35,8 @@ namespace meldanix.controllers
                 ScriptLogAppender = ScriptLogAppender,
                 StateManager = new StateManager(),
                 DataStore = new PelviMex.DataStore.MetaDataStore(),
-                Application = new CoreApplication()
+                Application = new CoreApplication(),
+                SystemInformation = new PelviMex.SystemInformation.EngineSystemInformation()
             };
             core.Internet = new PelviMex.Internet.Internet(core.DataStore, core.Configuration, core.GetLogger(typeof(PelviMex.Internet.Internet)));
             Core = core;
