@@ -707,7 +707,7 @@ API Constant *CSharp_MultiPassTestRun_overallResult(MultiPassTestRun *r) { retur
 /* ---- the event history ---- */
 
 struct TestRunLog {
-    std::string deviceGuid, testGuid, testName;
+    std::string deviceGuid, testGuid, testName, deviceName;
     int result;
 };
 struct ScriptLog {
@@ -780,6 +780,7 @@ API void CSharp_delete_TestRunLog(TestRunLog *) {}
 API MeldanixString *CSharp_TestRunLog_deviceGuid(TestRunLog *l) { return S(l->deviceGuid); }
 API MeldanixString *CSharp_TestRunLog_testGuid(TestRunLog *l) { return S(l->testGuid); }
 API MeldanixString *CSharp_TestRunLog_testName(TestRunLog *l) { return S(l->testName); }
+API MeldanixString *CSharp_TestRunLog_deviceName(TestRunLog *l) { return S(l->deviceName); }
 API Constant *CSharp_TestRunLog_result(TestRunLog *l) { return K(K_TestResult, l->result); }
 API void CSharp_delete_AlertLog(AlertLog *) {}
 API Constant *CSharp_AlertLog_type(AlertLog *l) { return K(K_AlertType, l->type); }
@@ -883,7 +884,7 @@ API void CSharp_Script_run(Script *s)
     for (MultiPassTestRun *r : s->runs) {
         int result = overall(r->results);
         results.push_back(result);
-        log->testRuns.push_back(new TestRunLog{r->spec->device->guid, r->spec->test->guid, r->spec->test->name, result});
+        log->testRuns.push_back(new TestRunLog{r->spec->device->guid, r->spec->test->guid, r->spec->test->name, r->spec->device->name, result});
         if (result != pass)
             alert_logs.push_back(new AlertLog{index_of(K_AlertType, "HARDWARE_ISSUE"),
                                               r->spec->test->name + " on " + r->spec->device->name + ": " +

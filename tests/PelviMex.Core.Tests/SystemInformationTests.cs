@@ -73,15 +73,26 @@ namespace PelviMex.Core.Tests
         }
 
         [Fact]
-        public void ATestThatFailsLeavesAHardwareAlertForItsDevice()
+        public void AScriptRunIsLoggedAsAScanWithAHardwareAlertForEachTestThatFailed()
         {
+            int reloads = 0;
+            Assert.Null(SystemInformation.Hardware.HardwareScan(() => reloads++));
             var drive = zalnono.asapicsharp.deviceByGuid("HDD-0001");
             var script = new zalnono.Script();
+            script.setName("Drives");
             foreach (zalnono.Test test in drive.tests())
                 script.append(new zalnono.TestRunSpec(drive, test));
             script.run();
+            script.run();
 
-            var alert = SystemInformation.Alerts.CachedAlerts().Single();
+            Assert.Equal(1, reloads);
+            var scan = SystemInformation.Hardware.LastDiagnosticResult();
+            Assert.Equal("Drives", scan.ScanName);
+            Assert.Equal("FAIL", scan.OverallResult);
+            Assert.Equal(new[] { "PASS", "FAIL" }, scan.Results);
+            Assert.Equal(new[] { "Disk read test" }, SystemInformation.Hardware.LastFailingResultsForDevice("HDD-0001", null).Select(run => run.TestName));
+            Assert.Empty(SystemInformation.Hardware.LastFailingResultsForDevice("CPU-0001", null));
+            var alert = SystemInformation.Alerts.CachedAlerts().First();
             Assert.Equal(AlertType.Hardware, alert.Type);
             Assert.Equal("Demo SSD 256 GB", alert.DeviceName);
             Assert.StartsWith("Disk read test on Demo SSD 256 GB", alert.Message);

@@ -6,7 +6,7 @@ namespace PelviMex.SystemInformation
 {
     /// <summary>
     /// The framework's system information over the diagnostics engine (zalnono): its devices and properties, the
-    /// alerts of its event history and the running operating system. A custom property is a property of any device.
+    /// alerts and script runs of its event history and the running operating system. A custom property is a property of any device.
     /// </summary>
     public class EngineSystemInformation : ISystemInformation
     {
@@ -42,6 +42,7 @@ namespace PelviMex.SystemInformation
         public EngineSystemInformation()
         {
             OS = new EngineOperatingSystem(this);
+            Hardware = new EngineHardware();
             _observer = new Observer(this);
             zalnono.asapicsharp.registerEnumerationObserver(_observer);
         }
@@ -49,7 +50,7 @@ namespace PelviMex.SystemInformation
         public IDevices Devices { get { return _devices; } }
         public IAlerts Alerts { get { return _alerts; } }
         public IOperatingSystem OS { get; private set; }
-        public IHardware Hardware { get; set; }
+        public IHardware Hardware { get; private set; }
         public IBlueScreens Bsod { get; set; }
 
         [Obsolete]
