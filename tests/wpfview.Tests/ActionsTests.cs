@@ -53,7 +53,7 @@ namespace wpfview.Tests
 
         private static List<string> Launch(string url, bool suppressDialogs, Consent consent)
         {
-            ICore saved = Core.Instance;
+            ICore saved = meldanix.controllers.MainController.Instance.Core;
             Core.Instance = new PelviMex.CoreImplementation(t => null) { Internet = new Internet() };
             try
             {
@@ -128,7 +128,7 @@ namespace wpfview.Tests
         [Fact]
         public void PageAddOnShowsItsViewWithTheAddOnAsContentAndItsButtons()
         {
-            ICore saved = Core.Instance;
+            ICore saved = meldanix.controllers.MainController.Instance.Core;
             var savedShow = ShowPageAddOn.ShowPage;
             var loader = new Loader();
             var shown = new List<string>();

@@ -79,12 +79,19 @@ namespace wpfview.Tests
             public string GetCurrentProcessArguments() { return "-service -lang \"en\""; }
         }
 
+        // Mono runs LanguageChangeAction's static initializer (which asks Core.Instance for a logger) when it compiles the
+        // test that uses it, so the core is made before, here.
+        public FrameTests()
+        {
+            Assert.NotNull(MainController.Instance.Core);
+        }
+
         [Fact]
         public void ALanguageChangeRestartsInTheNewLanguageAndIsCanceledWhenTheRestartFails()
         {
-            Assert.NotNull(MainController.Instance.Core);
             var dependencies = new LanguageChangeDependencies();
-            var action = new LanguageChangeAction("de");
+            string language = PelviMex.Utilities.Ui.LanguageUtility.GetActiveUserLanguage() == "de" ? "fr" : "de";
+            var action = new LanguageChangeAction(language);
             bool canceled = false;
             action.ChangeCanceled += () => canceled = true;
             ILanguageChangeActionDependencyProvider original = LanguageChangeAction.DependencyProvider;
@@ -99,7 +106,7 @@ namespace wpfview.Tests
             }
 
             Assert.Equal("ProcessReLauncher.exe", Path.GetFileName(dependencies.Relauncher.FileName));
-            Assert.EndsWith("-a \" -service -lang de -relaunch\"", dependencies.Relauncher.Arguments);
+            Assert.EndsWith("-a \" -service -lang " + language + " -relaunch\"", dependencies.Relauncher.Arguments);
             Assert.True(canceled);
         }
     }
