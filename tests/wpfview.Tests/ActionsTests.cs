@@ -51,20 +51,31 @@ namespace wpfview.Tests
             protected override void Open(string url) { Opened.Add(url); }
         }
 
-        private static List<string> Launch(string url, bool suppressDialogs, Consent consent)
+        /// <summary>Runs the test on a core of its own; the program's core, if there is one yet, comes back after.</summary>
+        private static void WithCore(Action<PelviMex.CoreImplementation> setUp, Action test)
         {
             ICore saved = Core.Instance;
-            Core.Instance = new PelviMex.CoreImplementation(t => null) { Internet = new Internet() };
+            var core = new PelviMex.CoreImplementation(meldanix.interfaces.MeldanixLog.GetLogger);
+            setUp(core);
+            Core.Instance = core;
             try
             {
-                var page = new Page(url, suppressDialogs, consent) { Substitutions = new Hashtable { { "search", "disk" } } };
-                page.Execute();
-                return page.Opened;
+                test();
             }
             finally
             {
-                Core.Instance = saved;
+                if (saved != null)
+                {
+                    Core.Instance = saved;
+                }
             }
+        }
+
+        private static List<string> Launch(string url, bool suppressDialogs, Consent consent)
+        {
+            var page = new Page(url, suppressDialogs, consent) { Substitutions = new Hashtable { { "search", "disk" } } };
+            WithCore(core => core.Internet = new Internet(), page.Execute);
+            return page.Opened;
         }
 
         [Fact]
@@ -128,26 +139,26 @@ namespace wpfview.Tests
         [Fact]
         public void PageAddOnShowsItsViewWithTheAddOnAsContentAndItsButtons()
         {
-            ICore saved = Core.Instance;
             var savedShow = ShowPageAddOn.ShowPage;
             var loader = new Loader();
             var shown = new List<string>();
-            Core.Instance = new PelviMex.CoreImplementation(t => null) { AddOnLoader = loader };
+            var addOn = new StringToIProcessUniqueIdentification("Support.Warranty");
             ShowPageAddOn.ShowPage = (action, page) => shown.Add(page + " at " + action.LinkPanelButton);
             try
             {
-                var addOn = new StringToIProcessUniqueIdentification("Support.Warranty");
-                new ShowPageAddOn(new StringToIProcessUniqueIdentification("Pages.Support"), "GetHelp", null) { AddOnId = addOn }.Execute();
-                new ShowPageAddOn(new StringToIProcessUniqueIdentification("Pages.NotLoaded")).Execute();
-
-                Assert.Equal(new[] { "page view at GetHelp" }, shown);
-                Assert.Same(addOn, loader.Page.Content);
+                WithCore(core => core.AddOnLoader = loader, () =>
+                {
+                    new ShowPageAddOn(new StringToIProcessUniqueIdentification("Pages.Support"), "GetHelp", null) { AddOnId = addOn }.Execute();
+                    new ShowPageAddOn(new StringToIProcessUniqueIdentification("Pages.NotLoaded")).Execute();
+                });
             }
             finally
             {
-                Core.Instance = saved;
                 ShowPageAddOn.ShowPage = savedShow;
             }
+
+            Assert.Equal(new[] { "page view at GetHelp" }, shown);
+            Assert.Same(addOn, loader.Page.Content);
         }
 
         private class DiagResult : ISoftwareDiagResult

@@ -598,17 +598,17 @@ namespace meldanix.controllers.actions
 
         public virtual IAction CreateShowPageAddOn(IProcessUniqueIdentification pageId, IProcessUniqueIdentification headerContentId)
         {
-            return new ErrorAction("CreateShowPageAddOn");
+            return new pagenav.ShowPageAddOn(pageId, headerContentId, null, false, null);
         }
 
         public virtual IAction CreateShowPageAddOn(IProcessUniqueIdentification pageId, IProcessUniqueIdentification headerContentId, Object headerOverlayImage, bool hideHeaderButtons)
         {
-            return new ErrorAction("CreateShowPageAddOn");
+            return new pagenav.ShowPageAddOn(pageId, headerContentId, headerOverlayImage, hideHeaderButtons, null);
         }
 
         public virtual IAction CreateShowPageAddOn(IProcessUniqueIdentification pageId, IProcessUniqueIdentification headerContentId, Object headerOverlayImage, bool hideHeaderButtons, string linkPanelButton)
         {
-            return new ErrorAction("CreateShowPageAddOn");
+            return new pagenav.ShowPageAddOn(pageId, headerContentId, headerOverlayImage, hideHeaderButtons, linkPanelButton);
         }
 
         public virtual IAction CreateShowPanel(string category, string name)

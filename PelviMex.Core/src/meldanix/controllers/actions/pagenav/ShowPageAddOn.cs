@@ -26,7 +26,21 @@ namespace meldanix.controllers.actions.pagenav
             SubLinkPanelButton = subLinkPanelButton;
         }
 
+        /// <summary>A page whose header shows the view of another add-on (its header content) over an image.</summary>
+        public ShowPageAddOn(IProcessUniqueIdentification pageId, IProcessUniqueIdentification headerContentId,
+            object headerOverlayImage, bool hideHeaderButtons, string linkPanelButton)
+            : this(pageId, linkPanelButton, null)
+        {
+            HeaderContentId = headerContentId;
+            HeaderOverlayImage = headerOverlayImage;
+            HideHeaderButtons = hideHeaderButtons;
+        }
+
         public static Action<ShowPageAddOn, object> ShowPage { get; set; }
+
+        public IProcessUniqueIdentification HeaderContentId { get; private set; }
+        public object HeaderOverlayImage { get; private set; }
+        public bool HideHeaderButtons { get; private set; }
 
         public IProcessUniqueIdentification PageId { get; private set; }
         public IProcessUniqueIdentification AddOnId { get; set; }
@@ -100,6 +114,21 @@ namespace meldanix.controllers.actions.pagenav
             if (view != null && ShowPage != null)
             {
                 ShowPage(this, view.UIElement);
+            }
+
+            if (HeaderContentId != null)
+            {
+                Core.Instance.AddOnLoader.ExecuteOrSubscribeToAddition(HeaderContentId, ShowHeaderContent);
+            }
+        }
+
+        private void ShowHeaderContent(ITypeProvider headerContent)
+        {
+            var view = headerContent == null ? null : headerContent.ProvideType<IViewElement>();
+            if (view != null)
+            {
+                Core.Instance.UIFramework.SetHeaderContent(view.UIElement, HideHeaderButtons);
+                Core.Instance.UIFramework.SetHeaderOverlayImage(HeaderOverlayImage);
             }
         }
 
