@@ -51,30 +51,29 @@ namespace wpfview.Tests
             protected override void Open(string url) { Opened.Add(url); }
         }
 
-        /// <summary>Runs the test on a core of its own; the program's core, if there is one yet, comes back after.</summary>
-        private static void WithCore(Action<PelviMex.CoreImplementation> setUp, Action test)
+        /// <summary>Runs the test with the program's core holding the given Internet service or add-on loader.</summary>
+        private static void WithCore(IInternet internet, IAddOnLoader loader, Action test)
         {
-            ICore saved = Core.Instance;
-            var core = new PelviMex.CoreImplementation(meldanix.interfaces.MeldanixLog.GetLogger);
-            setUp(core);
-            Core.Instance = core;
+            var core = (PelviMex.CoreImplementation)meldanix.controllers.MainController.Instance.Core;
+            IInternet savedInternet = core.Internet;
+            IAddOnLoader savedLoader = core.AddOnLoader;
+            core.Internet = internet ?? savedInternet;
+            core.AddOnLoader = loader ?? savedLoader;
             try
             {
                 test();
             }
             finally
             {
-                if (saved != null)
-                {
-                    Core.Instance = saved;
-                }
+                core.Internet = savedInternet;
+                core.AddOnLoader = savedLoader;
             }
         }
 
         private static List<string> Launch(string url, bool suppressDialogs, Consent consent)
         {
             var page = new Page(url, suppressDialogs, consent) { Substitutions = new Hashtable { { "search", "disk" } } };
-            WithCore(core => core.Internet = new Internet(), page.Execute);
+            WithCore(new Internet(), null, page.Execute);
             return page.Opened;
         }
 
@@ -146,7 +145,7 @@ namespace wpfview.Tests
             ShowPageAddOn.ShowPage = (action, page) => shown.Add(page + " at " + action.LinkPanelButton);
             try
             {
-                WithCore(core => core.AddOnLoader = loader, () =>
+                WithCore(null, loader, () =>
                 {
                     new ShowPageAddOn(new StringToIProcessUniqueIdentification("Pages.Support"), "GetHelp", null) { AddOnId = addOn }.Execute();
                     new ShowPageAddOn(new StringToIProcessUniqueIdentification("Pages.NotLoaded")).Execute();

@@ -21,6 +21,13 @@ namespace wpfview.Tests
     {
         static readonly string Home = Path.Combine(Path.GetDirectoryName(new Uri(typeof(FrameTests).Assembly.CodeBase).LocalPath), "engine");
 
+        public FrameTests()
+        {
+            // The program's core first: Mono runs LanguageChangeAction's static initializer, which takes its logger
+            // from the core, as soon as it compiles a test that names the class.
+            Assert.NotNull(MainController.Instance.Core);
+        }
+
         private class Page : BasicPageAction
         {
             public override bool RecordInHistory { get { return true; } }
