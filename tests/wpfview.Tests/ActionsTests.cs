@@ -51,20 +51,32 @@ namespace wpfview.Tests
             protected override void Open(string url) { Opened.Add(url); }
         }
 
-        private static List<string> Launch(string url, bool suppressDialogs, Consent consent)
+        /// <summary>Runs the test with the program's core holding the given Internet service or add-on loader.</summary>
+        private static void WithCore(IInternet internet, IAddOnLoader loader, Action test)
         {
             ICore saved = meldanix.controllers.MainController.Instance.Core;
             Core.Instance = new PelviMex.CoreImplementation(t => null) { Internet = new Internet() };
+            var core = (PelviMex.CoreImplementation)meldanix.controllers.MainController.Instance.Core;
+            IInternet savedInternet = core.Internet;
+            IAddOnLoader savedLoader = core.AddOnLoader;
+            core.Internet = internet ?? savedInternet;
+            core.AddOnLoader = loader ?? savedLoader;
             try
             {
-                var page = new Page(url, suppressDialogs, consent) { Substitutions = new Hashtable { { "search", "disk" } } };
-                page.Execute();
-                return page.Opened;
+                test();
             }
             finally
             {
-                Core.Instance = saved;
+                core.Internet = savedInternet;
+                core.AddOnLoader = savedLoader;
             }
+        }
+
+        private static List<string> Launch(string url, bool suppressDialogs, Consent consent)
+        {
+            var page = new Page(url, suppressDialogs, consent) { Substitutions = new Hashtable { { "search", "disk" } } };
+            WithCore(new Internet(), null, page.Execute);
+            return page.Opened;
         }
 
         [Fact]
@@ -132,22 +144,23 @@ namespace wpfview.Tests
             var savedShow = ShowPageAddOn.ShowPage;
             var loader = new Loader();
             var shown = new List<string>();
-            Core.Instance = new PelviMex.CoreImplementation(t => null) { AddOnLoader = loader };
+            var addOn = new StringToIProcessUniqueIdentification("Support.Warranty");
             ShowPageAddOn.ShowPage = (action, page) => shown.Add(page + " at " + action.LinkPanelButton);
             try
             {
-                var addOn = new StringToIProcessUniqueIdentification("Support.Warranty");
-                new ShowPageAddOn(new StringToIProcessUniqueIdentification("Pages.Support"), "GetHelp", null) { AddOnId = addOn }.Execute();
-                new ShowPageAddOn(new StringToIProcessUniqueIdentification("Pages.NotLoaded")).Execute();
-
-                Assert.Equal(new[] { "page view at GetHelp" }, shown);
-                Assert.Same(addOn, loader.Page.Content);
+                WithCore(null, loader, () =>
+                {
+                    new ShowPageAddOn(new StringToIProcessUniqueIdentification("Pages.Support"), "GetHelp", null) { AddOnId = addOn }.Execute();
+                    new ShowPageAddOn(new StringToIProcessUniqueIdentification("Pages.NotLoaded")).Execute();
+                });
             }
             finally
             {
-                Core.Instance = saved;
                 ShowPageAddOn.ShowPage = savedShow;
             }
+
+            Assert.Equal(new[] { "page view at GetHelp" }, shown);
+            Assert.Same(addOn, loader.Page.Content);
         }
 
         private class DiagResult : ISoftwareDiagResult
