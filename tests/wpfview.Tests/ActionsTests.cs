@@ -54,8 +54,6 @@ namespace wpfview.Tests
         /// <summary>Runs the test with the program's core holding the given Internet service or add-on loader.</summary>
         private static void WithCore(IInternet internet, IAddOnLoader loader, Action test)
         {
-            ICore saved = meldanix.controllers.MainController.Instance.Core;
-            Core.Instance = new PelviMex.CoreImplementation(t => null) { Internet = new Internet() };
             var core = (PelviMex.CoreImplementation)meldanix.controllers.MainController.Instance.Core;
             IInternet savedInternet = core.Internet;
             IAddOnLoader savedLoader = core.AddOnLoader;
@@ -140,7 +138,6 @@ namespace wpfview.Tests
         [Fact]
         public void PageAddOnShowsItsViewWithTheAddOnAsContentAndItsButtons()
         {
-            ICore saved = meldanix.controllers.MainController.Instance.Core;
             var savedShow = ShowPageAddOn.ShowPage;
             var loader = new Loader();
             var shown = new List<string>();

@@ -86,13 +86,6 @@ namespace wpfview.Tests
             public string GetCurrentProcessArguments() { return "-service -lang \"en\""; }
         }
 
-        // Mono runs LanguageChangeAction's static initializer (which asks Core.Instance for a logger) when it compiles the
-        // test that uses it, so the core is made before, here.
-        public FrameTests()
-        {
-            Assert.NotNull(MainController.Instance.Core);
-        }
-
         [Fact]
         public void ALanguageChangeRestartsInTheNewLanguageAndIsCanceledWhenTheRestartFails()
         {
