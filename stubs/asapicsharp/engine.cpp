@@ -15,6 +15,8 @@
  *   back as TestResult, and each run is added to the event history (EventDataStore) with an alert for each
  *   test that did not pass. Each diag-log appender (XmlAppender, added with addDiagLogAppender) collects the
  *   run as <script name result><testrun device test name result/>...</script>.
+ * - history: the alerts recorded before this run (the system's crashes, with their details as key/values) are
+ *   read from <home>/history.fixture when the event history is first listed.
  * - licence: checkAuthentication always refuses (AuthenticationFailed), and the splash screen of an
  *   unlicensed engine is always required.
  */
@@ -716,11 +718,15 @@ struct ScriptLog {
     int64_t time;
     std::vector<TestRunLog *> testRuns;
 };
+struct KeyValue {
+    std::string key, value;
+};
 struct AlertLog {
     int type;
     std::string message;
     int64_t time;
     std::string key, deviceName;
+    std::vector<KeyValue *> values;  // the alert's details by AlertValueKey name (a crash's CODE, DUMP_PATH, ...)
 };
 struct DateTime {
     int64_t seconds;
@@ -753,8 +759,28 @@ API PtrVector *CSharp_EventDataStore_scriptResults__SWIG_2(void *s, DateTime *fr
     return CSharp_EventDataStore_scriptResults__SWIG_3(s, from, to);
 }
 API PtrVector *CSharp_EventDataStore_scriptResults__SWIG_5(void *s) { return CSharp_EventDataStore_scriptResults__SWIG_3(s, 0, 0); }
+/* history.fixture, tab-separated lines, read when the history is first listed: the alerts recorded before this
+ * run (such as the system's crashes), each <alert <AlertType> <unix time> <key> <device name> <message>> with its
+ * details on the <value <AlertValueKey> <value>> lines after it */
+static void load_history()
+{
+    static bool loaded;
+    if (loaded)
+        return;
+    loaded = true;
+    std::ifstream in(home_file("history.fixture"));
+    std::string line;
+    while (std::getline(in, line)) {
+        std::vector<std::string> f = split(line, '\t');
+        if (f.size() >= 6 && f[0] == "alert" && index_of(K_AlertType, f[1]) >= 0)
+            alert_logs.push_back(new AlertLog{index_of(K_AlertType, f[1]), f[5], std::stoll(f[2]), f[3], f[4]});
+        else if (f.size() >= 3 && f[0] == "value" && !alert_logs.empty())
+            alert_logs.back()->values.push_back(new KeyValue{f[1], f[2]});
+    }
+}
 API PtrVector *CSharp_EventDataStore_alerts__SWIG_2(void *, DateTime *from, DateTime *to)
 {
+    load_history();
     PtrVector *v = new PtrVector;
     for (AlertLog *l : alert_logs)
         if (within(l->time, from, to))
@@ -788,6 +814,11 @@ API MeldanixString *CSharp_AlertLog_message(AlertLog *l) { return S(l->message);
 API MeldanixString *CSharp_AlertLog_key(AlertLog *l) { return S(l->key); }
 API MeldanixString *CSharp_AlertLog_deviceName(AlertLog *l) { return S(l->deviceName); }
 API DateTime *CSharp_AlertLog_timeStamp(AlertLog *l) { return new DateTime{l->time}; }
+API uint32_t CSharp_AlertLog_keyValueCount(AlertLog *l) { return (uint32_t)l->values.size(); }
+API KeyValue *CSharp_AlertLog_keyValueAtIndex(AlertLog *l, uint32_t i) { return i < l->values.size() ? l->values[i] : 0; }
+API void CSharp_delete_KeyValue(KeyValue *) {}
+API MeldanixString *CSharp_KeyValue_key(KeyValue *p) { return S(p->key); }
+API MeldanixString *CSharp_KeyValue_value(KeyValue *p) { return S(p->value); }
 
 /* ---- running a script ---- */
 

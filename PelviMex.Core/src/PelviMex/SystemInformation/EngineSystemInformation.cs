@@ -43,6 +43,7 @@ namespace PelviMex.SystemInformation
         {
             OS = new EngineOperatingSystem(this);
             Hardware = new EngineHardware();
+            Bsod = new EngineBlueScreens();
             _observer = new Observer(this);
             zalnono.asapicsharp.registerEnumerationObserver(_observer);
         }
