@@ -643,7 +643,10 @@ public class TestResult : IDisposable {
     DEVICE_SCAN_COMPLETE_SPECIAL_CONDITION_SUPPORT,
     FAILED_DEVICE_SCAN_COMPLETE_SPECIAL_CONDITION_SUPPORT,
     ABORTED_DUE_TO_SPECIAL_CONDITION,
-    FAILED_DEVICE_PRESENT_SPECIAL_CONDITION_SUPPORT
+    FAILED_DEVICE_PRESENT_SPECIAL_CONDITION_SUPPORT,
+    /// <summary>The names the running page's rows use: a test not started yet, and a result the engine does not define.</summary>
+    TR_PENDING = TESTNOTSTARTED_VAL,
+    TR_INVALID = TestResult_UNDEFINED
   }
 }
 

@@ -22,6 +22,7 @@
 #include <ctime>
 #include <fstream>
 #include <map>
+#include <mutex>
 #include <sstream>
 #include <vector>
 #include <algorithm>
@@ -315,11 +316,16 @@ static BOOL enumerate(bool force = false)
         return 0;
     }
     if (!enumerated || force) {
-        if (!enumerated && !load_fixture()) {
-            swig_throw_application("enumerateDevices: no device fixture in " + home_file(""));
-            return 0;
+        {
+            /* callers on several threads load the fixture once */
+            static std::mutex loading;
+            std::lock_guard<std::mutex> guard(loading);
+            if (!enumerated && !load_fixture()) {
+                swig_throw_application("enumerateDevices: no device fixture in " + home_file(""));
+                return 0;
+            }
+            enumerated = true;
         }
-        enumerated = true;
         std::vector<EnumerationObserver *> observers = enumeration_observers;
         for (EnumerationObserver *o : observers)
             for (Device *d : devices)

@@ -82,12 +82,6 @@ namespace meldanix.controllers
             ViewController.Invoke(process);
         }
 
-        /// <summary>The program runs for the Koala automation (started with its parent process id).</summary>
-        public static bool KoalaRun
-        {
-            get { return Instance.Core.Configuration.IsKOALARun(); }
-        }
-
         /// <summary>The program runs the monthly background scan.</summary>
         public bool IsAppRunningInBackground()
         {

@@ -14,6 +14,7 @@ using wpfview.controllers.actions.pagenav;
 using PelviMex.Utilities.Ui.Presentation.Helpers;
 using PelviMex.Utilities.AddOn;
 using PelviMex.View;
+using PelviMex.Actions;
 using System.Windows.Controls;
 
 namespace wpfview.views.pages.testing.scriptrunning.RENBELIX {

@@ -404,7 +404,7 @@ namespace wpfview.views.pages.testing.scriptrunning.RENBELIX
                 return;
             }
 
-            RENBELIXMessageDialog brd = new RENBELIXMessageDialog(errorTitle, errorMessage);
+            RENBELIXMessageDialog brd = new RENBELIXMessageDialog(errorTitle, errorMessage, MELDANIXMessageBoxOption.OK);
 
             var mainWindow = Application.Current.MainWindow;
             Point relativePoint = mainWindow.PointToScreen(new Point(0, 0));
