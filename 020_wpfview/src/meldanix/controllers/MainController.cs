@@ -33,8 +33,11 @@ namespace meldanix.controllers
                 Localization = new CoreLocalization(),
                 ActionManager = ActionManager,
                 ScriptLogAppender = ScriptLogAppender,
-                StateManager = new StateManager()
+                StateManager = new StateManager(),
+                DataStore = new PelviMex.DataStore.MetaDataStore(),
+                Application = new CoreApplication()
             };
+            core.Internet = new PelviMex.Internet.Internet(core.DataStore, core.Configuration, core.GetLogger(typeof(PelviMex.Internet.Internet)));
             Core = core;
             PelviMex.Core.Instance = core;
             ExitAction.Exit = Exit;
