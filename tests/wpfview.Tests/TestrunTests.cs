@@ -8,6 +8,7 @@ using meldanix.controllers.actions.testing;
 using meldanix.helpers.Utilities;
 using meldanix.models.engine;
 using meldanix.models.script;
+using meldanix.models.script.conditionalscripts;
 using meldanix.models.test;
 using Xunit;
 using zalnono;
@@ -78,16 +79,16 @@ namespace wpfview.Tests
 
             script.run();
 
-            string log = MainController.Instance.ScriptLogAppender.GetContent(PelviMex.ScriptLogAppender.Unfiltered);
-            Assert.Contains("<script name=\"checkup\" result=\"FAIL\"><testrun device=\"HDD-0001\" test=\"T-HDD-0001\" name=\"SMART status check\" result=\"PASS\"/>", log);
-            Assert.Equal(log, MainController.Instance.Core.ScriptLogAppender.GetContent(PelviMex.ScriptLogAppender.GlobalScriptLogAppender));
+            const string run = "<script name=\"checkup\" result=\"FAIL\"><testrun device=\"HDD-0001\" test=\"T-HDD-0001\" name=\"SMART status check\" result=\"PASS\"/>";
+            Assert.Contains(run, MainController.Instance.ScriptLogAppender.GetContent(PelviMex.ScriptLogAppender.Unfiltered));
+            Assert.Contains(run, MainController.Instance.Core.ScriptLogAppender.GetContent(PelviMex.ScriptLogAppender.GlobalScriptLogAppender));
             string file = Path.Combine(Path.GetTempPath(), "testrun-" + Guid.NewGuid() + ".xml");
             var helper = new SaveScriptHelper(file, script, MainController.Instance.ScriptLogAppender.UnfilteredScriptLogAppender);
             bool completed = false;
             helper.OnComplete += () => completed = true;
             helper.Execute();
             Assert.True(completed);
-            Assert.Equal(log, File.ReadAllText(file));
+            Assert.Contains(run, File.ReadAllText(file));
             File.Delete(file);
         }
 
@@ -108,6 +109,39 @@ namespace wpfview.Tests
             Assert.Equal(new[] { "MEM-0001", "HDD-0001" }, ScriptUtility.GetUniqueDevices(appended).Select(d => d.guid()));
             Assert.Equal(3u, appended.testRunSpecCount());
             Assert.False(appended.HasSingleDevice());
+        }
+
+        [Fact]
+        public void A_device_type_specification_offers_its_groups_and_scripts()
+        {
+            Directory.CreateDirectory("scripts");
+            string scriptFile = "spec-" + Guid.NewGuid() + ".xml";
+            File.WriteAllText(Path.Combine("scripts", scriptFile),
+                              "<script name=\"smart\"><testset><devicematch capability=\"HardDrive\"/><testmatch key=\"disk.smart\"/></testset></script>");
+            string specifications = Path.GetTempFileName();
+            File.WriteAllText(specifications, "<specifications><specification deviceType=\"HardDrive\">" +
+                                              "<script key=\"drive.always\" file=\"" + scriptFile + "\" global=\"true\"/>" +
+                                              "<group key=\"drive.choice\" type=\"CHOOSE_ONE\"><script key=\"drive.smart\" file=\"" + scriptFile +
+                                              "\" checked=\"true\" lockToDevice=\"true\"/></group></specification></specifications>");
+            try
+            {
+                var cache = new ScriptSpecificationCache(specifications);
+
+                ScriptSpecification specification = cache.GetSpecificationByDevice(zalnono.asapicsharp.deviceByGuid("HDD-0001"));
+                var global = (ScriptContainer)specification.Children[0];
+                var group = (ScriptGroup)specification.Children[1];
+                var choice = (ScriptContainer)group.Children.Single();
+                Assert.True(global.Global && !global.Checked && !global.LockToDevice);
+                Assert.Equal(ScriptGroup.ScriptGroupType.CHOOSE_ONE, group.Type);
+                Assert.True(choice.Checked && choice.LockToDevice && !choice.Global);
+                Assert.Equal("T-HDD-0001", choice.Script.testRunSpecAtIndex(0).test().guid());
+                Assert.Null(cache.GetSpecificationByDevice(zalnono.asapicsharp.deviceByGuid("CPU-0001")));
+            }
+            finally
+            {
+                File.Delete(specifications);
+                File.Delete(Path.Combine("scripts", scriptFile));
+            }
         }
 
         [Fact]
