@@ -344,15 +344,9 @@ static BOOL enumerate(bool force = false)
         return 0;
     }
     if (!enumerated || force) {
-        {
-            /* callers on several threads load the fixture once */
-            static std::mutex loading;
-            std::lock_guard<std::mutex> guard(loading);
-            if (!enumerated && !load_fixture()) {
-                swig_throw_application("enumerateDevices: no device fixture in " + home_file(""));
-                return 0;
-            }
-            enumerated = true;
+        if (!enumerated && !load_fixture()) {
+            swig_throw_application("enumerateDevices: no device fixture in " + home_file(""));
+            return 0;
         }
         std::vector<EnumerationObserver *> observers = enumeration_observers;
         if (enumerated)
