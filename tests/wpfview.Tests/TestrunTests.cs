@@ -49,6 +49,7 @@ namespace wpfview.Tests
         public void A_script_run_tells_each_test_run_and_keeps_the_skipped_test_keys()
         {
             Script script = ScriptOf("CPU-0001", "HDD-0001");
+            MainController.Instance.Core.StateManager.ScriptRunningStateMachine.State = true;
             var events = new List<KeyValuePair<string, TestRunEventType>>();
             var wrapper = new TestRunObserverWrapper();
             wrapper.OnTestStateChanged += (source, args) => events.Add(new KeyValuePair<string, TestRunEventType>(args.TestRunInfo.test().keyInModule(), args.Type));
@@ -68,6 +69,7 @@ namespace wpfview.Tests
                          events.Where(e => e.Key == "disk.read").Select(e => e.Value).ToArray());
             Assert.Equal(4, events.Count(e => e.Value == TestRunEventType.Finish));
             Assert.Equal(new[] { "cpu.turbo" }, RunScriptAction.TestKeysSkippedByLastScriptRun);
+            Assert.False(MainController.Instance.Core.StateManager.ScriptRunningStateMachine.State);
             GC.KeepAlive(wrapper);
         }
 

@@ -9,7 +9,7 @@ namespace meldanix.controllers.actions.testing
 {
     /// <summary>
     /// Runs a script through the engine on a worker thread, telling when it starts and when it has finished, and
-    /// keeps the keys of the tests the run skipped. The software diagnostics beside it are run by the running page.
+    /// keeps the keys of the tests the run skipped; the program's script-running state ends with the run. The software diagnostics beside it are run by the running page.
     /// </summary>
     public class RunScriptAction : ActionForUIElementBase
     {
@@ -56,6 +56,7 @@ namespace meldanix.controllers.actions.testing
                     }
                 }
             }
+            Core.Instance.StateManager.ScriptRunningStateMachine.State = false;
             if (OnScriptFinishedRunning != null)
             {
                 OnScriptFinishedRunning();
