@@ -66,7 +66,7 @@ namespace PelviMex
         public IVersionInformation VersionInformation { get; set; }
         public IApplication Application { get; set; }
         public IActionRegistry ActionRegistry { get; set; }
-        public ICollectionNotifier TestFailureNotifier { get; set; }
+        public ICollectionNotifier TestFailureNotifier { get; set; } = new PelviMex.Data.XmlCollectionNotifier();
         public IScriptLogAppender ScriptLogAppender { get; set; }
         public IStateManager StateManager { get; set; }
         public ISoftwareTweakLoader SoftwareTweakLoader { get; set; }

@@ -39,5 +39,11 @@ namespace PelviMex.Utilities.Numeric
         {
             return ToUnixTimestamp(DateTime.UtcNow);
         }
+
+        /// <summary>The UTC time of a Unix timestamp in seconds, as the engine gives its times.</summary>
+        public static DateTime ToSystemDateTime(this long unixTimestamp)
+        {
+            return UnixEpoch.AddSeconds(unixTimestamp);
+        }
     }
 }

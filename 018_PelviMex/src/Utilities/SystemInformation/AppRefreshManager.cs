@@ -71,7 +71,8 @@ namespace PelviMex.Utilities.SystemInformation
             UpdatingWarranty,
             EnumeratingSoftwareDiagnostics,
             Finished,
-            RefreshUpdateComplete = Finished
+            RefreshUpdateComplete = Finished,
+            COMPLETE = Finished
         }
     }
 }

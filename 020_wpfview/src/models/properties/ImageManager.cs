@@ -16,6 +16,11 @@ namespace wpfview.models.properties
         {
             return ImageManager.GetImage32(imageName);
         }
+
+        public static ImageSource GetImage16(string imageName)
+        {
+            return ImageManager.GetImage16(imageName);
+        }
     }
 
     class ImageManager : ImageManagerBase<ImageSource, ImageManagerFactory>

@@ -8,7 +8,6 @@ namespace wpfview.controllers.actions.pagenav
     using zalnono;
     using meldanix.controllers;
     using meldanix.controllers.actions;
-    using meldanix.controllers.actions.precreated;
     using meldanix.controllers.actions.testing;
     using meldanix.helpers;
     using meldanix.helpers.Utilities;
@@ -17,7 +16,6 @@ namespace wpfview.controllers.actions.pagenav
     using meldanix.models.script;
     using wpfview.views.pages.testing.scriptresult;
     using wpfview.views.pages.testing.scriptresult.RENBELIX;
-    using wpfview.views.pages.testing.scriptresult.Inception;
     using wpfview.views.pages.testing.scriptconfirmation.Inception;
     using appupdatercommon.utilities;
     using meldanix.tonopah.tracking;

@@ -50,6 +50,8 @@ namespace meldanix.models.properties
         public static readonly AppSetting SHOW_SAVE_BUTTON_ON_RESULTS_PAGE = new AppSetting("show.save.button.on.results.page", "true");
         public static readonly AppSetting SHOW_FULL_TEST_BUTTON = new AppSetting("show.full.test.button", "true");
         public static readonly AppSetting SHOW_ADVANCED_TEST_BUTTON = new AppSetting("show.advanced.test.button", "false");
+        public static readonly AppSetting SHOW_SYSINFO_IN_SCRIPTRESULT = new AppSetting("show.sysinfo.in.scriptresult", "false");
+        public static readonly AppSetting SAVE_ROLLINGHISTORY_FILENAME = new AppSetting("save.rollinghistory.filename", null);
 
         private readonly string _defaultValue;
 

@@ -22,5 +22,10 @@ namespace meldanix.models.script
             }
             return Color.FromArgb(78, 78, 78);
         }
+
+        public static string GetTestResultString(TestResult testResult)
+        {
+            return testResult.localizedName();
+        }
     }
 }

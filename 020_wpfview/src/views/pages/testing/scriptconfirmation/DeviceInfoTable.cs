@@ -302,7 +302,7 @@ namespace wpfview.views.pages.testing.scriptconfirmation
                 UpdateTableValue(updatable, value as zalnono.Table);
             }
         }
-        public static TextBlock CreateBlock(string text, int indentation, Style style, FontWeight weight, string hyperlinkUri = null, string linkTrackingName = "")
+        public static TextBlock CreateBlock(string text, int indentation = 0, Style style = null, FontWeight weight = default(FontWeight), string hyperlinkUri = null, string linkTrackingName = "")
         {
             var block = new AccessibleTextBlock
             {

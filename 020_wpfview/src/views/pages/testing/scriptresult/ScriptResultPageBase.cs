@@ -66,7 +66,7 @@ namespace wpfview.views.pages.testing.scriptresult
                 for (uint j = 0; j < mptr.passes(); j++)
                 {
                     if (test.isInteractive() && mptr.resultForPass(j).operatorNotEquals(TestResult.PASS()))
-                        MainController.Instance.ViewController.RestoreFocusToMainWindow();
+                        MainController.Instance.ViewController.SetFocusOnMainWindow();
                 }
                 if (device == null || device.guid() != mptr.testRunSpec().device().guid())
                 {

@@ -24,6 +24,8 @@ using PelviMex.Utilities.Ui;
 using PelviMex.View;
 using PelviMex.Actions;
 using Color = System.Drawing.Color;
+using DateTime = System.DateTime;
+using Table = zalnono.Table;
 
 using PelviMex.Utilities.Ui.Presentation;
 using PelviMex.Utilities.Ui.Presentation.Helpers;

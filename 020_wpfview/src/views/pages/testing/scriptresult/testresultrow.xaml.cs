@@ -16,17 +16,12 @@ using meldanix.models.properties;
 using meldanix.models.script;
 using meldanix.models.script.scriptresult;
 using meldanix.models.test;
-using meldanix.models.utility.runtime;
-using meldanix.util;
 using meldanix.views.custom.formatters;
-using meldanix.views.pages.testing.scriptconfirmation;
 using meldanix.views.pages.testing.scriptrunning;
-using meldanix.views.scriptrunning;
 using wpfview.models.properties;
 using wpfview.models.script;
 using wpfview.views.pages.performanceandhistory;
 using wpfview.views.pages.testing.scriptconfirmation;
-using wpfview.views.pages.testing.scriptrunning;
 using PelviMex.GAPI;
 using PelviMex.SystemInformation;
 using PelviMex.Utilities.Ui;
@@ -34,6 +29,8 @@ using PelviMex.View;
 using PelviMex.Utilities.Ui.Presentation;
 using ImageManager = wpfview.models.properties.ImageManagerFactory;
 using TipType = PelviMex.SystemInformation.TipType;
+using DateTime = System.DateTime;
+using TestResultUtility = wpfview.models.script.TestResultUtility;
 
 namespace wpfview.views.pages.testing.scriptresult
 {

@@ -9,7 +9,6 @@ namespace wpfview.views.pages.testing.scriptresult.RENBELIX
     using zalnono;
     using PelviMex.Utilities.Ui.Presentation;
     using PelviMex.Utilities.Ui.Presentation.Helpers;
-    using libCommonCSharp.ui.wpf;
     using views.pages.testing.scriptresult;
     using wpfview.views.pages.performanceandhistory;
     

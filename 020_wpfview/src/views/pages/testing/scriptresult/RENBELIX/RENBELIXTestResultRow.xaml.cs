@@ -4,9 +4,7 @@ using PelviMex.View;
 using PelviMex.Actions;
 using PelviMex.Utilities.Ui.Presentation;
 using meldanix.controllers.actions.pagenav;
-using meldanix.environment;
 using wpfview.models.script;
-using wpfview.views.awefultempcontrols;
 using wpfview.views.pages.performanceandhistory;
 using meldanix.models.alerts;
 using meldanix.models.properties;
@@ -15,7 +13,6 @@ using meldanix.models.test;
 using Odyssey.Controls;
 using meldanix.views.pages.testing.scriptrunning;
 using System.Windows;
-using wpfview.controls.base_control;
 using System.Windows.Controls;
 using Application=System.Windows.Application;
 
@@ -125,7 +122,7 @@ namespace wpfview.views.pages.testing.scriptresult.RENBELIX
         }
     }
 
-    public abstract class AccessibleImageControl : Image
+    public abstract class AccessibleImageControl : scriptresult.AccessibleImageControl
     {
         protected override System.Windows.Automation.Peers.AutomationPeer OnCreateAutomationPeer()
         {
