@@ -647,6 +647,13 @@ public class TestResult : IDisposable {
     /// <summary>The names the running page's rows use: a test not started yet, and a result the engine does not define.</summary>
     TR_PENDING = TESTNOTSTARTED_VAL,
     TR_INVALID = TestResult_UNDEFINED
+    Pass = PASS_VAL,
+    RESULT_NONE = TestResult_UNDEFINED,
+    RESULT_PASS = PASS_VAL,
+    RESULT_FAIL = FAIL_VAL,
+    RESULT_WARN = WARN_VAL,
+    RESULT_UNKNOWN = UNKNOWNERROR_VAL,
+    RESULT_FATAL = INTERNALERROR_VAL
   }
 }
 
