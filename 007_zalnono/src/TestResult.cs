@@ -646,7 +646,7 @@ public class TestResult : IDisposable {
     FAILED_DEVICE_PRESENT_SPECIAL_CONDITION_SUPPORT,
     /// <summary>The names the running page's rows use: a test not started yet, and a result the engine does not define.</summary>
     TR_PENDING = TESTNOTSTARTED_VAL,
-    TR_INVALID = TestResult_UNDEFINED
+    TR_INVALID = TestResult_UNDEFINED,
     Pass = PASS_VAL,
     RESULT_NONE = TestResult_UNDEFINED,
     RESULT_PASS = PASS_VAL,
