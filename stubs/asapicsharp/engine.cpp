@@ -14,7 +14,8 @@
  *   the one the fixture gives. ScriptObserver and TestRunObserver callbacks fire from here, results come
  *   back as TestResult, and each run is added to the event history (EventDataStore) with an alert for each
  *   test that did not pass. Each diag-log appender (XmlAppender, added with addDiagLogAppender) collects the
- *   run as <script name result><testrun device test name result/>...</script>.
+ *   run as <script name result><testrun device test name result/>...</script>. A script can be copied, and aborted
+ *   (it starts no further test).
  * - history: the alerts recorded before this run (the system's crashes, with their details as key/values) are
  *   read from <home>/history.fixture when the event history is first listed.
  * - licence: checkAuthentication always refuses (AuthenticationFailed), and the splash screen of an
@@ -245,6 +246,7 @@ struct Spec {
     Device *device;
     Test *test;
     std::vector<TestRunObserver *> observers;
+    bool parallel = false;
 };
 struct MultiPassTestRun {
     Spec *spec;
@@ -252,7 +254,8 @@ struct MultiPassTestRun {
 };
 struct Script {
     std::string name, description;
-    uint32_t passes = 1, percent = 0;
+    uint32_t passes = 1, percent = 0, pass = 0;
+    bool aborting = false;
     int state = index_of(K_TestState, "NOTSTARTED"), result = index_of(K_TestResult, "TESTNOTSTARTED");
     std::vector<Spec *> specs;
     std::vector<MultiPassTestRun *> runs;
@@ -701,6 +704,26 @@ API void CSharp_delete_TestRunSpec(Spec *p) { delete p; }
 API Device *CSharp_TestRunSpec_device(Spec *p) { return p->device; }
 API Test *CSharp_TestRunSpec_test(Spec *p) { return p->test; }
 API void CSharp_TestRunSpec_registerTestRunObserver(Spec *p, TestRunObserver *o) { p->observers.push_back(o); }
+API void CSharp_TestRunSpec_setIsParallel(Spec *p, BOOL parallel) { p->parallel = parallel; }
+API BOOL CSharp_TestRunSpec_isParallel(Spec *p) { return p->parallel; }
+/* a copy of a script: its name, description, passes and test run specs */
+API Script *CSharp_new_Script__SWIG_1(Script *rhs)
+{
+    Script *s = CSharp_new_Script__SWIG_0();
+    s->name = rhs->name;
+    s->description = rhs->description;
+    s->passes = rhs->passes;
+    for (Spec *p : rhs->specs)
+        s->specs.push_back(new Spec(*p));
+    return s;
+}
+/* a running script starts no further test after an abort */
+API BOOL CSharp_Script_abort(Script *s) { return s->aborting = true; }
+API uint32_t CSharp_Script_currentPass(Script *s) { return s->pass; }
+API BOOL CSharp_DeviceCapability_isCapable(Constant *type, Constant *capability)
+{
+    return capability && (name_of(capability) == "ALL" || name_of(capability) == name_of(type));
+}
 
 API void CSharp_delete_MultiPassTestRun(MultiPassTestRun *) {}
 API Spec *CSharp_MultiPassTestRun_testRunSpec(MultiPassTestRun *r) { return r->spec; }
@@ -893,9 +916,13 @@ API void CSharp_Script_run(Script *s)
     s->percent = 0;
     tell_script(s, SO_START);
     size_t total = s->passes * s->runs.size(), done = 0;
-    for (uint32_t n = 0; n < s->passes; ++n) {
+    s->aborting = false;
+    for (uint32_t n = 0; n < s->passes && !s->aborting; ++n) {
+        s->pass = n + 1;
         tell_script(s, SO_PASS_START);
         for (MultiPassTestRun *r : s->runs) {
+            if (s->aborting)
+                break;
             Spec *p = r->spec;
             int result = index_of(K_TestResult, p->test->result);
             if (result < 0)
