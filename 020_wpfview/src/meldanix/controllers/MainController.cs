@@ -92,6 +92,15 @@ namespace meldanix.controllers
             return CommandLineManager.HasGivenOption("backgroundmon");
         }
 
+        /// <summary>What was chosen for the monthly background scan: a background run runs it unless told otherwise.</summary>
+        public meldanix.views.windows.dialogs.BackgroundStartupDialog.BackgroundStartupChoice BackgroundScanChoice
+        {
+            get { return _backgroundScanChoice ?? (IsAppRunningInBackground() ? meldanix.views.windows.dialogs.BackgroundStartupDialog.BackgroundStartupChoice.Run : meldanix.views.windows.dialogs.BackgroundStartupDialog.BackgroundStartupChoice.None); }
+            set { _backgroundScanChoice = value; }
+        }
+
+        private meldanix.views.windows.dialogs.BackgroundStartupDialog.BackgroundStartupChoice? _backgroundScanChoice;
+
         /// <summary>Asserts that the caller runs on the user interface's thread.</summary>
         public void AssertIsMainUIThread()
         {

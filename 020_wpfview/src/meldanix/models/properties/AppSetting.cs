@@ -24,6 +24,7 @@ namespace meldanix.models.properties
         public static readonly AppSetting URL_SUPPORT = new AppSetting("url.support", "");
         public static readonly AppSetting URL_DOWNLOADS = new AppSetting("url.downloads", "");
         public static readonly AppSetting URL_FORUMS = new AppSetting("url.forums", "");
+        public static readonly AppSetting URL_HELP = new AppSetting("url.help", "");
         public static readonly AppSetting SHOW_WINDOWS_SUPPORT = new AppSetting("show.windows.support", "true");
         public static readonly AppSetting APP_REMOTE_ASSISTANCE = new AppSetting("app.remote.assistance", "msra.exe");
         public static readonly AppSetting IMS_SUPPORTED_COUNTRIES = new AppSetting("ims.supported.countries", "");

@@ -14,6 +14,9 @@ namespace meldanix.controllers.actions
 
         bool CanGoForward();
         void GotoPreviousPage();
+
+        /// <summary>The pages shown, oldest first.</summary>
+        IList<IAction> List { get; }
     }
 
     /// <summary>The action manager's page history: a page action that is executed becomes the current page.</summary>
@@ -75,6 +78,11 @@ namespace meldanix.controllers.actions
             }
             CurrentIndex--;
             _show(_pages[CurrentIndex]);
+        }
+
+        public IList<IAction> List
+        {
+            get { return _pages.AsReadOnly(); }
         }
 
         public IEnumerator<IAction> GetEnumerator()
