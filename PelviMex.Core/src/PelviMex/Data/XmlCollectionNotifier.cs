@@ -12,6 +12,9 @@ namespace PelviMex.Data
 
         public ICollection<KeyValuePair<string, object>> CollectionData { get; set; } = new List<KeyValuePair<string, object>>();
 
+        /// <summary>What the failures are reported with (the self-dispatch metadata), when it is known.</summary>
+        public object Metadata { get; set; }
+
         public event ExecuteOperationDelegate OnDataChanged;
 
         public void Clear()

@@ -149,5 +149,47 @@ namespace meldanix.models.script
             }
             return name;
         }
+
+        /// <summary>The scripts the program runs on its own (their names in lower case): the default script.</summary>
+        public static IEnumerable<string> GetDefaultScripts()
+        {
+            return new[] { meldanix.models.properties.AppSetting.DEFAULT_SCRIPT_NAME.StringValue.ToLowerInvariant() };
+        }
+
+        public static bool IsDefaultScript(string scriptName)
+        {
+            return scriptName != null && GetDefaultScripts().Contains(scriptName.ToLowerInvariant());
+        }
+
+        /// <summary>What follows the tested device's name in a run's title: " scan" for a default script, else " test".</summary>
+        public static string GetScriptNameQualifier(string scriptName)
+        {
+            return " " + meldanix.models.properties.MeldanixLocalization.GetString(IsDefaultScript(scriptName) ? "script.qualifier.scan" : "script.qualifier.test");
+        }
+
+        /// <summary>The kind of device the script tests, or "System" when it tests several.</summary>
+        public static string GetDeviceFromScript(Script script)
+        {
+            List<Device> devices = GetUniqueDevices(script);
+            return devices.Count == 1 ? devices[0].deviceType().localizedDescription() : SystemDeviceName();
+        }
+
+        /// <summary>The kind of device a logged run tested, or "System" when it tested several.</summary>
+        public static string GetDeviceFromScriptLog(ScriptLog log)
+        {
+            var runs = new List<TestRunLog>();
+            for (uint i = 0; i < log.testRunLogCount(); i++)
+            {
+                runs.Add(log.testRunLogAtIndex(i));
+            }
+            return runs.Count > 0 && runs.All(run => run.deviceGuid() == runs[0].deviceGuid())
+                ? runs[0].deviceType().localizedDescription()
+                : SystemDeviceName();
+        }
+
+        private static string SystemDeviceName()
+        {
+            return meldanix.models.properties.MeldanixLocalization.GetString("script.device.system");
+        }
     }
 }
