@@ -14,6 +14,35 @@ namespace wpfview.Tests
     /// <summary>The test-result pages: which row a repair tip gets, how a software scan reads in the test log.</summary>
     public class TestresultTests
     {
+        [Fact]
+        public void TheTestLogsSysinfoTreeNestsDevicesAndPropertiesAsTheIteratorWalksThem()
+        {
+            var provider = new SysinfoProvider();
+            provider.HandleSection("Hardware", "", "");
+            provider.HandleDevice("Computer", null);
+            provider.HandleProperty("k1", "Memory", "8 GB", "", false);
+            provider.HandleProperty("k2", "Slot", "2", "", false);
+            provider.EndProperty();
+            provider.EndProperty();
+            provider.HandleDevice("Disk", null);
+            provider.HandleProperty("k3", "Size", "500 GB", "", false);
+            provider.EndProperty();
+            provider.EndDevice();
+            provider.HandleDevice("Display", null);
+            provider.EndDevice();
+            provider.EndDevice();
+            provider.EndSection();
+
+            var category = Assert.Single(provider.Categories);
+            Assert.Equal("Hardware", category.Title);
+            var computer = Assert.Single(category.Diagnostics);
+            Assert.Equal(new[] { "Disk", "Display" }, computer.SubDevices.Select(d => d.Title).ToArray());
+            var memory = Assert.Single(Assert.Single(computer.Properties).Children);
+            Assert.Equal("8 GB", memory.Value);
+            Assert.Equal("2", Assert.Single(memory.Children).Value);
+            Assert.Equal("500 GB", Assert.Single(Assert.Single(computer.SubDevices[0].Properties).Children).Value);
+        }
+
         [Theory]
         [InlineData(EngineTip.APP_LAUNCHER_AND_REFRESH_SYSINFO_TIP_VAL, RowKind.APPLAUNCHERWITHREFRESH)]
         [InlineData(EngineTip.MELVATO_HELP_TIP_VAL, RowKind.PCDHELP)]
