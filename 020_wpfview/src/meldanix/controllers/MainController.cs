@@ -39,6 +39,7 @@ namespace meldanix.controllers
                 SystemInformation = new PelviMex.SystemInformation.EngineSystemInformation()
             };
             core.Internet = new PelviMex.Internet.Internet(core.DataStore, core.Configuration, core.GetLogger(typeof(PelviMex.Internet.Internet)));
+            core.DataRedistributor = new DataRedistributor();
             Core = core;
             PelviMex.Core.Instance = core;
             ExitAction.Exit = Exit;
