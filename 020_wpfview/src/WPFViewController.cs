@@ -9,6 +9,8 @@ using meldanix.models.properties;
 using PelviMex;
 using PelviMex.Actions;
 using PelviMex.View;
+using wpfview.controllers.actions;
+using wpfview.views.footers;
 using wpfview.views.headers;
 using wpfview.views.layouts;
 using wpfview.views.linkpanels;
@@ -27,6 +29,8 @@ namespace wpfview
         private Application _application;
         private IMainWindow _mainWindow;
         private ILayout _layout;
+        // Only the RENBELIX layout is given link panels and a footer; the other layouts' slots for them stay empty.
+        private bool _hasPanels;
 
         public IActionFactory ActionFactory { get; private set; }
         public INavigationManager NavigationManager { get; private set; }
@@ -37,7 +41,7 @@ namespace wpfview
             _application = new Application { ShutdownMode = ShutdownMode.OnMainWindowClose };
             CoreImplementation core = (CoreImplementation)MainController.Instance.Core;
             core.UISynchronization = new UISynchronization(new DispatcherSynchronizationContext(_application.Dispatcher));
-            ActionFactory = new ActionFactory();
+            ActionFactory = new WpfActionFactory();
             core.ActionFactory = ActionFactory;
             core.UIFramework = this;
             PageManager = new WPFPageManager();
@@ -51,6 +55,21 @@ namespace wpfview
             Window window;
             switch (style)
             {
+                case PageStyle.RENBELIX:
+                    window = new RENBELIXWindow();
+                    _layout = new RENBELIXLayout();
+                    _layout.LinkPanelControl = new RENBELIXTabPanel();
+                    _layout.SubLinkPanelControl = new RENBELIXSubLinkPanel();
+                    _layout.FooterPanelControl = new RENBELIXFooter();
+                    _hasPanels = true;
+                    MainController.Instance.ActionManager.OnPageActionExecuted += (sender, e) =>
+                    {
+                        if (e.PageAction.ActionLayoutRequirement != null)
+                        {
+                            SetLayoutRequirement(e.PageAction.ActionLayoutRequirement);
+                        }
+                    };
+                    break;
                 case PageStyle.Inception:
                     window = new InceptionWindow();
                     _layout = new InceptionLayout();
@@ -98,6 +117,10 @@ namespace wpfview
         public void SetLayoutRequirement(ILayoutRequirement requirement)
         {
             _layout.HeaderVisible = !requirement.NeedsHeaderHidden;
+            if (!_hasPanels)
+            {
+                return;
+            }
             _layout.LinkPanelVisible = !requirement.NeedsLinkPanelHidden;
             _layout.SubLinkPanelVisible = !requirement.NeedsSubLinkPanelHidden;
             _layout.FooterVisible = !requirement.NeedsFooterHidden;

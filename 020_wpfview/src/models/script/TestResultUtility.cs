@@ -198,5 +198,28 @@ namespace wpfview.models.script
                 return _maxPossibleTestResultColumnWidth.Value;
             }
         }
+
+        /// <summary>The colour a test result is shown in: green for a pass, red for a failure, orange for a cancel or a warning, gray otherwise.</summary>
+        public static System.Drawing.Color GetColorFromTestResult(this zalnono.TestResult testResult)
+        {
+            if (testResult.operatorEquals(zalnono.TestResult.PASS()) || testResult.operatorEquals(zalnono.TestResult.COMPLETED()))
+            {
+                return System.Drawing.Color.FromArgb(0, 128, 0);
+            }
+            if (testResult.operatorEquals(zalnono.TestResult.FAIL()))
+            {
+                return System.Drawing.Color.FromArgb(204, 0, 0);
+            }
+            if (testResult.operatorEquals(zalnono.TestResult.USERABORTED()) || testResult.operatorEquals(zalnono.TestResult.WARN()))
+            {
+                return System.Drawing.Color.FromArgb(230, 120, 0);
+            }
+            return System.Drawing.Color.FromArgb(78, 78, 78);
+        }
+
+        public static string GetTestResultString(zalnono.TestResult testResult)
+        {
+            return testResult.localizedName();
+        }
     }
 }

@@ -9,6 +9,7 @@ using zalnono;
 using meldanix.models.device;
 using wpfview.models.properties;
 using meldanix.models.script;
+using wpfview.models.script;
 using meldanix.models.properties;
 
 using PelviMex.Utilities.Numeric;

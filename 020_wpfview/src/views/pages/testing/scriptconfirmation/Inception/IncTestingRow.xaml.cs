@@ -9,6 +9,7 @@ using System.Windows.Media;
 using zalnono;
 using meldanix.controllers;
 using meldanix.controllers.actions.pagenav;
+using meldanix.models.alerts;
 using meldanix.models.datetime;
 using meldanix.models.engine;
 using meldanix.models.properties;

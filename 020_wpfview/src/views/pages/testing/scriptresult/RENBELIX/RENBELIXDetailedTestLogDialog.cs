@@ -21,6 +21,7 @@ using PelviMex.Utilities.IO;
 using PelviMex.Utilities.Numeric;
 using PelviMex.Utilities.Ui.Presentation;
 using PelviMex.View;
+using wpfview.models.script;
 using wpfview.views.pages.testing.scriptresult.RENBELIX.detailedtestlog.data;
 using wpfview.views.pages.testing.scriptresult.RENBELIX.detailedtestlog.devicecontrol;
 using wpfview.views.pages.testing.scriptresult.RENBELIX.detailedtestlog.hardwarediagnosticscontrol;

@@ -11,6 +11,7 @@ using meldanix.controllers.actions.pagenav;
 using meldanix.interfaces;
 using meldanix.models.properties;
 using meldanix.models.script;
+using wpfview.models.script;
 using meldanix.models.script.scriptresult;
 using meldanix.models.test;
 using meldanix.views.pages.testing.scriptrunning;

@@ -6,6 +6,7 @@ using System.Windows.Media;
 using zalnono;
 using meldanix.models.properties;
 using meldanix.models.script;
+using wpfview.models.script;
 using meldanix.models.script.scriptresult;
 using wpfview.views.pages.testing.scriptresult.RENBELIX.detailedtestlog.testcontrol;
 
