@@ -29,7 +29,7 @@ namespace wpfview
         private Application _application;
         private IMainWindow _mainWindow;
         private ILayout _layout;
-        // Only the RENBELIX layout is given link panels and a footer; the other layouts' slots for them stay empty.
+        // Only the RENBELIX and Inception layouts are given link panels or a footer; the other layouts' slots for them stay empty.
         private bool _hasPanels;
 
         public IActionFactory ActionFactory { get; private set; }
@@ -74,6 +74,8 @@ namespace wpfview
                     window = new InceptionWindow();
                     _layout = new InceptionLayout();
                     _layout.HeaderPanelControl = new InceptionHeader();
+                    _layout.FooterPanelControl = new InceptionFooter();
+                    _hasPanels = true;
                     break;
                 case PageStyle.PAGE_STYLE_MODERN:
                     window = new ChromelessWindow();

@@ -8,7 +8,8 @@ namespace meldanix.controllers
         NotStarted,
         Enumerating,
         Succeeded,
-        Failed
+        Failed,
+        ENUMERATED = Succeeded
     }
 
     /// <summary>

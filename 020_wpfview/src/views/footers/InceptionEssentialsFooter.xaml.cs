@@ -8,7 +8,6 @@ using meldanix.controllers;
 using meldanix.controllers.actions.pagenav;
 using meldanix.interfaces;
 using meldanix.models.script;
-using meldanix.models.ui;
 using PelviMex.View;
 using wpfview.views.windows.main;
 

@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using PelviMex;
+using PelviMex.Actions;
 using PelviMex.View;
 using meldanix.controllers;
 using meldanix.controllers.actions.pagenav;

@@ -1,5 +1,6 @@
 using System.Reflection;
 using meldanix.controllers.actions.utility;
+using meldanix.models.properties;
 
 namespace meldanix.models.externaltools
 {
@@ -12,6 +13,7 @@ namespace meldanix.models.externaltools
         public static readonly RunExternalToolAction Services = new RunExternalToolAction("mmc.exe", "services.msc");
         public static readonly RunExternalToolAction StartupPrograms = new RunExternalToolAction("msconfig.exe", "/4");
         public static readonly RunExternalToolAction MicrosoftSystemRestoreWizard = new RunExternalToolAction("rstrui.exe", "");
+        public static readonly RunExternalToolAction REMOTE_ASSISTANCE = new RunExternalToolAction(AppSetting.APP_REMOTE_ASSISTANCE.StringValue);
 
         /// <summary>Explorer on the folder, or on the folder of the file with the file selected.</summary>
         public static RunExternalToolAction EXPLORE_FILE(string path)

@@ -53,6 +53,12 @@ namespace meldanix.models.properties
         public static readonly AppSetting SHOW_ADVANCED_TEST_BUTTON = new AppSetting("show.advanced.test.button", "false");
         public static readonly AppSetting SHOW_SYSINFO_IN_SCRIPTRESULT = new AppSetting("show.sysinfo.in.scriptresult", "false");
         public static readonly AppSetting SAVE_ROLLINGHISTORY_FILENAME = new AppSetting("save.rollinghistory.filename", null);
+        public static readonly AppSetting SEND_FEEDBACK_URL = new AppSetting("send.feedback.url", "");
+        public static readonly AppSetting SHOW_HELP_REMOTEASSISTANCE = new AppSetting("show.help.remoteassistance", "true");
+        public static readonly AppSetting SHOW_WINDOWS_HELPANDSUPPORT = new AppSetting("show.windows.helpandsupport", "true");
+        public static readonly AppSetting SHOW_HELP_PRIVACYNOTICE = new AppSetting("show.help.privacynotice", "true");
+        public static readonly AppSetting SHOW_HELP_CHECK_FOR_UPDATES = new AppSetting("show.help.check.for.updates", "true");
+        public static readonly AppSetting USE_APPLICATION_UPDATE = new AppSetting("use.application.update", "true");
 
         private readonly string _defaultValue;
 
