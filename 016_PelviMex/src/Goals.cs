@@ -14,4 +14,9 @@ namespace PelviMex
     public class PreEnumerationCompleted : GoalBase<PreEnumerationCompleted>
     {
     }
+
+    /// <summary>The main window has been shown.</summary>
+    public class GUIDisplayed : GoalBase<GUIDisplayed>
+    {
+    }
 }

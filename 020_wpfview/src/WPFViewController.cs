@@ -89,6 +89,7 @@ namespace wpfview
             _mainWindow = (IMainWindow)window;
             window.SizeChanged += OnMainWindowSizeChanged;
             window.IsVisibleChanged += (sender, e) => OnWindowVisibilityChanged?.Invoke((bool)e.NewValue);
+            window.ContentRendered += (sender, e) => GUIDisplayed.Instance.OnComplete();
             _mainWindow.Layout = (FrameworkElement)_layout;
             NavigationManager = new WPFNavigationManager(_layout);
 

@@ -40,6 +40,14 @@ namespace meldanix.controllers
             };
             core.Internet = new PelviMex.Internet.Internet(core.DataStore, core.Configuration, core.GetLogger(typeof(PelviMex.Internet.Internet)));
             core.DataRedistributor = new DataRedistributor();
+            var addOnLoader = new PelviMex.Loader.AddOnLoader(AppDomain.CurrentDomain.BaseDirectory);
+            core.AddOnLoader = addOnLoader;
+            core.AssemblyAndAddonLoader = addOnLoader;
+            core.Goals = new GoalRegistry();
+            core.ViewCategories = new Categories<IViewCategory>();
+            core.LogicalCategories = new Categories<ILogicalCategory>(addOnLoader.LoadLogicalCategory);
+            core.NavigationLinksRegistry = new NavigationLinksRegistry();
+            core.AddOnInformations = new AddOnInformations();
             Core = core;
             PelviMex.Core.Instance = core;
             ExitAction.Exit = Exit;
@@ -177,8 +185,31 @@ namespace meldanix.controllers
             zalnono.asapicsharp.checkAuthentication();
             zalnono.asapicsharp.openConnection();
             InitXmlAppenders(false);
+            StartAddOns();
 
             ViewController.Start();
+        }
+
+        /// <summary>
+        /// Starts the add-ons: the engine's enumeration completes the goals that wait for it, the add-on assemblies of
+        /// the AddOns folder are read, and the add-ons of no category are created (those of a category when it is shown).
+        /// </summary>
+        public void StartAddOns()
+        {
+            EnumerationManager.OnEnumerationFinished += (sender, e) => OnEnumerationFinished();
+            if (EnumerationManager.HasFirstEnumerationHappened)
+            {
+                OnEnumerationFinished();
+            }
+            var loader = (PelviMex.Loader.IAssemblyAndAddonLoaderPrivate)Core.AssemblyAndAddonLoader;
+            loader.BeginLoadingMetadataFromAssemblies();
+            loader.BeginLoadingAddOns();
+        }
+
+        private static void OnEnumerationFinished()
+        {
+            PreEnumerationCompleted.Instance.OnComplete();
+            SystemInformationGathered.Instance.OnComplete();
         }
 
         /// <summary>Has the engine write each script run into the global and the unfiltered script logs; clears them when asked.</summary>
