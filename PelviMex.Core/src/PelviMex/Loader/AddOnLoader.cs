@@ -338,7 +338,7 @@ namespace PelviMex.Loader
             AddOnType addOn;
             lock (sync)
             {
-                addOn = addOnTypes[typeProvider.Id];
+                addOn = addOnTypes[typeProvider.TypeId];
                 if (addOn.State == State.Loaded)
                 {
                     return;
@@ -351,14 +351,19 @@ namespace PelviMex.Loader
                 singleton.OnAfterLoaded();
             }
             List<AddOnLoadedEventHandler> handlers;
-            List<Action<ITypeProvider>> waiting;
+            var waiting = new List<Action<ITypeProvider>>();
             lock (sync)
             {
-                loaded[addOn.Id] = typeProvider;
                 handlers = subscriptions.Where(s => addOn.LogicalCategoryIds.Any(s.LogicalCategoryIds.Contains)).Select(s => s.Handler).ToList();
-                if (additionSubscribers.TryGetValue(addOn.Id, out waiting))
+                foreach (string id in new[] { addOn.Id, typeProvider.Id }.Distinct())
                 {
-                    additionSubscribers.Remove(addOn.Id);
+                    List<Action<ITypeProvider>> onAdded;
+                    loaded[id] = typeProvider;
+                    if (additionSubscribers.TryGetValue(id, out onAdded))
+                    {
+                        additionSubscribers.Remove(id);
+                        waiting.AddRange(onAdded);
+                    }
                 }
             }
             AddOnLoadedEventHandler addOnLoaded = AddOnLoaded;
@@ -367,10 +372,7 @@ namespace PelviMex.Loader
                 addOnLoaded(typeProvider);
             }
             handlers.ForEach(handler => handler(typeProvider));
-            if (waiting != null)
-            {
-                waiting.ForEach(onAdded => onAdded(typeProvider));
-            }
+            waiting.ForEach(onAdded => onAdded(typeProvider));
         }
 
         #endregion
@@ -383,7 +385,7 @@ namespace PelviMex.Loader
             List<ITypeProvider> alreadyLoaded;
             lock (sync)
             {
-                alreadyLoaded = loaded.Values.Where(typeProvider => addOnTypes[typeProvider.Id].LogicalCategoryIds.Any(ids.Contains)).Cast<ITypeProvider>().ToList();
+                alreadyLoaded = loaded.Values.Distinct().Where(typeProvider => addOnTypes[typeProvider.TypeId].LogicalCategoryIds.Any(ids.Contains)).Cast<ITypeProvider>().ToList();
                 subscriptions.Add(new Subscription { LogicalCategoryIds = ids, Handler = addOnLoadedHandler });
             }
             foreach (string id in ids)
@@ -458,7 +460,8 @@ namespace PelviMex.Loader
             AddOnType addOn;
             lock (sync)
             {
-                if (!addOnTypes.TryGetValue(id.Id, out addOn))
+                LoadedAddOn typeProvider;
+                if (!addOnTypes.TryGetValue(loaded.TryGetValue(id.Id, out typeProvider) ? typeProvider.TypeId : id.Id, out addOn))
                 {
                     return null;
                 }
@@ -476,7 +479,7 @@ namespace PelviMex.Loader
         {
             lock (sync)
             {
-                return loaded.Values.Cast<IProcessUniqueIdentification>().ToList();
+                return loaded.Values.Distinct().Cast<IProcessUniqueIdentification>().ToList();
             }
         }
 

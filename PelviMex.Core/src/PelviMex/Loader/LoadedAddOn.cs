@@ -10,16 +10,27 @@ namespace PelviMex.Loader
     {
         private readonly AddOnLoader loader;
 
-        internal LoadedAddOn(AddOnLoader loader, string id, object instance)
+        internal LoadedAddOn(AddOnLoader loader, string typeId, object instance)
         {
             this.loader = loader;
-            Id = id;
+            TypeId = typeId;
             Instance = instance;
         }
 
         public object Instance { get; private set; }
 
-        public string Id { get; private set; }
+        /// <summary>The full name of the add-on's type.</summary>
+        internal string TypeId { get; private set; }
+
+        /// <summary>The id the add-on gives itself, or else the full name of its type.</summary>
+        public string Id
+        {
+            get
+            {
+                var id = Instance as IProcessUniqueIdentification;
+                return id != null ? id.Id : TypeId;
+            }
+        }
 
         public string ClassName
         {
