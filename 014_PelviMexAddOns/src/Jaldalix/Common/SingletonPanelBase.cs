@@ -94,7 +94,7 @@ namespace PelviMex.AddOns.Jaldalix.Common
         protected virtual void SetCommonTemplateData(ViewTemplateData templateData, FontSize titleSize)
         {
             if (!string.IsNullOrEmpty(BackgroundImage))
-                templateData.Background = new ImageBackground(BackgroundImage.Replace(".png", ""));
+                templateData.Background = new ImageBackground(BackgroundImage.ToLowerInvariant().EndsWith(".png") ? BackgroundImage.Replace(".png", "") : @"\jaldalix\home\" + BackgroundImage);
 
             templateData.AddElement(
                 new SimpleParagraph(Title, FontStyle.Bold, titleSize)

@@ -2,11 +2,7 @@ namespace PelviMex.AddOns.Templates.ActionItem
 {
 	using System.Collections.Generic;
 	using AddOn;
-	using Sdk.Browser;
 	using Utilities.Ui.Presentation.Helpers;
-	using View.Header;
-	using View.Template.ActionItem;
-	using ViewNavigation;
 
 	public class ActionItemTemplate : IViewTemplate
 	{

@@ -13,6 +13,9 @@ using PelviMex.Utilities.AddOn.Text;
 using PelviMex.Utilities.Ui.Presentation;
 using PelviMex.Utilities.Ui.Presentation.Helpers;
 using PelviMex.View;
+using Paragraph = System.Windows.Documents.Paragraph;
+using Span = System.Windows.Documents.Span;
+using TextBlock = System.Windows.Controls.TextBlock;
 
 namespace PelviMex.AddOns.Templates.ActionItem
 {
@@ -272,7 +275,7 @@ namespace PelviMex.AddOns.Templates.ActionItem
             d.FontSize = 13;
 
             var scrollViewer = AccessibleFlowDocumentScrollViewer.Create(d);
-            d.AddElementsToDocument(templateData.Elements.Where(e => !(e is IViewNavigationLink)), scrollViewer);
+            UIElementHelper.AddElementsToDocument(templateData.Elements.Where(e => !(e is IViewNavigationLink)), d, scrollViewer);
 
             panel.Children.Add(scrollViewer);
             Grid.SetColumn(scrollViewer, 1);

@@ -6,6 +6,7 @@ using PelviMex.Utilities.Ui.Presentation;
 using PelviMex.View;
 using System.Windows;
 using System.Windows.Media;
+using Color = System.Windows.Media.Color;
 
 namespace PelviMex.AddOns.Templates.ActionItem
 {

@@ -6,9 +6,8 @@ namespace PelviMex.AddOns.Templates.Panel
 	using System.Windows.Controls;
 	using System.Windows.Media;
 	using AddOn;
-	using Controls;
 	using Utilities.Ui.Presentation;
-	using Utilities.Ui.Presentation.Framework;
+	using static Utilities.Ui.Presentation.Framework;
 	using Utilities.Ui.Presentation.Helpers;
 	using View;
 

@@ -7,7 +7,7 @@ namespace PelviMex.AddOns.Templates.Panel
 	using AddOn;
 	using AddOn.Text;
 	using Utilities.Ui.Presentation;
-	using Utilities.Ui.Presentation.Framework;
+	using static Utilities.Ui.Presentation.Framework;
 	using Utilities.Ui.Presentation.Helpers;
 	using View;
 
