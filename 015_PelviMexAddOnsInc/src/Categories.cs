@@ -1,5 +1,4 @@
 using PelviMex.GAPI;
-using PelviMex.UI;
 using PelviMex.Utilities;
 using System;
 using System.Collections;

@@ -1,0 +1,6 @@
+namespace PelviMex.AddOns.Inc.Categories
+{
+    public class UpdatesCategoryType
+    {
+    }
+}
