@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using PelviMex.Actions;
 using PelviMex.AddOn;
 using PelviMex.AddOns.Jaldalix.Common;
-using PelviMex.AddOns.Jaldalix.Dialogs;
-using PelviMex.Config;
-using PelviMex.Core;
 using PelviMex.Utilities;
 
 namespace PelviMex.AddOns.Jaldalix

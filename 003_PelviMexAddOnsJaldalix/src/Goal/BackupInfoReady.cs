@@ -1,6 +1,4 @@
-using PelviMex.I18n;
 using PelviMex.Utilities;
-using SystemInformation;
 
 namespace PelviMex.AddOns.Jaldalix.Goal
 {

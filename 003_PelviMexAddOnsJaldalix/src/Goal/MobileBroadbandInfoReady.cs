@@ -1,4 +1,3 @@
-using PelviMex.I18n;
 using PelviMex.Utilities;
 using System.Collections.Generic;
 using PelviMex.SystemInformation;
