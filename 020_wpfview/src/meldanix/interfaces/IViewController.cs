@@ -8,7 +8,9 @@ namespace meldanix.interfaces
     {
         Normal,
         Wait,
-        Arrow = Normal
+        Arrow = Normal,
+        NORMAL = Normal,
+        SPINNING = Wait
     }
 
     /// <summary>

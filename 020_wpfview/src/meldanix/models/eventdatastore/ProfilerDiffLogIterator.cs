@@ -58,7 +58,7 @@ namespace meldanix.models.eventdatastore
             // The property changes of a changed device come between its visit and its exit.
             public override void visitPropertyChanged(PropertyChanged change)
             {
-                changed?.PropertyChanges.Add(new PropertyValueChange(change.oldProperty().value(), change.newProperty().value()));
+                changed?.PropertyChanges.Add(new PropertyValueChange(change.newProperty().localizedName(), change.oldProperty().value(), change.newProperty().value()));
             }
 
             private void ExitChanged()

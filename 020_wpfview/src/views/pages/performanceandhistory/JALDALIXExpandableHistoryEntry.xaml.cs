@@ -18,6 +18,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
+using ChangeType = meldanix.models.systemhistory.ChangeType;
 using wpfview.controllers.actions.pagenav;
 using wpfview.models.properties;
 using wpfview.views.CustomControls.Expander;
@@ -259,7 +260,7 @@ namespace wpfview.views.pages.performanceandhistory
             var statusStr = (result.enumValue() == TestResult.TESTINGINPROGRESS().enumValue() ? TestResult.UNKNOWNERROR().localizedName() : result.localizedName());
             var titleStr = deviceName + "   -   " + statusStr;
             titleStr += "   -   ";
-            titleStr += DateTimeUtility.ToSystemDateTime(log.timeStamp());
+            titleStr += ZalnonoDateTimeUtility.ToSystemDateTime(log.timeStamp());
             expander.Header = titleStr;
 
             //run button
@@ -333,7 +334,7 @@ namespace wpfview.views.pages.performanceandhistory
             }
 
             //timestamp
-            textBlock = CreateTextBlock(DateTimeUtility.ToSystemDateTime(testRunLog.timeStamp()).ToString("G"), HorizontalAlignment.Left, false);
+            textBlock = CreateTextBlock(ZalnonoDateTimeUtility.ToSystemDateTime(testRunLog.timeStamp()).ToString("G"), HorizontalAlignment.Left, false);
             Grid.SetColumn(textBlock, 3);
             Grid.SetRow(textBlock, row);
             grid.Children.Add(textBlock);

@@ -2,7 +2,8 @@ using zalnono;
 using PelviMex.Utilities.Ui.Presentation;
 using meldanix.models.eventdatastore;
 using meldanix.models.properties;
-using RestorePointsHistoryLog;
+using static wpfview.views.pages.performanceandhistory.RestorePointsHistoryLog;
+using ChangeType = meldanix.models.systemhistory.ChangeType;
 using System;
 using System.Collections.Generic;
 using System.Windows;
@@ -176,7 +177,7 @@ namespace wpfview.views.pages.performanceandhistory
             foreach (KeyValuePair<AlertType.AlertType_ENUM, int> pair in dictionary)
             {
                 AlertType pairAlertType = new AlertType(pair.Key);
-                TextBlock titleBlock = CreateTextBlock(JALDALIXExpandableHistoryEntry.GetAlertTitle(pairAlertType), false);
+                TextBlock titleBlock = CreateTextBlock(ScanHistoryUtil.GetAlertTitle(pairAlertType), false);
                 Grid.SetColumn(titleBlock, 0); Grid.SetRow(titleBlock, grid.RowDefinitions.Count);
                 TextBlock numBlock = CreateTextBlock(pair.Value.ToString(), true);
                 Grid.SetColumn(numBlock, 1); Grid.SetRow(numBlock, grid.RowDefinitions.Count);
@@ -225,7 +226,7 @@ namespace wpfview.views.pages.performanceandhistory
                 TextBlock titleBlock = CreateTextBlock(pairTestResult.localizedName(), false);
                 Grid.SetColumn(titleBlock, 0); Grid.SetRow(titleBlock, grid.RowDefinitions.Count);
                 TextBlock numBlock = CreateTextBlock(pair.Value.ToString(), true);
-                numBlock.Style = JALDALIXExpandableHistoryEntry.GetTestResultStyle(pairTestResult);
+                numBlock.Style = ScanHistoryUtil.GetTestResultStyle(pairTestResult);
                 Grid.SetColumn(numBlock, 1); Grid.SetRow(numBlock, grid.RowDefinitions.Count);
                 JALDALIXExpandableHistoryEntry.AddGradientRow(grid, grid.RowDefinitions.Count, grid.RowDefinitions.Count == dictionary.Count - 1);
                 grid.Children.Add(titleBlock);

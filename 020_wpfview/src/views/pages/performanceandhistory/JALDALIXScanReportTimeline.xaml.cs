@@ -10,6 +10,7 @@ using zalnono;
 using meldanix.models.datetime;
 using meldanix.models.properties;
 using wpfview.models.properties;
+using DateTime = System.DateTime;
 
 namespace wpfview.views.pages.performanceandhistory
 {
@@ -132,7 +133,7 @@ namespace wpfview.views.pages.performanceandhistory
 				firstDate = System.DateTime.Now;
 			}
 			else{
-        		firstDate = DateTimeUtility.ToSystemDateTime(eventDataStore.firstApplicationRun());}
+        		firstDate = ZalnonoDateTimeUtility.ToSystemDateTime(eventDataStore.firstApplicationRun());}
 
 			NextButton.ToolTip = meldanix.models.properties.MeldanixLocalization.GetString("next");
 			PreviousButton.ToolTip = meldanix.models.properties.MeldanixLocalization.GetString("previous");
@@ -343,7 +344,7 @@ namespace wpfview.views.pages.performanceandhistory
 				int row = 2;
 				foreach(CategoryHistoryLog log in historyLogs)
 				{
-					AddGridItem(row++, NumberOfDays - i, day, log.GetDayState(day), log.GetToolTip(day));
+					AddGridItem(row++, NumberOfDays - i, day, (DayState)log.GetDayState(day), log.GetToolTip(day));
 				}
 			}
 		}
@@ -364,7 +365,7 @@ namespace wpfview.views.pages.performanceandhistory
 						return;
 					}
 
-					DayState dayState = log.GetDayState(day);
+					DayState dayState = (DayState)log.GetDayState(day);
 					if (dayState != DayState.Clear)
 					{
 						log.PreCacheDay(day, worker);
@@ -380,7 +381,7 @@ namespace wpfview.views.pages.performanceandhistory
 			AddGridItemImp(row, column, contents);
 		}
 
-		private void AddGridItem(int row, int column, DateTime day, DayState dayState, JALDALIXHistoryToolTip toolTip)
+		private void AddGridItem(int row, int column, DateTime day, DayState dayState, HistoryToolTip toolTip)
 		{
 			OverriddenAccessibleLabel contents = new OverriddenAccessibleLabel() { Width = cellSize, Height = cellSize, Padding = new Thickness(2), Content = new Image() { Source = dayStateToImageMap[dayState] , Stretch = Stretch.UniformToFill }, Cursor = (dayState == DayState.Clear) ? Cursors.Arrow : Cursors.Hand, Focusable = true};
 			contents.MouseLeftButtonUp += delegate (object sender, MouseButtonEventArgs e)
@@ -390,7 +391,7 @@ namespace wpfview.views.pages.performanceandhistory
 
 			if(dayState != DayState.Clear)
 			{
-				JALDALIXHistoryToolTip.AddToolTip(contents, toolTip);
+				HistoryToolTip.AddToolTip(contents, toolTip);
 				contents.KeyDown += delegate (object sender, KeyEventArgs e)
 				{
 					if(e.Key == Key.Return || e.Key == Key.Space)
@@ -569,7 +570,7 @@ namespace wpfview.views.pages.performanceandhistory
 					{
 						if(log.UpdateTodaysLogs(eventDataStore, Today, now))
 						{
-							DayState dayState = log.GetDayState(now);
+							DayState dayState = (DayState)log.GetDayState(now);
 							resultRow = row;
 							// The new cell is added on top of the old one in the same cell. When
 							// several logs change, resultRow keeps the last one, and that cell is

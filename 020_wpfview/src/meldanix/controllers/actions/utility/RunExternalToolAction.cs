@@ -29,6 +29,16 @@ namespace meldanix.controllers.actions.utility
         {
         }
 
+        public RunExternalToolAction(string command, string arguments, string workingDirectory, bool useShellExecute, bool useTaskUACLaunch)
+            : this(command, arguments)
+        {
+            WorkingDirectory = workingDirectory;
+            UseShellExecute = useShellExecute;
+            UseTaskUACLaunch = useTaskUACLaunch;
+        }
+
+        public string WorkingDirectory { get; set; }
+
         public bool UseShellExecute { get; set; }
 
         /// <summary>Start the program elevated (the UAC prompt).</summary>
@@ -55,6 +65,7 @@ namespace meldanix.controllers.actions.utility
             var startInfo = new ProcessStartInfo(Environment.ExpandEnvironmentVariables(command), Environment.ExpandEnvironmentVariables(arguments))
             {
                 UseShellExecute = UseShellExecute || UseTaskUACLaunch,
+                WorkingDirectory = WorkingDirectory ?? "",
                 Verb = UseTaskUACLaunch ? "runas" : ""
             };
             LOG.Debug("Starting " + startInfo.FileName + " " + startInfo.Arguments);
