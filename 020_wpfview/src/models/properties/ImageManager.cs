@@ -12,6 +12,11 @@ namespace wpfview.models.properties
             return new ImageManager(imagePath);
         }
 
+        public static ImageSource GetImage(string imageName)
+        {
+            return ImageManager.GetImage(imageName);
+        }
+
         public static ImageSource GetImage32(string imageName)
         {
             return ImageManager.GetImage32(imageName);

@@ -75,6 +75,12 @@ namespace meldanix.models.properties
             return setting != null;
         }
 
+        /// <summary>The value of the setting under the key, else the default.</summary>
+        public static string GetSetting(string key, string defaultValue = null)
+        {
+            return new AppSetting(key, defaultValue).StringValue;
+        }
+
         public string Key { get; private set; }
 
         public string StringValue

@@ -1,5 +1,4 @@
 using meldanix.interfaces;
-using meldanix.models.manifest;
 using System;
 
 namespace wpfview.views.pages.sysinfo

@@ -59,6 +59,35 @@ namespace wpfview.views.pages.sysinfo
             
         }
     
+        public bool CanHandleNonUISection
+        {
+            get { return false; }
+        }
+
+        void ISysinfoPageHandler.HandleSection(string title, string description, string imageName)
+        {
+            HandleSection(title, imageName);
+        }
+
+        void ISysinfoPageHandler.HandleSection(string title, string description, string imageName, string trackName)
+        {
+            HandleSection(title, imageName, trackName);
+        }
+
+        void ISysinfoPageHandler.HandleProperty(string key, string title, string value, string guid, bool isDetailedInfo)
+        {
+            HandleProperty(key, title, value, guid);
+        }
+
+        void ISysinfoPageHandler.HandleProperty(string key, string title, Table value, string guid, bool isDetailedInfo)
+        {
+            HandleProperty(key, title, value, guid);
+        }
+
+        public void HandleTool(string title, string description, string trackingId, PelviMex.Actions.IAction action)
+        {
+        }
+
         public void HandleSection(string title, string imageName)
         {            
             throw new System.NotSupportedException();            

@@ -28,7 +28,7 @@ namespace meldanix.models.sysinfo.page
             this.pageName = pageName;
         }
 
-        public void Iterate(bool asynchronous)
+        public void Iterate(bool asynchronous = false)
         {
             if (asynchronous)
                 ThreadPool.QueueUserWorkItem(delegate { Iterate(false); });
