@@ -172,7 +172,7 @@ namespace wpfview
 
         public void SetCursor(CursorTypes cursor)
         {
-            _mainWindow.Cursor = cursor == CursorTypes.Wait ? System.Windows.Input.Cursors.Wait : null;
+            _mainWindow.Cursor = cursor == CursorTypes.Wait ? System.Windows.Input.Cursors.Wait : cursor == CursorTypes.hand ? System.Windows.Input.Cursors.Hand : null;
         }
 
         public System.Drawing.Point MainWindowLocation()

@@ -18,6 +18,12 @@ namespace meldanix.controllers
             get { return zalnono.asapicsharp.locale().customer() == "torritix"; }
         }
 
+        /// <summary>The engine's customer is HP.</summary>
+        public bool IsHP
+        {
+            get { return zalnono.asapicsharp.locale().customer() == "hp"; }
+        }
+
         /// <summary>Windows XP (NT 5.x), which has no service mode.</summary>
         public bool IsWindows7
         {

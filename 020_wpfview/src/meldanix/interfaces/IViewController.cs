@@ -8,6 +8,8 @@ namespace meldanix.interfaces
     {
         Normal,
         Wait,
+        hand,
+        arrow = Normal,
         Arrow = Normal,
         NORMAL = Normal,
         SPINNING = Wait

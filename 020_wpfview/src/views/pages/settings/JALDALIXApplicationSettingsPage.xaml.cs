@@ -6,13 +6,15 @@ using System.Windows.Documents;
 using meldanix.controllers;
 using PelviMex;
 using meldanix.controllers.actions.pagenav;
-using meldanix.interfaces.uihandling;
 using meldanix.models.properties;
 using meldanix.controllers.actions.utility;
 using meldanix.views;
 using PelviMex.View;
 using PelviMex.Utilities.Ui.Presentation;
 using System.Windows.Automation.Peers;
+using meldanix.interfaces;
+using PelviMex.Actions;
+using wpfview.controllers.actions.pagenav;
 
 namespace wpfview.views.pages.settings
 {
@@ -82,7 +84,7 @@ namespace wpfview.views.pages.settings
             {
                 //build the privacy policy link using a tag but replace the link action with showing the privacy policy in the settings ui
                 var link = new Hyperlink(new Run(MeldanixLocalization.GetString("PrivacyNotice.menuitem")));
-                link.Tag = ElementTagHelper.CreateFromElement(new ElementTagWithAction(new ShowPrivacyNotice(display: true, trackRefresh: false)), link);
+                link.Tag = ElementTagHelper.CreateFromElement(new ElementTagWithAction(new ShowPrivacyNotice(true)), link);
                 link.Click += BackButton_Click;
 
                 disclaimerLabel.Inlines.Add(new Run(" "));

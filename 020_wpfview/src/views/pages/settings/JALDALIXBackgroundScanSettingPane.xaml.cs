@@ -15,7 +15,6 @@ using PelviMex.View;
 using meldanix.controllers.actions.pagenav;
 using meldanix.controllers;
 using meldanix.models.properties;
-using meldanix.models.taskscheduler;
 using PelviMex.AddOn;
 
 using LOG = meldanix.interfaces.MeldanixLog;
@@ -28,7 +27,7 @@ namespace wpfview.views.pages.settings
     public partial class JALDALIXBackgroundScanSettingPane : UserControl, IApplicationSettingPane
     {
         #region Private Member Variables
-        private MeldanixTask backgroundTask;
+        private IMeldanixTask backgroundTask;
         private static LOG LOG = LOG.GetLogger(typeof(JALDALIXBackgroundScanSettingPane));
         private bool savable;
         #endregion
@@ -61,7 +60,7 @@ namespace wpfview.views.pages.settings
             fillFrequency(frequencyCombo);
             fillMonthlyRunOn(runonCombo);
             fillRunAt(runatCombo);
-            backgroundTask = MeldanixTask.TaskFromAppSettingString(AppSetting.SCHEDULED_TASKS.StringValue);
+            backgroundTask = MainController.Instance.Core.DataStore.Settings.ScheduledTask;
             populateFields();
             updateNextScanValueText();
             
