@@ -8,7 +8,11 @@ namespace meldanix.interfaces
     {
         Normal,
         Wait,
-        Arrow = Normal
+        hand,
+        arrow = Normal,
+        Arrow = Normal,
+        NORMAL = Normal,
+        SPINNING = Wait
     }
 
     /// <summary>
