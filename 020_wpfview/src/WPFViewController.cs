@@ -170,6 +170,11 @@ namespace wpfview
             }
         }
 
+        public void OnStartPageShown()
+        {
+            StopWatchLogger.NoteClock(StopWatchLogger.noteStartPageShown, StopWatchLogger.Clock());
+        }
+
         public void SetCursor(CursorTypes cursor)
         {
             _mainWindow.Cursor = cursor == CursorTypes.Wait ? System.Windows.Input.Cursors.Wait : cursor == CursorTypes.hand ? System.Windows.Input.Cursors.Hand : null;

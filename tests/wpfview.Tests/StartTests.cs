@@ -56,6 +56,7 @@ namespace wpfview.Tests
             public void SetLayoutRequirement(PelviMex.Actions.ILayoutRequirement requirement) { }
             public void Invoke(PelviMex.ExecuteOperationDelegate process) { process(); }
             public void SetCursor(CursorTypes cursor) { }
+            public void OnStartPageShown() { }
             public void SetEnabledStateOfSublinkPanel(bool enabled) { }
             public void SetEnabledStateOfHeaderBar(bool enabled) { }
             public FormFactor CurrentFormFactor { get { return null; } }

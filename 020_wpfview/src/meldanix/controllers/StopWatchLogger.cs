@@ -12,6 +12,7 @@ namespace meldanix.controllers
         public const string noteProgramMain = "Program.Main entered";
         public const string noteMainWindowConstructed = "Main window constructed";
         public const string noteLinkPanelLoaded = "Link panel loaded";
+        public const string noteStartPageShown = "Start page shown";
         public const string noteAIVPageLoadedForCat = "Action item view page loaded for category";
 
         private static readonly Stopwatch Watch = Stopwatch.StartNew();

@@ -35,6 +35,9 @@ namespace meldanix.interfaces
         /// <summary>Shows or hides the parts of the main window's layout as the page asks.</summary>
         void SetLayoutRequirement(PelviMex.Actions.ILayoutRequirement requirement);
         void SetCursor(CursorTypes cursor);
+
+        /// <summary>The first page the program starts on has been shown.</summary>
+        void OnStartPageShown();
         /// <summary>Lets the user use the sub-link panel and the header bar, or not (while a script runs).</summary>
         void SetEnabledStateOfSublinkPanel(bool enabled);
         void SetEnabledStateOfHeaderBar(bool enabled);

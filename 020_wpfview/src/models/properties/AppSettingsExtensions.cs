@@ -5,6 +5,12 @@ namespace wpfview.models.properties
 {
     static class AppSettingsExtensions
     {
+        public static Color WpfColorValue(this AppSetting appsetting)
+        {
+            System.Drawing.Color color = appsetting.ColorValue;
+            return Color.FromArgb(color.A, color.R, color.G, color.B);
+        }
+
         public static ImageSource WpfImageValue(this AppSetting appsetting)
         {
             if (appsetting.StringValue != null)

@@ -85,6 +85,10 @@ namespace wpfview.controllers.actions.pagenav {
             _uiScriptContainer = container;
         }
 
+        public ShowScriptRunningPage(UIScriptContainer container, string scriptName) : this(container) {
+            _scriptName = scriptName;
+        }
+
         public ShowScriptRunningPage(UIScriptContainer container, IEnumerable<ISoftwareDiag> swDiags) : this(container) {
             _swDiags.AddRange(swDiags);
         }

@@ -37,6 +37,7 @@ namespace meldanix.models.properties
         public static readonly AppSetting SHOW_SYSINFO_TEST_LINKS = new AppSetting("show.sysinfo.test.links", "true");
         public static readonly AppSetting PNC_SHOW_FAILED_TESTS_FIRST = new AppSetting("pnc.show.failed.tests.first", "false");
         public static readonly AppSetting DEFAULT_SCRIPT_NAME = new AppSetting("default.script.name", "defaultscan");
+        public static readonly AppSetting COLOR_BACKCOLOR = new AppSetting("color.backcolor", "#FFFFFF");
         public static readonly AppSetting COLORS_TESTRESULT_PASS = new AppSetting("colors.testresult.pass", "#008000");
         public static readonly AppSetting SHOW_VERSION_IN_TITLE = new AppSetting("show.version.in.title", "false");
         public static readonly AppSetting OPTICAL_EJECT_AFTER_SCRIPT_FINISHES = new AppSetting("optical.eject.after.script.finishes", "false");

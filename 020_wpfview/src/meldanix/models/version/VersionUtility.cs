@@ -5,11 +5,16 @@ namespace meldanix.models.version
     /// <summary>
     /// The program's version, read from its assembly version (major.minor.build.revision; the build is the build ID).
     /// </summary>
-    public static class VersionUtility
+    public class VersionUtility
     {
         private static Version Version
         {
             get { return typeof(VersionUtility).Assembly.GetName().Version; }
+        }
+
+        public static string GetMajorVersionNumberOnly()
+        {
+            return Version.Major.ToString();
         }
 
         public static string GetBuildIDOnly()

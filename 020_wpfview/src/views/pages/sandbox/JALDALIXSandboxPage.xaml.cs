@@ -4,12 +4,9 @@ using wpfview.controllers.actions.pagenav;
 using wpfview.views.CustomControls.Expander;
 using meldanix.controllers;
 using meldanix.controllers.actions.pagenav;
-using meldanix.controllers.commandfactory;
-using meldanix.controllers.communication;
 using System;
 using PelviMex;
 using System.Windows.Media;
-using meldanix.helpers.web;
 using Odyssey.Controls;
 
 namespace wpfview.views.pages.sandbox

@@ -44,8 +44,8 @@ namespace wpfview.views.windows.dialogs
             this.ProductTitle.Content = meldanix.models.properties.MeldanixLocalization.GetString("title");
             string licenseAgreement = meldanix.models.properties.MeldanixLocalization.GetString("AboutPage.minorText");
             this.LicenseAgreement.Text = licenseAgreement;
-            this.VersionText.Content = GetVersionUtility().GetMajorMinorBuildIDRevision();
-            this.MajorVersionText.Content = GetVersionUtility().GetMajorVersionNumberOnly();
+            this.VersionText.Content = meldanix.models.version.VersionUtility.GetMajorMinorBuildIDRevision();
+            this.MajorVersionText.Content = meldanix.models.version.VersionUtility.GetMajorVersionNumberOnly();
         }
 
         virtual protected meldanix.models.version.VersionUtility GetVersionUtility()

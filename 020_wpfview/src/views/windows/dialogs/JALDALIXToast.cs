@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -13,10 +14,11 @@ using meldanix.interfaces;
 using meldanix.models.properties;
 using meldanix.views.custom.utilities;
 using UtilDPIFactor = meldanix.helpers.Utilities.UtilDPIFactor;
+using Color = System.Drawing.Color;
 
 namespace wpfview.views.windows.dialogs
 {
-    public class JALDALIXToast : Form, IToastWindow
+    public class JALDALIXToast : Form, IToastWindow, IToastBody
     {
         // constructor
         public JALDALIXToast()
@@ -176,6 +178,7 @@ namespace wpfview.views.windows.dialogs
         {
             closeTimer.Stop();
             ElementTagHelper.ExecuteActionOfTaggedElement(sender);
+            ActionClicked?.Invoke();
             dialogResult = DialogResult.OK;
             closeAnimationTimer.Start();
         }
@@ -209,6 +212,7 @@ namespace wpfview.views.windows.dialogs
                 dialogResult = DialogResult.Abort;
             }
             DialogResult = dialogResult;
+            bodyClosed?.Invoke();
         }
 
         private void MouseEntered(object sender, EventArgs e)
@@ -231,6 +235,15 @@ namespace wpfview.views.windows.dialogs
         public Severity ToastSeverity { get => _toastSeverity; set { _toastSeverity = value; UpdateBrushes(); } }
 
         public bool? ShowDialogWithTimeout() => ShowDialog() == DialogResult.OK;
+
+        public IToastBody Body => this;
+        public bool IsExpanded { set => LOG.Info("IsExpanded set not used on this toast: " + value); }
+        public string ToastType { get; set; }
+        public void SetVisibleMessages(IEnumerable<PelviMex.AddOn.IMessageWrapper> visibleMessages) => LOG.Info("SetVisibleMessages not used on this toast");
+        void IToastBody.UpdateBrushes() => UpdateBrushes();
+        public event PelviMex.ExecuteOperationDelegate ActionClicked;
+        private PelviMex.ExecuteOperationDelegate bodyClosed;
+        event PelviMex.ExecuteOperationDelegate IToastBody.Closed { add => bodyClosed += value; remove => bodyClosed -= value; }
 
         // vars
         private static readonly MeldanixLog LOG = MeldanixLog.GetLogger(typeof(JALDALIXToast));

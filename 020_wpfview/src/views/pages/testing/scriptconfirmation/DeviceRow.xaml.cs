@@ -79,7 +79,7 @@ namespace wpfview.views.pages.testing.scriptconfirmation {
             DevicePropFilterHelper visibilityHelper = new DevicePropFilterHelper(device);
             if (visibilityHelper.DisplayDevice()) {
                 this.AddRunTestLink("deviceInformation", null, meldanix.models.properties.MeldanixLocalization.GetString("AbstractDevicePage.deviceInformation"), new Action(() => {
-                    new meldanix.views.pages.sysinfo.DeviceInfoDialog(device).ShowDialog();
+                    new RENBELIX.RENBELIXDeviceInfoDialog(device).ShowDialog();
                 }));
             }
 
