@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using meldanix.controllers;
+using meldanix.controllers.tonopah;
 using meldanix.interfaces;
 using PelviMex;
 using appupdatercommon.utilities;

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using meldanix;
 using meldanix.controllers;
+using meldanix.controllers.tonopah;
 using meldanix.interfaces;
 using meldanix.models.version;
 using appupdatercommon.utilities;
@@ -164,7 +165,7 @@ namespace wpfview.controllers
             {
                 doc.LoadXml(xml);
             }
-            catch (XmlException ex)
+            catch (System.Xml.XmlException ex)
             {
                 LOG.Error("Self-dispatch had malformed XML: " + ex);
 

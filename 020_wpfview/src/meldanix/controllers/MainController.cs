@@ -61,6 +61,7 @@ namespace meldanix.controllers
         public tonopah.TonopahController Tonopah { get { return tonopah.TonopahController.Instance; } }
         public DiskScannerManager DiskScannerManager { get; private set; }
         public ScriptLogAppenders ScriptLogAppender { get; private set; }
+        public appupdatercommon.utilities.DownloadUtility DownloadUtility { get; } = new appupdatercommon.utilities.DownloadUtility();
 
         public bool DiskScannerRunning
         {
