@@ -59,11 +59,14 @@ namespace wpfview.Tests
             bool started = false;
             action.OnScriptStartedRunning += () => started = true;
             action.OnScriptFinishedRunning += () => finished.Set();
+            Script told = null;
+            ScriptFinishedObserver.AddObserver(s => told = s);
 
             action.Execute();
 
             Assert.True(finished.WaitOne(10000));
             Assert.True(started);
+            Assert.Same(script, told);
             Assert.Equal(new[] { TestRunEventType.TEST_RUN_START_STAGED, TestRunEventType.TEST_RUN_START, TestRunEventType.TEST_RUN_PROGRESS,
                                  TestRunEventType.TEST_RUN_UPDATE, TestRunEventType.TEST_RUN_COMPLETE },
                          events.Where(e => e.Key == "disk.read").Select(e => e.Value).ToArray());

@@ -11,7 +11,6 @@ using meldanix.controllers;
 using meldanix.controllers.actions.utility;
 using meldanix.models.properties;
 using wpfview.controllers;
-using wpfview.models.pcdmodel;
 using wpfview.models.properties;
 
 namespace wpfview.views.footers

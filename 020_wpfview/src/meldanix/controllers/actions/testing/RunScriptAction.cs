@@ -55,6 +55,7 @@ namespace meldanix.controllers.actions.testing
                         SkippedTestKeys.Add(run.testRunSpec().test().keyInModule());
                     }
                 }
+                ScriptFinishedObserver.ScriptFinished(script);
             }
             Core.Instance.StateManager.ScriptRunningStateMachine.State = false;
             if (OnScriptFinishedRunning != null)
