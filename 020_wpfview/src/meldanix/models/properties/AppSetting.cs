@@ -60,6 +60,8 @@ namespace meldanix.models.properties
         public static readonly AppSetting SHOW_HELP_PRIVACYNOTICE = new AppSetting("show.help.privacynotice", "true");
         public static readonly AppSetting SHOW_HELP_CHECK_FOR_UPDATES = new AppSetting("show.help.check.for.updates", "true");
         public static readonly AppSetting USE_APPLICATION_UPDATE = new AppSetting("use.application.update", "true");
+        public static readonly AppSetting NETWORK_PING_URLS = new AppSetting("network.ping.urls", "localhost");
+        public static readonly AppSetting NETWORK_TOOLS = new AppSetting("network.tools", "");
 
         private readonly string _defaultValue;
 

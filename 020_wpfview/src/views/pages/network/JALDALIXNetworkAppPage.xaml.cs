@@ -3,10 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using meldanix.controllers;
-using meldanix.controllers.UI.NetworkApp;
-using meldanix.controllers.UI.MainUI;
-using meldanix.views.UI.MainUI;
-using meldanix.controllers.logger;
 using System.Reflection;
 using meldanix.models.properties;
 using System.Data;
@@ -21,16 +17,11 @@ using System.Windows.Controls;
 using Microsoft.Win32;
 using System.Web;
 using wpfview.views.CustomControls.Expander;
-using meldanix.controllers.UI.Utilities;
 using meldanix.controllers.actions.utility;
 using System.Windows.Input;
 using System.Windows.Media.Effects;
-using MELDANIX.Actions.WorkFlowActions;
 using meldanix.apps.networkapp.NativeMethods;
-using Meldanix.NativeMethods;
 using meldanix.controllers.actions;
-using MELDANIX.Actions.WorkFlowActions.Models;
-using MELDANIXApp.ExternalTools;
 
 namespace wpfview.views.pages.network
 {
@@ -523,7 +514,7 @@ namespace wpfview.views.pages.network
         /// Like AddGridItem, it uses the last row that was added. The caller must add a
         /// RowDefinition first, or the row index becomes -1.
         /// </summary>
-        public static void AddGridItemWithBorder(Grid grid, string str, int column, bool bold, bool lastColumn, bool firstRow)
+        public static void AddGridItemWithBorder(Grid grid, string str, int column, bool bold = false, bool rightBorder = false, bool bottomBorder = false)
         {
             var textBlock = new TextBlock
             {
@@ -536,7 +527,7 @@ namespace wpfview.views.pages.network
 
             var label = new Label
             {
-                BorderThickness = new Thickness(0, firstRow ? 0 : 1, (lastColumn ? 0 : 1), 0),
+                BorderThickness = new Thickness(0, bottomBorder ? 0 : 1, (rightBorder ? 0 : 1), 0),
                 BorderBrush = new SolidColorBrush(Colors.Black),
                 Content = textBlock,
                 Padding = new Thickness(10, 5, 10, 5)

@@ -29,7 +29,7 @@ namespace meldanix.controllers.actions.utility
         {
         }
 
-        public RunExternalToolAction(string command, string arguments, string workingDirectory, bool useShellExecute, bool useTaskUACLaunch)
+        public RunExternalToolAction(string command, string arguments, string workingDirectory, bool useShellExecute, bool useTaskUACLaunch = false)
             : this(command, arguments)
         {
             WorkingDirectory = workingDirectory;
