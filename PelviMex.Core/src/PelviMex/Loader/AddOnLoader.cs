@@ -495,6 +495,14 @@ namespace PelviMex.Loader
 
         #endregion
 
+        /// <summary>Reads one assembly and loads its singleton <paramref name="typeName"/> (once its goals are complete), handing it to <paramref name="onLoaded"/>.</summary>
+        public void LoadAddOnSingletonByAssemblyPathAndTypeNameAsync(string assemblyPath, string typeName, AddOnLoadedEventHandler onLoaded)
+        {
+            LoadMetadata(new[] { assemblyPath });
+            ExecuteOrSubscribeToAddition(new StringToIProcessUniqueIdentification(typeName), addOn => onLoaded(addOn));
+            Request(addOn => addOn.Id == typeName);
+        }
+
         /// <summary>The loaded add-on that wraps this instance, if any.</summary>
         internal ITypeProvider FindByInstance(object instance)
         {
