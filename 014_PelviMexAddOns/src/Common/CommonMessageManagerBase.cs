@@ -1,5 +1,4 @@
 using PelviMex.Actions;
-using PelviMex.AddOns.Common.Messages;
 using PelviMex.AddOn;
 using PelviMex.Utilities.AddOn.Messages;
 using PelviMex.View;
