@@ -94,7 +94,7 @@ namespace PelviMex.AddOns.Jaldalix.Common
                         OnNewMessageCountChanged();
                     }
                 }
-			}, loadHiddenObject: true);//force loading from Cache even if missing dependency
+			}, beginLoadingCategory: true);
         }
 	}
 }

@@ -3,7 +3,6 @@ using PelviMex.AddOns.Categories;
 using PelviMex.AddOns.Jaldalix.Common;
 using PelviMex.AddOns.Jaldalix.Goal;
 using PelviMex.Utilities;
-using SystemInformation;
 
 
 namespace PelviMex.AddOns.Jaldalix.Categories.Value

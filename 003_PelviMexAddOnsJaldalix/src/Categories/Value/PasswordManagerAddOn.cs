@@ -3,7 +3,6 @@ using PelviMex.AddOn;
 using PelviMex.AddOns.Categories;
 using PelviMex.AddOns.Jaldalix.Common;
 using PelviMex.AddOns.Jaldalix.Goal;
-using PelviMex.Core.API.Loader;
 using PelviMex.Utilities;
 
 

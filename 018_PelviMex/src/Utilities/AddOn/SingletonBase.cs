@@ -37,5 +37,11 @@ namespace PelviMex.Utilities.AddOn
         {
             return Core.Instance.Localization.GetStringInLang(key, lang);
         }
+
+        /// <summary>The English string of <paramref name="key"/> without its spaces: the name a click is tracked by.</summary>
+        protected string GetFormatedEnglishString(string key)
+        {
+            return GetLocalizedStringInLang(key, "en").Replace(" ", "");
+        }
     }
 }

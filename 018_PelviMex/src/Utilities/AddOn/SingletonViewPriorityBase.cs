@@ -9,10 +9,7 @@ namespace PelviMex.Utilities.AddOn
     {
         public double Priority { get; protected set; }
 
-        public virtual bool OmitFromLayout
-        {
-            get { return false; }
-        }
+        public virtual bool OmitFromLayout { get; protected set; }
 
         public virtual void AddHeaderToContainer(IViewContainer viewContainer)
         {
