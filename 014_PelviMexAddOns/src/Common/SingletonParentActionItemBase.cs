@@ -7,8 +7,6 @@ using System.Threading;
 using PelviMex.Actions;
 using PelviMex.AddOn;
 using PelviMex.AddOns.Templates.ActionItem;
-using PelviMex.Customization.Templates.WhiteTheme;
-using PelviMex.Template;
 using PelviMex.Utilities.AddOn;
 using PelviMex.Utilities.AddOn.Text;
 using PelviMex.View;

@@ -55,7 +55,7 @@ namespace PelviMex.AddOn
     public class DependenciesAttribute : Attribute
     {
         protected DependenciesAttribute(){}
-        public DependenciesAttribute(Type[] dependencies)
+        public DependenciesAttribute(params Type[] dependencies)
         {
             Dependencies = dependencies;
         }
@@ -68,7 +68,7 @@ namespace PelviMex.AddOn
     public class LogicalCategoriesAttribute : DependenciesAttribute
     {
         protected LogicalCategoriesAttribute() { }
-        public LogicalCategoriesAttribute(Type[] identifyCategories) : base(identifyCategories)
+        public LogicalCategoriesAttribute(params Type[] identifyCategories) : base(identifyCategories)
         {
         }
     }
