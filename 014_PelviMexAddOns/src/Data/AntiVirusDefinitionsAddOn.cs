@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using PelviMex.AddOn;
 using PelviMex.Security;
-using PelviMex.Services;
 
 namespace PelviMex.AddOns.Data
 {

@@ -8,9 +8,10 @@ namespace PelviMex.AddOns.ViewContainers
 	using AddOn;
 	using DataStore;
 	using Utilities.Ui.Presentation;
-	using Utilities.Ui.Presentation.Framework;
+	using static Utilities.Ui.Presentation.Framework;
 	using Utilities.Ui.Presentation.Helpers;
 	using View;
+	using Color = System.Windows.Media.Color;
 	public class PanelPreviewContainer : Grid, IViewContainer
 	{
 		private readonly IAddOnData addOnData;

@@ -7,7 +7,7 @@ using System.Windows.Media;
 using PelviMex.AddOn;
 using PelviMex.Utilities.Numeric;
 using PelviMex.Utilities.Ui.Presentation;
-using PelviMex.Utilities.Ui.Presentation.Framework;
+using static PelviMex.Utilities.Ui.Presentation.Framework;
 using PelviMex.Utilities.Ui.Presentation.Helpers;
 using PelviMex.View;
 
