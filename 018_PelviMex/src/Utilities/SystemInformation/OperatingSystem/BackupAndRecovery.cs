@@ -137,6 +137,16 @@ namespace PelviMex.Utilities.SystemInformation.OperatingSystem
                 return DateTime.UtcNow.Subtract(lastTime).Days;
             return null;
         }
+        /// <summary>Reads a date written as milliseconds since 1 January 1970 (UTC).</summary>
+        public static bool DateFromMS(string milliseconds, out DateTime date)
+        {
+            long ms;
+            date = DateTimeUtility.GetMinUtcDateTime();
+            if (!long.TryParse(milliseconds, out ms) || ms <= 0)
+                return false;
+            date = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddMilliseconds(ms);
+            return true;
+        }
         public static void UnregisterForUpdates(string addon)
         {
             Core.Instance.SystemInformation.Devices.UnregisterForUpdates(BackupCaps, addon);
