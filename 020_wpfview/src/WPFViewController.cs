@@ -89,6 +89,7 @@ namespace wpfview
             _mainWindow = (IMainWindow)window;
             window.SizeChanged += OnMainWindowSizeChanged;
             window.IsVisibleChanged += (sender, e) => OnWindowVisibilityChanged?.Invoke((bool)e.NewValue);
+            window.ContentRendered += (sender, e) => GUIDisplayed.Instance.OnComplete();
             _mainWindow.Layout = (FrameworkElement)_layout;
             NavigationManager = new WPFNavigationManager(_layout);
 
@@ -170,9 +171,14 @@ namespace wpfview
             }
         }
 
+        public void OnStartPageShown()
+        {
+            StopWatchLogger.NoteClock(StopWatchLogger.noteStartPageShown, StopWatchLogger.Clock());
+        }
+
         public void SetCursor(CursorTypes cursor)
         {
-            _mainWindow.Cursor = cursor == CursorTypes.Wait ? System.Windows.Input.Cursors.Wait : null;
+            _mainWindow.Cursor = cursor == CursorTypes.Wait ? System.Windows.Input.Cursors.Wait : cursor == CursorTypes.hand ? System.Windows.Input.Cursors.Hand : null;
         }
 
         public System.Drawing.Point MainWindowLocation()
