@@ -3,7 +3,6 @@ using PelviMex.AddOns.Jaldalix.Common;
 using PelviMex.Utilities;
 using PelviMex.Utilities.AddOn;
 using PelviMex.AddOn;
-using PelviMex.AddOns.Categories.Message;
 
 namespace PelviMex.AddOns.Inc.Categories.Message
 {
