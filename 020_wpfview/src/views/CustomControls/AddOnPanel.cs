@@ -11,13 +11,11 @@ namespace wpfview.views.CustomControls
     using PelviMex;
     using PelviMex.AddOn;
     using meldanix.controllers;
-    using PelviMex.Events;
     using PelviMex.GAPI;
     using meldanix.models.messages;
     using meldanix.models.properties;
     using PelviMex.Utilities;
     using wpfview.models.properties;
-    using wpfview.models.theme;
     using PelviMex.View;
 
     public class AddOnPanel : ContentControl, IViewContainer, IDisposable

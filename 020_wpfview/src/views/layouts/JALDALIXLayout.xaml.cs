@@ -59,6 +59,8 @@ namespace wpfview.views.layouts
                 set { setRowCol(value, 3, 0); }
             }
 
+            public bool Visible { set { Visibility = value ? Visibility.Visible : Visibility.Hidden; } }
+
             public bool HeaderVisible
             {
                 get { return true; }

@@ -12,24 +12,18 @@ using meldanix.controllers;
 using meldanix.models.messages;
 using PelviMex.Loader;
 using meldanix.models.alerts;
-using meldanix.models.packages;
 using PelviMex.AddOn;
 using PelviMex.GAPI;
 using PelviMex.GAPI.Presentation;
 using PelviMex.Utilities;
 using PelviMex.View;
 using wpfview.models.properties;
-using wpfview.views.popupmessages;
 using wpfview.controllers.actions.pagenav;
 using PelviMex.Actions;
 using PelviMex.Loader;
-using meldanix.controllers.logic;
-using meldanix.models.logic;
 using PelviMex;
-using meldanix.controllers.asap;
 using meldanix.models.alerts;
 using System.Security.Principal;
-using libCSharpCommonCS;
 
 namespace wpfview.views.linkpanels
 {

@@ -1,6 +1,5 @@
 using meldanix.models.messages;
 using meldanix.models.properties;
-using PelviMex.LInterfaces.Ui.Wpf;
 using System;
 using System.ComponentModel;
 using System.Windows;
@@ -206,9 +205,9 @@ namespace wpfview.views.linkpanels
       }
     }
 
-    void ILinkPanelButton.set_IsEnabled(bool enabled)
+    bool ILinkPanelButton.IsEnabled
     {
-      IsEnabled = enabled;
+      set { IsEnabled = value; }
     }
 
     Visibility ILinkPanelButton.Visibility

@@ -6,7 +6,6 @@ using PelviMex.Actions;
 
 using meldanix.models;
 using meldanix.models.messages;
-using meldanix.models.states;
 
 namespace wpfview.views.linkpanels
 {
@@ -27,7 +26,7 @@ namespace wpfview.views.linkpanels
 
         IconColor StatusIconColor { get; set; }
         string StatusIconText { get; set; }
-        bool IsEnabled { get; set; }
+        bool IsEnabled { set; }
         bool Selected { get; set; }
         MessageAlertType AlertStatus { get; set; }
         Visibility Visibility { get; set; }

@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
-using meldanix.helpers.externalinterfaces;
 using meldanix.models.messages;
 using meldanix.models.properties;
 
@@ -14,14 +13,11 @@ using meldanix.models.properties;
 using meldanix.interfaces;
 using HTMLConverter;
 using System.IO;
-using meldanix.models.scriptlet.controller;
 using System.Windows.Automation.Peers;
 using System.Windows.Automation;
 using PelviMex.Utilities.Ui.Presentation;
 using meldanix.controllers;
-using wpfview.views.controllers;
 using wpfview.models.properties;
-using meldanix.controllers.scriptlet;
 using meldanix.controllers.tonopah;
 
 

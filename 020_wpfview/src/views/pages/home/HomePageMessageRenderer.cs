@@ -7,12 +7,11 @@ using System.Windows.Media;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Timers;
-using meldanix.models.scriptlet.interfaces;
 using wpfview.views.CustomControls;
-using meldanix.helpers.externalinterfaces;
 using System.IO;
 using HTMLConverter;
 using meldanix.controllers;
+using meldanix.interfaces;
 
 namespace wpfview.views.pages.home
 {

@@ -12,19 +12,14 @@ using PelviMex.AddOn;
 using PelviMex.GAPI;
 using PelviMex.Actions;
 using PelviMex.View;
-using PelviMex.Utilities.Ui.Thread;
 using PelviMex.Utilities.Ui.Presentation;
 using PelviMex.Utilities.Ui.Presentation.Helpers;
-using PelviMex.Utilities.Extension;
 
-using meldanix.models.sysinfo.custom;
 using meldanix.models.properties;
 using wpfview.controllers.actions.pagenav;
 using wpfview.models.properties;
 using meldanix.controllers;
 using meldanix.models.messages;
-using meldanix.models.debugging;
-using meldanix.controllers.actions.tracking;
 
 using FontWeights = System.Windows.FontWeights;
 using ManagerGroup = meldanix.models.properties.ImageManagerBase<System.Windows.Media.ImageSource, wpfview.models.properties.ImageManagerFactory>;

@@ -1,22 +1,18 @@
 using PelviMex;
 using PelviMex.Actions;
 using PelviMex.AddOn;
-using PelviMex.Application;
 using PelviMex.GAPI;
 using PelviMex.Internet;
 using PelviMex.Loader;
 using PelviMex.Utilities;
 using PelviMex.Utilities.AddOn.Messages;
-using PelviMex.Utilities.Uap;
 using PelviMex.Utilities.Ui.Presentation;
-using PelviMex.Utilities.Wpf.Localization;
 using PelviMex.View;
 using meldanix.controllers;
 using meldanix.controllers.actions.pagenav;
 using meldanix.controllers.tonopah;
 using meldanix.models.messages;
 using meldanix.models.properties;
-using meldanix.models.properties.userpreferences;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -25,11 +21,7 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using wpfview.appwindows.mainappwindow;
 using wpfview.controllers.actions.pagenav;
-using wpfview.layoutstyles;
-using wpfview.utilities.localization;
-using wpfview.utilities.wpf;
 using wpfview.views.pages.settings;
 
 namespace wpfview.views.pages.home

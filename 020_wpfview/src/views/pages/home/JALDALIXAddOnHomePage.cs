@@ -5,13 +5,9 @@ using System.Windows.Media.Effects;
 using System.Windows.Media.Media3D;
 using meldanix.controllers;
 using meldanix.interfaces;
-using meldanix.models.eventconditions;
 using meldanix.models.properties;
 using PelviMex;
-using PelviMex.Common.UI;
 using PelviMex.View;
-using wpfview.controllers.events;
-using DockPanel = PelviMex.Utilities.Ui.Presentation.DockPanel;
 
 namespace wpfview.views.pages.home
 {

@@ -9,7 +9,6 @@ using meldanix.controllers.actions.pagenav;
 using PelviMex;
 using PelviMex.Actions;
 using PelviMex.View;
-using WpfResourceApp = wpfview.WpfResourceApp;
 using System.Windows.Controls;
 using wpfview;
 

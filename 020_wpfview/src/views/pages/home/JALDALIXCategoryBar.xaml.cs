@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Effects;
-using PelviMex.Common.UI;
 using meldanix.models.properties;
 using PelviMex.Utilities.Ui.Presentation;
 

@@ -17,7 +17,6 @@ using meldanix.helpers.Utilities;
 using meldanix.interfaces;
 using meldanix.models.messages;
 using meldanix.models.properties;
-using meldanix.models.sysinfo.custom;
 using meldanix.models.test;
 using meldanix.models.alerts;
 using meldanix.views;

@@ -7,19 +7,14 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Media;
 
 using PelviMex.Actions;
-using zalnono;
 using meldanix.controllers;
 using meldanix.models;
-using meldanix.models.options;
 using meldanix.models.properties;
 using meldanix.models.messages;
 using PelviMex.View;
 
 using wpfview.models.properties;
-using wpfview.models.options;
-using wpfview.models.pcdsystem;
 using wpfview.views.CustomControls;
-using meldanix.controllers.exit;
 using wpfview.views.helpers;
 using meldanix.helpers;
 using System.Runtime.InteropServices;
@@ -27,13 +22,8 @@ using System.ComponentModel;
 using meldanix.interfaces;
 using meldanix.controllers.actions.utility;
 using meldanix.controllers.actions.pagenav;
-using PelviMex.Model.Annotation;
-using windowsaccessbridge;
-using PelviMex.Interop.WindowsAccessBridge;
 using meldanix.controllers.logocompliance;
 using System.Drawing.Imaging;
-using windowsaccessbridge.UiaProvider;
-using meldanix.controllers.speechcontroller;
 
 namespace wpfview.views.windows.main
 {

@@ -1,0 +1,49 @@
+using meldanix.controllers;
+using meldanix.models.messages;
+using PelviMex.AddOn;
+using Xunit;
+
+namespace wpfview.Tests
+{
+    /// <summary>The home page's alert state and the category colours the link panel shows.</summary>
+    public class MessagesTests
+    {
+        [Fact]
+        public void TheHomePagesCriticalAlertReachesTheLinkPanelAsItsWarning()
+        {
+            int calls = 0;
+            ExecuteOperationCounter counter = new ExecuteOperationCounter(() => calls++);
+            AlertStatus.Set(MessageAlertType.None);
+            AlertStatus.Get(counter.Run);
+            AlertStatus.Get(counter.Run);
+
+            AlertStatus.Set(MessageAlertType.Critical);
+            AlertStatus.Set(MessageAlertType.Critical);
+
+            Assert.Equal(1, calls);
+            Assert.Equal(MessageAlertType.WarningAlert, AlertStatus.Get(null));
+            Assert.Equal(MessageAlertType.HighLight, AlertStatus.Get(null));
+            AlertStatus.Set(MessageAlertType.Normal);
+            Assert.Equal(MessageAlertType.Announcement, AlertStatus.Get(null));
+            Assert.NotEqual(MessageAlertType.Warning, AlertStatus.Get(null));
+        }
+
+        [Fact]
+        public void AFailedItemMakesItsCategoryRedAndARecommendationYellow()
+        {
+            Assert.Equal(ScriptletCategoryResultManager.ScriptletCategoryColor.Indeterminate,
+                ScriptletCategoryResultManager.CategoryColorFromActionItemStatuses(new ActionItemStatus[0]));
+            Assert.Equal(ScriptletCategoryResultManager.ScriptletCategoryColor.Yellow,
+                ScriptletCategoryResultManager.CategoryColorFromActionItemStatuses(new[] { ActionItemStatus.Pass, ActionItemStatus.RecommendationReady }));
+            Assert.Equal(ScriptletCategoryResultManager.ScriptletCategoryColor.Red,
+                ScriptletCategoryResultManager.CategoryColorFromActionItemStatuses(new[] { ActionItemStatus.RecommendationReady, ActionItemStatus.Failed, ActionItemStatus.Pass }));
+        }
+
+        private class ExecuteOperationCounter
+        {
+            private readonly System.Action action;
+            public ExecuteOperationCounter(System.Action action) { this.action = action; }
+            public void Run() { action(); }
+        }
+    }
+}
