@@ -96,6 +96,12 @@ namespace meldanix.controllers
             ViewController.Invoke(process);
         }
 
+        /// <summary>Runs the process on the user interface's thread later, without waiting for it.</summary>
+        public void BeginInvoke(ExecuteOperationDelegate process)
+        {
+            ViewController.QueueAsynchronousProcess(process);
+        }
+
         /// <summary>The program runs the monthly background scan.</summary>
         public bool IsAppRunningInBackground()
         {

@@ -60,6 +60,8 @@ namespace meldanix.models.properties
         public static readonly AppSetting SHOW_HELP_PRIVACYNOTICE = new AppSetting("show.help.privacynotice", "true");
         public static readonly AppSetting SHOW_HELP_CHECK_FOR_UPDATES = new AppSetting("show.help.check.for.updates", "true");
         public static readonly AppSetting USE_APPLICATION_UPDATE = new AppSetting("use.application.update", "true");
+        /// <summary>The home page's tabs: "category id,label key" pairs separated by ';'.</summary>
+        public static readonly AppSetting HOMEPAGE_TABS = new AppSetting("homepage.tabs", "");
 
         private readonly string _defaultValue;
 
