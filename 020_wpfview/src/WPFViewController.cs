@@ -112,6 +112,11 @@ namespace wpfview
             Dispatcher.Invoke(process);
         }
 
+        public void Invoke(Delegate method, params object[] args)
+        {
+            Dispatcher.Invoke(method, args);
+        }
+
         public void SetPage(object page)
         {
             _layout.PagePanelControl = (FrameworkElement)page;

@@ -39,6 +39,17 @@ namespace wpfview.Tests
                 ScriptletCategoryResultManager.CategoryColorFromActionItemStatuses(new[] { ActionItemStatus.RecommendationReady, ActionItemStatus.Failed, ActionItemStatus.Pass }));
         }
 
+        [Fact]
+        public void AMessagesHtmlBecomesParagraphsOfXaml()
+        {
+            string xaml = HTMLConverter.HtmlToXamlConverter.ConvertHtmlToXaml(
+                "<div style=\"font-size:16;font-weight:bold\">Title</div><p>Fish &amp; <b>chips</b><br>now<!-- x --></p>", false);
+
+            Assert.Equal("<Section xmlns=\"http://schemas.microsoft.com/winfx/2006/xaml/presentation\">"
+                + "<Paragraph FontSize=\"16\" FontWeight=\"bold\">Title</Paragraph>"
+                + "<Paragraph>Fish &amp; <Bold>chips</Bold><LineBreak/>now</Paragraph></Section>", xaml);
+        }
+
         private class ExecuteOperationCounter
         {
             private readonly System.Action action;

@@ -55,6 +55,7 @@ namespace wpfview.Tests
             public void SetPage(object page) { }
             public void SetLayoutRequirement(PelviMex.Actions.ILayoutRequirement requirement) { }
             public void Invoke(PelviMex.ExecuteOperationDelegate process) { process(); }
+            public void Invoke(System.Delegate method, params object[] args) { method.DynamicInvoke(args); }
             public void SetCursor(CursorTypes cursor) { }
             public void OnStartPageShown() { }
             public void SetEnabledStateOfSublinkPanel(bool enabled) { }

@@ -30,6 +30,8 @@ namespace meldanix.interfaces
         bool InvokeRequired { get; }
         void QueueAsynchronousProcess(ExecuteOperationDelegate process);
         void Invoke(ExecuteOperationDelegate process);
+        /// <summary>Runs the method with the arguments on the user interface's thread and waits for it.</summary>
+        void Invoke(System.Delegate method, params object[] args);
 
         void SetPage(object page);
         /// <summary>Shows or hides the parts of the main window's layout as the page asks.</summary>

@@ -49,7 +49,7 @@ namespace wpfview.views.CustomControls
                 this.Tag = ElementTagHelper.CreateFromElement((new ElementTagWithAction(message.GetViewedAction(true))), this, UIElementSignificance.Container);
         }
 
-        public AddOnPanel(System.Windows.Controls.UserControl content) : this(null)
+        public AddOnPanel(System.Windows.Controls.UserControl content) : this((IMessageWrapper)null)
         {
             this.Content = content;
             content.Height = this.Height;

@@ -32,6 +32,12 @@ namespace meldanix.controllers.tonopah
             set { MainController.Instance.Core.DataStore.WriteValue(CountryKey, value.ToString(CultureInfo.InvariantCulture)); }
         }
 
+        /// <summary>The days a dismissed critical message stays aside (setting tonopah.critical.message.dismiss.days).</summary>
+        public int CriticalMessageDismissDays
+        {
+            get { return models.properties.AppSetting.TONOPAH_CRITICAL_MESSAGE_DISMISS_DAYS.IntValue; }
+        }
+
         public string LocalizedCountryString
         {
             get { return new RegionInfo(Country).DisplayName; }

@@ -62,6 +62,9 @@ namespace meldanix.models.properties
         public static readonly AppSetting USE_APPLICATION_UPDATE = new AppSetting("use.application.update", "true");
         /// <summary>The home page's tabs: "category id,label key" pairs separated by ';'.</summary>
         public static readonly AppSetting HOMEPAGE_TABS = new AppSetting("homepage.tabs", "");
+        public static readonly AppSetting TONOPAH_CRITICAL_MESSAGE_DISMISS_DAYS = new AppSetting("tonopah.critical.message.dismiss.days", "7");
+        /// <summary>Seconds a message stays shown before it counts as viewed.</summary>
+        public static readonly AppSetting MESSAGE_VIEWED_INTERVAL = new AppSetting("message.viewed.interval", "5");
 
         private readonly string _defaultValue;
 

@@ -1,0 +1,62 @@
+using System;
+using PelviMex;
+using PelviMex.DataStore;
+
+namespace meldanix.models.messages
+{
+    /// <summary>Whether the user dismissed a message (by its add-on's id or its group), kept in the data store.</summary>
+    public static class DismissFlag
+    {
+        internal static IAddOnData Data(string name)
+        {
+            return Core.Instance.DataStore.GetAddOnData(new StringToIProcessUniqueIdentification(name));
+        }
+
+        public static bool Get(string name)
+        {
+            return Data(name).IsDismissed;
+        }
+
+        /// <summary>Whether the message is dismissed; onChange is called when that changes.</summary>
+        public static bool Get(string name, ExecuteOperationDelegate onChange)
+        {
+            IAddOnData data = Data(name);
+            data.IsDismissedChanged += onChange;
+            return data.IsDismissed;
+        }
+
+        /// <summary>Whether the message is put aside until a later day.</summary>
+        public static bool IsRemindMeLater(string name)
+        {
+            return Data(name).IsRemindMeLater;
+        }
+
+        /// <summary>Puts the message aside for the given number of days.</summary>
+        public static void SetForNumberOfDays(string name, int days)
+        {
+            Data(name).RemindMeLater(TimeSpan.FromDays(days));
+        }
+    }
+
+    /// <summary>Whether the user has seen a message, and when it came, kept in the data store.</summary>
+    public static class ViewFlag
+    {
+        /// <summary>Whether the message was viewed; onChange is called when that changes.</summary>
+        public static bool Get(string name, ExecuteOperationDelegate onChange)
+        {
+            IAddOnData data = DismissFlag.Data(name);
+            data.IsNewChanged += onChange;
+            return !data.IsNew;
+        }
+
+        public static void Set(string name, bool viewed)
+        {
+            DismissFlag.Data(name).IsNew = !viewed;
+        }
+
+        public static DateTime GetMessageReceivedDate(string name)
+        {
+            return DismissFlag.Data(name).ReceivedDate;
+        }
+    }
+}
