@@ -11,13 +11,11 @@ namespace wpfview.views.CustomControls
     using PelviMex;
     using PelviMex.AddOn;
     using meldanix.controllers;
-    using PelviMex.Events;
     using PelviMex.GAPI;
     using meldanix.models.messages;
     using meldanix.models.properties;
     using PelviMex.Utilities;
     using wpfview.models.properties;
-    using wpfview.models.theme;
     using PelviMex.View;
 
     public class AddOnPanel : ContentControl, IViewContainer, IDisposable
@@ -51,7 +49,7 @@ namespace wpfview.views.CustomControls
                 this.Tag = ElementTagHelper.CreateFromElement((new ElementTagWithAction(message.GetViewedAction(true))), this, UIElementSignificance.Container);
         }
 
-        public AddOnPanel(System.Windows.Controls.UserControl content) : this(null)
+        public AddOnPanel(System.Windows.Controls.UserControl content) : this((IMessageWrapper)null)
         {
             this.Content = content;
             content.Height = this.Height;
