@@ -316,20 +316,25 @@ namespace PelviMex.Loader
             }
             var typeProvider = new LoadedAddOn(this, addOn.Id, instance);
             var singleton = instance as ISingleton;
-            if (singleton != null)
+            try
             {
-                if (!singleton.SetHost(typeProvider))
+                if (singleton != null && !singleton.SetHost(typeProvider))
                 {
                     Log.Debug("Add-on " + addOn.Id + " does not take this host");
                     addOn.State = State.Hidden;
                     return;
                 }
-                if (singleton.ObservationMode)
-                {
-                    return;
-                }
             }
-            Deliver(typeProvider);
+            catch (Exception e)
+            {
+                Log.Error("Add-on " + addOn.Id + " failed to take its host: " + e.Message);
+                addOn.State = State.Failed;
+                return;
+            }
+            if (singleton == null || !singleton.ObservationMode)
+            {
+                Deliver(typeProvider);
+            }
         }
 
         /// <summary>The add-on is loaded: it is told so, then everyone waiting for it, or for its categories, is handed it.</summary>

@@ -1,0 +1,64 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using meldanix.controllers;
+using PelviMex;
+using PelviMex.Utilities;
+using Xunit;
+
+namespace wpfview.Tests
+{
+    /// <summary>
+    /// The add-ons as the program's start loads them: the built add-on assemblies in the AddOns folder beside the
+    /// program (the build puts them beside the tests too), found and created by the loader of PelviMex.Core.
+    /// </summary>
+    [Collection("MainController")]
+    public class AddOnLoaderTests
+    {
+        private const string Accessories = "PelviMex.AddOns.Jaldalix.Categories.Accessories.";
+        private const string Value = "PelviMex.AddOns.Jaldalix.Categories.Value.";
+        private static readonly string Home = Path.Combine(Path.GetDirectoryName(new Uri(typeof(AddOnLoaderTests).Assembly.CodeBase).LocalPath), "engine");
+
+        private static List<string> StartAndLoadCategory(string viewCategoryId)
+        {
+            MainController.Instance.StartAddOns();
+            var arrived = new List<string>();
+            ViewCategoryLoader.LoadAddOnsInCategory(viewCategoryId, addOn => arrived.Add(addOn.ProvideType<IProcessUniqueIdentification>().Id));
+            return arrived;
+        }
+
+        [Fact]
+        public void TheAddOnsOfAViewCategoryArriveExceptThoseRefusingTheirHost()
+        {
+            List<string> arrived = StartAndLoadCategory("PelviMex.AddOns.Jaldalix.Accessories");
+
+            Assert.Contains(Accessories + "MonitorsAddOn", arrived);
+            Assert.Contains(Accessories + "MemoryAddOn", arrived);
+            // Office 2010 is not installed here, so its SetHost refuses: it is never delivered.
+            Assert.DoesNotContain(Accessories + "Office2010ActivationAddOn", arrived);
+            Assert.Null(MainController.Instance.Core.AddOnLoader.GetLoadedAddOnById(
+                new StringToIProcessUniqueIdentification(Accessories + "Office2010ActivationAddOn")));
+        }
+
+        [Fact]
+        public void AnAddOnArrivesOnlyOnceTheGoalItDependsOnIsComplete()
+        {
+            List<string> arrived = StartAndLoadCategory("PelviMex.AddOns.Jaldalix.Value");
+
+            Assert.Contains(Value + "APSAddOn", arrived);
+            Assert.DoesNotContain(Value + "PasswordManagerAddOn", arrived);
+
+            // The engine (its stand-in's home) has a fingerprint reader, which the add-on's SetHost asks for.
+            zalnono.asapicsharp.openConnection(Home, false);
+            zalnono.asapicsharp.enumerateDevices();
+            Assembly jaldalix = AppDomain.CurrentDomain.GetAssemblies().Single(a => a.GetName().Name == "PelviMex.AddOns.Jaldalix");
+            var fingerprintInfoReady = (GoalBase)jaldalix.GetType("PelviMex.AddOns.Jaldalix.Goal.FingerprintInfoReady")
+                .GetField("Instance", BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy).GetValue(null);
+            fingerprintInfoReady.OnComplete();
+
+            Assert.Contains(Value + "PasswordManagerAddOn", arrived);
+        }
+    }
+}
