@@ -43,6 +43,15 @@ namespace wpfview.Tests
         }
 
         [Fact]
+        public void TheStartCreatesTheAddOnsOfNoCategoryFoundByTheIdTheyGiveThemselves()
+        {
+            MainController.Instance.StartAddOns();
+
+            // PelviMex.AddOns' SWDiagManagerAddOn, which the script pages ask for by the manager's id.
+            Assert.Equal("SWDiagManagerAddOn", PelviMex.Utilities.AddOn.SoftwareDiagnostics.SoftwareDiagnosticManager.Get.GetType().Name);
+        }
+
+        [Fact]
         public void AnAddOnArrivesOnlyOnceTheGoalItDependsOnIsComplete()
         {
             List<string> arrived = StartAndLoadCategory("PelviMex.AddOns.Jaldalix.Value");
