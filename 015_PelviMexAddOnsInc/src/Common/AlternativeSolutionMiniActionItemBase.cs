@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using PelviMex.AddOn;
+using PelviMex.Utilities.Extensions;
 
 namespace PelviMex.AddOns.Inc.Common
 {

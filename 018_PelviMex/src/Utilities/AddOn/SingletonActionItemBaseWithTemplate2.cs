@@ -116,12 +116,18 @@ namespace PelviMex.Utilities.AddOn
         protected ActionItemStatus GetAndUpdateStatus()
         {
             var proposed = GetProposedStatus();
-            Reason = proposed.Value;
-            Status = proposed.Key;
+            UpdateStatus(proposed.Key, proposed.Value);
             return Status;
         }
 
-        protected void RegisterForUpdates(ExecuteOperationDelegate onUpdate)
+        /// <summary>Takes the proposed status and its reason (key); an item may show another status for it.</summary>
+        protected virtual void UpdateStatus(ActionItemStatus proposedStatus, string key)
+        {
+            Reason = key;
+            Status = proposedStatus;
+        }
+
+        protected virtual void RegisterForUpdates(ExecuteOperationDelegate onUpdate)
         {
             if (Handler != null)
                 Handler.RegisterForUpdates(GetType().FullName, onUpdate);

@@ -155,7 +155,7 @@ namespace PelviMex.Utilities.Ui.Presentation.Helpers
             return null;
         }
 
-        public static FrameworkElement GetFrameworkElement(IUIElement element, IAccessible parent)
+        public static FrameworkElement GetFrameworkElement(IUIElement element, IAccessible parent = null)
         {
             return GetFrameworkElement(element, parent, OnButtonClick);
         }
