@@ -1,15 +1,14 @@
 namespace PelviMex.AddOns.Pages.Home
 {
     using PelviMex.Actions;
-    using PelviMex.AddOns.Common.Factories;
     using PelviMex.AddOn;
     using PelviMex.Utilities.AddOn;
     using PelviMex.Utilities.Ui.Presentation;
-    using PelviMex.Utilities.Ui.Presentation.Window;
     using PelviMex.View;
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Controls.Primitives;
+    using Image = System.Windows.Controls.Image;
 
     public partial class ServiceScripts : UserControl
     {

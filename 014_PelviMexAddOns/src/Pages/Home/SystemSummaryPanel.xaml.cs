@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using PelviMex.GAPI;
 using PelviMex.Utilities.SystemInformation;
-using PelviMex.Utilities.UI.EventArguments;
 using PelviMex.Utilities.Ui.Presentation;
 using PelviMex.View;
 
