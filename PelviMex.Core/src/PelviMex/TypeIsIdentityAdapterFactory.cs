@@ -16,7 +16,7 @@ namespace PelviMex
             {
                 typeProvider = loader.FindByInstance(obj);
             }
-            return typeProvider ?? new LoadedAddOn(loader, obj.GetType().FullName, obj);
+            return typeProvider ?? new LoadedAddOn(loader, obj is System.Type ? ((System.Type)obj).FullName : obj.GetType().FullName, obj);
         }
     }
 }

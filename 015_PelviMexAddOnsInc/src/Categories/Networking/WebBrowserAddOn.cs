@@ -9,6 +9,7 @@ using PelviMex.Utilities;
 using PelviMex.Utilities.AddOn;
 using PelviMex.Utilities.SystemInformation.OperatingSystem;
 using Margin = PelviMex.Utilities.AddOn.Margin;
+using PelviMex.Utilities.Extensions;
 
 namespace PelviMex.AddOns.Inc.Categories.Networking
 {

@@ -7,15 +7,12 @@ using PelviMex.AddOns.Categories;
 using PelviMex.AddOns.Categories.Home;
 using PelviMex.AddOns.Inc.Common;
 using PelviMex.AddOns.Inc.Common.UIElements;
-using PelviMex.AddOns.SystemInformationGatherers;
 using PelviMex.SystemInformation;
 using PelviMex.Utilities;
 using PelviMex.Utilities.AddOn;
 using PelviMex.Utilities.AddOn.Text;
-using PelviMex.Utilities.Logging;
 using PelviMex.Utilities.Numeric;
 using PelviMex.Utilities.SystemInformation.OperatingSystem;
-using PelviMex.Utilities.SystemInformation.Storage;
 using Linq = System.Linq;
 
 namespace PelviMex.AddOns.Inc.Categories.Performance {

@@ -9,8 +9,6 @@ using PelviMex.AddOns.Categories;
 using PelviMex.AddOns.Categories.Home;
 using PelviMex.AddOns.Inc.Common;
 using PelviMex.AddOns.Inc.Common.UIElements;
-using PelviMex.AddOns.Utility;
-using PelviMex.Core.Interfaces;
 using PelviMex.SystemInformation;
 using PelviMex.Utilities;
 using PelviMex.Utilities.AddOn;

@@ -6,11 +6,8 @@ using PelviMex.AddOns.Categories;
 using PelviMex.AddOns.Categories.Home;
 using PelviMex.AddOns.Inc.Common;
 using PelviMex.AddOns.Inc.Common.UIElements;
-using PelviMex.AddOns.SystemInformationGatherers;
 using PelviMex.Utilities;
 using PelviMex.Utilities.AddOn;
-using PelviMex.Utilities.Extension;
-using PelviMex.Utilities.Logging;
 using PelviMex.Utilities.Numeric;
 
 namespace PelviMex.AddOns.Inc.Categories.Performance {

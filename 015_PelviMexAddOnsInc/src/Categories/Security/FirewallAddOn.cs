@@ -12,6 +12,8 @@ using PelviMex.Utilities.SystemInformation.OperatingSystem;
 using PelviMex.Utilities.AddOn.Navigation;
 using PelviMex.Utilities.AddOn.Text;
 using PelviMex.View;
+using PelviMex.Utilities.Extensions;
+using Text = PelviMex.AddOn.Text;
 
 namespace PelviMex.AddOns.Inc.Categories.Security
 {

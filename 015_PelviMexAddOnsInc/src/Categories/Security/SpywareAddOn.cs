@@ -6,7 +6,6 @@ using PelviMex.AddOns.Categories;
 using PelviMex.AddOns.Categories.Home;
 using PelviMex.AddOns.Inc.Common;
 using PelviMex.AddOns.Inc.Common.UIElements;
-using PelviMex.AddOns.SystemInformationGatherers;
 using PelviMex.Utilities;
 using PelviMex.Utilities.AddOn;
 using PelviMex.Utilities.AddOn.Text;

@@ -6,12 +6,10 @@ using PelviMex.AddOns.Categories;
 using PelviMex.AddOns.Categories.Home;
 using PelviMex.AddOns.Inc.Common;
 using PelviMex.AddOns.Inc.Common.UIElements;
-using PelviMex.AddOns.SystemInformationGatherers;
 using PelviMex.SystemInformation;
 using PelviMex.Utilities;
 using PelviMex.Utilities.AddOn;
 using PelviMex.Utilities.AddOn.Text;
-using PelviMex.Utilities.Extension;
 using PelviMex.Utilities.SystemInformation.OperatingSystem;
 using Environment=System.Environment;
 

@@ -9,6 +9,8 @@ using PelviMex.Utilities.AddOn;
 using PelviMex.View;
 using PelviMex.Utilities.SystemInformation.OperatingSystem;
 using PelviMex.Utilities.AddOn.Text;
+using PelviMex.Utilities.Extensions;
+using Text = PelviMex.AddOn.Text;
 
 namespace PelviMex.AddOns.Inc.Categories.Storage
 {

@@ -12,6 +12,11 @@ namespace PelviMex.Utilities.Extensions
         {
             return MissingInterfaceHandler2.GetProcessUniqueId(obj);
         }
+
+        public static I Get<I>(this Type type) where I : class
+        {
+            return MissingInterfaceHandler2.Get<I>(type);
+        }
 #pragma warning restore 612
 
         public static IProcessUniqueIdentification GetProcessUniqueIdentification(this Type type)

@@ -20,7 +20,7 @@ namespace PelviMex.Utilities.Numeric
             return DateTime.SpecifyKind(DateTime.MaxValue, DateTimeKind.Utc);
         }
 
-        public static bool IsMinDateTime(DateTime dateTime)
+        public static bool IsMinDateTime(this DateTime dateTime)
         {
             return dateTime.Ticks - DateTime.MinValue.Ticks < TimeSpan.TicksPerDay;
         }

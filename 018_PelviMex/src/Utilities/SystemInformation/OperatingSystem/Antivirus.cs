@@ -30,7 +30,12 @@ namespace PelviMex.Utilities.SystemInformation.OperatingSystem
       NotUpToDate,
       MultipleAntivirus,
       AlternativeAntivirus,
-      Pass
+      Pass,
+      Missing = NotInstalled,
+      Disabled = NotEnabled,
+      OutOfDate = NotUpToDate,
+      Alternative = AlternativeAntivirus,
+      OK = Pass
     }
 
     private static readonly ILog Log = Core.Instance.GetLogger(typeof(Antivirus));

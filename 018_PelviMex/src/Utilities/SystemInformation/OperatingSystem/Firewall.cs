@@ -165,7 +165,9 @@ namespace PelviMex.Utilities.SystemInformation.OperatingSystem
             AdvancedNotEnabled,
             MultipleEnabled,
             UnsupportedFirewall,
-            Pass
+            Pass,
+            Disabled = NotEnabled,
+            BasicFirewall = AdvancedNotEnabled
         }
     }
     public class InstalledFirewall
