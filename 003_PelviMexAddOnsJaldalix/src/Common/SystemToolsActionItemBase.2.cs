@@ -1,7 +1,4 @@
 using PelviMex.AddOns.Common;
-using PelviMex.AddOns.Jaldalix.Assets;
-using PelviMex.AddOns.Jaldalix.Assets.PhysicalChecks;
-using PelviMex.AddOns.Jaldalix.Utilities.Logging;
 using PelviMex.Utilities;
 using PelviMex.Utilities.AddOn.Navigation;
 using PelviMex.View;

@@ -11,8 +11,6 @@ using PelviMex.AddOns.Jaldalix.Common;
 using PelviMex.SystemInformation;
 using PelviMex.Utilities;
 using PelviMex.Utilities.AddOn;
-using PelviMex.Utilities.AddOn.Args;
-using PelviMex.Utilities.AddOn.Args.Serialization;
 using PelviMex.Utilities.AddOn.Navigation;
 using PelviMex.Utilities.AddOn.Text;
 using PelviMex.Utilities.SystemInformation;

@@ -11,13 +11,8 @@ using PelviMex.AddOns.Categories;
 using PelviMex.AddOns.Jaldalix.Common;
 using PelviMex.SystemInformation;
 using PelviMex.Utilities.AddOn;
-using PelviMex.Utilities.AddOn.Args;
-using PelviMex.Utilities.AddOn.Args.Serialization;
 using PelviMex.Utilities.AddOn.Navigation;
-using PelviMex.Utilities.AddOn.Panel;
-using PelviMex.Utilities.AddOn.Scriptlets;
 using PelviMex.Utilities.AddOn.Text;
-using PelviMex.Utilities.Io;
 using PelviMex.Utilities.SystemInformation;
 
 namespace PelviMex.AddOns.Jaldalix.Categories.Diagnostics {

@@ -11,9 +11,7 @@ using PelviMex.AddOns.Categories;
 using PelviMex.AddOns.Jaldalix.Common;
 using PelviMex.Utilities;
 using PelviMex.Utilities.AddOn;
-using PelviMex.Utilities.AddOn.Args;
 using PelviMex.Utilities.AddOn.Navigation;
-using PelviMex.Utilities.AddOn.Panel;
 using PelviMex.Utilities.SystemInformation;
 using PelviMex.Actions;
 using System.Windows.Controls;
@@ -24,7 +22,6 @@ using System.Windows.Markup;
 using System.Windows.Media;
 using System.Collections;
 using PelviMex.SystemInformation;
-using PelviMex.Responses;
 
 namespace PelviMex.AddOns.Jaldalix.Categories.Diagnostics {
     [LogicalCategories(typeof(LogicalCategory<DiagnosticsCategoryType>))]

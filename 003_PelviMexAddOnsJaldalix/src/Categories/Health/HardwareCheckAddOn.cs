@@ -7,7 +7,6 @@ namespace PelviMex.AddOns.Jaldalix.Categories.Health
     using PelviMex.AddOn.Text;
     using PelviMex.AddOns.Categories;
     using PelviMex.AddOns.Jaldalix.Common;
-    using PelviMex.AddOns.Jaldalix.Properties;
     using PelviMex.SystemInformation;
     using PelviMex.Utilities;
     using PelviMex.Utilities.AddOn;

@@ -18,7 +18,7 @@ namespace PelviMex.AddOns.Jaldalix.Categories.Health
 {
 	[Singleton]
 	[LogicalCategories(typeof(LogicalCategory<HealthCategoryType>))]
-	public class IdeaOneKeyRecoveryAddOn : SystemToolsActionItemBase<IdeaOneKeyRecoveryAddOn>, IAddOn
+	public class IdeaOneKeyRecoveryAddOn : SystemToolsActionItemBase<IdeaOneKeyRecoveryAddOn>
 	{
 		public IdeaOneKeyRecoveryAddOn()
 		{

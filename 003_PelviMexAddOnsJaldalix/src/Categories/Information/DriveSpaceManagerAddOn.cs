@@ -13,7 +13,7 @@ namespace PelviMex.AddOns.Jaldalix.Categories.Information
 	[Singleton]
 	[Dependencies(typeof(GUIDisplayed))]
 	[LogicalCategories(typeof(LogicalCategory<InformationCategoryType>))]
-	public class DriveSpaceManagerAddOn : SystemToolsActionItemBase, IAddOn
+	public class DriveSpaceManagerAddOn : SystemToolsActionItemBase
 	{
 		public DriveSpaceManagerAddOn()
 		{

@@ -13,7 +13,7 @@ namespace PelviMex.AddOns.Jaldalix.Categories.Information
 {
 	[Singleton]
 	[LogicalCategories(typeof(LogicalCategory<InformationCategoryType>))]
-	public class PerfAndConfigurationAddOn : SystemToolsActionItemBase, IAddOn
+	public class PerfAndConfigurationAddOn : SystemToolsActionItemBase
 	{
 		public PerfAndConfigurationAddOn()
 		{

@@ -7,6 +7,7 @@ using PelviMex.Internet;
 using PelviMex.AddOn;
 using PelviMex.AddOns.Jaldalix.Common;
 using PelviMex.SystemInformation;
+using PelviMex.Utilities;
 using PelviMex.Utilities.AddOn;
 using PelviMex.Utilities.AddOn.Navigation;
 using PelviMex.Utilities.AddOn.Text;

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 
 using PelviMex.AddOn;
-using PelviMex.AddOn.Navigation;
-using PelviMex.AddOn.PhraseIds;
 using PelviMex.AddOn.Text;
 using PelviMex.AddOns.Categories;
 using PelviMex.AddOns.Jaldalix.Common;

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using Microsoft.Win32;
 
 using PelviMex.AddOn;
-using PelviMex.AddOn.Navigation;
-using PelviMex.AddOn.PhraseIds;
 using PelviMex.AddOn.Text;
 using PelviMex.AddOns.Categories;
 using PelviMex.AddOns.Jaldalix.Common;

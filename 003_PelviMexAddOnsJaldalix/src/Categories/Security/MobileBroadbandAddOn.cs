@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using PelviMex.AddOns.Jaldalix.Common;
 using PelviMex.AddOns.Jaldalix.Goal;
-using PelviMex.AddOns.Jaldalix.Scriptlets;
-using PelviMex.AddOns.Jaldalix.Validation;
 using PelviMex.Actions;
 using PelviMex.AddOn;
 using PelviMex.AddOn.Text;
@@ -10,7 +8,6 @@ using PelviMex.Utilities;
 using PelviMex.Utilities.AddOn;
 using PelviMex.Utilities.AddOn.Navigation;
 using PelviMex.Utilities.AddOn.Text;
-using PelviMex.Utilities.Cache;
 using PelviMex.Utilities.SystemInformation;
 using PelviMex.View;
 
