@@ -63,7 +63,7 @@ namespace PelviMex.AddOns.Jaldalix.Categories.Diagnostics {
                     string text = alert.Label;
                     Dictionary<string, IAction> actions = new Dictionary<string, IAction>();
 
-                    foreach (var tip in alert.Tips.Where(tip => tip.Type == AlertTipType.Device)) {
+                    foreach (var tip in alert.Tips.Where(tip => tip.Type == TipType.DevPropPageLauncher)) {
                             text += " <a name=\"tip" + tipCount + "\">" + tip.ActionName + "</a>";
                             actions.Add("tip" + tipCount, Core.Instance.ActionFactory.CreateRunExternalToolAction("rundll32.exe", "devmgr.dll,DeviceProperties_RunDLL /DeviceID \"" + (tip.ActionText ?? string.Empty).Replace("\"", string.Empty) + "\""));
                             tipCount++;

@@ -198,6 +198,12 @@ namespace PelviMex.Utilities.SystemInformation
         public String Type { get; private set; }
         public WarrantyState WarrantyStatus { get; private set; }
 
+        /// <summary>The battery may be returned for a replacement: it is under warranty.</summary>
+        public bool IsRMAable
+        {
+            get { return WarrantyStatus == WarrantyState.UnderWarranty; }
+        }
+
         public static int CountOfNonIntegratedBatteries
         {
             get { return GetBatteries().Count(battery => !battery.IntegratedBattery);}
