@@ -164,6 +164,16 @@ namespace PelviMex.View
         }
 
         /// <summary>
+        /// Retrieve the localized string of the string key of a UI element that has a ElementTagHelper instance
+        /// assigned to its Tag property.
+        /// </summary>
+        public static string GetLocalizedStringOfTaggedElement(object element)
+        {
+            string key = MELDANIXStringKeyFromTaggedElement(element);
+            return key == null ? null : Core.Instance.Localization.GetString(key);
+        }
+
+        /// <summary>
         /// Create an <code>ElementTagHelper</code> instance for the UI element.  If the element has a name property
         /// the name will be used.  Otherwise the element will remain unnamed as part of the helper.
         /// The default UIElementSignificance will be SignificantIfUnambiguous.

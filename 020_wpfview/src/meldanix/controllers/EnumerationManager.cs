@@ -50,6 +50,13 @@ namespace meldanix.controllers
             get { return MachineEnumeratedState == EnumerationState.Succeeded; }
         }
 
+        /// <summary>Raised once the enumeration that precedes the first scan has completed; not raised when it is already complete.</summary>
+        public event EventHandler OnPreStartEnumeration
+        {
+            add { PelviMex.PreEnumerationCompleted.Instance.IfNotCompleteSubscribe(goal => value(this, EventArgs.Empty)); }
+            remove { }
+        }
+
         private EventHandler<EnumerationFinishedEventArgs> enumerationFinished;
         private FinishedObserver finishedObserver;
 

@@ -203,6 +203,7 @@ namespace meldanix.controllers
         /// </summary>
         public void StartAddOns()
         {
+            addOnsStarted = true;
             EnumerationManager.OnEnumerationFinished += (sender, e) => OnEnumerationFinished();
             if (EnumerationManager.HasFirstEnumerationHappened)
             {
@@ -211,6 +212,23 @@ namespace meldanix.controllers
             var loader = (PelviMex.Loader.IAssemblyAndAddonLoaderPrivate)Core.AssemblyAndAddonLoader;
             loader.BeginLoadingMetadataFromAssemblies();
             loader.BeginLoadingAddOns();
+        }
+
+        private bool addOnsStarted;
+
+        /// <summary>Starts what the first page waits for: the add-ons, unless they are started already.</summary>
+        public void StartDeferred()
+        {
+            if (!addOnsStarted)
+            {
+                StartAddOns();
+            }
+        }
+
+        /// <summary>Once the window is up, the engine's background system information goes on.</summary>
+        public void PostUILaunchProcesses()
+        {
+            EnumerationManager.ResumeSystemInformation();
         }
 
         private static void OnEnumerationFinished()

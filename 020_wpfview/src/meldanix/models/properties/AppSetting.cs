@@ -62,6 +62,9 @@ namespace meldanix.models.properties
         public static readonly AppSetting USE_APPLICATION_UPDATE = new AppSetting("use.application.update", "true");
         public static readonly AppSetting NETWORK_PING_URLS = new AppSetting("network.ping.urls", "localhost");
         public static readonly AppSetting NETWORK_TOOLS = new AppSetting("network.tools", "");
+        /// <summary>The link panel's first page: home, health, security, diagntools or newsandinformation.</summary>
+        public static readonly AppSetting STARTUP_PAGE = new AppSetting("startup.page", "home");
+        public static readonly AppSetting LINKPANEL_ENABLED_BUTTONS = new AppSetting("linkpanel.enabled.buttons", "health,security,home,diagntools,newsandinformation");
         /// <summary>The home page's tabs: "category id,label key" pairs separated by ';'.</summary>
         public static readonly AppSetting HOMEPAGE_TABS = new AppSetting("homepage.tabs", "");
         public static readonly AppSetting TONOPAH_CRITICAL_MESSAGE_DISMISS_DAYS = new AppSetting("tonopah.critical.message.dismiss.days", "7");
