@@ -349,6 +349,9 @@ namespace PelviMex.Loader
                     return;
                 }
                 addOn.State = State.Loaded;
+                // Registered before OnAfterLoaded, where an add-on may look itself up by its id.
+                loaded[addOn.Id] = typeProvider;
+                loaded[typeProvider.Id] = typeProvider;
             }
             var singleton = typeProvider.Instance as ISingleton;
             if (singleton != null)

@@ -1,0 +1,142 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using Moq;
+using PelviMex;
+using PelviMex.AddOn;
+using PelviMex.DataStore;
+using PelviMex.Internet;
+using PelviMex.Loader;
+using PelviMex.SystemInformation;
+using PelviMex.Utilities;
+using PelviMex.View;
+using Xunit;
+
+namespace PelviMex.AddOns.Inc.Tests
+{
+    /// <summary>
+    /// The Inception add-ons as the program has them: PelviMex.AddOns.Inc.dll in AddOns/, read by the loader, the
+    /// antivirus devices that the engine reports set by each test.
+    /// </summary>
+    public class IncAddOnsTests
+    {
+        private const string AntivirusId = "PelviMex.AddOns.Inc.Categories.Security.AntivirusAddOn";
+        private static readonly List<Dictionary<string, string>> AntivirusDevices = new List<Dictionary<string, string>>();
+        private static readonly List<ExecuteOperationDelegate> AntivirusUpdates = new List<ExecuteOperationDelegate>();
+        private static readonly Dictionary<string, Dictionary<string, string>> AddOnValues = new Dictionary<string, Dictionary<string, string>>();
+        public static readonly Mock<ILog> Log = new Mock<ILog>();
+        private static readonly AddOnLoader Loader = Start();
+
+        private static AddOnLoader Start()
+        {
+            var devices = new Mock<IDevices>();
+            devices.Setup(d => d.Accumulate("VirusScanner", It.IsAny<ICollection<string>>(), It.IsAny<DeviceAccumulatorCallback>(), It.IsAny<ICollection<string>>()))
+                .Callback<string, ICollection<string>, DeviceAccumulatorCallback, ICollection<string>>((capability, required, callback, optional) =>
+                {
+                    foreach (Dictionary<string, string> device in AntivirusDevices)
+                    {
+                        var properties = new Mock<IProperties>();
+                        properties.Setup(p => p.ContainsProperty(It.IsAny<string>())).Returns<string>(device.ContainsKey);
+                        properties.Setup(p => p.GetStringValue(It.IsAny<string>())).Returns<string>(name => device.ContainsKey(name) ? device[name] : null);
+                        properties.Setup(p => p.GetBoolValue(It.IsAny<string>())).Returns<string>(name => device.ContainsKey(name) ? device[name] == "true" : (bool?)null);
+                        callback(properties.Object);
+                    }
+                });
+            devices.Setup(d => d.RegisterForUpdatesToProperties("VirusScanner", It.IsAny<ICollection<string>>(), It.IsAny<ExecuteOperationDelegate>(), AntivirusId))
+                .Callback<string, ICollection<string>, ExecuteOperationDelegate, string>((capability, properties, onUpdate, addOn) => AntivirusUpdates.Add(onUpdate));
+            var systemInformation = new Mock<ISystemInformation>();
+            systemInformation.Setup(s => s.Devices).Returns(devices.Object);
+            var localization = new Mock<ILocalization>();
+            localization.Setup(l => l.GetString(It.IsAny<string>())).Returns<string>(key => key);
+            localization.Setup(l => l.GetStringInLang(It.IsAny<string>(), It.IsAny<string>())).Returns<string, string>((key, lang) => key);
+            localization.Setup(l => l.Language).Returns("en");
+            var dataStore = new Mock<IDataStore>();
+            dataStore.Setup(d => d.GetAddOnData(It.IsAny<IContextUniqueIdentification>())).Returns(() => new Mock<IAddOnData>().Object);
+            dataStore.Setup(d => d.GetAddOnData(It.IsAny<IProcessUniqueIdentification>())).Returns<IProcessUniqueIdentification>(id =>
+            {
+                lock (AddOnValues)
+                {
+                    if (!AddOnValues.ContainsKey(id.Id)) AddOnValues[id.Id] = new Dictionary<string, string>();
+                }
+                Dictionary<string, string> values = AddOnValues[id.Id];
+                var data = new Mock<IAddOnData>();
+                data.Setup(a => a.GetValue(It.IsAny<string>())).Returns<string>(key => values.ContainsKey(key) ? values[key] : null);
+                data.Setup(a => a.WriteValue(It.IsAny<string>(), It.IsAny<string>())).Callback<string, string>((key, value) => values[key] = value);
+                return data.Object;
+            });
+            var access = new Mock<IAccess>();
+            access.Setup(a => a.DownloadMarketingContent).Returns(false);
+            var internet = new Mock<IInternet>();
+            internet.Setup(i => i.Access).Returns(access.Object);
+
+            var configuration = new Mock<IConfiguration>();
+            configuration.Setup(c => c.GetSetting("registry.baseDirectory")).Returns(@"SOFTWARE\PelviMex.AddOns.Inc.Tests");
+            var uiSynchronization = new Mock<IUISynchronization>();
+            uiSynchronization.Setup(u => u.IsCurrentThreadNotTheUIThread).Returns(true);
+
+            var loader = new AddOnLoader(AppDomain.CurrentDomain.BaseDirectory);
+            var core = new CoreImplementation(type => Log.Object)
+            {
+                SystemInformation = systemInformation.Object,
+                Localization = localization.Object,
+                Configuration = configuration.Object,
+                DataStore = dataStore.Object,
+                Internet = internet.Object,
+                UISynchronization = uiSynchronization.Object,
+                AddOnLoader = loader,
+                AssemblyAndAddonLoader = loader,
+                Goals = new GoalRegistry(),
+                ViewCategories = new Categories<IViewCategory>(),
+                LogicalCategories = new Categories<ILogicalCategory>(loader.LoadLogicalCategory)
+            };
+            Core.Instance = core;
+            SystemInformationGathered.Instance.OnComplete();
+            loader.BeginLoadingMetadataFromAssemblies();
+            loader.BeginLoadingAddOns();
+            return loader;
+        }
+
+        /// <summary>Loads the view category and waits for the three add-ons that these fakes let load (the spyware one is not among them), which the loader delivers on its own threads.</summary>
+        public static List<string> LoadSecurityCategory()
+        {
+            var ids = new List<string>();
+            ViewCategoryLoader.LoadAddOnsInCategory("PelviMex.AddOns.Inc.Security",
+                addOn => { lock (ids) ids.Add(addOn.ProvideType<IProcessUniqueIdentification>().Id); }, true);
+            SpinWait.SpinUntil(() => { lock (ids) return ids.Count >= 3; }, 10000);
+            lock (ids) return new List<string>(ids);
+        }
+
+        [Fact]
+        public void TheSecurityCategoryHasItsAddOns()
+        {
+            List<string> ids = LoadSecurityCategory();
+
+            Assert.Contains(AntivirusId, ids);
+            Assert.Contains("PelviMex.AddOns.Inc.Categories.Security.FirewallAddOn", ids);
+            Assert.Contains("PelviMex.AddOns.Inc.Categories.Security.UserInfoAddOn", ids);
+        }
+
+        [Theory]
+        [InlineData(null, null, ActionItemStatus.ImmediateActionRequired, "AntivirusNotInstalled")]
+        [InlineData("true", "false", ActionItemStatus.ActionRecommended, "AntivirusNotUpToDate")]
+        [InlineData("true", "true", ActionItemStatus.Pass, "Pass")]
+        public void TheAntivirusStatusFollowsTheEnginesDeviceProperties(string scanning, string upToDate, ActionItemStatus status, string reason)
+        {
+            LoadSecurityCategory();
+            var antivirus = (IActionItem)Loader.GetLoadedAddOnSingletonById(new StringToIProcessUniqueIdentification(AntivirusId));
+            lock (AntivirusDevices)
+            {
+                AntivirusDevices.Clear();
+                if (scanning != null)
+                    AntivirusDevices.Add(new Dictionary<string, string>
+                    {
+                        { "DisplayName", "Scanner" }, { "OnAccessScanningEnabled", scanning }, { "ProgramUpToDate", upToDate }
+                    });
+                AntivirusUpdates.ForEach(update => update());
+
+                Assert.Equal(status, antivirus.Status);
+                Assert.Equal(reason, antivirus.Reason);
+            }
+        }
+    }
+}
