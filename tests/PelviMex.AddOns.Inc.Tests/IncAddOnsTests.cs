@@ -124,19 +124,43 @@ namespace PelviMex.AddOns.Inc.Tests
         {
             LoadSecurityCategory();
             var antivirus = (IActionItem)Loader.GetLoadedAddOnSingletonById(new StringToIProcessUniqueIdentification(AntivirusId));
-            lock (AntivirusDevices)
-            {
-                AntivirusDevices.Clear();
-                if (scanning != null)
-                    AntivirusDevices.Add(new Dictionary<string, string>
-                    {
-                        { "DisplayName", "Scanner" }, { "OnAccessScanningEnabled", scanning }, { "ProgramUpToDate", upToDate }
-                    });
-                AntivirusUpdates.ForEach(update => update());
+            SetAntivirus(scanning, upToDate);
 
-                Assert.Equal(status, antivirus.Status);
-                Assert.Equal(reason, antivirus.Reason);
+            Assert.Equal(status, antivirus.Status);
+            Assert.Equal(reason, antivirus.Reason);
+        }
+
+        [Fact]
+        public void AnIgnoredReasonIsKeptInTheAddOnsDataAndOnlyThatReasonIsIgnored()
+        {
+            LoadSecurityCategory();
+            var antivirus = (IActionItem)Loader.GetLoadedAddOnSingletonById(new StringToIProcessUniqueIdentification(AntivirusId));
+            SetAntivirus("true", "false");
+            ((IIgnoreable)antivirus).IsIgnored = true;
+            try
+            {
+                Assert.Equal("True", AddOnValues[AntivirusId]["AntivirusNotUpToDate.IgnoredState"]);
+                SetAntivirus("true", "false");
+                Assert.Equal(ActionItemStatus.Ignored, antivirus.Status);
+
+                SetAntivirus(null, null);
+                Assert.Equal(ActionItemStatus.ImmediateActionRequired, antivirus.Status);
             }
+            finally
+            {
+                AddOnValues[AntivirusId].Remove("AntivirusNotUpToDate.IgnoredState");
+            }
+        }
+
+        private static void SetAntivirus(string scanning, string upToDate)
+        {
+            AntivirusDevices.Clear();
+            if (scanning != null)
+                AntivirusDevices.Add(new Dictionary<string, string>
+                {
+                    { "DisplayName", "Scanner" }, { "OnAccessScanningEnabled", scanning }, { "ProgramUpToDate", upToDate }
+                });
+            AntivirusUpdates.ForEach(update => update());
         }
     }
 }
