@@ -20,6 +20,7 @@ namespace PelviMex.AddOns.Jaldalix.Tests
     /// </summary>
     public class JaldalixAddOnsTests
     {
+        private static readonly List<IAlert> Alerts = new List<IAlert>();
         private static readonly AddOnLoader Loader = Start();
 
         private static AddOnLoader Start()
@@ -28,6 +29,10 @@ namespace PelviMex.AddOns.Jaldalix.Tests
             systemInformation.Setup(s => s.GetCustomProperty("FingerprintReaderAvailable", null, false)).Returns("false");
             systemInformation.Setup(s => s.RegisterForUpdatesToCustomProperties(It.IsAny<ICollection<string>>(), It.IsAny<ExecuteOperationDelegate>()))
                 .Callback<ICollection<string>, ExecuteOperationDelegate>((properties, onUpdate) => { if (!properties.Contains("WWANPresent")) onUpdate(); });
+            systemInformation.Setup(s => s.Devices).Returns(new Mock<IDevices>().Object);
+            var alerts = new Mock<IAlerts>();
+            alerts.Setup(a => a.CachedAlerts()).Returns(() => Alerts.ToList());
+            systemInformation.Setup(s => s.Alerts).Returns(alerts.Object);
             var localization = new Mock<ILocalization>();
             localization.Setup(l => l.GetString(It.IsAny<string>())).Returns<string>(key => key);
             localization.Setup(l => l.GetStringInLang(It.IsAny<string>(), It.IsAny<string>())).Returns<string, string>((key, lang) => key);
@@ -108,6 +113,27 @@ namespace PelviMex.AddOns.Jaldalix.Tests
             Assert.All(accessories, m => Assert.Equal(1, m.MarketingValue));
             Assert.Contains(manager.VisibleMessages, m => m.ViewCategoryId == "PelviMex.AddOns.Jaldalix.Value");
             Assert.DoesNotContain(manager.VisibleMessages, m => m.ViewCategoryId == "PelviMex.AddOns.Jaldalix.Accessories");
+        }
+
+        [Theory]
+        [InlineData(false, ActionItemStatus.Pass)]
+        [InlineData(true, ActionItemStatus.Warning)]
+        public void TheDisabledDeviceAlertsStatusFollowsTheEnginesAlerts(bool deviceDisabled, ActionItemStatus status)
+        {
+            LoadCategory("PelviMex.AddOns.Jaldalix.Diagnostics");
+            var item = (IActionItem)Loader.GetLoadedAddOnSingletonById(
+                new StringToIProcessUniqueIdentification("PelviMex.AddOns.Jaldalix.Categories.Diagnostics.DisabledDeviceAlertsAddOn"));
+            var alert = new Mock<IAlert>();
+            alert.Setup(a => a.Type).Returns(AlertType.DisabledDevices);
+            alert.Setup(a => a.Tips).Returns(new ITip[0]);
+            lock (Alerts)
+            {
+                Alerts.Clear();
+                if (deviceDisabled) Alerts.Add(alert.Object);
+                item.ReEvaluateStatus();
+                Assert.Equal(status, item.Status);
+                Alerts.Clear();
+            }
         }
     }
 }
