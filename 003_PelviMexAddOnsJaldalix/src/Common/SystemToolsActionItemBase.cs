@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using PelviMex.AddOn;
 using PelviMex.AddOns.Templates.ActionItem;
 using PelviMex.Utilities.AddOn;
@@ -13,6 +14,18 @@ namespace PelviMex.AddOns.Jaldalix.Common
         protected SystemToolsActionItemBase()
         {
             IsIgnoredChanged += delegate { UpdateTemplateAndCallRedrawDelegates(); };
+        }
+
+        /// <summary>Once loaded, the item follows the engine's properties it registers for: status and template again on each change.</summary>
+        public override void OnAfterLoaded()
+        {
+            base.OnAfterLoaded();
+            RegisterForUpdates(delegate
+            {
+                GetAndUpdateStatus();
+                UpdateTemplateAndCallRedrawDelegates();
+            });
+            GetAndUpdateStatus();
         }
 
         protected override void SetTemplateData(string viewContainerType, ActionItemStatus proposedStatus, ViewTemplateData templateData)
@@ -68,6 +81,12 @@ namespace PelviMex.AddOns.Jaldalix.Common
         void OnIsIgnoredChanged(ITypeProvider addon, bool isIgnored)
         {
             UpdateTemplateAndCallRedrawDelegates();
+        }
+
+        /// <summary>The text without its characters other than letters and digits: a button's tracking name.</summary>
+        protected static string RemoveNonAlphaNumericCharacters(string text)
+        {
+            return Regex.Replace(text, "[^0-9a-zA-Z]", "");
         }
 
         protected abstract void SetTemplateData(ViewTemplateData templateData);

@@ -17,6 +17,7 @@ namespace PelviMex.AddOns.Jaldalix.Categories.Health
     using PelviMex.Utilities.AddOn.Text;
     using PelviMex.Utilities.SystemInformation;
     using PelviMex.View;
+    using SystemInformation = PelviMex.Utilities.SystemInformation;
 
     /// <summary>
     /// The DefragmentHardDriveAddOn is a SystemTools action item that changes severity

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using PelviMex.AddOns.Jaldalix.Common;
 using PelviMex.AddOns.Jaldalix.Goal;
 using PelviMex.Actions;
@@ -19,6 +20,8 @@ namespace PelviMex.AddOns.Jaldalix.Categories.Security
     [Singleton]
     public class FirewallAddOn : SystemToolsActionItemBase<FirewallAddOn>
     {
+        private readonly Firewall Firewall = new Firewall(true);
+
         public FirewallAddOn() : base()
         {
             this.Priority = 6.001090489880398;
@@ -30,7 +33,7 @@ namespace PelviMex.AddOns.Jaldalix.Categories.Security
         {
             if (Firewall.IsEnabled())
             {
-                if (Firewall.IsWindowsFirewallEnabled() && Firewall.GetInstalledFirewalls().Count > 0 && !(Firewall.IsThirdPartyFirewallEnabled()))
+                if (Firewall.IsWindowsFirewallEnabled() && Firewall.GetInstalledFirewalls().Length > 0 && !(Firewall.IsThirdPartyFirewallEnabled()))
                     return new KeyValuePair<ActionItemStatus, string>(ActionItemStatus.Warning, "3rdPartyNotEnabled");
 
                 return new KeyValuePair<ActionItemStatus, string>(ActionItemStatus.Pass, "Pass");
@@ -60,7 +63,7 @@ namespace PelviMex.AddOns.Jaldalix.Categories.Security
             {
                 errors.Add(new SimpleParagraph(base.GetLocalizedString("Firewall.error.disabled"), new Color(255, 0, 0)));
             }
-            else if (Firewall.IsWindowsFirewallEnabled() && Firewall.GetInstalledFirewalls().Count > 0 && !(Firewall.IsThirdPartyFirewallEnabled()))
+            else if (Firewall.IsWindowsFirewallEnabled() && Firewall.GetInstalledFirewalls().Length > 0 && !(Firewall.IsThirdPartyFirewallEnabled()))
             {
                 errors.Add(new SimpleParagraph(base.GetLocalizedString("Firewall.warning.disabled")));
             }
@@ -104,8 +107,7 @@ namespace PelviMex.AddOns.Jaldalix.Categories.Security
 
         protected override void RegisterForUpdates(ExecuteOperationDelegate redrawDelegate)
         {
-            Core.Instance.SystemInformation.Devices.RegisterForUpdatesToProperties(
-                "Firewall", new List<string>() { "WindowsFirewallEnabled", "ProgramEnabled", "DisplayName" }, redrawDelegate, GetType().ToString());
+            Firewall.RegisterForUpdates(GetType().ToString(), redrawDelegate);
         }
 
         [Dependencies(typeof(SystemInformationGathered))]
@@ -122,11 +124,11 @@ namespace PelviMex.AddOns.Jaldalix.Categories.Security
 
         private bool HasUnsupportedFirewallEnabled()
         {
-            var firewallEnabled = Firewall.GetEnabledFirewalls();
+            var firewallEnabled = Firewall.GetEnabledFirewalls().Select(firewall => firewall.Name);
             foreach (var firewall in firewallEnabled)
             {
                 bool found = false;
-                foreach (var supporteDefn in SupportedFirewallDefinition.GetInstalledSupportedFirewalls())
+                foreach (var supporteDefn in Firewall.GetInstalledSupportedFirewalls())
                 {
                     if (Regex.Matches(firewall, supporteDefn.ProductRegex).Count > 0)
                     {
@@ -155,7 +157,7 @@ namespace PelviMex.AddOns.Jaldalix.Categories.Security
                 }
             }
 
-            if (SupportedFirewallDefinition.GetInstalledSupportedFirewalls().Count < 1)
+            if (Firewall.GetInstalledSupportedFirewalls().Count < 1)
                 buttons.Add(new Button(GetFormatedEnglishString("Firewall.WindowsFirewall")) { Label = GetLocalizedString("Firewall.WindowsFirewall"), Action = Core.Instance.ActionFactory.CreateWindowsFirewall() });
 
             return buttons;
@@ -163,7 +165,7 @@ namespace PelviMex.AddOns.Jaldalix.Categories.Security
 
         private IAction ActionToLaunchFirewall(string firewallName, out string label)
         {
-            List<IStartMenuLinkDefinition> installedSupportedFirewallDefns = SupportedFirewallDefinition.GetInstalledSupportedFirewalls();
+            List<IStartMenuLinkDefinition> installedSupportedFirewallDefns = Firewall.GetInstalledSupportedFirewalls();
             foreach (var defn in installedSupportedFirewallDefns)
             {
                 if (Regex.Matches(firewallName, defn.ProductRegex).Count > 0)

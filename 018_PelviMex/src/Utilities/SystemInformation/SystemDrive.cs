@@ -269,6 +269,15 @@ namespace PelviMex.Utilities.SystemInformation
       return _hasSsd;
     }
 
+    /// <summary>
+    /// Indicates if the hard-drive Active Protection (the drive's airbag) is installed: the engine's custom property
+    /// "ActiveProtectionInstalled".
+    /// </summary>
+    public static bool ActiveProtectionInstalled()
+    {
+      return Core.Instance.SystemInformation.GetCustomProperty("ActiveProtectionInstalled", null, false) == "true";
+    }
+
     protected override void OnPropertyUpdates()
     {
     }

@@ -131,6 +131,11 @@ namespace PelviMex.Utilities.SystemInformation.OperatingSystem
         {
             return InstalledPrograms.ToArray();
         }
+        /// <summary>Each installed third-party firewall's name and whether it is on.</summary>
+        public List<KeyValuePair<string, bool>> GetFirewallStatus()
+        {
+            return InstalledPrograms.Select(firewall => new KeyValuePair<string, bool>(firewall.Name, firewall.IsEnabled)).ToList();
+        }
         public List<InstalledFirewall> GetEnabledFirewalls()
         {
             return InstalledPrograms.Where(firewall => firewall.IsEnabled).ToList();
