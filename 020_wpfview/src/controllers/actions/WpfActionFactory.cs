@@ -122,6 +122,11 @@ namespace wpfview.controllers.actions
             }
         }
 
+        public override IAction CreateSetDismissFlag(IProcessUniqueIdentification id, bool value)
+        {
+            return new SetDismissFlag(id, value);
+        }
+
         public override IAction CreateShowApplicationSettingsPageAtIMS()
         {
             return new ErrorAction("CreateShowApplicationSettingsPageAtIMS");

@@ -50,6 +50,12 @@ namespace meldanix.controllers
             get { return MachineEnumeratedState == EnumerationState.Succeeded; }
         }
 
+        /// <summary>The enumeration that precedes the first scan has completed.</summary>
+        public bool HasPreEnumerationFinished
+        {
+            get { return PelviMex.PreEnumerationCompleted.Instance.IsComplete; }
+        }
+
         /// <summary>Raised once the enumeration that precedes the first scan has completed; not raised when it is already complete.</summary>
         public event EventHandler OnPreStartEnumeration
         {
@@ -57,11 +63,11 @@ namespace meldanix.controllers
             remove { }
         }
 
-        private EventHandler<EnumerationFinishedEventArgs> enumerationFinished;
+        private EnumerationFinishedHandler enumerationFinished;
         private FinishedObserver finishedObserver;
 
         /// <summary>Raised each time the engine finishes enumerating; the engine is watched from the first subscriber on.</summary>
-        public event EventHandler<EnumerationFinishedEventArgs> OnEnumerationFinished
+        public event EnumerationFinishedHandler OnEnumerationFinished
         {
             add
             {

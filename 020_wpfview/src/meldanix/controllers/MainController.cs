@@ -10,6 +10,8 @@ using PelviMex.View;
 
 namespace meldanix.controllers
 {
+    public delegate void AsyncInvokeDelegate(params object[] args);
+
     /// <summary>
     /// The program's controller: it holds the command line, the framework core and the user interface, and starts them.
     /// </summary>
@@ -43,6 +45,7 @@ namespace meldanix.controllers
             var addOnLoader = new PelviMex.Loader.AddOnLoader(AppDomain.CurrentDomain.BaseDirectory);
             core.AddOnLoader = addOnLoader;
             core.AssemblyAndAddonLoader = addOnLoader;
+            AddOnDownloadManager = new AddOnDownloadManager(addOnLoader);
             core.Goals = new GoalRegistry();
             core.ViewCategories = new Categories<IViewCategory>();
             core.LogicalCategories = new Categories<ILogicalCategory>(addOnLoader.LoadLogicalCategory);
@@ -68,6 +71,7 @@ namespace meldanix.controllers
         public UpdateManager UpdateManager { get; private set; }
         public tonopah.TonopahController Tonopah { get { return tonopah.TonopahController.Instance; } }
         public DiskScannerManager DiskScannerManager { get; private set; }
+        public AddOnDownloadManager AddOnDownloadManager { get; private set; }
         public ScriptLogAppenders ScriptLogAppender { get; private set; }
         public appupdatercommon.utilities.DownloadUtility DownloadUtility { get; } = new appupdatercommon.utilities.DownloadUtility();
 
@@ -96,10 +100,10 @@ namespace meldanix.controllers
             ViewController.Invoke(process);
         }
 
-        /// <summary>Runs the process on the user interface's thread later, without waiting for it.</summary>
-        public void BeginInvoke(ExecuteOperationDelegate process)
+        /// <summary>Runs the process with the arguments on the user interface's thread later, without waiting for it.</summary>
+        public void BeginInvoke(AsyncInvokeDelegate process, params object[] args)
         {
-            ViewController.QueueAsynchronousProcess(process);
+            ViewController.QueueAsynchronousProcess(() => process(args));
         }
 
         /// <summary>The program runs the monthly background scan.</summary>

@@ -6,4 +6,6 @@ namespace meldanix.interfaces
     public class EnumerationFinishedEventArgs : EventArgs
     {
     }
+
+    public delegate void EnumerationFinishedHandler(object source, EnumerationFinishedEventArgs args);
 }

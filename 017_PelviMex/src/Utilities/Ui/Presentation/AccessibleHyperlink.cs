@@ -44,5 +44,12 @@ namespace PelviMex.Utilities.Ui.Presentation
             get { return (bool)GetValue(IsHighContrastProperty); }
             set { SetValue(IsHighContrastProperty, value); }
         }
+
+        /// <summary>What screen readers read for the link, in place of its text.</summary>
+        public string OverriddenContent
+        {
+            get { return System.Windows.Automation.AutomationProperties.GetName(this); }
+            set { System.Windows.Automation.AutomationProperties.SetName(this, value); }
+        }
     }
 }

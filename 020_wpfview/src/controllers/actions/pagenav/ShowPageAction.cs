@@ -32,8 +32,26 @@ namespace wpfview.controllers.actions.pagenav
 
     internal class ShowSettingsPage : BasicPageAction
     {
+        private readonly System.Type entryPoint;
+
+        public ShowSettingsPage()
+        {
+        }
+
+        /// <summary>The JALDALIX settings page, brought to the pane of that type.</summary>
+        public ShowSettingsPage(System.Type entryPoint)
+        {
+            this.entryPoint = entryPoint;
+        }
+
         public override void Execute()
         {
+            if (entryPoint != null)
+            {
+                MainController.Instance.SetPage(new JALDALIXApplicationSettingsPage(entryPoint));
+                return;
+            }
+
             var page = new IncApplicationSettingsPage();
 
             MainController.Instance.SetPage(page);

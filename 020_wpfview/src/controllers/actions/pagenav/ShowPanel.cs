@@ -30,6 +30,15 @@ namespace wpfview.controllers.actions.pagenav
         /// Initializes a new instance of the <see cref="ShowPanel"/> class.
         /// </summary>
         /// <param name="category">Category.</param>
+        public ShowPanel(string category)
+        {
+            this.category_ = category;
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ShowPanel"/> class.
+        /// </summary>
+        /// <param name="category">Category.</param>
         /// <param name="name">The name.</param>
         public ShowPanel(string category, string name)
         {

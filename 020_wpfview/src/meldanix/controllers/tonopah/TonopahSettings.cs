@@ -29,7 +29,23 @@ namespace meldanix.controllers.tonopah
                 string value = MainController.Instance.Core.DataStore.GetValue(CountryKey);
                 return int.TryParse(value, out id) ? id : CultureInfo.CurrentCulture.LCID;
             }
-            set { MainController.Instance.Core.DataStore.WriteValue(CountryKey, value.ToString(CultureInfo.InvariantCulture)); }
+            set
+            {
+                MainController.Instance.Core.DataStore.WriteValue(CountryKey, value.ToString(CultureInfo.InvariantCulture));
+                var changed = countryChanged;
+                if (changed != null)
+                {
+                    changed();
+                }
+            }
+        }
+
+        private event PelviMex.ExecuteOperationDelegate countryChanged;
+
+        /// <summary>Calls onChange each time the country is set.</summary>
+        public void RegisterCountryChangedObserver(PelviMex.ExecuteOperationDelegate onChange)
+        {
+            countryChanged += onChange;
         }
 
         /// <summary>The days a dismissed critical message stays aside (setting tonopah.critical.message.dismiss.days).</summary>

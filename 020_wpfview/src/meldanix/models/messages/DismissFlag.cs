@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using PelviMex;
 using PelviMex.DataStore;
 
@@ -29,6 +30,47 @@ namespace meldanix.models.messages
         public static bool IsRemindMeLater(string name)
         {
             return Data(name).IsRemindMeLater;
+        }
+
+        /// <summary>Marks the message dismissed, or not.</summary>
+        public static void Set(string name, bool dismissed)
+        {
+            Data(name).IsDismissed = dismissed;
+        }
+
+        /// <summary>Whether any loaded add-on's message is dismissed; onChange is called when one of them changes.</summary>
+        public static bool AreAnyDismissed(ExecuteOperationDelegate onChange)
+        {
+            bool any = false;
+            foreach (string name in LoadedNames())
+            {
+                any |= Get(name, onChange);
+            }
+            return any;
+        }
+
+        /// <summary>Shows the dismissed messages of the loaded add-ons again.</summary>
+        public static void ResetAllDismissedFlags()
+        {
+            foreach (string name in LoadedNames())
+            {
+                Set(name, false);
+            }
+        }
+
+        /// <summary>The names the loaded add-ons' messages are kept under: their ids, and their names within a category.</summary>
+        private static IEnumerable<string> LoadedNames()
+        {
+            foreach (IProcessUniqueIdentification id in Core.Instance.AddOnLoader.GetAllLoadedAddonIds())
+            {
+                yield return id.Id;
+                ITypeProvider addOn = Core.Instance.AddOnLoader.GetLoadedAddOnById(id);
+                IContextUniqueIdentification context = addOn == null ? null : addOn.ProvideType<IContextUniqueIdentification>();
+                if (context != null && context.Name != id.Id)
+                {
+                    yield return context.Name;
+                }
+            }
         }
 
         /// <summary>Puts the message aside for the given number of days.</summary>

@@ -67,6 +67,25 @@ namespace meldanix.models.properties
         public static readonly AppSetting LINKPANEL_ENABLED_BUTTONS = new AppSetting("linkpanel.enabled.buttons", "health,security,home,diagntools,newsandinformation");
         /// <summary>The home page's tabs: "category id,label key" pairs separated by ';'.</summary>
         public static readonly AppSetting HOMEPAGE_TABS = new AppSetting("homepage.tabs", "");
+        /// <summary>The home page's first tab (a category id of homepage.tabs); alerts and the welcome panel show there.</summary>
+        public static readonly AppSetting HOMEPAGE_DEFAULT_TAB = new AppSetting("homepage.default.tab", "PelviMex.AddOns.Jaldalix.Value");
+        /// <summary>The home page's carousel: the camera's field of view at the two viewport widths, the panels' size, pop-out, gaps and tilt.</summary>
+        public static readonly AppSetting HOMEPAGE_CAMERA_POSITION1 = new AppSetting("homepage.camera.position1", "45");
+        public static readonly AppSetting HOMEPAGE_CAMERA_POSITION2 = new AppSetting("homepage.camera.position2", "80.36");
+        public static readonly AppSetting HOMEPAGE_VIEWPORT_WIDTH1 = new AppSetting("homepage.viewport.width1", "774");
+        public static readonly AppSetting HOMEPAGE_VIEWPORT_WIDTH2 = new AppSetting("homepage.viewport.width2", "1574");
+        public static readonly AppSetting HOMEPAGE_ELEMENT_HEIGHT = new AppSetting("homepage.element.height", "277");
+        public static readonly AppSetting HOMEPAGE_ELEMENT_WIDTH = new AppSetting("homepage.element.width", "453");
+        public static readonly AppSetting HOMEPAGE_POPOUT_DISTANCE = new AppSetting("homepage.popout.distance", "1.6615");
+        public static readonly AppSetting HOMEPAGE_ITEM_GAP = new AppSetting("homepage.item.gap", "0.15");
+        public static readonly AppSetting HOMEPAGE_TILT_ANGLE = new AppSetting("homepage.tilt.angle", "50");
+        public static readonly AppSetting HOMEPAGE_FRONT_ITEM_GAP = new AppSetting("homepage.front.item.gap", "0.6");
+        /// <summary>The categories (ids, comma-separated) whose action items that need the user are listed among the home page's messages.</summary>
+        public static readonly AppSetting HOMEPAGE_SUMMARY_CATEGORIES = new AppSetting("homepage.summary.categories", "");
+        /// <summary>The welcome panel's footer links fade from one to the next.</summary>
+        public static readonly AppSetting HOMEPAGE_WELCOME_ANIMATE_LINKS = new AppSetting("homepage.welcome.animate.links", "true");
+        /// <summary>On Windows XP, the least WPF rendering tier (0-2) at which the welcome panel animates.</summary>
+        public static readonly AppSetting WPF_RENDERING_LEVEL_TO_USE_ANIMATION = new AppSetting("wpf.rendering.level.to.use.animation", "2");
         public static readonly AppSetting TONOPAH_CRITICAL_MESSAGE_DISMISS_DAYS = new AppSetting("tonopah.critical.message.dismiss.days", "7");
         /// <summary>Seconds a message stays shown before it counts as viewed.</summary>
         public static readonly AppSetting MESSAGE_VIEWED_INTERVAL = new AppSetting("message.viewed.interval", "5");

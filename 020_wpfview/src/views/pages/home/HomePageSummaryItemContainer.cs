@@ -15,10 +15,12 @@ using PelviMex.View;
 using PelviMex.Utilities.Ui.Presentation;
 using PelviMex.Utilities.Ui.Presentation.Helpers;
 
+using meldanix.models.sysinfo.custom;
 using meldanix.models.properties;
 using wpfview.controllers.actions.pagenav;
 using wpfview.models.properties;
 using meldanix.controllers;
+using meldanix.controllers.actions.utility;
 using meldanix.models.messages;
 
 using FontWeights = System.Windows.FontWeights;

@@ -17,6 +17,7 @@ using meldanix.models.messages;
 using meldanix.models.properties;
 using wpfview.models.properties;
 using wpfview.views.CustomControls;
+using UtilSplashKiller = velvavel.Utilities.SplashKiller;
 
 namespace wpfview.views.pages.home
 {

@@ -17,6 +17,7 @@ using meldanix.helpers.Utilities;
 using meldanix.interfaces;
 using meldanix.models.messages;
 using meldanix.models.properties;
+using meldanix.models.sysinfo.custom;
 using meldanix.models.test;
 using meldanix.models.alerts;
 using meldanix.views;
