@@ -5,9 +5,34 @@ using Xunit;
 
 namespace wpfview.Tests
 {
-    /// <summary>The home page's alert state and the category colours the link panel shows.</summary>
+    /// <summary>The home page's alert state, its messages' dismissal and loading, and the category colours the link panel shows.</summary>
+    [Collection("MainController")]
     public class MessagesTests
     {
+        [Fact]
+        public void ADismissedMessageStaysAsideUntilTheDismissedOnesAreShownAgain()
+        {
+            MainController.Instance.StartAddOns();
+            DismissFlag.ResetAllDismissedFlags();
+            var id = MainController.Instance.Core.AddOnLoader.GetAllLoadedAddonIds()[0];
+            Assert.False(DismissFlag.AreAnyDismissed(null));
+
+            new meldanix.controllers.actions.utility.SetDismissFlag(id, true).Execute();
+
+            Assert.True(DismissFlag.Get(id.Id));
+            Assert.True(DismissFlag.AreAnyDismissed(null));
+            DismissFlag.ResetAllDismissedFlags();
+            Assert.False(DismissFlag.Get(id.Id));
+        }
+
+        [Fact]
+        public void TheMessagesStopLoadingOnceTheAddOnsAreRead()
+        {
+            MainController.Instance.StartAddOns();
+
+            Assert.True(MainController.Instance.AddOnDownloadManager.IsDownloadComplete);
+        }
+
         [Fact]
         public void TheHomePagesCriticalAlertReachesTheLinkPanelAsItsWarning()
         {
