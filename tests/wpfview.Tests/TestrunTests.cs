@@ -20,6 +20,7 @@ namespace wpfview.Tests
     /// TestRunObserverWrapper), and the rules on scripts and test names the test pages rest on; against the engine
     /// stand-in started on its home copied beside the tests.
     /// </summary>
+    [Collection("MainController")]
     public class TestrunTests
     {
         static readonly string Home = Path.Combine(Path.GetDirectoryName(new Uri(typeof(TestrunTests).Assembly.CodeBase).LocalPath), "engine");
@@ -28,6 +29,10 @@ namespace wpfview.Tests
         {
             zalnono.asapicsharp.openConnection(Home, false);
             zalnono.asapicsharp.enumerateDevices();
+            // The program's view controller gives the core its UI thread; loaded add-ons that hear a script run ask for it.
+            var core = (PelviMex.CoreImplementation)MainController.Instance.Core;
+            if (core.UISynchronization == null)
+                core.UISynchronization = new PelviMex.UISynchronization(new SynchronizationContext());
         }
 
         private static Script ScriptOf(params string[] deviceGuids)
