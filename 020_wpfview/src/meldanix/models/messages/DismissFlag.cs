@@ -54,7 +54,10 @@ namespace meldanix.models.messages
         {
             foreach (string name in LoadedNames())
             {
-                Set(name, false);
+                if (Get(name))
+                {
+                    Set(name, false);
+                }
             }
         }
 
