@@ -15,6 +15,8 @@ using System.IO;
 
 namespace PelviMex.AddOns.Jaldalix.Categories.Health
 {
+    using SystemInformation = PelviMex.Utilities.SystemInformation;
+
     [Singleton]
     [LogicalCategories(typeof(LogicalCategory<HealthCategoryType>))]
     public class ZalneRiaRescueAndRecoveryAddOn : SystemToolsActionItemBase<ZalneRiaRescueAndRecoveryAddOn>, IIndexed<string>
