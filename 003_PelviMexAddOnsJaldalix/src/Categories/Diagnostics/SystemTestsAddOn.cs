@@ -1,5 +1,4 @@
 using System.Windows;
-using System.Windows.Forms;
 using PelviMex.AddOn;
 using PelviMex.AddOns.Categories;
 using PelviMex.AddOns.Jaldalix.Common;
@@ -13,7 +12,7 @@ using PelviMex.View;
 namespace PelviMex.AddOns.Jaldalix.Categories.Diagnostics {
     [LogicalCategories(typeof(LogicalCategory<DiagnosticsCategoryType>))]    
     [Singleton]
-    public class SystemTestsAddOn : SingletonActionItemBase {
+    public class SystemTestsAddOn : SingletonActionItemBaseWithTemplate2 {
         public SystemTestsAddOn() {
             base.Priority = 2.4603333277566657;
 
@@ -35,5 +34,9 @@ namespace PelviMex.AddOns.Jaldalix.Categories.Diagnostics {
         }
 
         private WPFSystemTestsContent content;
+
+        // The item sets its own content control in the container; it has no template.
+        protected override void SetTemplateData(string viewContainerType, ActionItemStatus proposedStatus, ViewTemplateData templateData) {
+        }
     }
 }

@@ -22,6 +22,10 @@ using System.Windows.Markup;
 using System.Windows.Media;
 using System.Collections;
 using PelviMex.SystemInformation;
+using Paragraph = System.Windows.Documents.Paragraph;
+using Span = System.Windows.Documents.Span;
+using List = System.Windows.Documents.List;
+using TextBlock = System.Windows.Controls.TextBlock;
 
 namespace PelviMex.AddOns.Jaldalix.Categories.Diagnostics {
     [LogicalCategories(typeof(LogicalCategory<DiagnosticsCategoryType>))]

@@ -12,7 +12,7 @@ namespace PelviMex.AddOns.Jaldalix.Categories.Information
 	[SingletonAttribute]
 	[LogicalCategories(typeof(LogicalCategory<InformationCategoryType>))]
 	[Dependencies(typeof(SystemInformationGathered))]
-	public class SupportMessagesAddOn : SingletonActionItemBase
+	public class SupportMessagesAddOn : SingletonActionItemBaseWithTemplate2
 	{
 		private Dictionary<String, Object> actionItems = new Dictionary<String, Object>();
 		private Dictionary<String, Dictionary<IActionItem, ActionItemStatus>> categories = new Dictionary<String, Dictionary<IActionItem, ActionItemStatus>>();
@@ -25,6 +25,11 @@ namespace PelviMex.AddOns.Jaldalix.Categories.Information
 		}
 		
 		private WPFSupportMessagesContent content;
+
+		// The item sets its own content control in the container; it has no template.
+		protected override void SetTemplateData(string viewContainerType, ActionItemStatus proposedStatus, ViewTemplateData templateData)
+		{
+		}
 		
 		public override void AddBodyToContainer( IViewContainer viewContainer )
 		{
@@ -88,7 +93,7 @@ namespace PelviMex.AddOns.Jaldalix.Categories.Information
 				}
 			};
 			
-			Core core = Core.Instance;
+			ICore core = Core.Instance;
 			
 			// Load everything already in the category
 			var viewCategory = core.ViewCategories.FindById(new StringToIProcessUniqueIdentification(category));

@@ -9,13 +9,12 @@ using PelviMex.Actions;
 using PelviMex.AddOn;
 using PelviMex.SystemInformation;
 using PelviMex.Utilities;
+using PelviMex.Utilities.Extensions;
 using PelviMex.Utilities.Ui.Presentation;
-using PelviMex.Utilities.Ui.Presentation.Controls;
-using PelviMex.Utilities.Ui.Presentation.Framework;
 using PelviMex.Utilities.Ui.Presentation.Helpers;
 using PelviMex.View;
-using PelviMex.View.Feedback;
 using Image = System.Windows.Controls.Image;
+using Color = System.Windows.Media.Color;
 
 namespace PelviMex.AddOns.Jaldalix.Categories.Information
 {

@@ -11,7 +11,6 @@ using PelviMex.SystemInformation;
 using PelviMex.Utilities;
 using PelviMex.Utilities.Ui.Presentation;
 using PelviMex.View;
-using PelviMex.View.Feedback;
 
 namespace PelviMex.AddOns.Jaldalix.Categories.Information
 {

@@ -17,6 +17,12 @@ namespace PelviMex.Utilities.Extensions
         {
             return MissingInterfaceHandler2.Get<I>(type);
         }
+
+        /// <summary>The interface <typeparamref name="I"/> of a view: its own, or its add-on's through the type adapter.</summary>
+        public static I RequireInterface<I>(this PelviMex.AddOn.IView view) where I : class
+        {
+            return MissingInterfaceHandler2.Get<I>(view);
+        }
 #pragma warning restore 612
 
         public static IProcessUniqueIdentification GetProcessUniqueIdentification(this Type type)
