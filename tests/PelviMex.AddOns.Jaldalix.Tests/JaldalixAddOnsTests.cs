@@ -16,11 +16,14 @@ namespace PelviMex.AddOns.Jaldalix.Tests
 {
     /// <summary>
     /// The Jaldalix add-ons as the program has them: PelviMex.AddOns.Jaldalix.dll in AddOns/, read by the loader, the
-    /// machine without a fingerprint reader (its engine property says so) and without marketing downloads.
+    /// machine (a desktop) without a fingerprint reader (its engine property says so), with the security information
+    /// enumerated and without marketing downloads; the engine's devices are set by each test.
     /// </summary>
     public class JaldalixAddOnsTests
     {
         private static readonly List<IAlert> Alerts = new List<IAlert>();
+        private static readonly Dictionary<string, List<Dictionary<string, string>>> Devices = new Dictionary<string, List<Dictionary<string, string>>>();
+        private static readonly List<KeyValuePair<string, ExecuteOperationDelegate>> DeviceUpdates = new List<KeyValuePair<string, ExecuteOperationDelegate>>();
         private static readonly AddOnLoader Loader = Start();
 
         private static AddOnLoader Start()
@@ -29,7 +32,26 @@ namespace PelviMex.AddOns.Jaldalix.Tests
             systemInformation.Setup(s => s.GetCustomProperty("FingerprintReaderAvailable", null, false)).Returns("false");
             systemInformation.Setup(s => s.RegisterForUpdatesToCustomProperties(It.IsAny<ICollection<string>>(), It.IsAny<ExecuteOperationDelegate>()))
                 .Callback<ICollection<string>, ExecuteOperationDelegate>((properties, onUpdate) => { if (!properties.Contains("WWANPresent")) onUpdate(); });
-            systemInformation.Setup(s => s.Devices).Returns(new Mock<IDevices>().Object);
+            var devices = new Mock<IDevices>();
+            devices.Setup(d => d.Accumulate(It.IsAny<string>(), It.IsAny<ICollection<string>>(), It.IsAny<DeviceAccumulatorCallback>(), It.IsAny<ICollection<string>>()))
+                .Callback<string, ICollection<string>, DeviceAccumulatorCallback, ICollection<string>>((capability, required, callback, optional) =>
+                {
+                    foreach (Dictionary<string, string> device in DevicesOf(capability).Where(device => required.All(device.ContainsKey)))
+                    {
+                        var properties = new Mock<IProperties>();
+                        properties.Setup(p => p.ContainsProperty(It.IsAny<string>())).Returns<string>(device.ContainsKey);
+                        properties.Setup(p => p.GetStringValue(It.IsAny<string>())).Returns<string>(name => device.ContainsKey(name) ? device[name] : null);
+                        properties.Setup(p => p.GetBoolValue(It.IsAny<string>())).Returns<string>(name => device.ContainsKey(name) ? device[name] == "true" : (bool?)null);
+                        callback(properties.Object);
+                    }
+                });
+            devices.Setup(d => d.GetFirstProperty(It.IsAny<string>(), It.IsAny<string>(), It.IsAny<bool>())).Returns<string, string, bool>((capability, name, throwOnNotAvailable) =>
+                DevicesOf(capability).Where(device => device.ContainsKey(name)).Select(device => device[name]).FirstOrDefault());
+            devices.Setup(d => d.RegisterForUpdatesToProperties(It.IsAny<string>(), It.IsAny<ICollection<string>>(), It.IsAny<ExecuteOperationDelegate>(), It.IsAny<string>()))
+                .Callback<string, ICollection<string>, ExecuteOperationDelegate, string>((capability, properties, onUpdate, addOn) =>
+                    DeviceUpdates.Add(new KeyValuePair<string, ExecuteOperationDelegate>(capability, onUpdate)));
+            Devices["Chassis"] = new List<Dictionary<string, string>> { new Dictionary<string, string> { { "ChassisType", "Desktop" } } };
+            systemInformation.Setup(s => s.Devices).Returns(devices.Object);
             var alerts = new Mock<IAlerts>();
             alerts.Setup(a => a.CachedAlerts()).Returns(() => Alerts.ToList());
             systemInformation.Setup(s => s.Alerts).Returns(alerts.Object);
@@ -44,12 +66,16 @@ namespace PelviMex.AddOns.Jaldalix.Tests
             var internet = new Mock<IInternet>();
             internet.Setup(i => i.Access).Returns(access.Object);
 
+            var configuration = new Mock<IConfiguration>();
+            configuration.Setup(c => c.Variant).Returns("jaldalix");
+            configuration.Setup(c => c.GetAlternateSetting("pcdrsysinfosoftware", "EnumerateSecurityInfo.value")).Returns("true");
+
             var loader = new AddOnLoader(AppDomain.CurrentDomain.BaseDirectory);
             var core = new CoreImplementation(type => new Mock<ILog>().Object)
             {
                 SystemInformation = systemInformation.Object,
                 Localization = localization.Object,
-                Configuration = new Mock<IConfiguration>().Object,
+                Configuration = configuration.Object,
                 DataStore = dataStore.Object,
                 Internet = internet.Object,
                 AddOnLoader = loader,
@@ -63,6 +89,27 @@ namespace PelviMex.AddOns.Jaldalix.Tests
             loader.BeginLoadingMetadataFromAssemblies();
             loader.BeginLoadingAddOns();
             return loader;
+        }
+
+        private static List<Dictionary<string, string>> DevicesOf(string capability)
+        {
+            lock (Devices)
+                return Devices.ContainsKey(capability) ? Devices[capability].ToList() : new List<Dictionary<string, string>>();
+        }
+
+        /// <summary>The engine now reports these devices of the capability: each add-on registered for it hears so.</summary>
+        private static void SetDevices(string capability, params Dictionary<string, string>[] devices)
+        {
+            lock (Devices) Devices[capability] = devices.ToList();
+            foreach (KeyValuePair<string, ExecuteOperationDelegate> update in DeviceUpdates.Where(u => u.Key == capability).ToList())
+                update.Value();
+        }
+
+        private static IActionItem SecurityItem(string name)
+        {
+            LoadCategory("PelviMex.AddOns.Jaldalix.Security");
+            return (IActionItem)Loader.GetLoadedAddOnSingletonById(
+                new StringToIProcessUniqueIdentification("PelviMex.AddOns.Jaldalix.Categories.Security." + name));
         }
 
         private static List<string> LoadCategory(string viewCategoryId)
@@ -134,6 +181,53 @@ namespace PelviMex.AddOns.Jaldalix.Tests
                 Assert.Equal(status, item.Status);
                 Alerts.Clear();
             }
+        }
+    
+        [Fact]
+        public void TheSecurityCategoryHasItsItemsButTheNetworkOneOnADesktop()
+        {
+            List<string> ids = LoadCategory("PelviMex.AddOns.Jaldalix.Security");
+
+            Assert.Contains("PelviMex.AddOns.Jaldalix.Categories.Security.AntiVirusAddOn", ids);
+            Assert.Contains("PelviMex.AddOns.Jaldalix.Categories.Security.FirewallAddOn", ids);
+            Assert.Contains("PelviMex.AddOns.Jaldalix.Categories.Security.PasswordsAddOn", ids);
+            Assert.DoesNotContain("PelviMex.AddOns.Jaldalix.Categories.Security.NetworkAddOn", ids);
+        }
+
+        [Theory]
+        [InlineData("true", null, ActionItemStatus.Pass, "Pass")]
+        [InlineData("true", "false", ActionItemStatus.Warning, "3rdPartyNotEnabled")]
+        [InlineData("false", "true", ActionItemStatus.Pass, "Pass")]
+        [InlineData("false", null, ActionItemStatus.MinorIssue, "NotEnabled")]
+        public void TheFirewallStatusFollowsTheEnginesFirewallDevices(string windowsFirewallEnabled, string otherFirewallEnabled, ActionItemStatus status, string reason)
+        {
+            IActionItem firewall = SecurityItem("FirewallAddOn");
+            var firewalls = new List<Dictionary<string, string>> { new Dictionary<string, string> { { "WindowsFirewallEnabled", windowsFirewallEnabled } } };
+            if (otherFirewallEnabled != null)
+                firewalls.Add(new Dictionary<string, string> { { "DisplayName", "Demo Firewall" }, { "ProgramEnabled", otherFirewallEnabled } });
+
+            SetDevices("Firewall", firewalls.ToArray());
+
+            Assert.Equal(status, firewall.Status);
+            Assert.Equal(reason, firewall.Reason);
+        }
+
+        [Theory]
+        [InlineData(null, null, ActionItemStatus._3PartySoftware, "NotInstalled")]
+        [InlineData("false", "true", ActionItemStatus._3PartySoftware, "NotEnabled")]
+        [InlineData("true", "false", ActionItemStatus.Warning, "NotUpToDate")]
+        [InlineData("true", "true", ActionItemStatus.Pass, "Pass")]
+        public void TheAntivirusStatusFollowsTheEnginesVirusScanner(string scanning, string upToDate, ActionItemStatus status, string reason)
+        {
+            IActionItem antivirus = SecurityItem("AntiVirusAddOn");
+
+            if (scanning == null)
+                SetDevices("VirusScanner");
+            else
+                SetDevices("VirusScanner", new Dictionary<string, string> { { "DisplayName", "Demo Antivirus" }, { "OnAccessScanningEnabled", scanning }, { "ProgramUpToDate", upToDate } });
+
+            Assert.Equal(status, antivirus.Status);
+            Assert.Equal(reason, antivirus.Reason);
         }
     }
 }
