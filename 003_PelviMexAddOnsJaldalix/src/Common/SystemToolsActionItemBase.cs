@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -20,12 +21,20 @@ namespace PelviMex.AddOns.Jaldalix.Common
         public override void OnAfterLoaded()
         {
             base.OnAfterLoaded();
-            RegisterForUpdates(delegate
+            try
             {
+                RegisterForUpdates(delegate
+                {
+                    GetAndUpdateStatus();
+                    UpdateTemplateAndCallRedrawDelegates();
+                });
                 GetAndUpdateStatus();
-                UpdateTemplateAndCallRedrawDelegates();
-            });
-            GetAndUpdateStatus();
+            }
+            catch (Exception e)
+            {
+                // An item whose machine data cannot be read (a Windows-only call under Mono) keeps no status; the others of its category still load.
+                Core.Instance.GetLogger(GetType()).Error("The status of " + GetType().FullName + " could not be evaluated: " + e.Message);
+            }
         }
 
         protected override void SetTemplateData(string viewContainerType, ActionItemStatus proposedStatus, ViewTemplateData templateData)
