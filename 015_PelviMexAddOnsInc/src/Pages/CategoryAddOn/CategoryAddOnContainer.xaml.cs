@@ -7,10 +7,10 @@ using System.Windows.Media;
 using PelviMex.AddOn;
 using PelviMex.AddOns.Common.Controls;
 using PelviMex.AddOns.Inc.Common;
-using PelviMex.Utilities.Aop;
 using PelviMex.Utilities.Ui.Presentation;
 using PelviMex.Utilities.Ui.Presentation.Helpers;
 using PelviMex.View;
+using Color = System.Windows.Media.Color;
 
 namespace PelviMex.AddOns.Inc.Pages.CategoryAddOn
 {

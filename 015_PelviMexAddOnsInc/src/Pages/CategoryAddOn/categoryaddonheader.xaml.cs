@@ -1,7 +1,7 @@
 using System.Windows;
 using PelviMex.AddOn;
 using PelviMex.Utilities.Ui.Presentation;
-using PelviMex.Utilities.Ui.Presentation.Framework;
+using static PelviMex.Utilities.Ui.Presentation.Framework;
 using PelviMex.View;
 
 namespace PelviMex.AddOns.Inc.Pages.CategoryAddOn
