@@ -5,10 +5,11 @@ using PelviMex.Utilities;
 using PelviMex.Utilities.AddOn;
 using PelviMex.Utilities.SystemInformation;
 using PelviMex.Utilities.Ui.Presentation;
-using PelviMex.Utilities.Ui.Presentation.Framework;
+using static PelviMex.Utilities.Ui.Presentation.Framework;
 using PelviMex.Utilities.Ui.Presentation.Helpers;
 using PelviMex.View;
 using PelviMex.GAPI;
+using Image = System.Windows.Controls.Image;
 
 namespace PelviMex.AddOns.Inc.Pages.Home
 {

@@ -61,7 +61,7 @@ ___|_________|__|""-.___ / ||   |  |
 
         private void Button_Click(object sender, RoutedEventArgs e)
         {
-            MainController.Instance.ActionManager.Execute(new ShowPageAddOn((IProcessUniqueIdentification)new StringToIProcessUniqueIdentification("PelviMex.AddOns.Inc.Pages.Home.HomePageAddOn")));
+            MainController.Instance.ActionManager.Execute(new ShowPageAddOn((IProcessUniqueIdentification)new StringToIProcessUniqueIdentification("PelviMex.AddOns.Inc.Pages.Home.EssentialsHomePageAddOn")));
         }
         private void InceptionDevicePage(object sender, RoutedEventArgs e)
         {
