@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Moq;
@@ -9,6 +10,7 @@ using PelviMex.DataStore;
 using PelviMex.Internet;
 using PelviMex.Loader;
 using PelviMex.SystemInformation;
+using PelviMex.SystemInformation.OperatingSystem;
 using PelviMex.Utilities;
 using Xunit;
 
@@ -52,6 +54,7 @@ namespace PelviMex.AddOns.Jaldalix.Tests
                     DeviceUpdates.Add(new KeyValuePair<string, ExecuteOperationDelegate>(capability, onUpdate)));
             Devices["Chassis"] = new List<Dictionary<string, string>> { new Dictionary<string, string> { { "ChassisType", "Desktop" } } };
             systemInformation.Setup(s => s.Devices).Returns(devices.Object);
+            systemInformation.Setup(s => s.OS).Returns(new Mock<IOperatingSystem>().Object);
             var alerts = new Mock<IAlerts>();
             alerts.Setup(a => a.CachedAlerts()).Returns(() => Alerts.ToList());
             systemInformation.Setup(s => s.Alerts).Returns(alerts.Object);
@@ -69,6 +72,8 @@ namespace PelviMex.AddOns.Jaldalix.Tests
             var configuration = new Mock<IConfiguration>();
             configuration.Setup(c => c.Variant).Returns("jaldalix");
             configuration.Setup(c => c.GetAlternateSetting("pcdrsysinfosoftware", "EnumerateSecurityInfo.value")).Returns("true");
+            configuration.Setup(c => c.GetAlternateSetting("pcdroverrides", "Customer")).Returns("evritra");
+            configuration.Setup(c => c.GetAlternateSetting("pcdroverrides", "Variant")).Returns("jaldalix");
 
             var loader = new AddOnLoader(AppDomain.CurrentDomain.BaseDirectory);
             var core = new CoreImplementation(type => new Mock<ILog>().Object)
@@ -192,6 +197,35 @@ namespace PelviMex.AddOns.Jaldalix.Tests
             Assert.Contains("PelviMex.AddOns.Jaldalix.Categories.Health.DefragmentHardDriveAddOn", ids);
             Assert.Contains("PelviMex.AddOns.Jaldalix.Categories.Health.HardwareCheckAddOn", ids);
             Assert.Contains("PelviMex.AddOns.Jaldalix.Categories.Health.PerformanceAddOn", ids);
+        }
+
+        [Theory]
+        [InlineData(false, -1, false, ActionItemStatus.FAIL, "NotInstalledOrNotConfigured")]
+        [InlineData(true, -1, true, ActionItemStatus.FAIL, "NoBackup")]
+        [InlineData(true, 90, true, ActionItemStatus.FAIL, "GreaterThan60Days")]
+        [InlineData(true, 2, false, ActionItemStatus.WARNING, "NotConfigured")]
+        [InlineData(true, 40, true, ActionItemStatus.WARNING, "GreaterThan30Days")]
+        [InlineData(true, 2, true, ActionItemStatus.PASS, "Pass")]
+        public void TheBackupStatusFollowsTheEnginesWindowsBackup(bool configured, int daysSinceLastBackup, bool scheduled, ActionItemStatus status, string reason)
+        {
+            LoadCategory("PelviMex.AddOns.Jaldalix.Health");
+            var backup = (IActionItem)Loader.GetLoadedAddOnSingletonById(
+                new StringToIProcessUniqueIdentification("PelviMex.AddOns.Jaldalix.Categories.Health.ZalneRiaRescueAndRecoveryAddOn"));
+            var windowsBackup = new Dictionary<string, string>();
+            if (configured)
+                windowsBackup["WindowsBackupLocation"] = @"\\server\backups";
+            if (daysSinceLastBackup >= 0)
+                windowsBackup["LastWindowsBackupTime"] = DateTime.Now.AddDays(-daysSinceLastBackup).ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
+            if (scheduled)
+            {
+                windowsBackup["WindowsBackupEnabled"] = "true";
+                windowsBackup["NextWindowsBackupTime"] = DateTime.Now.AddDays(3).ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
+            }
+
+            SetDevices("WindowsBackup", windowsBackup);
+
+            Assert.Equal(status, backup.Status);
+            Assert.Equal(reason, backup.Reason);
         }
 
         [Fact]
