@@ -9,7 +9,9 @@ namespace meldanix.controllers
         Enumerating,
         Succeeded,
         Failed,
-        ENUMERATED = Succeeded
+        ENUMERATED = Succeeded,
+        Finished = Succeeded,
+        Enumerated = Succeeded
     }
 
     /// <summary>
