@@ -11,6 +11,7 @@ using meldanix.controllers;
 using meldanix.models;
 using meldanix.models.properties;
 using meldanix.models.messages;
+using PelviMex;
 using PelviMex.View;
 
 using wpfview.models.properties;
