@@ -24,6 +24,7 @@ using meldanix.controllers.actions.pagenav;
 using PelviMex.Utilities.Numeric;
 using SWF = System.Windows.Forms;
 using SD = System.Drawing;
+using DateTime = System.DateTime;
 
 namespace wpfview.views.headers
 {

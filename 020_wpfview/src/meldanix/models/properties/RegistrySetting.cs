@@ -12,6 +12,10 @@ namespace meldanix.models.properties
         public static readonly RegistrySetting TOOLBAR_VISIBLE = new RegistrySetting("ToolbarVisible", true);
         /// <summary>Set by the tray icon when clicked (HKEY_LOCAL_MACHINE, IMS\Tooltip under the program's key); an open toast watches it.</summary>
         public static readonly RegistrySetting IMS_TRAYICON_CLICK = new RegistrySetting(Registry.LocalMachine, @"IMS\Tooltip", "click");
+        /// <summary>The product, serial number and BIOS version the JALDALIX header last read from the engine, shown before enumeration.</summary>
+        public static readonly RegistrySetting SYSTEM_SUMMARY_WARRANTY_PRODUCT = new RegistrySetting("SystemSummaryWarrantyProduct", false);
+        public static readonly RegistrySetting SYSTEM_SUMMARY_WARRANTY_SERIAL = new RegistrySetting("SystemSummaryWarrantySerial", false);
+        public static readonly RegistrySetting SYSTEM_SUMMARY_WARRANTY_BIOS = new RegistrySetting("SystemSummaryWarrantyBios", false);
 
         private const string KeyPath = @"Software\MelvaTo";
         private readonly string _name;
