@@ -10,7 +10,9 @@ using PelviMex.AddOns.Common;
 using PelviMex.AddOns.Data;
 using PelviMex.AddOns.Inc.Categories;
 using PelviMex.AddOns.Jaldalix.Common;
+using PelviMex.AddOns.Pages.Home;
 using PelviMex.AddOns.Pages.Messages;
+using PelviMex.AddOns.Templates.ActionItem;
 using PelviMex.AddOns.Templates.Panel;
 using PelviMex.AddOns.ViewContainers;
 using PelviMex.DataStore;
@@ -193,6 +195,15 @@ namespace PelviMex.AddOns.Tests
             tile.ReEvaluateStatus();
             Assert.Equal(ActionItemStatus.CriticalProblemsFound, tile.Status);
             Assert.Equal("PelviMex.AddOns.Inc.Security", tile.GetType().GetField("ChildrenViewCategoryId", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(tile));
+        }
+
+        [Fact]
+        public void AHomeTileDrawsItsCompactSummaryIntoTheHomePagesSummaryContainerOnly()
+        {
+            var drawn = Draw(new SecurityAddOn(), ActionItemSummaryContainerType.Instance);
+            Assert.Equal(typeof(CompactActionItemTemplate), drawn.TemplateType);
+
+            Assert.Null(Draw(new SecurityAddOn(), MessageContainerType.Instance));
         }
     }
 }

@@ -4,10 +4,9 @@ namespace PelviMex.AddOns.Pages.Home
 	using System.Windows;
 	using System.Windows.Controls;
 	using System.Windows.Media;
-	using Patterns.AddOn;
+	using Color = System.Windows.Media.Color;
 	using PelviMex.Actions;
 	using PelviMex.AddOn;
-	using PelviMex.Interfaces.View;
 	using PelviMex.View;
 	using PelviMex.Utilities.Ui.Presentation;
 	using PelviMex.Utilities.Ui.Presentation.Helpers;

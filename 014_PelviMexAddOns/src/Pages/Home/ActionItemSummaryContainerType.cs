@@ -1,7 +1,6 @@
 namespace PelviMex.AddOns.Pages.Home
 {
 	using PelviMex.AddOn;
-	using Patterns.AddOn;
 
 	/// <summary>
 	/// Description of ActionItemSummaryContainerType.

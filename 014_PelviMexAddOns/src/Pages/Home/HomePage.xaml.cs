@@ -3,7 +3,6 @@ namespace PelviMex.AddOns.Pages.Home
 	using System.Collections.Generic;
 	using System.Windows;
 	using System.Windows.Controls;
-	using Patterns.AddOn;
 	using PelviMex.AddOn;
 	using PelviMex.Loader;
 	using PelviMex.Utilities;
@@ -223,7 +222,7 @@ namespace PelviMex.AddOns.Pages.Home
 			}
 
 			LinksPanel.Children.Clear();
-			LinksPanel.Children.Add(typeProvider
+			LinksPanel.Children.Add((UIElement)typeProvider
 				.ProvideType<IViewElement>().UIElement);
 		}
 	}

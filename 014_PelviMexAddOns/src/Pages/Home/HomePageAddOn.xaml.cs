@@ -1,6 +1,5 @@
 namespace PelviMex.AddOns.Pages.Home
 {
-	using Patterns.AddOn;
 	using PelviMex.AddOn;
 	using Utilities.AddOn;
 

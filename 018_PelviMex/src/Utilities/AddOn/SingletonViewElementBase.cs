@@ -5,7 +5,7 @@ namespace PelviMex.Utilities.AddOn
     /// <summary>
     /// A base implementation for PelviMex 4 singleton-view-elements.
     /// </summary>
-    public abstract class SingletonViewElementBase<TElement> : ISingleton where TElement : new()
+    public abstract class SingletonViewElementBase<TElement> : ISingleton, IViewElement where TElement : new()
     {
         /// <summary>
         /// A reference to the host that is set via <see cref="IUseHost.SetHost"/>.
