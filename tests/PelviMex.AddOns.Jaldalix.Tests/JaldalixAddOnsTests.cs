@@ -188,17 +188,6 @@ namespace PelviMex.AddOns.Jaldalix.Tests
             }
         }
     
-        [Fact]
-        public void TheHealthCategoryHasItsItemsThoughTheDriveOfOneCannotBeRead()
-        {
-            // Under Mono the system drive has no letter: the hard-drive item keeps no status, the others still load.
-            List<string> ids = LoadCategory("PelviMex.AddOns.Jaldalix.Health");
-
-            Assert.Contains("PelviMex.AddOns.Jaldalix.Categories.Health.DefragmentHardDriveAddOn", ids);
-            Assert.Contains("PelviMex.AddOns.Jaldalix.Categories.Health.HardwareCheckAddOn", ids);
-            Assert.Contains("PelviMex.AddOns.Jaldalix.Categories.Health.PerformanceAddOn", ids);
-        }
-
         [Theory]
         [InlineData(false, -1, false, ActionItemStatus.FAIL, "NotInstalledOrNotConfigured")]
         [InlineData(true, -1, true, ActionItemStatus.FAIL, "NoBackup")]

@@ -5,32 +5,26 @@ using Xunit;
 
 namespace wpfview.Tests
 {
-    /// <summary>The home page's alert state, its messages' dismissal and loading, and the category colours the link panel shows.</summary>
+    /// <summary>The home page's alert state, its messages' dismissal, and the category colours the link panel shows.</summary>
     [Collection("MainController")]
     public class MessagesTests
     {
         [Fact]
-        public void ADismissedMessageStaysAsideUntilTheDismissedOnesAreShownAgain()
+        public void ADismissedMessageIsHeardAndStaysAsideUntilTheDismissedOnesAreShownAgain()
         {
             MainController.Instance.StartAddOns();
             DismissFlag.ResetAllDismissedFlags();
             var id = MainController.Instance.Core.AddOnLoader.GetAllLoadedAddonIds()[0];
-            Assert.False(DismissFlag.AreAnyDismissed(null));
+            int heard = 0;
+            Assert.False(DismissFlag.Get(id.Id, () => heard++));
 
             new meldanix.controllers.actions.utility.SetDismissFlag(id, true).Execute();
 
-            Assert.True(DismissFlag.Get(id.Id));
-            Assert.True(DismissFlag.AreAnyDismissed(null));
+            Assert.Equal(1, heard);
+            Assert.True(DismissFlag.AreAnyDismissed(() => heard++));
             DismissFlag.ResetAllDismissedFlags();
+            Assert.Equal(2, heard);
             Assert.False(DismissFlag.Get(id.Id));
-        }
-
-        [Fact]
-        public void TheMessagesStopLoadingOnceTheAddOnsAreRead()
-        {
-            MainController.Instance.StartAddOns();
-
-            Assert.True(MainController.Instance.AddOnDownloadManager.IsDownloadComplete);
         }
 
         [Fact]

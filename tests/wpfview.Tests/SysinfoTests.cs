@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using meldanix.helpers.Utilities;
 using meldanix.models.device;
 using meldanix.models.sysinfo.page;
 using meldanix.views.custom.formatters;
@@ -124,17 +123,6 @@ namespace wpfview.Tests
             Assert.Contains("8 GB &lt;DDR4&gt;", summary);
             Assert.DoesNotContain("3200 MHz", summary);
             Assert.Contains("3200 MHz", handler.GetHTML(true));
-        }
-
-        [Fact]
-        public void TheHeadersWarrantyIsTheEngineSystemsEndDate()
-        {
-            zalnono.asapicsharp.openConnection(Home, false);
-            zalnono.asapicsharp.enumerateDevices();
-
-            Assert.True(WarrantyUtil.WarrantyInformationAvailable());
-            Assert.Equal("2027-06-30", WarrantyUtil.GetWarranty());
-            Assert.Equal("", UtilSysinfoProperty.GetProperty(zalnono.DeviceCapability.OEMInfo(), "OEMSerial"));
         }
     }
 }

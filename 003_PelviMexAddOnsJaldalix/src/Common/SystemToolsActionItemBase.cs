@@ -17,24 +17,12 @@ namespace PelviMex.AddOns.Jaldalix.Common
             IsIgnoredChanged += delegate { UpdateTemplateAndCallRedrawDelegates(); };
         }
 
-        /// <summary>Once loaded, the item follows the engine's properties it registers for: status and template again on each change.</summary>
+        /// <summary>Once loaded, the item follows the engine's properties it registers for: its status again on each change.</summary>
         public override void OnAfterLoaded()
         {
             base.OnAfterLoaded();
-            try
-            {
-                RegisterForUpdates(delegate
-                {
-                    GetAndUpdateStatus();
-                    UpdateTemplateAndCallRedrawDelegates();
-                });
-                GetAndUpdateStatus();
-            }
-            catch (Exception e)
-            {
-                // An item whose machine data cannot be read (a Windows-only call under Mono) keeps no status; the others of its category still load.
-                Core.Instance.GetLogger(GetType()).Error("The status of " + GetType().FullName + " could not be evaluated: " + e.Message);
-            }
+            RegisterForUpdates(OnUpdates);
+            GetAndUpdateStatus();
         }
 
         protected override void SetTemplateData(string viewContainerType, ActionItemStatus proposedStatus, ViewTemplateData templateData)

@@ -67,8 +67,7 @@ namespace PelviMex.AddOns.Common.Controls
         }
 
         /// <summary>
-        /// The messages preview stays closed (the page opens it when there are new messages); while no section is
-        /// open, the first of the others opens.
+        /// The messages preview stays closed (the page opens it when there are new messages).
         /// </summary>
         public void SetMessagesVisibility()
         {
@@ -81,13 +80,6 @@ namespace PelviMex.AddOns.Common.Controls
             var messages = Find(MessagesPreviewId);
             if (messages != null)
                 messages.IsExpanded = false;
-
-            if (sections.Exists(section => section.Value.IsExpanded))
-                return;
-
-            var first = sections.Find(section => section.Key != MessagesPreviewId).Value;
-            if (first != null)
-                first.IsExpanded = true;
         }
 
         /// <summary>Opens the add-on's section and closes the others.</summary>

@@ -1,14 +1,11 @@
 using System.Windows;
 using System.Windows.Controls;
-using PelviMex.Utilities.Ui.Presentation;
-using PelviMex.View;
 
 namespace PelviMex.AddOns.Common.Controls
 {
     /// <summary>
     /// The home page's summary of the diagnostics (in place of the system summary for some customers): the date and
-    /// overall result of the last diagnostic run, once the system information is there, and a button that opens the
-    /// diagnostics.
+    /// overall result of the last diagnostic run, once the system information is there.
     /// </summary>
     public class DiagSummaryPanel : UserControl
     {
@@ -16,14 +13,9 @@ namespace PelviMex.AddOns.Common.Controls
 
         public DiagSummaryPanel()
         {
-            var runButton = new AccessibleButton { Content = Core.Instance.Localization.GetString("toolbar.run-diagnostics"), HorizontalAlignment = HorizontalAlignment.Left };
-            runButton.Tag = ElementTagHelper.CreateFromElement(new ElementTagWithAction(Core.Instance.ActionFactory.CreateShowScriptConfirmationPage()), runButton);
-            runButton.Click += (sender, e) => ElementTagHelper.ExecuteActionOfTaggedElement(sender);
-
             var panel = new StackPanel { Margin = new Thickness(12) };
             panel.Children.Add(new TextBlock { Text = Core.Instance.Localization.GetString("Homebutton.diagntools.title"), FontSize = 16 });
             panel.Children.Add(lastResult);
-            panel.Children.Add(runButton);
             Content = panel;
 
             if (SystemInformationGathered.Instance.IfNotCompleteSubscribe(ShowLastResult))

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using Meldanix.DataStore;
 
@@ -156,9 +157,21 @@ namespace PelviMex.DataStore
             Refreshed -= onRefresh;
         }
 
+        /// <summary>One add-on's data, the same object for each call, so that its observers hear each change.</summary>
         public IAddOnData GetAddOnData(IProcessUniqueIdentification id)
         {
-            return new AddOnData(this, "addon." + id.Id + ".");
+            lock (_addOnData)
+            {
+                AddOnData data;
+                if (!_addOnData.TryGetValue(id.Id, out data))
+                {
+                    data = new AddOnData(this, "addon." + id.Id + ".");
+                    _addOnData[id.Id] = data;
+                }
+                return data;
+            }
         }
+
+        private readonly Dictionary<string, AddOnData> _addOnData = new Dictionary<string, AddOnData>();
     }
 }

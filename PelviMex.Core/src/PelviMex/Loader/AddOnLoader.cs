@@ -356,7 +356,14 @@ namespace PelviMex.Loader
             var singleton = typeProvider.Instance as ISingleton;
             if (singleton != null)
             {
-                singleton.OnAfterLoaded();
+                try
+                {
+                    singleton.OnAfterLoaded();
+                }
+                catch (Exception e)
+                {
+                    Log.Error("Add-on " + addOn.Id + " failed once loaded: " + e.Message);
+                }
             }
             List<AddOnLoadedEventHandler> handlers;
             var waiting = new List<Action<ITypeProvider>>();

@@ -56,11 +56,16 @@ namespace PelviMex.Utilities.AddOn.Messages
             return IsDismissed(null);
         }
 
+        /// <summary>Whether the message is dismissed; onChange is called once, at the next change (callers ask again).</summary>
         [Obsolete]
         public virtual bool IsDismissed(ExecuteOperationDelegate onChange)
         {
             if (onChange != null)
-                addOnData.IsDismissedChanged += onChange;
+            {
+                ExecuteOperationDelegate once = null;
+                once = () => { addOnData.IsDismissedChanged -= once; onChange(); };
+                addOnData.IsDismissedChanged += once;
+            }
             return addOnData.IsDismissed;
         }
 

@@ -18,11 +18,13 @@ namespace meldanix.models.messages
             return Data(name).IsDismissed;
         }
 
-        /// <summary>Whether the message is dismissed; onChange is called when that changes.</summary>
+        /// <summary>Whether the message is dismissed; onChange is called once, at the next change (callers ask again).</summary>
         public static bool Get(string name, ExecuteOperationDelegate onChange)
         {
             IAddOnData data = Data(name);
-            data.IsDismissedChanged += onChange;
+            ExecuteOperationDelegate once = null;
+            once = () => { data.IsDismissedChanged -= once; onChange(); };
+            data.IsDismissedChanged += once;
             return data.IsDismissed;
         }
 
@@ -86,11 +88,13 @@ namespace meldanix.models.messages
     /// <summary>Whether the user has seen a message, and when it came, kept in the data store.</summary>
     public static class ViewFlag
     {
-        /// <summary>Whether the message was viewed; onChange is called when that changes.</summary>
+        /// <summary>Whether the message was viewed; onChange is called once, at the next change (callers ask again).</summary>
         public static bool Get(string name, ExecuteOperationDelegate onChange)
         {
             IAddOnData data = DismissFlag.Data(name);
-            data.IsNewChanged += onChange;
+            ExecuteOperationDelegate once = null;
+            once = () => { data.IsNewChanged -= once; onChange(); };
+            data.IsNewChanged += once;
             return !data.IsNew;
         }
 
