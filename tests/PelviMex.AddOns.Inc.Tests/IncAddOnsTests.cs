@@ -23,6 +23,10 @@ namespace PelviMex.AddOns.Inc.Tests
         private const string AntivirusId = "PelviMex.AddOns.Inc.Categories.Security.AntivirusAddOn";
         private static readonly List<Dictionary<string, string>> AntivirusDevices = new List<Dictionary<string, string>>();
         private static readonly List<ExecuteOperationDelegate> AntivirusUpdates = new List<ExecuteOperationDelegate>();
+        private const string BackupId = "PelviMex.AddOns.Inc.Categories.Backup.WindowsBackupAddOn";
+        private static readonly Dictionary<string, string> BackupProperties = new Dictionary<string, string>();
+        private static readonly List<ExecuteOperationDelegate> BackupUpdates = new List<ExecuteOperationDelegate>();
+        private static string forcePass;
         private static readonly Dictionary<string, Dictionary<string, string>> AddOnValues = new Dictionary<string, Dictionary<string, string>>();
         public static readonly Mock<ILog> Log = new Mock<ILog>();
         private static readonly AddOnLoader Loader = Start();
@@ -44,8 +48,13 @@ namespace PelviMex.AddOns.Inc.Tests
                 });
             devices.Setup(d => d.RegisterForUpdatesToProperties("VirusScanner", It.IsAny<ICollection<string>>(), It.IsAny<ExecuteOperationDelegate>(), AntivirusId))
                 .Callback<string, ICollection<string>, ExecuteOperationDelegate, string>((capability, properties, onUpdate, addOn) => AntivirusUpdates.Add(onUpdate));
+            devices.Setup(d => d.GetFirstProperty("WindowsBackup", It.IsAny<string>(), It.IsAny<bool>()))
+                .Returns<string, string, bool>((capability, name, throwOnNotAvailable) => BackupProperties.ContainsKey(name) ? BackupProperties[name] : null);
+            devices.Setup(d => d.RegisterForUpdatesToProperties("WindowsBackup", It.IsAny<ICollection<string>>(), It.IsAny<ExecuteOperationDelegate>(), It.IsAny<string>()))
+                .Callback<string, ICollection<string>, ExecuteOperationDelegate, string>((capability, properties, onUpdate, addOn) => BackupUpdates.Add(onUpdate));
             var systemInformation = new Mock<ISystemInformation>();
             systemInformation.Setup(s => s.Devices).Returns(devices.Object);
+            systemInformation.Setup(s => s.OS).Returns(new Mock<PelviMex.SystemInformation.OperatingSystem.IOperatingSystem>().Object);
             var localization = new Mock<ILocalization>();
             localization.Setup(l => l.GetString(It.IsAny<string>())).Returns<string>(key => key);
             localization.Setup(l => l.GetStringInLang(It.IsAny<string>(), It.IsAny<string>())).Returns<string, string>((key, lang) => key);
@@ -70,6 +79,7 @@ namespace PelviMex.AddOns.Inc.Tests
             internet.Setup(i => i.Access).Returns(access.Object);
 
             var configuration = new Mock<IConfiguration>();
+            configuration.Setup(c => c.GetSetting("addons.force.pass")).Returns(() => forcePass);
             configuration.Setup(c => c.GetSetting("registry.baseDirectory")).Returns(@"SOFTWARE\PelviMex.AddOns.Inc.Tests");
             var uiSynchronization = new Mock<IUISynchronization>();
             uiSynchronization.Setup(u => u.IsCurrentThreadNotTheUIThread).Returns(true);
@@ -96,13 +106,13 @@ namespace PelviMex.AddOns.Inc.Tests
             return loader;
         }
 
-        /// <summary>Loads the view category and waits for the three add-ons that these fakes let load (the spyware one is not among them), which the loader delivers on its own threads.</summary>
+        /// <summary>Loads the view category and waits for its four add-ons, which the loader delivers on its own threads.</summary>
         public static List<string> LoadSecurityCategory()
         {
             var ids = new List<string>();
             ViewCategoryLoader.LoadAddOnsInCategory("PelviMex.AddOns.Inc.Security",
                 addOn => { lock (ids) ids.Add(addOn.ProvideType<IProcessUniqueIdentification>().Id); }, true);
-            SpinWait.SpinUntil(() => { lock (ids) return ids.Count >= 3; }, 10000);
+            SpinWait.SpinUntil(() => { lock (ids) return ids.Count >= 4; }, 10000);
             lock (ids) return new List<string>(ids);
         }
 
@@ -114,6 +124,7 @@ namespace PelviMex.AddOns.Inc.Tests
             Assert.Contains(AntivirusId, ids);
             Assert.Contains("PelviMex.AddOns.Inc.Categories.Security.FirewallAddOn", ids);
             Assert.Contains("PelviMex.AddOns.Inc.Categories.Security.UserInfoAddOn", ids);
+            Assert.Contains("PelviMex.AddOns.Inc.Categories.Security.SpywareAddOn", ids);
         }
 
         [Theory]
@@ -149,6 +160,40 @@ namespace PelviMex.AddOns.Inc.Tests
             finally
             {
                 AddOnValues[AntivirusId].Remove("AntivirusNotUpToDate.IgnoredState");
+            }
+        }
+
+        /// <summary>Windows Backup (not Windows 8 or later): the status follows the age of the last backup and its schedule; "addons.force.pass" turns a backup never run into a pass.</summary>
+        [Theory]
+        [InlineData(null, false, null, ActionItemStatus.Attention, "NotYetRun")]
+        [InlineData(null, false, "true", ActionItemStatus.Pass, "NotYetRun")]
+        [InlineData(90, true, null, ActionItemStatus.Attention, "GreaterThan60Days")]
+        [InlineData(10, false, null, ActionItemStatus.Caution, "AutoBackupsNotEnabled")]
+        [InlineData(40, true, null, ActionItemStatus.Caution, "GreaterThan30Days")]
+        [InlineData(10, true, null, ActionItemStatus.Information, "Pass")]
+        public void TheWindowsBackupStatusFollowsTheEnginesBackupProperties(int? daysSinceLastBackup, bool scheduled, string forcePassSetting, ActionItemStatus status, string reason)
+        {
+            var us = new System.Globalization.CultureInfo("en-US");
+            var ids = new List<string>();
+            ViewCategoryLoader.LoadAddOnsInCategory("PelviMex.AddOns.Inc.Backup", addOn => { lock (ids) ids.Add(addOn.ProvideType<IProcessUniqueIdentification>().Id); }, true);
+            SpinWait.SpinUntil(() => { lock (ids) return ids.Contains(BackupId); }, 10000);
+            var backup = (IActionItem)Loader.GetLoadedAddOnSingletonById(new StringToIProcessUniqueIdentification(BackupId));
+            BackupProperties.Clear();
+            if (daysSinceLastBackup.HasValue)
+                BackupProperties["LastWindowsBackupTime"] = DateTime.Today.AddDays(-daysSinceLastBackup.Value).ToString(us);
+            BackupProperties["WindowsBackupEnabled"] = scheduled ? "true" : "false";
+            BackupProperties["NextWindowsBackupTime"] = DateTime.Today.AddDays(3).ToString(us);
+            forcePass = forcePassSetting;
+            try
+            {
+                BackupUpdates.ForEach(update => update());
+
+                Assert.Equal(status, backup.Status);
+                Assert.Equal(reason, backup.Reason);
+            }
+            finally
+            {
+                forcePass = null;
             }
         }
 

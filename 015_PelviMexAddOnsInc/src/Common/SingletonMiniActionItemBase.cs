@@ -51,6 +51,15 @@ namespace PelviMex.AddOns.Inc.Common
             return new KeyValuePair<ActionItemStatus, string>(ActionItemStatus.Unknown, "None");
         }
 
+        /// <summary>
+        /// The status, or Pass when the setting "addons.force.pass" is true (the items are not to warn on this machine).
+        /// </summary>
+        protected ActionItemStatus GetStatusIfNotForcePass(ActionItemStatus status)
+        {
+            var forcePass = Core.Instance.Configuration.GetSetting("addons.force.pass");
+            return !string.IsNullOrEmpty(forcePass) && forcePass.ToLowerInvariant() == "true" ? ActionItemStatus.Pass : status;
+        }
+
         public string MiniSummary
         {
             get

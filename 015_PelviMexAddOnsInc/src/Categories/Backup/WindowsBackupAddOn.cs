@@ -34,7 +34,7 @@ namespace PelviMex.AddOns.Inc.Categories.Backup
 		/// </summary>
 		public WindowsBackupAddOn()
         {
-            this.Target = typeof(BackupAddOn);
+            this.Target = MissingInterfaceHandler2.Get<IProcessUniqueIdentification>(typeof(BackupAddOn));
             this.Priority = 100;
 
         	this.PopulateBackupSolutions();

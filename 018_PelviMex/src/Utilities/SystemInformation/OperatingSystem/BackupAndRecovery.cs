@@ -126,7 +126,7 @@ namespace PelviMex.Utilities.SystemInformation.OperatingSystem
         public static bool IsBackupScheduled()
         {
             bool isEnabled;
-            if (!bool.TryParse(Core.Instance.SystemInformation.Devices.GetFirstProperty(BackupCaps, EnabledProp), out isEnabled))
+            if (!bool.TryParse(Core.Instance.SystemInformation.Devices.GetFirstProperty(BackupCaps, EnabledProp), out isEnabled) || !isEnabled)
                 return false;
             return GetNextBackupDate() > DateTimeUtility.GetMinUtcDateTime();
         }
