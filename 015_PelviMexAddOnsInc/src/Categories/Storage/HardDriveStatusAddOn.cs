@@ -4,24 +4,15 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Timers;
-using PelviMex.AddOn.Common.ViewClasses;
-using PelviMex.AddOn.SystemInformation;
 using PelviMex.AddOns.Categories;
 using PelviMex.AddOns.Categories.Home;
 using PelviMex.AddOns.Inc.Common;
-using PelviMex.AddOns.Inc.QuestionBundles;
-using PelviMex.AddOns.Reports.Common.ViewClasses;
-using PelviMex.AddOns.Utilities.DynamicUtilityPage.UtilityPageControls;
-using PelviMex.AddOns.Utilities.DynamicUtilityPage.UtilityPages;
-using PelviMex.AddOns.Utilities.DynamicUtilityPage.UtilityPages.DriveSpaceUtility;
-using PelviMex.AddOns.Utilities.DynamicUtilityPage.UtilityPages.ScanDisk;
-using PelviMex.Core;
-using PelviMex.Core.Interfaces;
-using PelviMex.Localization;
 using PelviMex.SystemInformation;
 using PelviMex.Utilities;
 using PelviMex.Utilities.AddOn;
 using PelviMex.View;
+using PelviMex.AddOn;
+using Text = PelviMex.Utilities.AddOn.Text;
 
 namespace PelviMex.AddOns.Inc.Categories.Storage
 {

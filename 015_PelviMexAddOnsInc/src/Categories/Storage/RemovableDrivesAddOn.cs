@@ -1,18 +1,14 @@
 using System.Collections.Generic;
 using System.Linq;
-using PelviMex.AddOn.Common.ViewClasses;
-using PelviMex.AddOn.SystemInformation;
 using PelviMex.AddOns.Categories;
 using PelviMex.AddOns.Categories.Home;
 using PelviMex.AddOns.Inc.Common;
-using PelviMex.AddOns.Reports.Common.ViewClasses;
-using PelviMex.Core;
-using PelviMex.Core.Interfaces;
-using PelviMex.Localization;
 using PelviMex.SystemInformation;
 using PelviMex.Utilities;
 using PelviMex.Utilities.AddOn;
 using PelviMex.View;
+using PelviMex.AddOn;
+using Text = PelviMex.Utilities.AddOn.Text;
 
 namespace PelviMex.AddOns.Inc.Categories.Storage
 {
