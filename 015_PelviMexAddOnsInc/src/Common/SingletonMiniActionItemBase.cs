@@ -56,8 +56,7 @@ namespace PelviMex.AddOns.Inc.Common
         /// </summary>
         protected ActionItemStatus GetStatusIfNotForcePass(ActionItemStatus status)
         {
-            var forcePass = Core.Instance.Configuration.GetSetting("addons.force.pass");
-            return !string.IsNullOrEmpty(forcePass) && forcePass.ToLowerInvariant() == "true" ? ActionItemStatus.Pass : status;
+            return PelviMex.Utilities.Configuration.GetSettingAsBoolean("addons.force.pass") ? ActionItemStatus.Pass : status;
         }
 
         public string MiniSummary
