@@ -10,6 +10,7 @@ using PelviMex.Loader;
 using PelviMex.SystemInformation;
 using PelviMex.Utilities;
 using PelviMex.View;
+using PelviMex.AddOns.Tests.Shared;
 using Xunit;
 
 namespace PelviMex.AddOns.Inc.Tests
@@ -84,26 +85,8 @@ namespace PelviMex.AddOns.Inc.Tests
             var uiSynchronization = new Mock<IUISynchronization>();
             uiSynchronization.Setup(u => u.IsCurrentThreadNotTheUIThread).Returns(true);
 
-            var loader = new AddOnLoader(AppDomain.CurrentDomain.BaseDirectory);
-            var core = new CoreImplementation(type => Log.Object)
-            {
-                SystemInformation = systemInformation.Object,
-                Localization = localization.Object,
-                Configuration = configuration.Object,
-                DataStore = dataStore.Object,
-                Internet = internet.Object,
-                UISynchronization = uiSynchronization.Object,
-                AddOnLoader = loader,
-                AssemblyAndAddonLoader = loader,
-                Goals = new GoalRegistry(),
-                ViewCategories = new Categories<IViewCategory>(),
-                LogicalCategories = new Categories<ILogicalCategory>(loader.LoadLogicalCategory)
-            };
-            Core.Instance = core;
-            SystemInformationGathered.Instance.OnComplete();
-            loader.BeginLoadingMetadataFromAssemblies();
-            loader.BeginLoadingAddOns();
-            return loader;
+            return AddOnsCore.Start(Log.Object, systemInformation.Object, localization.Object, configuration.Object, dataStore.Object,
+                internet.Object, uiSynchronization.Object);
         }
 
         /// <summary>Loads the view category and waits for its four add-ons, which the loader delivers on its own threads.</summary>

@@ -12,6 +12,7 @@ using PelviMex.Loader;
 using PelviMex.SystemInformation;
 using PelviMex.SystemInformation.OperatingSystem;
 using PelviMex.Utilities;
+using PelviMex.AddOns.Tests.Shared;
 using Xunit;
 
 namespace PelviMex.AddOns.Jaldalix.Tests
@@ -75,25 +76,8 @@ namespace PelviMex.AddOns.Jaldalix.Tests
             configuration.Setup(c => c.GetAlternateSetting("pcdroverrides", "Customer")).Returns("evritra");
             configuration.Setup(c => c.GetAlternateSetting("pcdroverrides", "Variant")).Returns("jaldalix");
 
-            var loader = new AddOnLoader(AppDomain.CurrentDomain.BaseDirectory);
-            var core = new CoreImplementation(type => new Mock<ILog>().Object)
-            {
-                SystemInformation = systemInformation.Object,
-                Localization = localization.Object,
-                Configuration = configuration.Object,
-                DataStore = dataStore.Object,
-                Internet = internet.Object,
-                AddOnLoader = loader,
-                AssemblyAndAddonLoader = loader,
-                Goals = new GoalRegistry(),
-                ViewCategories = new Categories<IViewCategory>(),
-                LogicalCategories = new Categories<ILogicalCategory>(loader.LoadLogicalCategory)
-            };
-            Core.Instance = core;
-            SystemInformationGathered.Instance.OnComplete();
-            loader.BeginLoadingMetadataFromAssemblies();
-            loader.BeginLoadingAddOns();
-            return loader;
+            return AddOnsCore.Start(new Mock<ILog>().Object, systemInformation.Object, localization.Object, configuration.Object,
+                dataStore.Object, internet.Object);
         }
 
         private static List<Dictionary<string, string>> DevicesOf(string capability)
