@@ -15,8 +15,8 @@ namespace PelviMex.Utilities.SystemInformation.OperatingSystem
 
         private static readonly string[] CardProperties =
         {
-            "Description", "Connected", "Wireless", "RadioHardwareEnabled", "RadioSoftwareEnabled", "SSID", "Security",
-            "Encryption", "IPAddress", "IPSubnet", "DefaultIPGateway", "DHCPServer", "WINSPrimaryServer", "Speed", "MACAddress"
+            "Description", "AdapterConnectionStatus", "WirelessLAN", "RadioHardwareEnabled", "RadioSoftwareEnabled", "SSID", "WirelessSecurity",
+            "WirelessEncryption", "IPAddress", "IPSubnet", "Gateway", "DHCPServer", "WINSPrimaryServer", "Speed", "MACAddress"
         };
 
         public enum Statuses
@@ -50,16 +50,16 @@ namespace PelviMex.Utilities.SystemInformation.OperatingSystem
         public NetworkCard(IProperties properties)
         {
             Name = properties.GetStringValue("Description");
-            Connected = properties.GetBoolValue("Connected");
-            Wireless = properties.GetBoolValue("Wireless");
+            Connected = properties.GetBoolValue("AdapterConnectionStatus");
+            Wireless = properties.GetBoolValue("WirelessLAN");
             RadioHardwareEnabled = properties.GetBoolValue("RadioHardwareEnabled");
             RadioSoftwareEnabled = properties.GetBoolValue("RadioSoftwareEnabled");
             SSID = properties.GetStringValue("SSID");
-            Security = properties.GetStringValue("Security");
-            Encryption = properties.GetStringValue("Encryption");
+            Security = properties.GetStringValue("WirelessSecurity");
+            Encryption = properties.GetStringValue("WirelessEncryption");
             IP = properties.GetStringValue("IPAddress");
             Mask = properties.GetStringValue("IPSubnet");
-            Gateway = properties.GetStringValue("DefaultIPGateway");
+            Gateway = properties.GetStringValue("Gateway");
             DHCP = properties.GetStringValue("DHCPServer");
             WINS = properties.GetStringValue("WINSPrimaryServer");
             Speed = properties.GetStringValue("Speed");
