@@ -7,6 +7,9 @@
  *   fixture <home>/devices.fixture and tell the registered EnumerationObservers; devices are looked up by
  *   GUID or capability, with their properties and tests. A forced re-enumeration reads the property values
  *   again and tells the observers of each that changed.
+ * - background system information: launchBackgroundSystemInformation enumerates on a thread of its own (a forced
+ *   pass once the fixture is read) and tells the observers as enumerateDevices does; pauseBackgroundSystemInformation
+ *   holds it before it reports, resumeBackgroundSystemInformation lets it go on. Nothing runs until it is launched.
  * - scripts: a Script is read from XML (<script name passes><testset><devicematch guid|capability/>
  *   <testmatch key/></testset></script>); a document that is not well-formed or not a script raises
  *   NotADiagnosticScript through the glue.
@@ -30,6 +33,9 @@
 #include <sstream>
 #include <vector>
 #include <algorithm>
+#include <atomic>
+#include <chrono>
+#include <thread>
 
 #define API extern "C"
 typedef int BOOL;
@@ -138,7 +144,8 @@ struct ValueObj {
 typedef std::vector<void *> PtrVector;  // Device_Vector, Test_Vector, DeviceProperty_Vector, log lists
 
 static std::string home;
-static bool connected, enumerated;
+static bool connected;
+static std::atomic<bool> enumerated;
 static Locale locale_;
 static std::vector<Device *> devices;  // engine-owned for the whole process; their delete_ calls free nothing
 static std::vector<Test *> tests;
@@ -221,6 +228,7 @@ typedef Director<9> TestRunObserver;
 static std::vector<EnumerationObserver *> enumeration_observers;
 static std::vector<ScriptObserver *> script_observers;
 static std::vector<TestRunObserver *> test_run_observers;
+static std::mutex enumeration_observers_lock;  // the background system information reads them from its own thread
 
 template <class T> static void forget(std::vector<T *> &v, T *o) { v.erase(std::remove(v.begin(), v.end(), o), v.end()); }
 
@@ -264,7 +272,12 @@ struct Script {
 };
 static std::vector<Script *> scripts;  // live scripts, so that a deleted observer is dropped from each
 
-API void CSharp_delete_EnumerationObserver(EnumerationObserver *o) { forget(enumeration_observers, o); delete o; }
+API void CSharp_unregisterEnumerationObserver(EnumerationObserver *o)
+{
+    std::lock_guard<std::mutex> hold(enumeration_observers_lock);
+    forget(enumeration_observers, o);
+}
+API void CSharp_delete_EnumerationObserver(EnumerationObserver *o) { CSharp_unregisterEnumerationObserver(o); delete o; }
 API void CSharp_delete_ScriptObserver(ScriptObserver *o)
 {
     forget(script_observers, o);
@@ -282,8 +295,11 @@ API void CSharp_delete_TestRunObserver(TestRunObserver *o)
     }
     delete o;
 }
-API void CSharp_registerEnumerationObserver(EnumerationObserver *o) { enumeration_observers.push_back(o); }
-API void CSharp_unregisterEnumerationObserver(EnumerationObserver *o) { forget(enumeration_observers, o); }
+API void CSharp_registerEnumerationObserver(EnumerationObserver *o)
+{
+    std::lock_guard<std::mutex> hold(enumeration_observers_lock);
+    enumeration_observers.push_back(o);
+}
 API void CSharp_registerScriptObserver(ScriptObserver *o) { script_observers.push_back(o); }
 API void CSharp_registerTestRunObserver(TestRunObserver *o) { test_run_observers.push_back(o); }
 API void CSharp_unregisterTestRunObserver(TestRunObserver *o) { forget(test_run_observers, o); }
@@ -351,7 +367,9 @@ static BOOL enumerate(bool force = false)
             swig_throw_application("enumerateDevices: no device fixture in " + home_file(""));
             return 0;
         }
+        std::unique_lock<std::mutex> copying(enumeration_observers_lock);
         std::vector<EnumerationObserver *> observers = enumeration_observers;
+        copying.unlock();
         if (enumerated)
             for (Property *p : reload_property_values())
                 for (EnumerationObserver *o : observers)
@@ -378,7 +396,22 @@ API BOOL CSharp_enumerateDevices__SWIG_3(Constant *) { return enumerate(); }
 API BOOL CSharp_enumerateDevices__SWIG_4() { return enumerate(); }
 API BOOL CSharp_enumerateTests__SWIG_0(const char *) { return enumerate(); }
 API BOOL CSharp_enumerateTests__SWIG_1() { return enumerate(); }
-API BOOL CSharp_isEnumerating() { return 0; }
+
+static std::atomic<bool> background_paused, background_running;
+API BOOL CSharp_launchBackgroundSystemInformation()
+{
+    background_running = true;
+    std::thread([] {
+        while (background_paused)
+            std::this_thread::sleep_for(std::chrono::milliseconds(10));
+        enumerate(true);
+        background_running = false;
+    }).detach();
+    return 1;
+}
+API BOOL CSharp_pauseBackgroundSystemInformation() { background_paused = true; return 1; }
+API BOOL CSharp_resumeBackgroundSystemInformation() { background_paused = false; return 1; }
+API BOOL CSharp_isEnumerating() { return background_running && !enumerated; }
 API BOOL CSharp_isEnumerationComplete() { return enumerated; }
 
 /* ---- devices, properties, tests ---- */

@@ -31,9 +31,9 @@ namespace wpfview.Tests
         }
 
         [Fact]
-        public void ShippedSettingsChooseTheModernPageStyle()
+        public void ShippedSettingsChooseTheInceptionPageStyle()
         {
-            Assert.Equal(PageStyle.PAGE_STYLE_MODERN, AppSetting.MAIN_PAGE_STYLE.EnumValue<PageStyle>());
+            Assert.Equal(PageStyle.Inception, AppSetting.MAIN_PAGE_STYLE.EnumValue<PageStyle>());
         }
 
         [Fact]

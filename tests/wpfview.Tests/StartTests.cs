@@ -4,6 +4,7 @@ using System.Linq;
 using meldanix.controllers;
 using meldanix.controllers.actions.utility;
 using meldanix.interfaces;
+using meldanix.models.properties;
 using PelviMex.Actions;
 using PelviMex.View;
 using Xunit;
@@ -21,6 +22,60 @@ namespace wpfview.Tests
 
             Assert.ThrowsAny<AuthenticationFailed>(() => MainController.Instance.Start(new string[0]));
             Assert.False(((RecordingViewController)MainController.Instance.ViewController).Started);
+        }
+
+        [Fact]
+        public void StartBehindTheLicenceHasTheEngineGatherTheSystemInformationInTheBackground()
+        {
+            var view = new RecordingViewController();
+            MainController.Instance.ViewController = view;
+            bool reported = false;
+            MainController.Instance.EnumerationManager.OnEnumerationFinished += (sender, e) => reported = true;
+            string directory = Environment.CurrentDirectory;
+            // The engine's home, where the program's start names none: the current directory (the program's own).
+            Environment.CurrentDirectory = Path.Combine(Path.GetDirectoryName(new Uri(typeof(StartTests).Assembly.CodeBase).LocalPath), "engine");
+            try
+            {
+                MainController.Instance.StartAuthenticated();
+
+                Assert.True(System.Threading.SpinWait.SpinUntil(() => reported && PelviMex.SystemInformationGathered.Instance.IsComplete &&
+                    PelviMex.SystemInformationRealTimeStarted.Instance.IsComplete, 10000));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = directory;
+            }
+            Assert.True(view.Started);
+            Assert.Empty(view.Shown);
+        }
+
+        [Fact]
+        public void StartPageIsTheSettingsOrTheOptionsShownByName()
+        {
+            var view = new RecordingViewController();
+            MainController.Instance.ViewController = view;
+            string shipped = ResourceFile.Directory;
+            string folder = Path.Combine(Path.GetTempPath(), "wpfview.Tests." + Guid.NewGuid());
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "cui.properties"), "startup.page=history\n");
+            ResourceFile.Directory = folder;
+            try
+            {
+                MainController.Instance.ShowStartPage();
+                MainController.InitCommandLineManagerWithArgs(new[] { "-lttstartingpage", "support" });
+                MainController.Instance.ShowStartPage();
+                MainController.InitCommandLineManagerWithArgs(new[] { "-lttstartingpage", "support", "-adminaction", "newsandinformation" });
+                MainController.Instance.ShowStartPage();
+            }
+            finally
+            {
+                MainController.InitCommandLineManagerWithArgs(new string[0]);
+                ResourceFile.Directory = shipped;
+                Directory.Delete(folder, true);
+            }
+
+            // A name the user interface has no page of (JALDALIX's news) shows home.
+            Assert.Equal(new[] { "history", "support", "home" }, view.Shown);
         }
 
         [Fact]
@@ -53,6 +108,9 @@ namespace wpfview.Tests
             public bool InvokeRequired { get { return false; } }
             public void QueueAsynchronousProcess(PelviMex.ExecuteOperationDelegate process) { process(); }
             public void SetPage(object page) { }
+            public readonly System.Collections.Generic.List<string> Shown = new System.Collections.Generic.List<string>();
+            public bool PageExists(string pageName) { return pageName != "newsandinformation"; }
+            public void LoadDesignatedPage(string pageName) { Shown.Add(pageName); }
             public void SetLayoutRequirement(PelviMex.Actions.ILayoutRequirement requirement) { }
             public void Invoke(PelviMex.ExecuteOperationDelegate process) { process(); }
             public void Invoke(System.Delegate method, params object[] args) { method.DynamicInvoke(args); }

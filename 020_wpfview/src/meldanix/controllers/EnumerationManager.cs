@@ -37,6 +37,16 @@ namespace meldanix.controllers
             zalnono.asapicsharp.registerEnumerationObserver(observer);
         }
 
+        /// <summary>
+        /// Launches the engine's background system information; once it has reported an enumeration, the real-time
+        /// system information has started.
+        /// </summary>
+        public void LaunchBackgroundSystemInformation()
+        {
+            OnEnumerationFinished += (sender, e) => PelviMex.SystemInformationRealTimeStarted.Instance.OnComplete();
+            zalnono.asapicsharp.launchBackgroundSystemInformation();
+        }
+
         public void PauseBackgroundSystemInformation()
         {
             zalnono.asapicsharp.pauseBackgroundSystemInformation();

@@ -185,8 +185,8 @@ namespace meldanix.controllers
         }
 
         /// <summary>
-        /// Starts the program: logging, the diagnostics engine and its licence check (AuthenticationFailed when refused),
-        /// then the user interface, which runs until the program ends.
+        /// Starts the program: logging, the diagnostics engine's licence check (AuthenticationFailed when refused), then
+        /// the start behind it.
         /// </summary>
         public void Start(string[] args)
         {
@@ -194,11 +194,52 @@ namespace meldanix.controllers
             LOG.Info("Starting with: " + string.Join(" ", args));
 
             zalnono.asapicsharp.checkAuthentication();
+            StartAuthenticated();
+        }
+
+        /// <summary>
+        /// The start behind the licence check: the engine and its background system information, the script logs, the
+        /// add-ons, then the user interface, which runs until the program ends and shows the first page once its main
+        /// window is shown.
+        /// </summary>
+        public void StartAuthenticated()
+        {
             zalnono.asapicsharp.openConnection();
+            EnumerationManager.LaunchBackgroundSystemInformation();
             InitXmlAppenders(false);
             StartAddOns();
 
+            GUIDisplayed.Instance.IfNotCompleteSubscribe(goal => ShowStartPage());
             ViewController.Start();
+        }
+
+        /// <summary>
+        /// The first page: the deferred start goes on, as on the first click of JALDALIX's link panel, and the page that
+        /// <see cref="StartPageName"/> names is shown (home when the user interface has no page of that name).
+        /// </summary>
+        public void ShowStartPage()
+        {
+            StartDeferred();
+            PostUILaunchProcesses();
+            string page = StartPageName();
+            ViewController.LoadDesignatedPage(ViewController.PageExists(page) ? page : "home");
+        }
+
+        /// <summary>The first page's name: the setting startup.page, overridden by -lttstartingpage, then by -adminaction.</summary>
+        public string StartPageName()
+        {
+            string startupPage = AppSetting.STARTUP_PAGE.StringValue;
+            var givenPage = CommandLineManager.GetGivenOptionFromString("lttstartingpage");
+            if (givenPage != null)
+            {
+                startupPage = givenPage.Argument;
+            }
+            givenPage = CommandLineManager.GetGivenOptionFromString("adminaction");
+            if (givenPage != null)
+            {
+                startupPage = givenPage.Argument;
+            }
+            return startupPage;
         }
 
         /// <summary>

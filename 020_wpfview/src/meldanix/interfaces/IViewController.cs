@@ -34,6 +34,10 @@ namespace meldanix.interfaces
         void Invoke(System.Delegate method, params object[] args);
 
         void SetPage(object page);
+        /// <summary>The user interface has a page of that name (home, support, settings, ...).</summary>
+        bool PageExists(string pageName);
+        /// <summary>Shows the page of that name.</summary>
+        void LoadDesignatedPage(string pageName);
         /// <summary>Shows or hides the parts of the main window's layout as the page asks.</summary>
         void SetLayoutRequirement(PelviMex.Actions.ILayoutRequirement requirement);
         void SetCursor(CursorTypes cursor);

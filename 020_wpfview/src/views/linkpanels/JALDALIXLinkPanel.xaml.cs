@@ -306,17 +306,7 @@ namespace wpfview.views.linkpanels
                 (Action<object>)delegate
                 {
                     // Choose the startup page from the settings, overridden by the command line
-                    string startupPage = meldanix.models.properties.AppSetting.STARTUP_PAGE.StringValue;
-                    var givenPage = MainController.Instance.CommandLineManager.GetGivenOptionFromString("lttstartingpage");
-                    if (givenPage != null)
-                    {
-                        startupPage = givenPage.Argument;
-                    }
-                    givenPage = MainController.Instance.CommandLineManager.GetGivenOptionFromString("adminaction");
-                    if (givenPage != null)
-                    {
-                        startupPage = givenPage.Argument;
-                    }
+                    string startupPage = MainController.Instance.StartPageName();
                     if (startupPage != null)
                     {
                         valueButton.Selected = false;
