@@ -43,6 +43,15 @@ namespace wpfview.Tests
         }
 
         [Fact]
+        public void TheSecurityItemsArriveAsTheShippedResourcesSayTheEngineEnumeratesSecurityInformation()
+        {
+            List<string> arrived = StartAndLoadCategory("PelviMex.AddOns.Jaldalix.Security");
+
+            foreach (string item in new[] { "AntiVirusAddOn", "FirewallAddOn", "PasswordsAddOn" })
+                Assert.Contains("PelviMex.AddOns.Jaldalix.Categories.Security." + item, arrived);
+        }
+
+        [Fact]
         public void TheStartCreatesTheAddOnsOfNoCategoryFoundByTheIdTheyGiveThemselves()
         {
             MainController.Instance.StartAddOns();

@@ -51,6 +51,28 @@ namespace wpfview.Tests
         }
 
         [Fact]
+        public void TheConfigurationAnswersASettingTheProgramKnowsWithItsDefaultWhateverTheKeysCase()
+        {
+            Assert.Equal(@"Software\MelvaTo", meldanix.controllers.MainController.Instance.Core.Configuration.GetSetting("registry.baseDirectory"));
+        }
+
+        [Fact]
+        public void InTheInceptionStyleTheSettingsLinkOpensTheSettingsPage()
+        {
+            WithResources(() => Assert.IsType<wpfview.controllers.actions.pagenav.ShowSettingsPage>(
+                    wpfview.controllers.actions.pagenav.ShowSettingsPage.OfMainPageStyle()),
+                "cui.properties", "main.page.style=Inception\n");
+        }
+
+        [Fact]
+        public void AnImageWhoseFileIsAbsentIsTheOneBlankPlaceholder()
+        {
+            System.Drawing.Image missing = wpfview.views.windows.dialogs.ImageManagerFactory.GetImage(@"inc\no_such_art");
+            Assert.Same(missing, wpfview.views.windows.dialogs.ImageManagerFactory.GetImage(@"32x32\other_missing_art"));
+            Assert.Equal(1, missing.Width);
+        }
+
+        [Fact]
         public void StringsComeFromTheLanguageThenEnglishThenTheKey()
         {
             WithResources(() =>

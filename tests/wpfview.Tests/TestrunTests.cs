@@ -122,6 +122,19 @@ namespace wpfview.Tests
         }
 
         [Fact]
+        public void The_home_pages_quick_check_is_shipped_and_runs_fewer_tests_than_the_full_check()
+        {
+            Func<string, uint> tests = file =>
+            {
+                var script = new Script();
+                script.loadFromFile(Path.Combine(Path.GetDirectoryName(Home), file.Replace('\\', '/')));
+                return script.testRunSpecCount();
+            };
+            uint quick = tests(MainController.Instance.Core.Configuration.GetSetting("quick.test.script")), full = tests(@"scripts\full.xml");
+            Assert.InRange(quick, 1u, full - 1);
+        }
+
+        [Fact]
         public void A_device_type_specification_offers_its_groups_and_scripts()
         {
             Directory.CreateDirectory("scripts");

@@ -108,18 +108,7 @@ namespace wpfview.controllers.actions
 
         public override IAction CreateShowApplicationSettingsPage()
         {
-            if (AppSetting.MAIN_PAGE_STYLE.EnumValue<PageStyle>() == PageStyle.RENBELIX)
-            {
-                return new ShowSettingsDialog();
-            }
-            else if (AppSetting.MAIN_PAGE_STYLE.EnumValue<PageStyle>() == PageStyle.PC_DOCTOR)
-            {
-                return new ShowSettingsPage();
-            }
-            else
-            {
-                return new ErrorAction("CreateShowApplicationSettingsPage");
-            }
+            return ShowSettingsPage.OfMainPageStyle();
         }
 
         public override IAction CreateSetDismissFlag(IProcessUniqueIdentification id, bool value)
@@ -232,6 +221,11 @@ namespace wpfview.controllers.actions
             }
 
             return retVal;
+        }
+
+        public override IAction CreateSubPageSimple(string name, PelviMex.Actions.SubpageUpdates update, string header)
+        {
+            return new SubpageSimple(name, update, header);
         }
 
         public override IAction CreateShowSubHeaderWithAction(PelviMex.Actions.IPageAction pageAction, string headerString)

@@ -7,6 +7,7 @@ namespace wpfview.controllers.actions.pagenav
     using meldanix.controllers;
     using meldanix.controllers.actions;
     using meldanix.controllers.actions.utility;
+    using meldanix.models.properties;
 
     #endregion
 
@@ -60,6 +61,24 @@ namespace wpfview.controllers.actions.pagenav
         public override string HeaderString
         {
             get { return meldanix.models.properties.MeldanixLocalization.GetString("ApplicationSettings.title"); }
+        }
+
+        /// <summary>The settings action of the main page style (the action factory's): RENBELIX's settings dialog, this page for PC_DOCTOR and Inception.</summary>
+        internal static PelviMex.Actions.IAction OfMainPageStyle()
+        {
+            if (AppSetting.MAIN_PAGE_STYLE.EnumValue<PageStyle>() == PageStyle.RENBELIX)
+            {
+                return new ShowSettingsDialog();
+            }
+            else if (AppSetting.MAIN_PAGE_STYLE.EnumValue<PageStyle>() == PageStyle.PC_DOCTOR
+                || AppSetting.MAIN_PAGE_STYLE.EnumValue<PageStyle>() == PageStyle.Inception)
+            {
+                return new ShowSettingsPage();
+            }
+            else
+            {
+                return new ErrorAction("CreateShowApplicationSettingsPage");
+            }
         }
     } 
 

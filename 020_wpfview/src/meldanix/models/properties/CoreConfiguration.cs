@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using meldanix.controllers;
 using PelviMex.DataStore;
 
@@ -55,9 +57,12 @@ namespace meldanix.models.properties
         public bool IsScheduledScan() { return false; }
         public bool ShouldEnforceGreenPeriod() { return false; }
 
+        /// <summary>A setting the program knows (an AppSetting, whatever the key's case) has its value or default.</summary>
         public string GetSetting(string settingKey)
         {
-            return ResourceFile.Get(MeldanixLocalization.DefaultResource, settingKey);
+            var known = typeof(AppSetting).GetFields().Select(f => f.GetValue(null) as AppSetting)
+                .FirstOrDefault(s => s != null && string.Equals(s.Key, settingKey, StringComparison.OrdinalIgnoreCase));
+            return known != null ? known.StringValue : ResourceFile.Get(MeldanixLocalization.DefaultResource, settingKey);
         }
 
         public string GetAlternateSetting(string resourceName, string key)

@@ -17,7 +17,8 @@ namespace meldanix.models.properties
 
     /// <summary>
     /// Loads the program's images by name (a path under resources/images, without extension: ".png" is added) and keeps
-    /// one manager per image, so that each image loads once.
+    /// one manager per image, so that each image loads once. Missing art is a blank placeholder: an image whose file is
+    /// absent is the one blank image, resources/images/blank.png.
     /// </summary>
     public abstract class ImageManagerBase<T, TFactory> : IImageManager<T>
         where T : class
@@ -54,6 +55,10 @@ namespace meldanix.models.properties
                 relative += ".png";
             }
             string path = Path.Combine(ImagesFolder, relative);
+            if (!File.Exists(path))
+            {
+                path = Path.Combine(ImagesFolder, "blank.png");
+            }
             IImageManager<T> manager;
             lock (Managers)
             {
