@@ -703,7 +703,9 @@ API void CSharp_delete_Script(Script *s)
 API void CSharp_Script_loadFromString(Script *s, const char *xml) { load_script(s, str(xml)); }
 API void CSharp_Script_loadFromFile(Script *s, const char *file)
 {
-    std::ifstream in(str(file), std::ios::binary);
+    std::string path = str(file);
+    std::replace(path.begin(), path.end(), '\\', '/');  // the program names its scripts in Windows form (scripts\quick.xml)
+    std::ifstream in(path, std::ios::binary);
     if (!in) {
         swig_throw_application("cannot read " + str(file));
         return;

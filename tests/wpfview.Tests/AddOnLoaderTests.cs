@@ -52,6 +52,19 @@ namespace wpfview.Tests
         }
 
         [Fact]
+        public void AnIgnoreLinkIgnoresTheLoadedItemOfItsIdAndHeedsItAgain()
+        {
+            var id = new StringToIProcessUniqueIdentification("PelviMex.AddOns.Jaldalix.Categories.Security.FirewallAddOn");
+            Assert.Contains(id.Id, StartAndLoadCategory("PelviMex.AddOns.Jaldalix.Security"));
+            var item = MainController.Instance.Core.AddOnLoader.GetLoadedAddOnById(id).ProvideType<PelviMex.AddOn.IIgnoreable>();
+
+            new meldanix.controllers.actions.utility.SetIsIgnored(id, true).Execute();
+            Assert.True(item.IsIgnored);
+            new meldanix.controllers.actions.utility.SetIsIgnored(item, false).Execute();
+            Assert.False(item.IsIgnored);
+        }
+
+        [Fact]
         public void TheStartCreatesTheAddOnsOfNoCategoryFoundByTheIdTheyGiveThemselves()
         {
             MainController.Instance.StartAddOns();

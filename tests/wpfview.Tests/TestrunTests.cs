@@ -127,7 +127,7 @@ namespace wpfview.Tests
             Func<string, uint> tests = file =>
             {
                 var script = new Script();
-                script.loadFromFile(Path.Combine(Path.GetDirectoryName(Home), file.Replace('\\', '/')));
+                script.loadFromFile(Path.Combine(Path.GetDirectoryName(Home), file));
                 return script.testRunSpecCount();
             };
             uint quick = tests(MainController.Instance.Core.Configuration.GetSetting("quick.test.script")), full = tests(@"scripts\full.xml");

@@ -111,6 +111,16 @@ namespace wpfview.controllers.actions
             return ShowSettingsPage.OfMainPageStyle();
         }
 
+        public override IAction CreateSetIsIgnored(IProcessUniqueIdentification id, bool value)
+        {
+            return new SetIsIgnored(id, value);
+        }
+
+        public override IAction CreateSetIsIgnored(IIgnoreable ignoreable, bool value)
+        {
+            return new SetIsIgnored(ignoreable, value);
+        }
+
         public override IAction CreateSetDismissFlag(IProcessUniqueIdentification id, bool value)
         {
             return new SetDismissFlag(id, value);
