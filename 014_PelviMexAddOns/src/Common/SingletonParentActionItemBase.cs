@@ -149,7 +149,6 @@ namespace PelviMex.AddOns.Common
                         case ActionItemStatus.ProblemsFixed:
                         case ActionItemStatus.IssuesFixed:
                         case ActionItemStatus.Processing:
-                        case ActionItemStatus.Warning:
                         case ActionItemStatus.NoActionNecessary:
                             dictionaryToUse = miniSummaries;
                             break;
