@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 namespace PelviMex.Utilities
 {
@@ -29,8 +30,31 @@ namespace PelviMex.Utilities
             }
 
             KeyValuePair<ICategoryGoal, CategoryGoalOnComplete> loadingPair = Loading.CreateInstanceForCategory(this);
+            KeyValuePair<ICategoryGoal, CategoryGoalOnComplete> loadedPair = Loaded.CreateInstanceForCategory(this);
+            loadingPair.Key.IfNotCompleteSubscribe(goal => WaitForLogicalCategories(loadedPair));
             Initialize(new KeyValuePair<ICategoryGoal, CategoryGoalOnComplete>(loadingPair.Key, () => BeginLoading(loadingPair.Value)),
-                Loaded.CreateInstanceForCategory(this), Core.Instance.ViewCategories.Add);
+                loadedPair, Core.Instance.ViewCategories.Add);
+        }
+
+        /// <summary>Once loading begins, the Loaded goal waits for each of the logical categories there are to finish loading.</summary>
+        private void WaitForLogicalCategories(KeyValuePair<ICategoryGoal, CategoryGoalOnComplete> loadedPair)
+        {
+            List<ILogicalCategory> categories;
+            lock (logicalCategoriesIds)
+            {
+                categories = logicalCategoriesIds.Select(id => Core.Instance.LogicalCategories.FindById(id)).Where(category => category != null).ToList();
+            }
+            lock (incompleteLogicalCategories)
+            {
+                incompleteLogicalCategories.AddRange(categories);
+            }
+            foreach (ILogicalCategory category in categories)
+            {
+                if (category.LoadedGoal.IfNotCompleteSubscribe(goal => HandleCompletedLogicalCategories(category, loadedPair)))
+                {
+                    HandleCompletedLogicalCategories(category, loadedPair);
+                }
+            }
         }
 
         /// <summary>

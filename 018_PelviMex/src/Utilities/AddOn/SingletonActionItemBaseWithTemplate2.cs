@@ -158,10 +158,11 @@ namespace PelviMex.Utilities.AddOn
                 return;
 
             var templateData = new ViewTemplateData(Self);
-            SetTemplateData(viewContainerType, Status, templateData);
-            var redraw = viewContainer.SetTemplate(templateData);
+            // Filled while holding the lock, so that a change meanwhile redraws through the action kept here.
             lock (redrawActionsByContainer)
             {
+                SetTemplateData(viewContainerType, Status, templateData);
+                var redraw = viewContainer.SetTemplate(templateData);
                 if (!redrawActionsByContainer.ContainsKey(viewContainerType))
                     redrawActionsByContainer[viewContainerType] = new List<Action<IViewTemplateData>>();
                 redrawActionsByContainer[viewContainerType].Add(redraw);

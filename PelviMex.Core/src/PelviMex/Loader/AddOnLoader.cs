@@ -261,6 +261,18 @@ namespace PelviMex.Loader
             {
                 WaitForDependencies(addOn, 0);
             }
+            FinishLoadedCategories();
+        }
+
+        /// <summary>Each asked-for logical category whose add-ons are all loaded, hidden or failed has finished loading.</summary>
+        private void FinishLoadedCategories()
+        {
+            List<string> finished;
+            lock (sync)
+            {
+                finished = requestedLogicalCategories.Where(id => addOnTypes.Values.All(addOn => addOn.State >= State.Loaded || !addOn.LogicalCategoryIds.Contains(id))).ToList();
+            }
+            finished.ForEach(id => Core.Instance.LogicalCategories.FinishLoading(new StringToIProcessUniqueIdentification(id)));
         }
 
         /// <summary>Goes through the add-on's goals from <paramref name="index"/> on; at the first incomplete one it waits for its completion.</summary>
@@ -276,7 +288,7 @@ namespace PelviMex.Loader
                     return;
                 }
                 int next = index + 1;
-                if (!goal.IfNotCompleteSubscribe(completed => WaitForDependencies(addOn, next)))
+                if (!goal.IfNotCompleteSubscribe(completed => { WaitForDependencies(addOn, next); FinishLoadedCategories(); }))
                 {
                     return;
                 }
@@ -388,6 +400,7 @@ namespace PelviMex.Loader
             }
             handlers.ForEach(handler => handler(typeProvider));
             waiting.ForEach(onAdded => onAdded(typeProvider));
+            FinishLoadedCategories();
         }
 
         #endregion

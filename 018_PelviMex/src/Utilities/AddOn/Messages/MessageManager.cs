@@ -38,11 +38,11 @@ namespace PelviMex.Utilities.AddOn.Messages
             AddOnLoadedEventHandler handler = null;
             handler = addOn =>
             {
-                manager = addOn.ProvideType<IMessageManager>();
-                if (manager == null)
+                IMessageManager loaded = addOn.ProvideType<IMessageManager>();
+                if (loaded == null)
                     return;
                 Core.Instance.AddOnLoader.AddOnLoaded -= handler;
-                onLoaded(manager);
+                onLoaded(loaded);
             };
             Core.Instance.AddOnLoader.AddOnLoaded += handler;
         }
