@@ -7,8 +7,8 @@
  *   fixture <home>/devices.fixture and tell the registered EnumerationObservers; devices are looked up by
  *   GUID or capability, with their properties and tests. A forced re-enumeration reads the property values
  *   again and tells the observers of each that changed.
- * - background system information: launchBackgroundSystemInformation enumerates on a thread of its own (a forced
- *   pass once the fixture is read) and tells the observers as enumerateDevices does; pauseBackgroundSystemInformation
+ * - background system information: launchBackgroundSystemInformation reads the fixture on the caller's thread, then
+ *   enumerates on a thread of its own (a forced pass) and tells the observers as enumerateDevices does; pauseBackgroundSystemInformation
  *   holds it before it reports, resumeBackgroundSystemInformation lets it go on. Nothing runs until it is launched.
  * - scripts: a Script is read from XML (<script name passes><testset><devicematch guid|capability/>
  *   <testmatch key/></testset></script>); a document that is not well-formed or not a script raises
@@ -144,7 +144,7 @@ struct ValueObj {
 typedef std::vector<void *> PtrVector;  // Device_Vector, Test_Vector, DeviceProperty_Vector, log lists
 
 static std::string home;
-static bool connected;
+static bool connected, loaded;
 static std::atomic<bool> enumerated;
 static Locale locale_;
 static std::vector<Device *> devices;  // engine-owned for the whole process; their delete_ calls free nothing
@@ -363,7 +363,7 @@ static BOOL enumerate(bool force = false)
         return 0;
     }
     if (!enumerated || force) {
-        if (!enumerated && !load_fixture()) {
+        if (!loaded && !(loaded = load_fixture())) {
             swig_throw_application("enumerateDevices: no device fixture in " + home_file(""));
             return 0;
         }
@@ -400,6 +400,11 @@ API BOOL CSharp_enumerateTests__SWIG_1() { return enumerate(); }
 static std::atomic<bool> background_paused, background_running;
 API BOOL CSharp_launchBackgroundSystemInformation()
 {
+    {
+        std::lock_guard<std::recursive_mutex> turn(enumeration_lock);  // the devices are read here, reported there
+        if (connected && !loaded)
+            loaded = load_fixture();
+    }
     background_running = true;
     std::thread([] {
         while (background_paused)

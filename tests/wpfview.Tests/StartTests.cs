@@ -47,6 +47,10 @@ namespace wpfview.Tests
             }
             Assert.True(view.Started);
             Assert.Empty(view.Shown);
+
+            // The main window shown (WPFViewController's ContentRendered): the first page follows.
+            PelviMex.GUIDisplayed.Instance.OnComplete();
+            Assert.Equal(new[] { "home" }, view.Shown);
         }
 
         [Fact]

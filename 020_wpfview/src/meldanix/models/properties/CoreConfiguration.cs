@@ -57,12 +57,12 @@ namespace meldanix.models.properties
         public bool IsScheduledScan() { return false; }
         public bool ShouldEnforceGreenPeriod() { return false; }
 
-        /// <summary>A setting the program knows (an AppSetting, whatever the key's case) has its value or default.</summary>
+        /// <summary>The setting's value in the settings file; else a setting the program knows (an AppSetting, whatever the key's case) has its value or default.</summary>
         public string GetSetting(string settingKey)
         {
-            var known = typeof(AppSetting).GetFields().Select(f => f.GetValue(null) as AppSetting)
-                .FirstOrDefault(s => s != null && string.Equals(s.Key, settingKey, StringComparison.OrdinalIgnoreCase));
-            return known != null ? known.StringValue : ResourceFile.Get(MeldanixLocalization.DefaultResource, settingKey);
+            return ResourceFile.Get(MeldanixLocalization.DefaultResource, settingKey) ?? typeof(AppSetting).GetFields()
+                .Select(f => f.GetValue(null) as AppSetting)
+                .FirstOrDefault(s => s != null && string.Equals(s.Key, settingKey, StringComparison.OrdinalIgnoreCase))?.StringValue;
         }
 
         public string GetAlternateSetting(string resourceName, string key)
