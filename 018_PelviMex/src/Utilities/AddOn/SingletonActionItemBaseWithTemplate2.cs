@@ -157,16 +157,19 @@ namespace PelviMex.Utilities.AddOn
             if (!IsValidViewContainer(viewContainerType))
                 return;
 
+            var status = Status;
             var templateData = new ViewTemplateData(Self);
-            // Filled while holding the lock, so that a change meanwhile redraws through the action kept here.
+            SetTemplateData(viewContainerType, status, templateData);
+            var redraw = viewContainer.SetTemplate(templateData);
             lock (redrawActionsByContainer)
             {
-                SetTemplateData(viewContainerType, Status, templateData);
-                var redraw = viewContainer.SetTemplate(templateData);
                 if (!redrawActionsByContainer.ContainsKey(viewContainerType))
                     redrawActionsByContainer[viewContainerType] = new List<Action<IViewTemplateData>>();
                 redrawActionsByContainer[viewContainerType].Add(redraw);
             }
+            // A change while the container was filled is drawn through the redraw action now kept.
+            if (status != Status || IsSummaryUpdated)
+                UpdateTemplateAndCallRedrawDelegates();
         }
 
         /// <summary>Fills new template data for each container the item is shown in and hands it to its redraw actions.</summary>
