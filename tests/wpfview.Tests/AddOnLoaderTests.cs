@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using meldanix.controllers;
 using PelviMex;
+using PelviMex.Loader;
 using PelviMex.Utilities;
 using Xunit;
 
@@ -12,7 +13,8 @@ namespace wpfview.Tests
 {
     /// <summary>
     /// The add-ons as the program's start loads them: the built add-on assemblies in the AddOns folder beside the
-    /// program (the build puts them beside the tests too), found and created by the loader of PelviMex.Core.
+    /// program (the build puts them beside the tests too), found and created by the loader of PelviMex.Core; the
+    /// Jaldalix set, which the program does not ship, is read from the tests' own TestAddOns folder after the start.
     /// </summary>
     [Collection("MainController")]
     public class AddOnLoaderTests
@@ -24,6 +26,7 @@ namespace wpfview.Tests
         private static List<string> StartAndLoadCategory(string viewCategoryId)
         {
             MainController.Instance.StartAddOns();
+            MainController.Instance.Core.AssemblyAndAddonLoader.BeginLoadingAddonsFromNewAssemblies(AssemblyLocation.TestAddOns, new[] { "PelviMex.AddOns.Jaldalix.dll" });
             var arrived = new List<string>();
             ViewCategoryLoader.LoadAddOnsInCategory(viewCategoryId, addOn => arrived.Add(addOn.ProvideType<IProcessUniqueIdentification>().Id));
             return arrived;

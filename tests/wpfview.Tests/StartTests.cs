@@ -1,11 +1,15 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using meldanix.controllers;
 using meldanix.controllers.actions.utility;
 using meldanix.interfaces;
 using meldanix.models.properties;
 using PelviMex.Actions;
+using PelviMex.AddOn;
+using PelviMex.Utilities;
+using PelviMex.Utilities.AddOn.Messages;
 using PelviMex.View;
 using Xunit;
 
@@ -24,6 +28,10 @@ namespace wpfview.Tests
             Assert.False(((RecordingViewController)MainController.Instance.ViewController).Started);
         }
 
+        /// <summary>
+        /// The start behind the licence: the engine's system information in the background, the first page once the main
+        /// window is shown, and over AddOns/ as wpfview ships it the one message manager, the Inception set's.
+        /// </summary>
         [Fact]
         public void StartBehindTheLicenceHasTheEngineGatherTheSystemInformationInTheBackground()
         {
@@ -51,6 +59,21 @@ namespace wpfview.Tests
             // The main window shown (WPFViewController's ContentRendered): the first page follows.
             PelviMex.GUIDisplayed.Instance.OnComplete();
             Assert.Equal(new[] { "home" }, view.Shown);
+
+            // AddOns/ as wpfview ships it: the message manager is the Inception set's, which the Inception home page has
+            // load its messages once the Inc home has loaded.
+            IMessageManager manager = MessageManager.Get;
+            Assert.Equal("PelviMex.AddOns.Inc.Common.MessageManagerAddOn", manager.GetType().FullName);
+            ViewCategoryLoader.LoadAddOnsInCategory("PelviMex.AddOns.Inc.Home", addOn => { }, true);
+            Assert.True(SpinWait.SpinUntil(() => LoadedGoalOf("PelviMex.AddOns.Inc.Home").IsComplete, 10000));
+            manager.BeginLoadingMessages();
+            Assert.True(SpinWait.SpinUntil(() => LoadedGoalOf("PelviMex.AddOns.Inc.Messages").IsComplete, 10000));
+            Assert.Contains(manager.AllMessages, message => message.AddOnId.Id.StartsWith("PelviMex.AddOns.Inc.Categories.Message."));
+        }
+
+        private static PelviMex.ICategoryGoal LoadedGoalOf(string viewCategoryId)
+        {
+            return MainController.Instance.Core.ViewCategories.FindById(new PelviMex.StringToIProcessUniqueIdentification(viewCategoryId)).LoadedGoal;
         }
 
         [Fact]
