@@ -18,9 +18,9 @@ using Xunit;
 namespace PelviMex.AddOns.Jaldalix.Tests
 {
     /// <summary>
-    /// The Jaldalix add-ons as the program has them once installed: PelviMex.AddOns.Jaldalix.dll in AddOns/, read by the loader, the
-    /// machine (a desktop) without a fingerprint reader (its engine property says so), with the security information
-    /// enumerated and without marketing downloads; the engine's devices are set by each test.
+    /// The Jaldalix add-ons as the program has them once installed: PelviMex.AddOns.Jaldalix.dll in AddOns/, read by the
+    /// loader, the machine (a desktop) without a fingerprint reader (its engine property says so), with the security
+    /// information enumerated and without marketing downloads; the engine's devices are set by each test.
     /// </summary>
     public class JaldalixAddOnsTests
     {

@@ -26,7 +26,8 @@ namespace wpfview.Tests
         private static List<string> StartAndLoadCategory(string viewCategoryId)
         {
             MainController.Instance.StartAddOns();
-            MainController.Instance.Core.AssemblyAndAddonLoader.BeginLoadingAddonsFromNewAssemblies(AssemblyLocation.TestAddOns, new[] { "PelviMex.AddOns.Jaldalix.dll" });
+            MainController.Instance.Core.AssemblyAndAddonLoader.BeginLoadingAddonsFromNewAssemblies(
+                AssemblyLocation.TestAddOns, new[] { "PelviMex.AddOns.Jaldalix.dll" });
             var arrived = new List<string>();
             ViewCategoryLoader.LoadAddOnsInCategory(viewCategoryId, addOn => arrived.Add(addOn.ProvideType<IProcessUniqueIdentification>().Id));
             return arrived;
