@@ -166,7 +166,7 @@ namespace PelviMex.AddOns.Jaldalix.Categories.Health
                 this.hddFailures = Core.Instance.SystemInformation.GetCustomProperty("HDDFailures", null);
             }
             
-            return this.hddFailures != string.Empty;
+            return !string.IsNullOrEmpty(this.hddFailures);
         }
 
         private IEnumerable<IParagraph2> HDDFailuresList()
