@@ -256,7 +256,7 @@ namespace PelviMex.AddOns.Jaldalix.Categories.Health
 
 		public override void Dispose()
 		{
-			Core.Instance.SystemInformation.Devices.UnregisterForUpdates("OneKeyRecovery", GetType().ToString());
+			Core.Instance.SystemInformation.Devices.UnregisterForUpdates("Software", GetType().ToString());
 			Core.Instance.SystemInformation.Devices.UnregisterForUpdates("WindowsBackup", GetType().ToString());
 		}
 
