@@ -112,22 +112,27 @@ namespace PelviMex.AddOns.Jaldalix.Categories.Information
 			var contextIdentification = addOn.ProvideType<IContextUniqueIdentification>();
 			var viewableAddOnInformation = Core.Instance.AddOnInformations.FindById<IViewableAddOnInformation>(contextIdentification);
 			
+			Action update = delegate()
+			{
+				if (viewableAddOnInformation.IsIgnored)
+				{
+					content.RemoveItem(contextIdentification);
+				}
+				else
+				{
+					if (!content.Contains(contextIdentification))
+					{
+						content.AddItem(category, contextIdentification, addOn);
+					}
+				}
+			};
+			
 			viewableAddOnInformation.IsIgnoredChanged += delegate()
 			{
-				AddOrRemoveItem(category, addOn);
+				update();
 			};		
 			
-			if (viewableAddOnInformation.IsIgnored)
-			{
-				content.RemoveItem(contextIdentification);
-			}
-			else
-			{
-				if (!content.Contains(contextIdentification))
-				{
-					content.AddItem(category, contextIdentification, addOn);
-				}
-			}
+			update();
 		}
 	}
 }
