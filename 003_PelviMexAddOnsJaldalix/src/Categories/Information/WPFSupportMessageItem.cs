@@ -328,6 +328,9 @@ namespace PelviMex.AddOns.Jaldalix.Categories.Information
 						if(typeProvider.ProvideType<IViewNavigationLink>() != null)
 						{
 							clickAction = typeProvider.ProvideType<IViewNavigationLink>().Action;
+						}
+						if(clickAction != null)
+						{
 							link.Tag = new ElementTagHelper(new ElementTagWithAction(clickAction));
 						}
 						link.Click += OnLinkClick;
