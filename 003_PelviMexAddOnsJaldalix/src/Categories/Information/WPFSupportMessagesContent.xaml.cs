@@ -99,6 +99,7 @@ namespace PelviMex.AddOns.Jaldalix.Categories.Information
 						if(info.IsIgnored)
 						{
 							anyDismissed = true;
+							info.IsIgnoredChanged -= SetShowDismissedVisibility;
 							info.IsIgnoredChanged += SetShowDismissedVisibility;
 						}
 					}
@@ -206,9 +207,11 @@ namespace PelviMex.AddOns.Jaldalix.Categories.Information
 			lock(allItems)
 			{
 				if(!allItems.Contains(puid))
+				{
 					allItems.Add(puid);
+					Core.Instance.AddOnInformations.FindById<IViewableAddOnInformation>(puid).IsIgnoredChanged += SetShowDismissedVisibility;
+				}
 			}
-			Core.Instance.AddOnInformations.FindById<IViewableAddOnInformation>(puid).IsIgnoredChanged += SetShowDismissedVisibility;
 			SetShowDismissedVisibility();
 		}
 		
