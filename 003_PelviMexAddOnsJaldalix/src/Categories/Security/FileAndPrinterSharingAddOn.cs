@@ -49,7 +49,7 @@ namespace PelviMex.AddOns.Jaldalix.Categories.Security
 						new SimpleParagraph(mapping.Name), 
 						new SimpleParagraph(base.GetLocalizedString("FileSharing.button.explorer"), Core.Instance.ActionFactory.CreateRunExternalToolAction(@"%WINDIR%\explorer.exe", mapping.Path), "Explorer"), 
 						new SimpleParagraph(base.GetLocalizedString("PrinterSharing.button.remove"), Core.Instance.ActionFactory.CreateRemoveNetworkShare(mapping.Name), "Remove"),
-						new SimpleParagraph(base.GetLocalizedString("FileSharing.button.change"), Core.Instance.ActionFactory.CreateShowNetworkSharePropertySheet(mapping.Path), "Remove")
+						new SimpleParagraph(base.GetLocalizedString("FileSharing.button.change"), Core.Instance.ActionFactory.CreateShowNetworkSharePropertySheet(mapping.Path), "Change")
 					});
 				}
 				foreach (NetworkShare mapping2 in NetworkShare.GetPrinterShares()) {
