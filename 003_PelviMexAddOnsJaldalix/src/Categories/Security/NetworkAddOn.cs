@@ -125,7 +125,7 @@ namespace PelviMex.AddOns.Jaldalix.Categories.Security
             if (Core.Instance.Internet.Access.DownloadLevelAllowed == InternetAccessDownloadLevel.Custom)
             {
                 string viewOffline = Core.Instance.SystemInformation.GetCustomProperty("GlobalDisplayTonopahContent", null);
-                if (viewOffline.ToLowerInvariant() == "true")
+                if (viewOffline != null && viewOffline.ToLowerInvariant() == "true")
                     rows.Add(new IUIElement[] { new SimpleParagraph(base.GetLocalizedString("Network.text.internetStatus"), FontStyle.Bold), new InlineLinkParagraph(base.GetLocalizedString("InternetConnectivity.activate.online.support"), Core.Instance.ActionFactory.CreateShowPrivacyDialog(true), "ActivateOnlineSupport")});
                 else
                     rows.Add(new[] { new SimpleParagraph(base.GetLocalizedString("Network.text.internetStatus"), FontStyle.Bold),  
