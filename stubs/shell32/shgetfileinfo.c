@@ -11,7 +11,7 @@
 
 typedef struct {
     void *hIcon;
-    void *iIcon;
+    int iIcon;
     unsigned int dwAttributes;
     /* szDisplayName and szTypeName are left empty */
 } SHFILEINFO;

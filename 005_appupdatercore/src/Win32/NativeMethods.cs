@@ -78,6 +78,9 @@ namespace appupdatercore.Win32
 			int wEnable  // menu item flags
 		);
 
+		[DllImport("user32.dll", EntryPoint = "DestroyIcon")]
+		private static extern bool DestroyIcon(IntPtr hIcon);
+
 		[DllImport("user32", EntryPoint = "GetSystemMenu")]
 		public static extern IntPtr GetSystemMenu(
 			IntPtr hWnd,      // handle to window that owns drop-down menu
@@ -123,7 +126,8 @@ namespace appupdatercore.Win32
 			//File exists so create shell file info object with default values
 			SHFILEINFO shinfo = new SHFILEINFO();
 			Win32.SHGetFileInfo(fileExeName, 0, ref shinfo, (uint)Marshal.SizeOf(shinfo), Win32.SHGFI_ICON | (smallIcon ? Win32.SHGFI_SMALLICON : Win32.SHGFI_LARGEICON));
-			Icon icon = Icon.FromHandle(shinfo.hIcon);
+			Icon icon = (Icon)Icon.FromHandle(shinfo.hIcon).Clone();
+			DestroyIcon(shinfo.hIcon);
 			return icon;
 		}
 
@@ -144,7 +148,7 @@ namespace appupdatercore.Win32
 		/// <returns>the string value from keyname/keyvaluename</returns>
 		public static string GetHKLMRegistryValue(string keyName, string keyValue)
 		{
-			RegistryKey hkcu = Registry.LocalMachine.OpenSubKey(keyName);
+			using (RegistryKey hkcu = Registry.LocalMachine.OpenSubKey(keyName))
 			if (hkcu != null)
 			{
 				return hkcu.GetValue(keyValue) as string;
@@ -163,7 +167,7 @@ namespace appupdatercore.Win32
 		/// <returns>the string value from keyname/keyvaluename</returns>
 		public static int? GetHKLMRegistryValueIntNullable(string keyName, string keyValue)
 		{
-			RegistryKey hkcu = Registry.LocalMachine.OpenSubKey(keyName);
+			using (RegistryKey hkcu = Registry.LocalMachine.OpenSubKey(keyName))
 			if (hkcu != null)
 			{
 				object keyValueObject = hkcu.GetValue(keyValue);
@@ -183,8 +187,7 @@ namespace appupdatercore.Win32
 		public static List<string> GetHKLMSubKeyNames(string keyName)
 		{
 			var subkeys = new List<string>();
-			RegistryKey hkcu = Registry.LocalMachine.OpenSubKey("SOFTWARE\\PelviMex\\InstallInfo");
-
+			using (RegistryKey hkcu = Registry.LocalMachine.OpenSubKey(keyName))
 			if (hkcu != null)
 			{
 				subkeys.AddRange(hkcu.GetSubKeyNames());
