@@ -11,7 +11,7 @@ namespace appupdatercore.Win32
 	public struct SHFILEINFO
 	{
 		internal IntPtr hIcon;
-		internal IntPtr iIcon;
+		internal int iIcon;
 		public uint dwAttributes;
 		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
 		public string szDisplayName;
@@ -61,7 +61,7 @@ namespace appupdatercore.Win32
 			);
 
 		[DllImport("advapi32.dll", SetLastError = true)]
-		public static extern long RegGetValue(
+		public static extern int RegGetValue(
 			IntPtr hkey,
 			string lpSubKey,
 			string lpValue,
