@@ -89,7 +89,7 @@ public class UpdaterTests
     [Fact]
     public void CheckRefusesAKeyOrARecordThatWasNotSignedByTheTrustedKeys()
     {
-        Assert.Equal(ExitCode(MeldanixExitCode.NoInternet),
+        Assert.Equal(ExitCode(MeldanixExitCode.InvalidPublicKeyFormat),
             CheckWithServedFile("forged-key", "/key", "forged-key.xml", key => key.Substring(0, 30) + (key[30] == '0' ? '1' : '0') + key.Substring(31)));
         Assert.Equal(ExitCode(MeldanixExitCode.InvalidMasterSignature),
             CheckWithServedFile("forged-master", "/master", "forged-master.xml", master => master.Replace("1.0.300.0", "1.0.300.1")));

@@ -69,6 +69,7 @@ namespace appupdatercore.applicationworkers
 			if (numBuildsNotInInstallOrder <= 0) {
 				ApplicationController.Instance.SetShouldRunAgainIfInstructed(false);
 				e.Result = new ApplicationWorkerResult(appupdaterrules.MeldanixExitCode.UpdateNotFound, P5PManager.Instance.Value("no.update.found"));
+				return;
 			}
 			
 			ApplicationController.Instance.SetShouldRunAgainIfInstructed(false);
@@ -217,6 +218,7 @@ namespace appupdatercore.applicationworkers
 				
 				if ( certificate == null ) {
 					Logger.Instance.Error( "Failed to match a certificate in " + StoreLocation.LocalMachine + "(PelviMex, Inc.) with protected(" + ContentValidationUtility.ToHex( publicKeyHash ) + ") public key(" + ContentValidationUtility.ToHex( publicKey ) + ")." );
+					status = ProtectedKeyStatus.KeyFormatFailure;
 					return null;
 				}
 				
