@@ -39,14 +39,20 @@ namespace appupdatercore.common
 					output.Append(delim);
 				}
 				if (argument.Contains("\""))
-					output.Append("\"" + argument.Replace("\"", "\\\"") + "\"");
+					output.Append("\"" + DoubleTrailingBackslashes(argument.Replace("\"", "\\\"")) + "\"");
 				else if (argument.IndexOfAny(" \t\r\n".ToCharArray()) >= 0)
-					output.Append("\"" + argument + "\"");
+					output.Append("\"" + DoubleTrailingBackslashes(argument) + "\"");
 				else
 					output.Append(argument);
 				first = false;
 			}
 			return output.ToString();
+		}
+		
+		private static string DoubleTrailingBackslashes(string s)
+		{
+			int count = s.Length - s.TrimEnd('\\').Length;
+			return s + new string('\\', count);
 		}
 		
 		public static string FormatKBorMB (long p)
@@ -57,10 +63,10 @@ namespace appupdatercore.common
 			double sizeInMB =  Convert.ToDouble(p)/ 1000000;
 			string s = string.Format("{0:F1} ", sizeInMB);
 			
-			if (sizeInMB > 0)
+			if (sizeInMB >= 1)
 				s = s + resMB;
 			else
-				s = s + resKB;
+				s = string.Format("{0:F1} ", Convert.ToDouble(p) / 1000) + resKB;
 			
 			return s;
 		}
