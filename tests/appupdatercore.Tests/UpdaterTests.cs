@@ -235,6 +235,31 @@ public class UpdaterTests
     }
 
     [Fact]
+    public void AZipSentInChunksWithoutALengthIsDownloadedWhole()
+    {
+        _f.Prepare("-d", "1.0.400.0");
+        string url = "http://127.0.0.1:" + UpdaterFixture.FreePort() + "/";
+        var listener = new HttpListener();
+        listener.Prefixes.Add(url);
+        listener.Start();
+        try
+        {
+            listener.BeginGetContext(r =>
+            {
+                HttpListenerResponse response = listener.EndGetContext(r).Response;
+                response.SendChunked = true;
+                response.OutputStream.Write(new byte[] { 1, 2, 3 }, 0, 3);
+                response.Close();
+            }, null);
+            Assert.Equal(new byte[] { 1, 2, 3 }, ApplicationController.DownloadZipfile(url + "board.zip"));
+        }
+        finally
+        {
+            listener.Stop();
+        }
+    }
+
+    [Fact]
     public void CleaningDeletesOrphanedDownloadsButKeepsThoseOfTheRequest()
     {
         _f.Prepare("-d", "1.0.900.0");

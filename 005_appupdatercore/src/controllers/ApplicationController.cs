@@ -459,7 +459,7 @@ namespace appupdatercore.controllers
                     }
 
                     // Handle response code 407(MeldanixExitCode.Proxy407) here.
-                    if (_applicationWorkerResult != null && _applicationWorkerResult.ExitCode == MeldanixExitCode.Proxy407)
+                    else if (_applicationWorkerResult != null && _applicationWorkerResult.ExitCode == MeldanixExitCode.Proxy407)
                     {
                         SetApplicationState(ApplicationStates.ProxyAuthRequired);
                     }
@@ -755,6 +755,15 @@ namespace appupdatercore.controllers
                 rs = response.GetResponseStream();
                 using (var br = new BinaryReader(rs))
                 {
+                    if (response.ContentLength < 0)
+                    {
+                        using (var ms = new MemoryStream())
+                        {
+                            byte[] chunk;
+                            while ((chunk = br.ReadBytes(8192)).Length > 0) ms.Write(chunk, 0, chunk.Length);
+                            return ms.ToArray();
+                        }
+                    }
                     return br.ReadBytes((int)response.ContentLength);
                 }
             }
