@@ -54,9 +54,16 @@ namespace appupdatercore.controllers
 
         private static void LoadBillboardsAsync_DoWork(object sender, DoWorkEventArgs e)
         {
+            var worker = (BackgroundWorker)sender;
             var language = ApplicationController.Instance.GetLanguage(false);
             foreach (var build in ApplicationController.Instance.ExecutionRequest.Builds)
             {
+                if (worker.CancellationPending)
+                {
+                    e.Cancel = true;
+                    return;
+                }
+
                 if (build.SelectedForInstall && build.HasUpdateRecord && !string.IsNullOrEmpty(build.UpdateRecord.BillboardsUrl))
                 {
                     var xml = ApplicationController.DownloadText(build.UpdateRecord.BillboardsUrl);
@@ -78,6 +85,12 @@ namespace appupdatercore.controllers
                     var nodes = doc.SelectNodes("/Billboard_Master/billboards/Billboard_Info", namespaces);
                     foreach (XmlNode node in nodes)
                     {
+                        if (worker.CancellationPending)
+                        {
+                            e.Cancel = true;
+                            return;
+                        }
+
                         var billboard = Billboard.CreateFromXml(build, node, namespaces);
                         if (billboard.Language != language)
                         {
