@@ -277,6 +277,7 @@ namespace appupdatercore.managers
                         else
                         {
                             Logger.Instance.Error("Patch detected as zip, but failed to unzip: " + patch.FullName);
+                            return false;
                         }
                     }
 
@@ -349,6 +350,11 @@ namespace appupdatercore.managers
                     if (unzippedPatchFileStream != null)
                     {
                         unzippedPatchFileStream.Dispose();
+                    }
+
+                    if (process != null)
+                    {
+                        process.Dispose();
                     }
                 }
             }
