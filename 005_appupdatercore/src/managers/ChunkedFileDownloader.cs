@@ -57,7 +57,7 @@ namespace appupdatercore.managers
 			}
 
 			DownloadStatusInfo statusInfo = new DownloadStatusInfo(_build);
-			statusInfo.TotalBytesToDownload = _build.UpdateRecord.Chunks.Length * _build.UpdateRecord.ChunkSize;
+			statusInfo.TotalBytesToDownload = (long)_build.UpdateRecord.Chunks.Length * _build.UpdateRecord.ChunkSize;
 			statusInfo.TotalBytesDownloaded = 0;
 
 			lock (_fileLock)
@@ -145,7 +145,7 @@ namespace appupdatercore.managers
 
 			byte[] chunk = new byte[build.UpdateRecord.ChunkSize];
 
-			int position = GetChunkPosition(build, iChunk);
+			long position = (long)iChunk * build.UpdateRecord.ChunkSize;
 
 			int read;
 			lock (locker)
@@ -220,7 +220,7 @@ namespace appupdatercore.managers
 								continue;
 							}
 
-							if (activeChunks.Count > MAX_CONCURRENT_DOWNLOADS)
+							if (activeChunks.Count >= MAX_CONCURRENT_DOWNLOADS)
 							{
 								int index = WaitHandle.WaitAny(GetWaitHandleArray(activeChunks));
 								if (index >= 128)
@@ -239,6 +239,10 @@ namespace appupdatercore.managers
 							if (waitHandles != null && waitHandles.Length > 0)
 							{
 								WaitHandle.WaitAll(waitHandles);
+							}
+							foreach (ChunkObject activeChunk in _allChunks)
+							{
+								activeChunk.Event.Close();
 							}
 
 							{
@@ -321,7 +325,7 @@ namespace appupdatercore.managers
 							
 							lock (_fileLock)
 							{
-								chunk.File.Seek(chunk.Position + chunk.Downloaded, SeekOrigin.Begin);
+								chunk.File.Seek((long)chunk.Index * _build.UpdateRecord.ChunkSize + chunk.Downloaded, SeekOrigin.Begin);
 								chunk.File.Write(buffer, 0, read);
 								chunk.Downloaded += read;
 							}
