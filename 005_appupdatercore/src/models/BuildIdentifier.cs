@@ -85,6 +85,7 @@ namespace appupdatercore.models
 				if (null != icon)
 				{
 					this.ApplicationIcon = icon.ToBitmap();
+					icon.Dispose();
 				}
 			}
 
@@ -92,6 +93,7 @@ namespace appupdatercore.models
 			{
 				Icon icon = NativeMethods.ExtractIcon(Application.ExecutablePath, true);
 				this.ApplicationIcon = icon.ToBitmap();
+				icon.Dispose();
 			}
 		}
         #endregion
