@@ -68,7 +68,7 @@ namespace appupdatercore.utility
             string line = "";
             foreach (string arg in args)
             {
-                line += arg;
+                line += (line.Length > 0 ? " " : "") + arg;
             }
 
             string[] blocks = line.Split(new char[] { ';' });
@@ -84,7 +84,7 @@ namespace appupdatercore.utility
                 outArgs.Insert(1, blocks[1]);
             }
 
-            if (blocks.Length >= 3 && !string.IsNullOrEmpty(blocks[2]) && blocks[2] != "")
+            if (blocks.Length >= 3 && !string.IsNullOrEmpty(blocks[2]) && blocks[2] != "\"\"")
             {
                 outArgs.Add("-name");
                 outArgs.Add(blocks[2]);
