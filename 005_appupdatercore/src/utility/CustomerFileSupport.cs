@@ -403,7 +403,7 @@ namespace appupdatercore.utility
                     data[1] = data[1].Trim();
 
                     // an empty key or a leading hash marks a comment
-                    if ((data[0].Length == 0) || (data[0] == "#"))
+                    if ((data[0].Length == 0) || data[0].StartsWith("#", StringComparison.Ordinal))
                     {
                         line = tr.ReadLine();
                         continue;
