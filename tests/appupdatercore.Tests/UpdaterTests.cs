@@ -278,6 +278,25 @@ public class UpdaterTests
     }
 
     [Fact]
+    public void CleaningDeletesALinkInOrAsAnOrphanedFolderButNotWhatItLinksTo()
+    {
+        _f.Prepare("-d", "1.0.900.0");
+        string root = BuildUpdateManager.GetRootDownloadFolder();
+        string outside = Path.Combine(_f.Work, "outside");
+        Directory.CreateDirectory(outside);
+        File.WriteAllText(Path.Combine(outside, "keep.txt"), "keep");
+        Directory.CreateDirectory(root + "linking");
+        System.Diagnostics.Process.Start("ln", "-s \"" + outside + "\" \"" + (root + "linking/outside").Replace('\\', '/') + "\"").WaitForExit();
+        System.Diagnostics.Process.Start("ln", "-s \"" + outside + "\" \"" + (root + "linked").Replace('\\', '/') + "\"").WaitForExit();
+        Thread.Sleep(1100);
+
+        BuildUpdateManager.CleanOrphanedDownloads();
+
+        Assert.False(Directory.Exists(root + "linking") || Directory.Exists(root + "linked"));
+        Assert.Equal("keep", File.ReadAllText(Path.Combine(outside, "keep.txt")));
+    }
+
+    [Fact]
     public void AProxyThatAnswers407StopsTheCheckWithProxy407()
     {
         var proxy = new TcpListener(IPAddress.Loopback, 0);

@@ -13,6 +13,11 @@ namespace appupdatercore.utility
             try
             {
                 DirectoryInfo di = new DirectoryInfo(path);
+                if (IsSymLink(di))
+                {
+                    di.Delete();
+                    return;
+                }
 
                 FileInfo[] files = di.GetFiles();
                 foreach (FileInfo fi in files)
