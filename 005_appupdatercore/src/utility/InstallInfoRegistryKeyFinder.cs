@@ -57,7 +57,7 @@ namespace appupdatercore.utility
             string progRoot = NativeMethods.GetHKLMRegistryValue("SOFTWARE\\PelviMex\\PelviMex for Windows", "ProgRoot");
             string progExe = NativeMethods.GetHKLMRegistryValue("SOFTWARE\\PelviMex\\PelviMex for Windows", "ProgExe");
             if (!string.IsNullOrEmpty(progRoot) && !string.IsNullOrEmpty(progExe))
-                return appPath;
+                return System.IO.Path.Combine(progRoot, progExe);
 
             // Nothing found.
             return "";
