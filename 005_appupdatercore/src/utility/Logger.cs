@@ -25,7 +25,7 @@ namespace appupdatercore.utility
 
 			Directory.CreateDirectory(path);
 			string finalFile = string.Format("{0}appupdater.{1}.log", 
-				path, DateTime.Now.ToString("yyyy-MM-dd hh-mm-ss-ffff"));
+				path, DateTime.Now.ToString("yyyy-MM-dd HH-mm-ss-ffff"));
 			file = new FileStream(finalFile, FileMode.Append, FileAccess.Write);
 
 			Log(ErrorLevel.INFO, "***************************** AppUpdater logging configured for PID " + Process.GetCurrentProcess().Id);
@@ -94,7 +94,7 @@ namespace appupdatercore.utility
 
 			try
 			{
-				string finalMessage = string.Format("{0} ({1})- {2}\r\n", DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"), msgLevel, message);
+				string finalMessage = string.Format("{0} ({1})- {2}\r\n", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), msgLevel, message);
 				byte[] msg = utf8.GetBytes(finalMessage);
 
 				lock (this)
