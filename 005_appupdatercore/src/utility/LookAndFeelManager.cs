@@ -25,7 +25,7 @@ namespace appupdatercore.utility
 			fontnames = fontnames + P5IManager.Instance.Value(settingsBaseName);
 			
 			string[] candidateFontFamilyNames = fontnames.ToLowerInvariant().Split(",".ToCharArray());
-			InstalledFontCollection installedFonts = new InstalledFontCollection();
+			using (InstalledFontCollection installedFonts = new InstalledFontCollection())
 			foreach (string candidate in candidateFontFamilyNames)
 			{
 				FontFamily foundFont = LookAndFeelManager.FindFontFamily(candidate, installedFonts);
@@ -71,7 +71,7 @@ namespace appupdatercore.utility
 		/// <returns>A system Drawing Font</returns>
 		public static Font CreateFont(FontFamily fontFamily, string style, float sizeAdjust)
 		{
-			return CreateFont(fontFamily, style, sizeAdjust, FontStyle.Regular);
+			return CreateFont(fontFamily, style, sizeAdjust, null);
 		}
 		
 		/// <summary>
