@@ -56,7 +56,8 @@ namespace appupdatercore.utility
                 if (Environment.OSVersion.Platform == PlatformID.Win32NT)
                 {
                     string majorVer = string.Format("MajorVersion_{0}_{1}", Environment.OSVersion.Version.Major, Environment.OSVersion.Version.Minor);
-                    MajorVersion = settings[majorVer] ?? "";
+                    string majorValue;
+                    MajorVersion = settings.TryGetValue(majorVer, out majorValue) ? (majorValue ?? "") : "";
                 }
 
                 // Architecture.
