@@ -108,7 +108,9 @@ namespace appupdatercore.utility
                 throw new Exception("String key infinite recursion");
             }
             keysUsed.Add(key, key);
-            return source.Replace(key, value);
+            string result = source.Replace(key, value);
+            keysUsed.Remove(key);
+            return result;
         }
 
         string TokenReplaceGenericValue(Dictionary<string, string> keysUsed, string source, string key, string valueKey)
@@ -121,7 +123,9 @@ namespace appupdatercore.utility
                 throw new Exception("String key infinite recursion");
             }
             keysUsed.Add(key, key);
-            return source.Replace(key, Value(keysUsed, valueKey));
+            string replacement = Value(keysUsed, valueKey);
+            keysUsed.Remove(key);
+            return source.Replace(key, replacement);
         }
 
 		/// <summary>
