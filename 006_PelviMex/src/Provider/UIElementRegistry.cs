@@ -12,7 +12,10 @@ namespace PelviMex.Provider
 		protected ITypeProvider GetElementByName( string name )
 		{
 			ITypeProvider foundElement;
-			elementsByName.TryGetValue( name, out foundElement );
+			lock( additionObservers )
+			{
+				elementsByName.TryGetValue( name, out foundElement );
+			}
 
 			return foundElement;
 		}
@@ -30,7 +33,10 @@ namespace PelviMex.Provider
 
 			var name = element.ProvideType<IContextUniqueIdentification>().Name;
 
-			elementsByName.Add( name, element );
+			lock( additionObservers )
+			{
+				elementsByName.Add( name, element );
+			}
 
 			RunAdditionObserver( name, element );
 		}
