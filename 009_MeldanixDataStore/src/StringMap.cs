@@ -114,7 +114,8 @@ setitem(key, value);
   }
 
   public bool Contains(KeyValuePair<string, string> item) {
-    if (this[item.Key] == item.Value) {  
+    string value;
+    if (TryGetValue(item.Key, out value) && value == item.Value) {
       return true;
     } else {
       return false;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using Meldanix.DataStore;
 using meldanix;
@@ -100,6 +101,7 @@ public class DataStoreTests : IDisposable
             var items = store.getItems("scanner");
             Assert.Equal("2026-12-01", items["lastScan"]);
             Assert.False(items.ContainsKey("theme"));
+            Assert.False(items.Contains(new KeyValuePair<string, string>("theme", "light")));
             Assert.True(store.remove("theme"));
             Assert.False(store.contains("theme"));
         }
