@@ -311,6 +311,12 @@ namespace PelviMex.AddOns.Common
                 actionItem.StatusChanged -= ChildActionItemStatusChanged;
             }
 
+            var mutableContent = child.ProvideType<IMutableContent>();
+            if (mutableContent != null)
+            {
+                mutableContent.ContentChanged -= ChildContentChanged;
+            }
+
             OnChildrenChanged();
         }
 
