@@ -138,7 +138,10 @@ namespace PelviMex.AddOns.Pages.Home
 				});
 			}
 
-			GoalBase<SystemInformationRealTimeStarted>.Instance.IfNotCompleteSubscribe(EnableSpinnerTimeout);
+			if (GoalBase<SystemInformationRealTimeStarted>.Instance.IfNotCompleteSubscribe(EnableSpinnerTimeout))
+			{
+				EnableSpinnerTimeout(null);
+			}
 
 			SizeChanged += new SizeChangedEventHandler(OnSizeChanged);
 		}
