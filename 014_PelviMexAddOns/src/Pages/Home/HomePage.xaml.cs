@@ -78,14 +78,16 @@ namespace PelviMex.AddOns.Pages.Home
 				
 				Core.Instance.AddOnLoader.ExecuteOrSubscribeToAddition(new StringToIProcessUniqueIdentification("PelviMex.AddOns.Pages.Messages.MessagesPreviewBarAddOn"), accordionContainer.AddLabeledIViewAddOn);
                 ITypeProvider messagesPreviewProvider = Core.Instance.AddOnLoader.GetLoadedAddOnById(new StringToIProcessUniqueIdentification("PelviMex.AddOns.Pages.Messages.MessagesPreviewBarAddOn"));
-                accordionContainer.AddInfoDictionary("PelviMex.AddOns.Pages.Messages.MessagesPreviewBarAddOn", messagesPreviewProvider.ProvideType<ILabeled>().Label);
+                if (messagesPreviewProvider != null)
+                    accordionContainer.AddInfoDictionary("PelviMex.AddOns.Pages.Messages.MessagesPreviewBarAddOn", messagesPreviewProvider.ProvideType<ILabeled>().Label);
 				messageManager.NewMessageCountChanged += NewMessagesCountChanged;
 				NewMessagesCountChanged();
 			}
 
 			Core.Instance.AddOnLoader.ExecuteOrSubscribeToAddition(new StringToIProcessUniqueIdentification("PelviMex.AddOns.Pages.Home.SysinfoAddOn"), accordionContainer.AddLabeledIViewAddOn);
             ITypeProvider sysInfoProvider = Core.Instance.AddOnLoader.GetLoadedAddOnById(new StringToIProcessUniqueIdentification("PelviMex.AddOns.Pages.Home.SysinfoAddOn"));
-            accordionContainer.AddInfoDictionary("PelviMex.AddOns.Pages.Home.SysinfoAddOn", sysInfoProvider.ProvideType<ILabeled>().Label);
+            if (sysInfoProvider != null)
+                accordionContainer.AddInfoDictionary("PelviMex.AddOns.Pages.Home.SysinfoAddOn", sysInfoProvider.ProvideType<ILabeled>().Label);
 
 			accordionContainer.SetMessagesVisibility();
 			
@@ -93,7 +95,8 @@ namespace PelviMex.AddOns.Pages.Home
 			{
 				Core.Instance.AddOnLoader.ExecuteOrSubscribeToAddition(new StringToIProcessUniqueIdentification("PelviMex.AddOns.Pages.Home.ServiceScriptsAddOn"), accordionContainer.AddLabeledIViewAddOn);
                 ITypeProvider serviceScriptsProvider = Core.Instance.AddOnLoader.GetLoadedAddOnById(new StringToIProcessUniqueIdentification("PelviMex.AddOns.Pages.Home.ServiceScriptsAddOn"));
-                accordionContainer.AddInfoDictionary("PelviMex.AddOns.Pages.Home.ServiceScriptsAddOn", serviceScriptsProvider.ProvideType<ILabeled>().Label);
+                if (serviceScriptsProvider != null)
+                    accordionContainer.AddInfoDictionary("PelviMex.AddOns.Pages.Home.ServiceScriptsAddOn", serviceScriptsProvider.ProvideType<ILabeled>().Label);
 			}
 		}
 
@@ -187,10 +190,10 @@ namespace PelviMex.AddOns.Pages.Home
 
 				items.Sort((ActionItemSummaryContainer a, ActionItemSummaryContainer b) =>
 				{
-					return (int)(b.Priority - a.Priority);
+					return b.Priority.CompareTo(a.Priority);
 				});
 
-				for (int i = 0; i < items.Count; i++)
+				for (int i = 0; i < items.Count && i < rowColMap.Length; i++)
 				{
 					int row = rowColMap[i].Key;
 					int col = rowColMap[i].Value;
