@@ -51,6 +51,10 @@ namespace PelviMex.AddOns.Pages.Messages
 				{
 					this.ContainsValidContent = (content as Panel).Children.Count > 0;
 				}
+				else
+				{
+					this.ContainsValidContent = true;
+				}
 			}
 			else
 			{
