@@ -48,6 +48,11 @@ namespace PelviMex.AddOns.Templates.ActionItem
 				viewLinks.LinkRemoved += this.viewNavLinks_LinkRemoved;
 
 				Core.Instance.NavigationLinksRegistry.Add(viewLinks);
+
+				if (viewNavigationLinksLocationType == OfferViewNavigationLinks2.Instance)
+				{
+					this.wpfUIElement.UpdateMessageButtons(viewLinks.Links);
+				}
 			}
 		}
 
