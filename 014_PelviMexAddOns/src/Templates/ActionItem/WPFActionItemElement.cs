@@ -78,7 +78,7 @@ namespace PelviMex.AddOns.Templates.ActionItem
 
                     if (navigationLink.SuggestedStyles.Contains(ButtonNavigationLinkStyle.Instance))
                     {
-                        var b = new AccessibleButton { Margin = new Thickness(5, 0, 0, 5), HorizontalAlignment = HorizontalAlignment.Right, Style = UIElementHelper.FindResource("Common Button White") as Style, Padding = new Thickness(2), Name = navigationLink.Name };
+                        var b = new AccessibleButton { Margin = new Thickness(5, 0, 0, 5), HorizontalAlignment = HorizontalAlignment.Right, Style = UIElementHelper.FindResource("Common Button White") as Style, Padding = new Thickness(2), Content = navigationLink.Label, Name = navigationLink.Name };
 
                         if (navigationLink.Action != null)
                         {
@@ -169,7 +169,11 @@ namespace PelviMex.AddOns.Templates.ActionItem
                 return;
             }
 
-            navlinks = ReOrderToPutLinkLast(navlinks);
+            var sharedLinks = navlinks;
+            lock (sharedLinks)
+            {
+                navlinks = ReOrderToPutLinkLast(sharedLinks);
+            }
             Grid bot = navBar;
             bot.Children.Clear();
             bot.ColumnDefinitions.Clear();
