@@ -110,7 +110,8 @@ namespace PelviMex.AddOns.Templates.Panel
 			var elements = templateData.Elements.Where(element => element as IHorizontalPanel == null);
 
 			var aViewer = AccessibleFlowDocumentScrollViewer.Create(document);
-			aViewer.Margin = elements.First().Margin == null ? new Thickness(5) : new Thickness(5, 5 + elements.First().Margin.Top, 5, 5);
+			var firstElement = elements.FirstOrDefault();
+			aViewer.Margin = firstElement == null || firstElement.Margin == null ? new Thickness(5) : new Thickness(5, 5 + firstElement.Margin.Top, 5, 5);
 			UIElementHelper.AddElementsToDocument(elements, document, aViewer, this.OnButtonClick);
 
 			return aViewer;
