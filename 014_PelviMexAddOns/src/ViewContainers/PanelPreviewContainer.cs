@@ -40,9 +40,23 @@ namespace PelviMex.AddOns.ViewContainers
 			if (this.addOnData != null)
 			{
 				this.addOnData.IsNewChanged += this.AdjustViewIfNew;
+				this.Loaded += this.OnLoaded;
+				this.Unloaded += this.OnUnloaded;
 			}
 
 			this.contentGrid.Focusable = true;
+		}
+
+		private void OnLoaded(object sender, RoutedEventArgs e)
+		{
+			this.addOnData.IsNewChanged -= this.AdjustViewIfNew;
+			this.addOnData.IsNewChanged += this.AdjustViewIfNew;
+			this.AdjustViewIfNew();
+		}
+
+		private void OnUnloaded(object sender, RoutedEventArgs e)
+		{
+			this.addOnData.IsNewChanged -= this.AdjustViewIfNew;
 		}
 
 		private void AdjustViewIfNew()
