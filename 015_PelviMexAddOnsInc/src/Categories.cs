@@ -37,7 +37,7 @@ namespace PelviMex.AddOns.Inc
         {
             get
             {
-                return Core.Instance.Localization.GetString("settings.alerts.categories.hardware");
+                return Core.Instance.Localization.GetString("settings.alerts.categories.security");
             }
         }
         IEnumerable IViewLogicalCategories.LogicalCategoryIdsTypesOrInstances
@@ -61,7 +61,7 @@ namespace PelviMex.AddOns.Inc
         {
             get
             {
-                return Core.Instance.Localization.GetString("settings.alerts.categories.hardware");
+                return Core.Instance.Localization.GetString("settings.alerts.categories.backup");
             }
         }
         IEnumerable IViewLogicalCategories.LogicalCategoryIdsTypesOrInstances
