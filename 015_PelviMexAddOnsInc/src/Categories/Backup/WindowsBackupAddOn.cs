@@ -119,7 +119,7 @@ namespace PelviMex.AddOns.Inc.Categories.Backup
 
 		private void SetFileHistoryStatus()
 		{
-			if (this.IsUsingDefaultSolution())
+			if (this.IsUsingDefaultSolution() || (Core.Instance.SystemInformation.OS.IsWindows8 && this.UsingDefaultSolution))
 			{
 				if (!FileHistory.IsEnabled())
 				{
@@ -137,7 +137,7 @@ namespace PelviMex.AddOns.Inc.Categories.Backup
 				{
 					this.fileHistoryStatus = FileHistoryStatus.FileHistoryOnDriveErrors;
 				}
-				else if (FileHistory.IsEnabled() && FileHistory.DaysSinceLastBackup() > 30 && FileHistory.DaysSinceLastBackup() < 60)
+				else if (FileHistory.IsEnabled() && FileHistory.DaysSinceLastBackup() > 30)
 				{
 					this.fileHistoryStatus = FileHistoryStatus.FileHistoryRanBetween3060;
 				}
@@ -230,6 +230,10 @@ namespace PelviMex.AddOns.Inc.Categories.Backup
 					{
 						return this.GetLocalizedString("backup.may.have.errors");
 					}
+					else if (this.fileHistoryStatus == FileHistoryStatus.FileHistoryRanBetween3060)
+					{
+						return this.GetFileHistoryDaysAgoString();
+					}
 					else if (this.fileHistoryStatus == FileHistoryStatus.BackupToLocalDrive)
 					{
 						return this.GetBackupToLocalDriveString();
@@ -272,8 +276,12 @@ namespace PelviMex.AddOns.Inc.Categories.Backup
 					{
 						return this.GetLocalizedString("backup.may.have.errors");
 					}
-					else if (this.fileHistoryStatus == FileHistoryStatus.FileHistoryNotEnabled ||
-							this.backupStatus == BackupStatus.AutomaticBackupsNotEnabled)
+					else if (this.fileHistoryStatus == FileHistoryStatus.FileHistoryRanBetween3060)
+					{
+						return this.GetFileHistoryDaysAgoString();
+					}
+					else if (this.fileHistoryStatus == FileHistoryStatus.FileHistoryNotEnabled &&
+							(this.backupStatus == BackupStatus.AutomaticBackupsNotEnabled || this.backupStatus == BackupStatus.Pass))
 					{
 						return this.GetLocalizedString("SystemBackupAndRecovery.error.disabled");
 					}
@@ -384,6 +392,8 @@ namespace PelviMex.AddOns.Inc.Categories.Backup
 						return new KeyValuePair<ActionItemStatus, string>(ActionItemStatus.Attention, "FileHistoryBackupAbsent");
 					case FileHistoryStatus.FileHistoryOnDriveErrors:
 						return new KeyValuePair<ActionItemStatus, string>(ActionItemStatus.Attention, "FileHistoryDriveErros");
+					case FileHistoryStatus.FileHistoryRanBetween3060:
+						return new KeyValuePair<ActionItemStatus, string>(ActionItemStatus.Caution, "GreaterThan30Days");
 					case FileHistoryStatus.Pass:
 						return new KeyValuePair<ActionItemStatus, string>(ActionItemStatus.Information, "Pass");
 					default:
@@ -414,8 +424,12 @@ namespace PelviMex.AddOns.Inc.Categories.Backup
 				{
 					return new KeyValuePair<ActionItemStatus, string>(ActionItemStatus.Attention, "FileHistoryDriveErros");
 				}
-				else if (this.fileHistoryStatus == FileHistoryStatus.FileHistoryNotEnabled ||
-						this.backupStatus == BackupStatus.AutomaticBackupsNotEnabled)
+				else if (this.fileHistoryStatus == FileHistoryStatus.FileHistoryRanBetween3060)
+				{
+					return new KeyValuePair<ActionItemStatus, string>(ActionItemStatus.Caution, "GreaterThan30Days");
+				}
+				else if (this.fileHistoryStatus == FileHistoryStatus.FileHistoryNotEnabled &&
+						(this.backupStatus == BackupStatus.AutomaticBackupsNotEnabled || this.backupStatus == BackupStatus.Pass))
 				{
 					return new KeyValuePair<ActionItemStatus, string>(ActionItemStatus.Caution, "NoBackupSolutionEnabled");
 				}
@@ -493,6 +507,15 @@ namespace PelviMex.AddOns.Inc.Categories.Backup
 						CreateChangeFileHistorySettingsLink(),
 						true);
 				}
+					else if (this.fileHistoryStatus == FileHistoryStatus.FileHistoryRanBetween3060)
+					{
+						AddAttentionLine(
+							templateData,
+							proposedStatus,
+							this.GetFileHistoryDaysAgoString(),
+							CreateChangeFileHistorySettingsLink(),
+							true);
+					}
 					else if(this.fileHistoryStatus == FileHistoryStatus.BackupToLocalDrive)
 					{
 						AddAttentionLine(
@@ -775,7 +798,7 @@ namespace PelviMex.AddOns.Inc.Categories.Backup
 		{
 			if(stamp.HasValue)
 			{
-				return stamp.ToString();
+				return this.GetBackupDateString(stamp.Value);
 			}
 
 			return GetLocalizedString("SystemBackupAndRecovery.Error.Unavailable");
@@ -795,6 +818,12 @@ namespace PelviMex.AddOns.Inc.Categories.Backup
         {
             return
                 GetLocalizedString("SystemBackupAndRecovery.error.recentbackup").Replace("{daycount}", BackupAndRecovery.DaysSinceLastBackup().GetValueOrDefault(0).ToString());
+        }
+
+        private string GetFileHistoryDaysAgoString()
+        {
+            return
+                GetLocalizedString("SystemBackupAndRecovery.error.recentbackup").Replace("{daycount}", FileHistory.DaysSinceLastBackup().ToString());
         }
 
         private string GetBackupNotYetRunStringMini()
