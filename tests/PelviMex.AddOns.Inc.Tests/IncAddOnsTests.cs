@@ -27,6 +27,9 @@ namespace PelviMex.AddOns.Inc.Tests
         private const string BackupId = "PelviMex.AddOns.Inc.Categories.Backup.WindowsBackupAddOn";
         private static readonly Dictionary<string, string> BackupProperties = new Dictionary<string, string>();
         private static readonly List<ExecuteOperationDelegate> BackupUpdates = new List<ExecuteOperationDelegate>();
+        private const string PrinterId = "PelviMex.AddOns.Inc.Categories.Hardware.PrinterAddOn";
+        private static readonly List<Dictionary<string, string>> PrinterDevices = new List<Dictionary<string, string>>();
+        private static readonly List<ExecuteOperationDelegate> PrinterUpdates = new List<ExecuteOperationDelegate>();
         private static string forcePass;
         private static readonly Dictionary<string, Dictionary<string, string>> AddOnValues = new Dictionary<string, Dictionary<string, string>>();
         public static readonly Mock<ILog> Log = new Mock<ILog>();
@@ -53,6 +56,19 @@ namespace PelviMex.AddOns.Inc.Tests
                 .Returns<string, string, bool>((capability, name, throwOnNotAvailable) => BackupProperties.ContainsKey(name) ? BackupProperties[name] : null);
             devices.Setup(d => d.RegisterForUpdatesToProperties("WindowsBackup", It.IsAny<ICollection<string>>(), It.IsAny<ExecuteOperationDelegate>(), It.IsAny<string>()))
                 .Callback<string, ICollection<string>, ExecuteOperationDelegate, string>((capability, properties, onUpdate, addOn) => BackupUpdates.Add(onUpdate));
+            devices.Setup(d => d.Accumulate("Printer", It.IsAny<ICollection<string>>(), It.IsAny<DeviceAccumulatorCallback>(), It.IsAny<ICollection<string>>()))
+                .Callback<string, ICollection<string>, DeviceAccumulatorCallback, ICollection<string>>((capability, required, callback, optional) =>
+                {
+                    foreach (Dictionary<string, string> device in PrinterDevices)
+                    {
+                        var properties = new Mock<IProperties>();
+                        properties.Setup(p => p.GetStringValue(It.IsAny<string>())).Returns<string>(name => device.ContainsKey(name) ? device[name] : null);
+                        properties.Setup(p => p.GetBoolValue(It.IsAny<string>())).Returns<string>(name => device.ContainsKey(name) ? device[name] == "true" : (bool?)null);
+                        callback(properties.Object);
+                    }
+                });
+            devices.Setup(d => d.RegisterForUpdatesToProperties("Printer", It.IsAny<ICollection<string>>(), It.IsAny<ExecuteOperationDelegate>(), PrinterId))
+                .Callback<string, ICollection<string>, ExecuteOperationDelegate, string>((capability, properties, onUpdate, addOn) => PrinterUpdates.Add(onUpdate));
             var systemInformation = new Mock<ISystemInformation>();
             systemInformation.Setup(s => s.Devices).Returns(devices.Object);
             systemInformation.Setup(s => s.OS).Returns(new Mock<PelviMex.SystemInformation.OperatingSystem.IOperatingSystem>().Object);
@@ -178,6 +194,25 @@ namespace PelviMex.AddOns.Inc.Tests
             {
                 forcePass = null;
             }
+        }
+
+        [Fact]
+        public void APhysicalDefaultPrinterPasses()
+        {
+            var printer = LoadAddOn("PelviMex.AddOns.Inc.Hardware", PrinterId);
+            PrinterDevices.Clear();
+            PrinterDevices.Add(new Dictionary<string, string> { { "Model", "Printer" }, { "IsVirtualPrinter", "false" }, { "IsDefaultPrinter", "true" } });
+            PrinterUpdates.ForEach(update => update());
+
+            Assert.Equal(ActionItemStatus.Pass, printer.Status);
+        }
+
+        private static IActionItem LoadAddOn(string viewCategory, string id)
+        {
+            var ids = new List<string>();
+            ViewCategoryLoader.LoadAddOnsInCategory(viewCategory, addOn => { lock (ids) ids.Add(addOn.ProvideType<IProcessUniqueIdentification>().Id); }, true);
+            SpinWait.SpinUntil(() => { lock (ids) return ids.Contains(id); }, 10000);
+            return (IActionItem)Loader.GetLoadedAddOnSingletonById(new StringToIProcessUniqueIdentification(id));
         }
 
         private static void SetAntivirus(string scanning, string upToDate)

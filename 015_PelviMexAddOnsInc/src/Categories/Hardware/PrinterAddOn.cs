@@ -72,6 +72,7 @@ namespace PelviMex.AddOns.Inc.Categories.Hardware
     public override void Dispose()
     {
       Core.Instance.SystemInformation.Devices.UnregisterForUpdates(Capability, GetType().ToString());
+      Core.Instance.SystemInformation.Devices.UnregisterForUpdates("NetworkShare", GetType().ToString());
       base.Dispose();
     }
 
@@ -132,6 +133,8 @@ namespace PelviMex.AddOns.Inc.Categories.Hardware
         case PrinterState.NoPhysicalPrinter:
         case PrinterState.VirtualPrinterDefault:
           return new KeyValuePair<ActionItemStatus, string>(ActionItemStatus.Warning, printerState.ToString());
+        case PrinterState.Enumerated:
+          return new KeyValuePair<ActionItemStatus, string>(ActionItemStatus.Pass, "None");
       }
       return new KeyValuePair<ActionItemStatus, string>(ActionItemStatus.NoData, "None");
     }
