@@ -62,6 +62,7 @@ namespace PelviMex.AddOns.Inc.Categories.Performance {
             foreach(IBsod bsod in bsods) {
                 if(bsod.Status != BsodStatus.Viewed) {
                     didAdd = true;
+                    bsod.StatusChanged -= OnUpdates;
                     bsod.StatusChanged += OnUpdates;
                 }
             }
