@@ -90,6 +90,7 @@ namespace PelviMex.AddOns.Inc.Categories.Performance
         public override void Dispose()
         {
             Core.Instance.SystemInformation.Devices.UnregisterForUpdates(Capability, GetType().ToString());
+            secondsLeftInCheckingThread = 0;
             base.Dispose();
         }
 
@@ -310,6 +311,7 @@ namespace PelviMex.AddOns.Inc.Categories.Performance
                 return;
             }
             refreshThread = new Thread(RefreshThread);
+            refreshThread.IsBackground = true;
             refreshThread.Start();
         }
 
