@@ -25,7 +25,7 @@ namespace PelviMex.AddOns.Inc.Categories.Performance {
 
         protected override void SetTemplateDataForInformation(PelviMex.AddOn.ActionItemStatus propopsedStatus, ViewTemplateData templateData) {
             DateTime lastStartup = LastStartupDateTime();
-            if (lastStartup == DateTime.Now)
+            if (lastStartup == DateTimeUtility.GetMinUtcDateTime())
             {
                 return;
             }
