@@ -157,7 +157,7 @@ namespace PelviMex.AddOns.Inc.Categories.Storage
             bool isQuestionSummarySet = false;
 
             var driveInfo = new SortedDictionary<string, string>();
-            foreach (PartitionInfo partitionInfo in DrivePartitions)
+            foreach (PartitionInfo partitionInfo in GetDrivePartitionsSnapshot())
             {
                 bool descriptionHasSpaceDetails = !IsNullOrEmptyOrNaN(partitionInfo.TotalSpace) &&
                                                   !IsNullOrEmptyOrNaN(partitionInfo.FreeSpace);
@@ -241,7 +241,7 @@ namespace PelviMex.AddOns.Inc.Categories.Storage
         {
             var rows = new List<IUIElement[]>();
             var hasAtLeastOneDrive = false;
-            foreach (PartitionInfo eachDrive in DrivePartitions)
+            foreach (PartitionInfo eachDrive in GetDrivePartitionsSnapshot())
             {
                 bool descriptionHasSpaceDetails = !IsNullOrEmptyOrNaN(eachDrive.TotalSpace) && !IsNullOrEmptyOrNaN(eachDrive.FreeSpace);
 
@@ -296,8 +296,19 @@ namespace PelviMex.AddOns.Inc.Categories.Storage
 
             DeviceAccumulatorCallback func = properties => { update = AddDrivePartition(properties) || update; };
 
-            Core.Instance.SystemInformation.Devices.Accumulate("DrivePartition", new List<string>(), func, PartitionProperties);
+            lock (DrivePartitions)
+            {
+                Core.Instance.SystemInformation.Devices.Accumulate("DrivePartition", new List<string>(), func, PartitionProperties);
+            }
             return update;
+        }
+
+        private List<PartitionInfo> GetDrivePartitionsSnapshot()
+        {
+            lock (DrivePartitions)
+            {
+                return new List<PartitionInfo>(DrivePartitions);
+            }
         }
 
         private bool AddDrivePartition(IProperties properties)
@@ -409,6 +420,7 @@ namespace PelviMex.AddOns.Inc.Categories.Storage
 
         private void GetHardDriveTestStatus()
         {
+            HardwareScanFailed = false;
             DeviceAccumulatorCallback func = SetDriveStatus;
 
             Core.Instance.SystemInformation.Devices.Accumulate("HardDrive", new List<string> { "{GUID}" }, func, HardDriveProperties);
