@@ -27,6 +27,9 @@ namespace PelviMex.AddOns.Inc.Tests
         private const string BackupId = "PelviMex.AddOns.Inc.Categories.Backup.WindowsBackupAddOn";
         private static readonly Dictionary<string, string> BackupProperties = new Dictionary<string, string>();
         private static readonly List<ExecuteOperationDelegate> BackupUpdates = new List<ExecuteOperationDelegate>();
+        private const string WindowsUpdateId = "PelviMex.AddOns.Inc.Categories.Updates.WindowsUpdateAddOn";
+        private static readonly Dictionary<string, string> WindowsUpdateProperties = new Dictionary<string, string>();
+        private static readonly List<ExecuteOperationDelegate> WindowsUpdateUpdates = new List<ExecuteOperationDelegate>();
         private const string PrinterId = "PelviMex.AddOns.Inc.Categories.Hardware.PrinterAddOn";
         private static readonly List<Dictionary<string, string>> PrinterDevices = new List<Dictionary<string, string>>();
         private static readonly List<ExecuteOperationDelegate> PrinterUpdates = new List<ExecuteOperationDelegate>();
@@ -56,6 +59,10 @@ namespace PelviMex.AddOns.Inc.Tests
                 .Returns<string, string, bool>((capability, name, throwOnNotAvailable) => BackupProperties.ContainsKey(name) ? BackupProperties[name] : null);
             devices.Setup(d => d.RegisterForUpdatesToProperties("WindowsBackup", It.IsAny<ICollection<string>>(), It.IsAny<ExecuteOperationDelegate>(), It.IsAny<string>()))
                 .Callback<string, ICollection<string>, ExecuteOperationDelegate, string>((capability, properties, onUpdate, addOn) => BackupUpdates.Add(onUpdate));
+            devices.Setup(d => d.GetFirstProperty("WindowsUpdate", It.IsAny<string>(), It.IsAny<bool>()))
+                .Returns<string, string, bool>((capability, name, throwOnNotAvailable) => WindowsUpdateProperties.ContainsKey(name) ? WindowsUpdateProperties[name] : null);
+            devices.Setup(d => d.RegisterForUpdatesToProperties("WindowsUpdate", It.IsAny<ICollection<string>>(), It.IsAny<ExecuteOperationDelegate>(), It.IsAny<string>()))
+                .Callback<string, ICollection<string>, ExecuteOperationDelegate, string>((capability, properties, onUpdate, addOn) => WindowsUpdateUpdates.Add(onUpdate));
             devices.Setup(d => d.Accumulate("Printer", It.IsAny<ICollection<string>>(), It.IsAny<DeviceAccumulatorCallback>(), It.IsAny<ICollection<string>>()))
                 .Callback<string, ICollection<string>, DeviceAccumulatorCallback, ICollection<string>>((capability, required, callback, optional) =>
                 {
@@ -194,6 +201,20 @@ namespace PelviMex.AddOns.Inc.Tests
             {
                 forcePass = null;
             }
+        }
+
+        /// <summary>A last update check over 60 days ago is rated at least as high as one over 30 days ago.</summary>
+        [Fact]
+        public void AWindowsUpdateCheckOver60DaysAgoIsRatedHigh()
+        {
+            var updates = LoadAddOn("PelviMex.AddOns.Inc.Updates", WindowsUpdateId);
+            WindowsUpdateProperties["LastUpdateTime"] = DateTime.Today.AddDays(-90).ToString(new System.Globalization.CultureInfo("en-US"));
+            WindowsUpdateProperties["AutoUpdateOptionNumeric"] = "4";
+            WindowsUpdateProperties["AvailableUpdatesEnumerated"] = "true";
+            WindowsUpdateUpdates.ForEach(update => update());
+
+            Assert.Equal(ActionItemStatus.High, updates.Status);
+            Assert.Equal("GreaterThan60Days", updates.Reason);
         }
 
         [Fact]

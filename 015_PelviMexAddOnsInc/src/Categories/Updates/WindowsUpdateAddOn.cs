@@ -123,7 +123,7 @@ namespace PelviMex.AddOns.Inc.Categories.Updates
                 case WindowsUpdateStatus.NotYetRun:
                     return new KeyValuePair<ActionItemStatus, string>(ActionItemStatus.Low, "NotYetRun");
                 case WindowsUpdateStatus.GreaterThan60Days:
-                    return new KeyValuePair<ActionItemStatus, string>(ActionItemStatus.Low, "GreaterThan60Days");
+                    return new KeyValuePair<ActionItemStatus, string>(ActionItemStatus.High, "GreaterThan60Days");
                 case WindowsUpdateStatus.UpdatesToInstall:
                     return new KeyValuePair<ActionItemStatus, string>(ActionItemStatus.High, "UpdatesToInstall");
                 case WindowsUpdateStatus.GreaterThan30Days:
