@@ -73,6 +73,8 @@ namespace PelviMex.AddOns.Inc.Pages.CategoryAddOn
                 return;
             }
 
+            ResortAttentionContainers();
+
             IEnumerable<ITypeProvider> children;
             lock (addOnAsParent.Children)
             {
@@ -131,6 +133,16 @@ namespace PelviMex.AddOns.Inc.Pages.CategoryAddOn
 
         }
 
+        private void ResortAttentionContainers()
+        {
+            var entries = attentionSubItemContainers.ToList();
+            attentionSubItemContainers.Clear();
+            foreach (var entry in entries)
+            {
+                attentionSubItemContainers.Add(entry.Key, entry.Value);
+            }
+        }
+
         private void HideGatheringCue()
         {
             if (Core.Instance.UISynchronization.IsCurrentThreadNotTheUIThread)
@@ -148,6 +160,8 @@ namespace PelviMex.AddOns.Inc.Pages.CategoryAddOn
                 Core.Instance.UISynchronization.QueueTask(ReOrderAttentionItems);
                 return;
             }
+
+            ResortAttentionContainers();
 
             AttentionItemsPanel.Children.Clear();
             this.IgnoredItemsPanel.Children.Clear();
@@ -237,7 +251,9 @@ namespace PelviMex.AddOns.Inc.Pages.CategoryAddOn
 
         public static int ComparePriority(ITypeProvider x, ITypeProvider y)
         {
-            if (x.ProvideType<IProcessUniqueIdentification>().Id == y.ProvideType<IProcessUniqueIdentification>().Id)
+            var xId = x.ProvideType<IProcessUniqueIdentification>().Id;
+            var yId = y.ProvideType<IProcessUniqueIdentification>().Id;
+            if (xId == yId)
             {
                 return 0;
             }
@@ -245,10 +261,10 @@ namespace PelviMex.AddOns.Inc.Pages.CategoryAddOn
             double xPriority = x.ProvideType<IPriority>().Priority;
             double yPriority = y.ProvideType<IPriority>().Priority;
 
-            // Equal priorities never compare as equal so the sorted list accepts both items.
+            // Equal priorities are ordered by id so the sorted list accepts both items.
             if (xPriority == yPriority)
             {
-                return 1;
+                return string.CompareOrdinal(xId.ToString(), yId.ToString());
             }
 
             return xPriority < yPriority ? -1 : 1;
