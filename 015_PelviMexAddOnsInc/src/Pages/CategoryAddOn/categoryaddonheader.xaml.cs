@@ -73,7 +73,7 @@ namespace PelviMex.AddOns.Inc.Pages.CategoryAddOn
                                                     {
                                                         StatusImage.Source = source;
                                                     });
-                StatusImage.Visibility = Visibility.Collapsed;
+                StatusImage.Visibility = Visibility.Visible;
             }
             else
             {
