@@ -35,7 +35,7 @@ namespace PelviMex.AddOns.Inc.Templates
                 var grid = GetGrid(rows);
                 grid.Margin = new Thickness(0, 20, 0, 20);
                 Children.Add(grid);
-                Grid.SetRow(grid, i);
+                Grid.SetRow(grid, i++);
 
                 Children.Add(rowBottomBorder);
                 Grid.SetRow(rowBottomBorder, i++);
