@@ -99,6 +99,11 @@ namespace PelviMex.CustomControls
                 {
                     sender = fe.Parent;
                 }
+                else
+                {
+                    var fce = sender as FrameworkContentElement;
+                    sender = fce != null ? fce.Parent : null;
+                }
 
                 if (sender is ScrollViewer)
                 {
@@ -121,6 +126,7 @@ namespace PelviMex.CustomControls
         private void OnLoaded(object sender, RoutedEventArgs routedEventArgs)
         {
             SetOrUpdateTooltip();
+            MouseMove -= OnObjOnMouseMove;
             MouseMove += OnObjOnMouseMove;
         }
 
