@@ -33,11 +33,12 @@ namespace PelviMex.CustomControls
         }
 
         /// <summary>
-        /// Hooks the scroll-forwarding MouseMove handler on load, separately from the handler the
-        /// base Initialize attaches.
+        /// Hooks the scroll-forwarding MouseMove handler on load, keeping a single subscription even
+        /// when the base Initialize has already attached it.
         /// </summary>
         private void OnLoaded(object sender, RoutedEventArgs routedEventArgs)
         {
+            MouseMove -= OnObjOnMouseMove;
             MouseMove += OnObjOnMouseMove;
         }
     }
