@@ -36,8 +36,7 @@ namespace PelviMex.Utilities.Ui.Presentation
         public static void AddTooltipIfTrimmedOnChanged(this TextBlock textBlock, bool checkNow)
         {
             textBlock.SizeChanged += AddTooltipIfTrimmedImp;
-            DependencyPropertyDescriptor.FromProperty(TextBlock.TextProperty, typeof(TextBlock)).AddValueChanged
-                (textBlock, AddTooltipIfTrimmedImp);
+            HookValueChanged(textBlock, DependencyPropertyDescriptor.FromProperty(TextBlock.TextProperty, typeof(TextBlock)));
             if (checkNow)
             {
                 AddTooltipIfTrimmed(textBlock);
@@ -47,12 +46,23 @@ namespace PelviMex.Utilities.Ui.Presentation
         public static void AddTooltipIfTrimmedOnChanged(this ContentControl control, bool checkNow)
         {
             control.SizeChanged += AddTooltipIfTrimmedImp;
-            DependencyPropertyDescriptor.FromProperty(ContentControl.ContentProperty, typeof(ContentControl)).AddValueChanged
-                (control, AddTooltipIfTrimmedImp);
+            HookValueChanged(control, DependencyPropertyDescriptor.FromProperty(ContentControl.ContentProperty, typeof(ContentControl)));
             if (checkNow)
             {
                 AddTooltipIfTrimmed(control);
             }
+        }
+
+        private static void HookValueChanged(FrameworkElement element, DependencyPropertyDescriptor descriptor)
+        {
+            descriptor.AddValueChanged(element, AddTooltipIfTrimmedImp);
+            element.Loaded += (s, e) =>
+            {
+                descriptor.RemoveValueChanged(element, AddTooltipIfTrimmedImp);
+                descriptor.AddValueChanged(element, AddTooltipIfTrimmedImp);
+                AddTooltipIfTrimmedImp(element, EventArgs.Empty);
+            };
+            element.Unloaded += (s, e) => descriptor.RemoveValueChanged(element, AddTooltipIfTrimmedImp);
         }
 
         private static void AddTooltipIfTrimmedImp(object sender, EventArgs e)
@@ -77,7 +87,7 @@ namespace PelviMex.Utilities.Ui.Presentation
                 var ft = GetFormattedText(control);
                 ft.Trimming = TextTrimming.None; // turn off clipping when checking if its hidden
                 control.ToolTip = DoesContentFit(ft, control.ActualWidth, control.ActualHeight, control.Padding)
-                    ? null : new StyledToolTip(control) {Content = control.Content.ToString()};
+                    ? null : new StyledToolTip(control) {Content = Convert.ToString(control.Content)};
             }
         }
 
@@ -106,7 +116,7 @@ namespace PelviMex.Utilities.Ui.Presentation
 
         public static FormattedText GetFormattedText(ContentControl control)
         {
-            var ft = new FormattedText(control.Content.ToString(),
+            var ft = new FormattedText(Convert.ToString(control.Content) ?? string.Empty,
                 CultureInfo.CurrentCulture,
                 control.FlowDirection,
                 new Typeface(control.FontFamily, control.FontStyle, control.FontWeight, control.FontStretch),
