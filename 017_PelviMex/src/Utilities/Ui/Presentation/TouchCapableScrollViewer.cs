@@ -16,8 +16,8 @@ namespace PelviMex.Utilities.Ui.Presentation
         private double _oldHOffset;
         private double _oldVOffset;
         private Point _mouseOffset = new Point(-1, -1);
-        private static bool mouseCaptured;
-        private static bool overThumbBar;
+        private bool mouseCaptured;
+        private bool overThumbBar;
         private bool magicKeyComboPresent;
 
         private readonly Queue<double> offsets = new Queue<double>();
@@ -148,7 +148,12 @@ namespace PelviMex.Utilities.Ui.Presentation
 
             if (e.ChangedButton != MouseButton.Left) return;
             
-            if (e.Source.GetType() != typeof(TouchCapableScrollViewer)) return;
+            if (e.Source.GetType() != typeof(TouchCapableScrollViewer))
+            {
+                queueTimer.Stop();
+                _mouseOffset = new Point(-1, -1);
+                return;
+            }
             
             if (e.StylusDevice == null && magicKeyComboPresent == false) return;
 
