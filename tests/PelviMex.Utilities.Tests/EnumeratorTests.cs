@@ -70,5 +70,40 @@ namespace PelviMex.Utilities.Tests
             enumerator.Enumerate();
             store.Verify(s => s.StartSession(), Times.Once());
         }
+
+        [Fact]
+        public void ASecondEnumerateBeforeTheRunHasStartedStartsNoSecondSession()
+        {
+            var manager = new Mock<ISoftwareDiagnosticManager>();
+            var managerAddOn = new Mock<ITypeProvider>();
+            managerAddOn.Setup(p => p.ProvideType<ISoftwareDiagnosticManager>()).Returns(manager.Object);
+            TestCore.Mock.Setup(c => c.AddOnLoader.GetLoadedAddOnById(It.Is<IProcessUniqueIdentification>(i => i.Id == SoftwareDiagnosticManager.Id)))
+                .Returns(managerAddOn.Object);
+            TestCore.Mock.Setup(c => c.UISynchronization.IsCurrentThreadNotTheUIThread).Returns(true);
+            var run = new Mock<IRunTransaction>();
+            run.Setup(r => r.StartDiagnostic(It.IsAny<ISoftwareDiag>())).Returns(() => new Mock<IDiagnostic>().Object);
+            var session = new Mock<ISession>();
+            session.Setup(s => s.GetRunTransaction(It.IsAny<bool>())).Returns(run.Object);
+            var store = Mock.Get(TestCore.Mock.Object.DataStore.SoftwareDiagnostic);
+            store.Setup(s => s.GetSessions(null, null)).Returns(new List<ISession>());
+            var enumerator = SoftwareDiagnosticEnumerator.Instance;
+            var sessions = 0;
+            // the second call arrives while the first is still opening its session
+            store.Setup(s => s.StartSession()).Returns(session.Object).Callback(() =>
+            {
+                if (++sessions == 1)
+                {
+                    enumerator.Enumerate();
+                }
+            });
+            var diag = new LeakDiag("Quick");
+
+            enumerator.Enqueue(new List<ISoftwareDiag> { diag });
+            enumerator.Enumerate();
+
+            Assert.Equal(1, sessions);
+            Assert.Equal(1, diag.Scans);
+            Assert.Equal(SoftwareDiagnosticEnumerationState.Enumerated, enumerator.State);
+        }
     }
 }

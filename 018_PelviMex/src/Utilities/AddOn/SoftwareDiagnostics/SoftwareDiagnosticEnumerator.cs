@@ -39,6 +39,12 @@ namespace PelviMex.Utilities.AddOn.SoftwareDiagnostics
         private bool enumerationStartedFromSysinfoCompletion;
 
         /// <summary>
+        /// Guarded by QueueLockObject; true from the moment Enumerate claims a run until
+        /// BeginEnumeration finishes, so only one run starts at a time.
+        /// </summary>
+        private bool enumerationInProgress;
+
+        /// <summary>
         /// Software Diagnostic Enumerator logging
         /// </summary>
         private static readonly ILog Log = Core.Instance.GetLogger(typeof(SoftwareDiagnosticEnumerator));
@@ -152,7 +158,10 @@ namespace PelviMex.Utilities.AddOn.SoftwareDiagnostics
             {
                 // Drops diagnostics already run in the current cycle or already waiting, so a
                 // duplicate offer is ignored.
-                diagnosticsList = diagnosticsList.Where(x => !this.ProcessedDiags.Contains(x) && !this.SoftwareDiagnosticQueue.Contains(x)).ToList();
+                lock (this.ProcessedDiagsAccessLock)
+                {
+                    diagnosticsList = diagnosticsList.Where(x => !this.ProcessedDiags.Contains(x) && !this.SoftwareDiagnosticQueue.Contains(x)).ToList();
+                }
 
                 diagnosticsList.ForEach(this.SoftwareDiagnosticQueue.Enqueue);
             }
@@ -197,6 +206,13 @@ namespace PelviMex.Utilities.AddOn.SoftwareDiagnostics
                 {
                     return;
                 }
+
+                if (this.enumerationInProgress)
+                {
+                    return;
+                }
+
+                this.enumerationInProgress = true;
             }
 
             // A second caller during a run only relies on its items already being queued, since
@@ -251,6 +267,10 @@ namespace PelviMex.Utilities.AddOn.SoftwareDiagnostics
             if (sessionToUse == null)
             {
                 Log.Error("Failed to create or open a session; this is required for enumerating software diagnostics!");
+                lock (QueueLockObject)
+                {
+                    this.enumerationInProgress = false;
+                }
                 return;
             }
 
@@ -287,6 +307,11 @@ namespace PelviMex.Utilities.AddOn.SoftwareDiagnostics
             {
                 this.ProcessedDiags.Clear();
             }
+
+            lock (QueueLockObject)
+            {
+                this.enumerationInProgress = false;
+            }
         }
 
         /// <summary>
@@ -306,6 +331,10 @@ namespace PelviMex.Utilities.AddOn.SoftwareDiagnostics
             {
                 // Dequeued under the lock so concurrent Enqueue calls see a consistent queue.
                 task = this.SoftwareDiagnosticQueue.Any() ? this.SoftwareDiagnosticQueue.Dequeue() : null;
+                lock (this.ProcessedDiagsAccessLock)
+                {
+                    if (task != null) { this.ProcessedDiags.Add(task); }
+                }
             }
 
             while (task != null)
@@ -314,7 +343,7 @@ namespace PelviMex.Utilities.AddOn.SoftwareDiagnostics
                 {
                     // Recorded before running so an Enqueue arriving mid-scan cannot queue this
                     // diagnostic again.
-                    this.ProcessedDiags.Add(task);
+                    if (!this.ProcessedDiags.Contains(task)) { this.ProcessedDiags.Add(task); }
                 }
 
                 if (this.aborting)
@@ -350,6 +379,10 @@ namespace PelviMex.Utilities.AddOn.SoftwareDiagnostics
                 lock (QueueLockObject)
                 {
                     task = this.SoftwareDiagnosticQueue.Any() ? this.SoftwareDiagnosticQueue.Dequeue() : null;
+                    lock (this.ProcessedDiagsAccessLock)
+                    {
+                        if (task != null) { this.ProcessedDiags.Add(task); }
+                    }
                 }
             }
             // Reached whenever the transaction exists, including when the queue was already empty.
