@@ -63,12 +63,18 @@ namespace PelviMex.Utilities.AddOn.SoftwareDiagnostics
 			CreateRestorePoint();
 			AreFixesRunning = true;
 			Progress = 0;
+			aborting = false;
 			OnRunStateChanged(RunEventType.Start);
 
 			//Since Other Fix Actions are not being interrogated for progress, only run the BSODFixes
 			int numFixes = fixes.Count(f => f.Type == FixActionType.BSODFix);
 			if (numFixes == 0)
 			{
+				if (_fixTransaction != null)
+				{
+					_fixTransaction.End();
+					_fixTransaction = null;
+				}
 				AreFixesRunning = false;
 				Progress = 100;
 				OnRunStateChanged(RunEventType.End);
@@ -80,7 +86,8 @@ namespace PelviMex.Utilities.AddOn.SoftwareDiagnostics
 
 			foreach (var fix in fixes)
 			{
-				++progress;
+				if (fix.Type == FixActionType.BSODFix)
+					++progress;
 
 				if (fix.Type == FixActionType.BSODFix && fix.Status == FixActionStatus.Not_run)
 				{
@@ -98,6 +105,7 @@ namespace PelviMex.Utilities.AddOn.SoftwareDiagnostics
 			if (_fixTransaction != null)
 			{
 				_fixTransaction.End();
+				_fixTransaction = null;
 			}
 
 			AreFixesRunning = false;
