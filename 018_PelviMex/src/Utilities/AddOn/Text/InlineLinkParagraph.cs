@@ -95,7 +95,10 @@ namespace PelviMex.Utilities.AddOn.Text
             foreach (Span span in Spans)
             {
                 span.FontSize = fontSize;
-                span.Color = color;
+                if (!span.FontStyles.Contains(FontStyle.Hyperlink))
+                {
+                    span.Color = color;
+                }
             }
         }
 
