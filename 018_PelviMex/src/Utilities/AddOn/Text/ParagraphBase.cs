@@ -95,7 +95,7 @@ namespace PelviMex.Utilities.AddOn.Text
                     return span => span.AddFontStyle(FontStyle.Bold);
 
                 case "u":
-                    return span => span.AddFontStyle(FontStyle.Bold | FontStyle.Italic);
+                    return span => span.AddFontStyle(FontStyle.Underline);
 
                 case "i":
                     return span => span.AddFontStyle(FontStyle.Italic);
