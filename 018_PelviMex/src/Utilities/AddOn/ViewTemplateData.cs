@@ -58,11 +58,12 @@ namespace PelviMex.Utilities.AddOn
             {
                 if (navigationLinks == null)
                 {
-                    navigationLinks = new List<IViewNavigationLink[]>();
-                    ((List<IViewNavigationLink[]>) navigationLinks).Add(
+                    var links = new List<IViewNavigationLink[]>();
+                    links.Add(
                         elements.Where(element => element is IViewNavigationLink)
                             .Select(element => element as IViewNavigationLink)
                             .ToArray());
+                    return links;
                 }
                 return navigationLinks;
             }
