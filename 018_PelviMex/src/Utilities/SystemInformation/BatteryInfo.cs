@@ -81,8 +81,17 @@ namespace PelviMex.Utilities.SystemInformation
         public static BatteryInfo Get(bool primary)
         {
             BatteryInfo battery = null;
+            var unlocatedCount = 0;
             AccumulateBatteries(
-                properties => battery = GenerateBatteryInfoByApiLocation(primary, properties, battery));
+                properties =>
+                {
+                    if (!primary && battery == null && string.IsNullOrEmpty(properties.GetStringValue("BatteryAPILocation")) && ++unlocatedCount == 2)
+                    {
+                        battery = new BatteryInfo(properties);
+                        return;
+                    }
+                    battery = GenerateBatteryInfoByApiLocation(primary, properties, battery);
+                });
             return battery;
         }
 
@@ -168,8 +177,10 @@ namespace PelviMex.Utilities.SystemInformation
 
             // get the first status where the capacity is <= to the current capacity
             var status = CapacityStatuses
-                .First(kvp => capacity <= kvp.Key)
-                .Value;
+                .Where(kvp => capacity <= kvp.Key)
+                .Select(kvp => kvp.Value)
+                .DefaultIfEmpty(CapacityStatuses.Values[CapacityStatuses.Count - 1])
+                .First();
 
             foreach (var kvp in CapacityStatuses)
             {
