@@ -57,7 +57,7 @@ namespace PelviMex.Utilities.SystemInformation
 
     public static double SizeFromString(string memSize)
     {
-      var memSizePattern = new Regex(@"(?<number>\d+)((.|,)\d+)? (?<suffix>TB|GB|MB)");
+      var memSizePattern = new Regex(@"(?<number>\d+)((.|,)(?<fraction>\d+))? (?<suffix>TB|GB|MB)");
 
       var match = memSizePattern.Match(memSize);
 
@@ -66,7 +66,8 @@ namespace PelviMex.Utilities.SystemInformation
         return 0;
       }
 
-      var number = double.Parse(match.Groups["number"].Value);
+      var fraction = match.Groups["fraction"].Success ? match.Groups["fraction"].Value : "0";
+      var number = double.Parse(match.Groups["number"].Value + "." + fraction, CultureInfo.InvariantCulture);
       var suffix = match.Groups["suffix"].Value;
 
       switch (suffix)
@@ -156,7 +157,10 @@ namespace PelviMex.Utilities.SystemInformation
       DeviceAccumulatorCallback callback = delegate (IProperties properties)
         {
           var val = UpdateSystemDriveDescription(key, properties);
-          str = val;
+          if (!string.IsNullOrEmpty(val))
+          {
+            str = val;
+          }
         };
 
       Core.Instance.SystemInformation.Devices.Accumulate("DrivePartition", new List<string>
