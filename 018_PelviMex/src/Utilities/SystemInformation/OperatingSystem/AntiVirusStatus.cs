@@ -92,7 +92,8 @@ namespace PelviMex.Utilities.SystemInformation.OperatingSystem
         public bool IsSpecificAVEnabled()
         {
             PelviMex.SystemInformation.IDevice device = Core.Instance.SystemInformation.Devices.GetDeviceByGuid(AVGuid);
-            return device != null && device.GetProperty("OnAccessScanningEnabled").Value.ToBool();
+            PelviMex.SystemInformation.IProperty property = device == null ? null : device.GetProperty("OnAccessScanningEnabled");
+            return property != null && property.Value.ToBool();
         }
         public string ProductName()
         {
