@@ -146,7 +146,15 @@ namespace PelviMex.Utilities.SystemInformation.OperatingSystem
       string lastPath = null;
 
       DeviceAccumulatorCallback callback = delegate(IProperties properties)
-      { label2 = AddProgramExeToPath(properties, name, out lastPath); };
+      {
+        string path;
+        var found = AddProgramExeToPath(properties, name, out path);
+        if (null != found)
+        {
+          label2 = found;
+          lastPath = path;
+        }
+      };
 
       Core.Instance.SystemInformation.Devices.Accumulate(AntivirusDevice,
         new List<string>{"ProgramExePath", "DisplayName"}, callback, new List<string>());
@@ -241,6 +249,7 @@ namespace PelviMex.Utilities.SystemInformation.OperatingSystem
         }
 
         Log.Debug("Could not locate the program executable for Security Essentials.");
+        label = null;
         return null;
       }
       
