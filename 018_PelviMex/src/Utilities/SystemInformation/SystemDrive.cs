@@ -46,12 +46,15 @@ namespace PelviMex.Utilities.SystemInformation
           // Set a new Error Mode
           NativeMethods.SetErrorMode(NativeMethods.SEM_NOGPFAULTERRORBOX);
 
-          var ret = op.Invoke();
-
-          // Restore the Error Mode
-          NativeMethods.SetErrorMode(er);
-
-          return ret;
+          try
+          {
+            return op.Invoke();
+          }
+          finally
+          {
+            // Restore the Error Mode
+            NativeMethods.SetErrorMode(er);
+          }
         }
       }
       catch (Exception e)
