@@ -13,12 +13,12 @@ namespace PelviMex.Utilities.Ui.Presentation
 
         public static BitmapImage GetBitmapImage(string uriString)
         {
-            return FileExist(uriString) ? GetBitmapImage(new Uri(uriString)) : null;
+            return FileExist(uriString) ? GetBitmapImage(new Uri(Path.GetFullPath(uriString))) : null;
         }
 
         public static BitmapImage GetBitmapImageIgnoreProfile(string uriString)
         {
-            return FileExist(uriString) ? GetBitmapImage(new Uri(uriString)) : null;
+            return FileExist(uriString) ? GetBitmapImage(new Uri(Path.GetFullPath(uriString))) : null;
         }
 
         public static BitmapImage GetBitmapImage(string uriString, UriKind kind)
