@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
@@ -15,6 +16,8 @@ namespace PelviMex.Utilities.Ui.Presentation.Helpers
     public class ExpanderHelper
     {
         private const int ExpanderHeaderLinkRetrieveTryLimit = 5;
+
+        private static readonly ConditionalWeakTable<CheckBox, List<AccessibleHyperlink>> HookedHyperlinks = new ConditionalWeakTable<CheckBox, List<AccessibleHyperlink>>();
 
         public static void ExpanderVisibilityChanged(object sender, DependencyPropertyChangedEventArgs dependencyPropertyChangedEventArgs)
         {
@@ -75,6 +78,12 @@ namespace PelviMex.Utilities.Ui.Presentation.Helpers
 
         private static void AddMouseEventHandlersToCheckbox(CheckBox checkBox, AccessibleHyperlink accessibleHyperlink)
         {
+            List<AccessibleHyperlink> hooked = HookedHyperlinks.GetOrCreateValue(checkBox);
+            if (hooked.Contains(accessibleHyperlink))
+            {
+                return;
+            }
+            hooked.Add(accessibleHyperlink);
             checkBox.MouseEnter += (e, f) =>
             {
                 accessibleHyperlink.Foreground = (Brush)UIElementHelper.FindResource("ButtonHoverBackground");
