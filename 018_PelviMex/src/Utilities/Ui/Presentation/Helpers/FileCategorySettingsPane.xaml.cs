@@ -151,12 +151,16 @@ namespace PelviMex.Utilities.Ui.Presentation.Helpers
 
 			ElementTagHelper.ExecuteActionOfTaggedElement(sender);
 
-			var colorDialog = new System.Windows.Forms.ColorDialog();
-			colorDialog.Color = System.Drawing.Color.FromArgb(category.Color.Red, category.Color.Green, category.Color.Blue);
-			colorDialog.ShowDialog();
-			ColorPick.Focus();
-			category.Color = new Color(colorDialog.Color.R, colorDialog.Color.G, colorDialog.Color.B);
-			ColorPick.Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(colorDialog.Color.R, colorDialog.Color.G, colorDialog.Color.B));
+			using (var colorDialog = new System.Windows.Forms.ColorDialog())
+			{
+				colorDialog.Color = System.Drawing.Color.FromArgb(category.Color.Red, category.Color.Green, category.Color.Blue);
+				var result = colorDialog.ShowDialog();
+				ColorPick.Focus();
+				if (result != System.Windows.Forms.DialogResult.OK)
+					return;
+				category.Color = new Color(colorDialog.Color.R, colorDialog.Color.G, colorDialog.Color.B);
+				ColorPick.Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(colorDialog.Color.R, colorDialog.Color.G, colorDialog.Color.B));
+			}
 			if (OnChangeMade != null)
 				OnChangeMade.Invoke(this, new EventArgs());
 		}
@@ -230,7 +234,7 @@ namespace PelviMex.Utilities.Ui.Presentation.Helpers
 			if (String.IsNullOrEmpty(NewExtension.Text.Trim()))
 				return;
 
-			string str = NewExtension.Text;
+			string str = NewExtension.Text.Trim();
 			if (str.StartsWith(".") == false)
 				str = "." + str;
 
@@ -256,7 +260,7 @@ namespace PelviMex.Utilities.Ui.Presentation.Helpers
 				return;
 			}
 
-			string newValue = NewExtension.Text;
+			string newValue = NewExtension.Text.Trim();
 			if (newValue.StartsWith(".") == false)
 				newValue = "." + newValue;
 
