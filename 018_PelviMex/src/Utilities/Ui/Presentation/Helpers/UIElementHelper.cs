@@ -135,6 +135,7 @@ namespace PelviMex.Utilities.Ui.Presentation.Helpers
                 {
                     return GetWrappingParagraph(p.Paragraph.Spans, p.Floater, parent, onClick);
                 }
+                return null;
             }
             if (element is IWrappingParagraph)
             {
@@ -143,6 +144,7 @@ namespace PelviMex.Utilities.Ui.Presentation.Helpers
                 {
                     return GetWrappingParagraph(p.Paragraph.Spans, p.Floater, parent, onClick);
                 }
+                return null;
             }
             {
                 var frameworkElement = GetFrameworkElement(element, parent, onClick);
