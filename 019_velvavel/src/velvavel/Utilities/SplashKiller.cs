@@ -13,6 +13,7 @@ namespace velvavel.Utilities
             {
                 Process[] processes = Process.GetProcesses();
                 foreach (Process proc in processes)
+                using (proc)
                 {
                     if (proc.ProcessName.Contains("pcdlauncher") || proc.ProcessName.Contains("PCDLAU~1"))
                     {
