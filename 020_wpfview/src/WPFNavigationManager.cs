@@ -130,7 +130,7 @@ namespace wpfview
             }
             foreach (String st in _state.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
             {
-                String[] cs = st.Split(new[] { ':' }, StringSplitOptions.RemoveEmptyEntries);
+                String[] cs = st.Split(new[] { ':' }, StringSplitOptions.None);
 
                 if (cs.Length != 2)
                 {
