@@ -71,6 +71,8 @@ namespace wpfview.controllers.Koala
             catch (Exception ex)
             {
                 LOG.Error("Could not start the KOALA WCF server endpoint: " + ex);
+                if (_serviceHost != null)
+                    _serviceHost.Abort();
                 _serviceHost = null;
             }
 
@@ -141,6 +143,7 @@ namespace wpfview.controllers.Koala
             if (script == null)
             {
                 LOG.Debug("Could not build a diagnostic script from the input; returning null.  " + diagnostics);
+                waitEvent.Dispose();
                 return false;
             }
 
@@ -161,6 +164,7 @@ namespace wpfview.controllers.Koala
 
             Core.Instance.StateManager.ScriptRunningStateMachine.OnStateChanged -= onStateChanged;
             _diagnosticRequestCancelled -= onStateChanged;
+            waitEvent.Dispose();
 
             return true;
         }
