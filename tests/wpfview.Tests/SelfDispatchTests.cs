@@ -16,5 +16,13 @@ namespace wpfview.Tests
             Assert.Null(provider.TransformSelfDispatchXml("<selfdispatch kill=\"on\" version=\"3\">" + triggers + "</selfdispatch>"));
             Assert.Null(provider.TransformSelfDispatchXml("<selfdispatch"));
         }
+
+        [Fact]
+        public void ATestNameListedTwiceIsTriggeredOnce()
+        {
+            var provider = new SelfDispatchXmlProvider();
+
+            Assert.Equal(new[] { "disk.smart" }, provider.TransformSelfDispatchXml("<selfdispatch version=\"3\"><triggers><testname index=\"1\">disk.smart</testname><testname index=\"2\">disk.smart</testname></triggers></selfdispatch>"));
+        }
     }
 }

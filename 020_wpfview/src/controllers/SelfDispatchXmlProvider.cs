@@ -86,7 +86,10 @@ namespace wpfview.controllers
             if (!string.IsNullOrEmpty(networkTimeout))
             {
                 if(!Int32.TryParse(networkTimeout, out timeout))
+                {
+                    timeout = 5000;
                     LOG.Debug("Failed to parse network.timeout.ims.selfdispatch");
+                }
             }
 
             DateTime startTime = DateTime.Now;
@@ -233,7 +236,7 @@ namespace wpfview.controllers
                 int index;
                 int.TryParse(indexStr, out index);
 
-                triggerPairs.Add(testName, index);
+                triggerPairs[testName] = index;
             }
 
             LOG.Debug("Self-dispatch file provided " + triggerPairs.Count + " triggerable keys");
