@@ -72,7 +72,7 @@ namespace wpfview.controllers.actions.pagenav {
                 _script.setPasses((uint)passes);
             }
             catch (Exception exception) {
-                LOG.Error(String.Format("Caught exception when trying to load script from file {0}: " + exception, scriptName));
+                LOG.Error(String.Format("Caught exception when trying to load script from file {0}: {1}", scriptName, exception));
                 return false;
             }
             return true;
@@ -220,6 +220,7 @@ namespace wpfview.controllers.actions.pagenav {
             if (cancelScriptRun) {
                 MainController.Instance.Core.StateManager.ScriptRunningStateMachine.State = false;
                 pageBase.OnScriptFinishedRunning();
+                UnlockScriptRun();
                 if (MainController.KoalaRun) {
                     wpfview.controllers.Koala.KoalaManager.UserCancelledScript();
                 }
