@@ -132,7 +132,10 @@ namespace wpfview.views.CustomControls
                     (child as IViewCloseable).Close -= this.OnClose;
             }
             this.Children.Clear();
-            this.Children.Add((UIElement)(object)templateType.CreateUIElement(templateData));
+            var content = templateType.CreateUIElement(templateData);
+            if (content is IViewCloseable)
+                (content as IViewCloseable).Close += this.OnClose;
+            this.Children.Add((UIElement)(object)content);
             this.Children.Add(this.CloseButton);
         }
     }
