@@ -141,6 +141,7 @@ namespace wpfview.views.CustomControls.ViewContainers
       ElementTagHelper tag = ElementTagHelper.CreateFromElement( new ElementTagWithAction( action ), ContentButton );
                 
       IPreviewAction previewActionDetail = new PreviewAction( action, tag, Core.Instance.Localization.GetString("renbelix.toast.viewdetails") );
+      actions.Clear();
       actions.Add( previewActionDetail );
       ContentButton.Tag = tag;
     }
