@@ -11,7 +11,7 @@ namespace wpfview.views.helpers {
         // Base is the default font size for message (default 11)
         return result + SystemFonts.MessageFontSize - 11;
       }
-      return 11;
+      return 11.0;
     }
 
     public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) {
