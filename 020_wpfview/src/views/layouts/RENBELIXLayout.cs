@@ -76,7 +76,7 @@ namespace wpfview.views.layouts {
     }
 
     public FrameworkElement PagePanelControl {
-      get { return getRowAndColumn(PageGrid, 0, 0); }
+      get { return getRowAndColumn(PageGrid, 0, 1); }
       set { setRowAndColumn(PageGrid, value, 0, 1, 1, 1); }
     }
 
