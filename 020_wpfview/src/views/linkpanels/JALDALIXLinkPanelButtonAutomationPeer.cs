@@ -80,7 +80,13 @@ namespace wpfview.views.linkpanels
 
             this.Dispatcher.BeginInvoke(
                 System.Windows.Threading.DispatcherPriority.Input,
-                new Action(() => ((JALDALIXLinkPanelButton)this.Owner).AutomationButtonBaseClick()));
+                new Action(() =>
+                {
+                    if (this.Owner is JALDALIXSmallLinkPanelButton)
+                        ((JALDALIXSmallLinkPanelButton)this.Owner).AutomationButtonBaseClick();
+                    else
+                        ((JALDALIXLinkPanelButton)this.Owner).AutomationButtonBaseClick();
+                }));
         }
     }
 }
