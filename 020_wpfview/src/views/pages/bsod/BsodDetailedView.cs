@@ -136,7 +136,7 @@ namespace wpfview.views.pages.bsod
 
             TasksContainer.Children.OfType<TaskView>().ToList().ForEach(x => x.UpdateBsodInView(bsodTime));
 
-            currentBsodInView = this.bsod.Occurences.First(bsodOccurrence => bsodOccurrence.Timestamp == bsodTime);
+            currentBsodInView = this.bsod.Occurences.FirstOrDefault(bsodOccurrence => bsodOccurrence.Timestamp.ToLocalTime().ToString(new CultureInfo("en-US", false)) == ElementTagHelper.MELDANIXStringKeyFromTaggedElement(sender)) ?? currentBsodInView;
             if (currentBsodInView != null)
             {
                 currentDateText.Text = GetValueOrUnknown(currentBsodInView.Timestamp.ToLocalTime().ToString("f"));
