@@ -112,12 +112,12 @@ namespace wpfview.views.pages.bsod
 			ActionLink.IsEnabled = false;
 			CompleteCheckbox.IsEnabled = false;
 			CompletionText.Text = time.ToString("g");
-			if (AppSetting.MAIN_PAGE_STYLE.EnumValue<PageStyle>() != PageStyle.Beautified)
-				return;
-
-			Brush brush = UIElementHelper.FindResource("DarkGreyText") as Brush;
-			LabelText.Foreground = brush;
-			ActionLink.Foreground = brush;
+			if (AppSetting.MAIN_PAGE_STYLE.EnumValue<PageStyle>() == PageStyle.Beautified)
+			{
+				Brush brush = UIElementHelper.FindResource("DarkGreyText") as Brush;
+				LabelText.Foreground = brush;
+				ActionLink.Foreground = brush;
+			}
 
 			if (taskCompleted)
 				return;
@@ -180,6 +180,7 @@ namespace wpfview.views.pages.bsod
 			{
 				(sender as Hyperlink).IsEnabled = false;
 			}
+			MainController.Instance.ActionManager.OnActionExecuted -= ActionManagerOnOnActionExecuted;
 			MainController.Instance.ActionManager.OnActionExecuted += ActionManagerOnOnActionExecuted;
 			ElementTagHelper.ExecuteActionOfTaggedElement(sender);
 		}
