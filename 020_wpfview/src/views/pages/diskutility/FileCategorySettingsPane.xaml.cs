@@ -163,7 +163,11 @@ namespace wpfview.views.pages.diskutility
       System.Windows.Forms.ColorDialog cd = new System.Windows.Forms.ColorDialog();
       cd.Color = System.Drawing.Color.FromArgb(category.Color.Red, category.Color.Green, category.Color.Blue);
 
-      cd.ShowDialog();
+      if (cd.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+      {
+        ColorPick.Focus();
+        return;
+      }
 
       ColorPick.Focus();
       category.Color = new PelviMex.View.Color(cd.Color.R, cd.Color.G, cd.Color.B);
