@@ -211,9 +211,7 @@ namespace wpfview.views.pages.diskutility
             ContentGrid.Children.Add(FileList);
             Grid.SetRow(FileList, 3);
 
-            ScanInfo.RegisterForDriveUpdates(
-                drive => DriveInfoHelper.AddDrive(drive, DrivePartitions, driveToSelect, ScanInfo.IsScanning),
-                drive => DriveInfoHelper.RemoveDrive(drive, DrivePartitions));
+            ScanInfo.RegisterForDriveUpdates(OnDriveAdded, OnDriveRemoved);
 
             ScanInfo.RegisterForScanUpdates(
                 //start
@@ -248,6 +246,24 @@ namespace wpfview.views.pages.diskutility
             PieChart.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left;
             PieChart.MinimumSize = new System.Drawing.Size(0, FullPieHeight);
             PieHost.PreviewKeyDown += PieHost_PreviewKeyDown;
+        }
+
+        /// <summary>
+        /// Called when a drive is added.
+        /// </summary>
+        /// <param name="drive">The drive.</param>
+        private void OnDriveAdded(DriveInfo drive)
+        {
+            DriveInfoHelper.AddDrive(drive, DrivePartitions, driveToSelect, ScanInfo.IsScanning);
+        }
+
+        /// <summary>
+        /// Called when a drive is removed.
+        /// </summary>
+        /// <param name="drive">The drive.</param>
+        private void OnDriveRemoved(DriveInfo drive)
+        {
+            DriveInfoHelper.RemoveDrive(drive, DrivePartitions);
         }
 
         /// <summary>
@@ -471,9 +487,7 @@ namespace wpfview.views.pages.diskutility
                 FileList = null;
             }
 
-            ScanInfo.UnregisterForDriveUpdates(
-                drive => DriveInfoHelper.AddDrive(drive, DrivePartitions, driveToSelect, ScanInfo.IsScanning),
-                drive => DriveInfoHelper.RemoveDrive(drive, DrivePartitions));
+            ScanInfo.UnregisterForDriveUpdates(OnDriveAdded, OnDriveRemoved);
             ScanInfo.Dispose();
             ScanInfo = null;
 
