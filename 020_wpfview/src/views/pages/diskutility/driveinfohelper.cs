@@ -72,6 +72,7 @@ namespace wpfview.views.pages.diskutility
 				var sdi = sdv.Drive;
 				if (!string.IsNullOrEmpty(driveToSelect) && sdi.Name.StartsWith(driveToSelect))
 				{
+				    if (partitions.Items.Count > 1 && !isScanning) partitions.IsEnabled = true;
 				    return;
 				}
 
