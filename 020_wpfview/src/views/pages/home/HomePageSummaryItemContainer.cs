@@ -373,6 +373,7 @@ namespace wpfview.views.pages.home {
                         ViewFlag.Set(Name, true);
 
                         clickAction = addOn.ProvideType<IViewNavigationLink>().Action;
+                        Title.Tag = ElementTagHelper.CreateFromElement(new ElementTagWithAction(clickAction), Title);
                     }
                     ElementTagHelper.ExecuteActionOfTaggedElement(Title);
                 };
