@@ -230,6 +230,11 @@ namespace wpfview.views.pages.home
 
         private void UpdateActionItems(String category)
         {
+            if (MainController.Instance.InvokeRequired)
+            {
+                MainController.Instance.ViewController.QueueAsynchronousProcess(() => UpdateActionItems(category));
+                return;
+            }
             lock (categories[category])
             {
                 foreach (KeyValuePair<ITypeProvider, ActionItemStatus> i in categories[category])
