@@ -52,7 +52,7 @@ namespace wpfview.views.pages.home
 
 		public static double TiltAngle = GetTiltAngle();
 
-		private static double posConst1 = (FOV2 / ViewportWidth2 - FOV1 / ViewportWidth1) / 800;
+		private static double posConst1 = (FOV2 / ViewportWidth2 - FOV1 / ViewportWidth1) / (ViewportWidth2 - ViewportWidth1);
 		private static double posConst2 = FOV2 / ViewportWidth2 - ViewportWidth2 * posConst1;
 
 		public static double GetCameraFOV(double currentWidth)
