@@ -94,7 +94,7 @@ namespace wpfview.views.pages.home
                 RightArrowHover.Source = ImageManager.GetImage("jaldalix\\arrow_right_hover");
             }
             LeftArrow.Tag = PelviMex.View.ElementTagHelper.CreateFromElement(new PelviMex.View.ElementTagWithAction(new meldanix.controllers.actions.pagenav.SubpageSimple("LeftArrow", PelviMex.Actions.SubpageUpdates.EmitDiagnosticSummarySummary, "")), LeftArrow);
-            RightArrow.Tag = PelviMex.View.ElementTagHelper.CreateFromElement(new PelviMex.View.ElementTagWithAction(new meldanix.controllers.actions.pagenav.SubpageSimple("LeftArrow", PelviMex.Actions.SubpageUpdates.EmitDiagnosticSummarySummary, "")), RightArrow);
+            RightArrow.Tag = PelviMex.View.ElementTagHelper.CreateFromElement(new PelviMex.View.ElementTagWithAction(new meldanix.controllers.actions.pagenav.SubpageSimple("RightArrow", PelviMex.Actions.SubpageUpdates.EmitDiagnosticSummarySummary, "")), RightArrow);
             categoryBar.SelectionChanged += OnTabChanged;
             elementFlow.AnimationStarted += elementFlow_AnimationStarted;
             elementFlow.AnimationCompleted += elementFlow_AnimationCompleted;
@@ -725,6 +725,13 @@ namespace wpfview.views.pages.home
 
         public void Dispose()
         {
+            var messageManager = MessageManager.Get;
+            if (messageManager != null)
+            {
+                messageManager.MessagesAdded -= OnMessagesAdded;
+                messageManager.MessagesRemoved -= OnMessagesRemoved;
+                messageManager.NewMessageCountChanged -= OnNewMessageCountChanged;
+            }
             foreach (KeyValuePair<string, List<AddOnPanel>> kvp in addOnPanels)
             {
                 if (kvp.Value != null)
