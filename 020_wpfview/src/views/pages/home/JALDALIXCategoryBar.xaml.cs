@@ -64,7 +64,7 @@ namespace wpfview.views.pages.home
 				JALDALIXCategory category = new JALDALIXCategory(MeldanixLocalization.GetString(idTextPair[1]), idTextPair[0], Categories.Count == 0, (i == categories.Length - 1));
 				category.Selected += new EventHandler(category_Selected);
 				Categories.Add(category);
-				Grid.SetColumn(category, i);
+				Grid.SetColumn(category, Categories.Count - 1);
 				grid.Children.Add(category);
 			}
 
@@ -115,7 +115,8 @@ namespace wpfview.views.pages.home
 			{
 				JALDALIXCategory current = sender as JALDALIXCategory;
 				current.Select();
-				selectedCategory.Deselect();
+				if (selectedCategory != null)
+					selectedCategory.Deselect();
 
 				selectedCategory = current;
 
