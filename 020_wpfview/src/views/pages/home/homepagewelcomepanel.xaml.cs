@@ -53,6 +53,7 @@ namespace wpfview.views.pages.home
 		List<WelcomePanelLink> footerLinks;
 		int currentFooterLinkIndex = -1;
 		WelcomePanelLink lastScanLink = null;
+		bool changeHandlersRegistered = false;
 		String lastScanTime;
 		Timer timer;
 		Storyboard fadeOutAnimation;
@@ -197,6 +198,11 @@ namespace wpfview.views.pages.home
 		#region handling display results
 		void EnumerationManager_OnEnumerationFinished(object source, EnumerationFinishedEventArgs args)
 		{
+			if (timer != null)
+			{
+				timer.Stop();
+				timer.Dispose();
+			}
 			timer = new Timer(WelcomePanelLink.TimerDelay);
 			timer.AutoReset = false;
 			timer.Elapsed += (a, b) => ShowNextFooterLink();
@@ -211,20 +217,27 @@ namespace wpfview.views.pages.home
 				}
 			}));
 
-			RegisterForCategoryChange("PelviMex.AddOns.Jaldalix.Health");
-			RegisterForCategoryChange("PelviMex.AddOns.Jaldalix.Security");
-			RegisterForCategoryChange("PelviMex.AddOns.Jaldalix.Diagnostics");
-			RegisterForCategoryChange("PelviMex.AddOns.Jaldalix.NewsAndInformation");
-			RegisterForCategoryChange("PelviMex.AddOns.Jaldalix.Support");
-			RegisterForCategoryChange("PelviMex.AddOns.Jaldalix.Accessories");
-			RegisterForCategoryChange("PelviMex.AddOns.Jaldalix.Value");
-			RegisterForCategoryChange("PelviMex.AddOns.Jaldalix.CriticalAlert");
-			RegisterForCategoryChange("PelviMex.AddOns.Jaldalix.NonCriticalAlert");
+			if (!changeHandlersRegistered)
+			{
+				RegisterForCategoryChange("PelviMex.AddOns.Jaldalix.Health");
+				RegisterForCategoryChange("PelviMex.AddOns.Jaldalix.Security");
+				RegisterForCategoryChange("PelviMex.AddOns.Jaldalix.Diagnostics");
+				RegisterForCategoryChange("PelviMex.AddOns.Jaldalix.NewsAndInformation");
+				RegisterForCategoryChange("PelviMex.AddOns.Jaldalix.Support");
+				RegisterForCategoryChange("PelviMex.AddOns.Jaldalix.Accessories");
+				RegisterForCategoryChange("PelviMex.AddOns.Jaldalix.Value");
+				RegisterForCategoryChange("PelviMex.AddOns.Jaldalix.CriticalAlert");
+				RegisterForCategoryChange("PelviMex.AddOns.Jaldalix.NonCriticalAlert");
+			}
 
 			UpdateIssuesText();
 			UpdateSupportMessages();
 
-			MainController.Instance.Core.Internet.Access.RegisterMarketingDownloadEnabledObserver(new ExecuteOperationDelegate(UpdateSupportMessages));
+			if (!changeHandlersRegistered)
+			{
+				changeHandlersRegistered = true;
+				MainController.Instance.Core.Internet.Access.RegisterMarketingDownloadEnabledObserver(new ExecuteOperationDelegate(UpdateSupportMessages));
+			}
 
 			Dispatcher.BeginInvoke(DispatcherPriority.Background, new SendOrPostCallback(o =>
 			{
@@ -509,7 +522,7 @@ namespace wpfview.views.pages.home
 			else
 				this.lastScanTime = lastScanTime.ToString("f");
 
-			if (currentFooterLinkIndex == footerLinks.IndexOf(lastScanLink))
+			if (lastScanLink != null && currentFooterLinkIndex == footerLinks.IndexOf(lastScanLink))
 			{
 				Footer.Text = lastScanLink.Text.Replace("{Time}", this.lastScanTime);
 				FooterHyperlink.OverriddenContent = lastScanLink.Text.Replace("{Time}", this.lastScanTime);
