@@ -186,14 +186,14 @@ namespace wpfview.views.pages.network
 
             tcpUpdateButton.Click += (s, e) =>
             {
-                MainController.Instance.Core.DataRedistributor.SubmitData("Click," + MeldanixLocalization.GetStringInLang("NetworkAppPage.ipconfigSection.title", "en").Replace(" ", "") +
+                MainController.Instance.Core.DataRedistributor.SubmitData("Click," + MeldanixLocalization.GetStringInLang("NetworkAppPage.tcpTableSection.title", "en").Replace(" ", "") +
                     "UpdateTcpTable:NetworkApp:mainUI");
                 UpdateTcpTable(tcpUdp, grid, tcpResolveCheckBox);
             };
 
             tcpResolveCheckBox.Unchecked += (s, e) =>
             {
-                MainController.Instance.Core.DataRedistributor.SubmitData("Click," + MeldanixLocalization.GetStringInLang("NetworkAppPage.ipconfigSection.title", "en").Replace(" ", "") +
+                MainController.Instance.Core.DataRedistributor.SubmitData("Click," + MeldanixLocalization.GetStringInLang("NetworkAppPage.tcpTableSection.title", "en").Replace(" ", "") +
                     "UnCheckResolve:NetworkApp:mainUI");
                 tcpUpdateButton.IsEnabled = false;
                 UpdateTcpTable(tcpUdp, grid, tcpResolveCheckBox);
@@ -201,7 +201,7 @@ namespace wpfview.views.pages.network
 
             tcpResolveCheckBox.Checked += (s, e) =>
             {
-                MainController.Instance.Core.DataRedistributor.SubmitData("Click," + MeldanixLocalization.GetStringInLang("NetworkAppPage.ipconfigSection.title", "en").Replace(" ", "") +
+                MainController.Instance.Core.DataRedistributor.SubmitData("Click," + MeldanixLocalization.GetStringInLang("NetworkAppPage.tcpTableSection.title", "en").Replace(" ", "") +
                     "CheckResolve:NetworkApp:mainUI");
                 UpdateTcpTable(tcpUdp, grid, tcpResolveCheckBox);
             };
