@@ -367,7 +367,7 @@ namespace wpfview.views.pages.network
         }
         private void cancelButton_Click(object sender, RoutedEventArgs e)
         {
-            if (pingRadioButton.IsChecked == true)
+            if (pingRadioButton.IsChecked == true && !tracert.IsRunning)
             {
                 MainController.Instance.Core.DataRedistributor.SubmitData("Click,CancelButton:Ping:NetworkApp:mainUI");
                 // The ping branch calls RunPing here rather than cancelling anything.
