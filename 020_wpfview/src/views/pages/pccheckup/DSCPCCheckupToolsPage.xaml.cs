@@ -110,6 +110,20 @@ namespace wpfview.views.pages.pccheckup
             }
             MainController.Instance.ViewController.FormFactorChanged += ViewControllerOnFormFactorChanged;
             SetSize(MainController.Instance.ViewController.CurrentFormFactor);
+            Loaded += OnPageLoaded;
+            Unloaded += OnPageUnloaded;
+        }
+
+        private void OnPageLoaded(object sender, RoutedEventArgs e)
+        {
+            MainController.Instance.ViewController.FormFactorChanged -= ViewControllerOnFormFactorChanged;
+            MainController.Instance.ViewController.FormFactorChanged += ViewControllerOnFormFactorChanged;
+            SetSize(MainController.Instance.ViewController.CurrentFormFactor);
+        }
+
+        private void OnPageUnloaded(object sender, RoutedEventArgs e)
+        {
+            MainController.Instance.ViewController.FormFactorChanged -= ViewControllerOnFormFactorChanged;
         }
 
         private void ViewControllerOnFormFactorChanged(object sender, FormFactorChangedEventArgs formFactorChangedEventArgs)
