@@ -72,7 +72,7 @@ namespace wpfview.views.pages.performanceandhistory
 
             bsods.Clear();
             IEnumerable<IBsod> newBsods = PelviMex.Core.Instance.SystemInformation.Bsod.CachedBSODs();
-            DateTime systemStartDate = startDate.ToSystemDateTime().ToLocalTime();
+            DateTime systemStartDate = StartDate.ToLocalTime();
             DateTime systemEndDate = endDate.ToSystemDateTime().ToLocalTime();
             foreach (var bsod in newBsods.Where(bsod => bsod.Occurences.Any(occurence => occurence.Timestamp.ToLocalTime() >= systemStartDate && occurence.Timestamp.ToLocalTime() <= systemEndDate)))
             {
@@ -165,11 +165,15 @@ namespace wpfview.views.pages.performanceandhistory
             {
                 if (cachedData[dayIndex] == null)
                 {
-                    cachedData[dayIndex] = new List<CriticalEvent>();
+                    var dayData = new List<CriticalEvent>();
                     foreach (var log in alertLogs[dayIndex]
                         .Where(log => bgw == null || !bgw.CancellationPending))
                     {
-                        cachedData[dayIndex].Add(new CriticalEvent(log));
+                        dayData.Add(new CriticalEvent(log));
+                    }
+                    if (bgw == null || !bgw.CancellationPending)
+                    {
+                        cachedData[dayIndex] = dayData;
                     }
                 }
             }
