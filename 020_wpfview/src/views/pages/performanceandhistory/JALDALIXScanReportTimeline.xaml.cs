@@ -303,14 +303,17 @@ namespace wpfview.views.pages.performanceandhistory
 
 			timer.Elapsed += delegate (object sender, System.Timers.ElapsedEventArgs e)
 			{
-				if (backgroundWorker.IsBusy)
+				lock (backgroundWorker)
 				{
-					timer.Start();
-				}
-				else
-				{
-					timer.Stop();
-					backgroundWorker.RunWorkerAsync();
+					if (backgroundWorker.IsBusy)
+					{
+						timer.Start();
+					}
+					else
+					{
+						timer.Stop();
+						backgroundWorker.RunWorkerAsync();
+					}
 				}
 			};
 			timer.Start();
@@ -592,6 +595,8 @@ namespace wpfview.views.pages.performanceandhistory
 			else if(Today.Date.AddDays(26) > now.Date)
 			{
 				Today = now;
+				selectedColumn = 0;
+				selectedRow = 0;
 			}
 		}
 
