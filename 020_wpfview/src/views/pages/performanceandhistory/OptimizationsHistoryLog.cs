@@ -48,36 +48,47 @@ namespace wpfview.views.pages.performanceandhistory
         protected void PopulateOptimizations()
         {
             _optimizations.Clear();
-            var eventLog = EventLog.GetEventLogs().First(log => log.Log == "Application");
-
-            if ( PelviMex.Core.Instance.Configuration.GetSetting("qa.show.fake.optimization.history") == "true")
+            var eventLogs = EventLog.GetEventLogs();
+            try
             {
-                _optimizations.Add( new Optimization{Date = DateTime.Now, Success = true});
-            }
+                var eventLog = eventLogs.First(log => log.Log == "Application");
 
-            if (eventLog?.Entries == null)
-            {
-                return;
-            }
-
-            foreach (EventLogEntry entry in eventLog.Entries.Cast<EventLogEntry>().Where(IsOptimizationEventLogEntry).ToList())
-            {
-                try
+                if ( PelviMex.Core.Instance.Configuration.GetSetting("qa.show.fake.optimization.history") == "true")
                 {
-                    var parts = entry.Message.Split(new[] { " | " }, StringSplitOptions.None);
-
-                    DateTime date;
-                    if (!PelviMex.Utilities.Numeric.DateTimeParser.TryParseDateWithLocalCulture(parts[0], out date))
-                    {
-                        continue;
-                    }
-
-                    var success = parts[1] == "Success";
-                    _optimizations.Add(new Optimization { Date = date, Success = success });
+                    _optimizations.Add( new Optimization{Date = DateTime.Now, Success = true});
                 }
-                catch (Exception)
+
+                if (eventLog?.Entries == null)
                 {
-                    // if we are confused by the log entry, so be it, just skip it
+                    return;
+                }
+
+                foreach (EventLogEntry entry in eventLog.Entries.Cast<EventLogEntry>().Where(IsOptimizationEventLogEntry).ToList())
+                {
+                    try
+                    {
+                        var parts = entry.Message.Split(new[] { " | " }, StringSplitOptions.None);
+
+                        DateTime date;
+                        if (!PelviMex.Utilities.Numeric.DateTimeParser.TryParseDateWithLocalCulture(parts[0], out date))
+                        {
+                            continue;
+                        }
+
+                        var success = parts[1] == "Success";
+                        _optimizations.Add(new Optimization { Date = date, Success = success });
+                    }
+                    catch (Exception)
+                    {
+                        // if we are confused by the log entry, so be it, just skip it
+                    }
+                }
+            }
+            finally
+            {
+                foreach (var log in eventLogs)
+                {
+                    log.Dispose();
                 }
             }
         }
