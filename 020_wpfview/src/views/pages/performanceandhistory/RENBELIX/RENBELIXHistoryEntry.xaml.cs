@@ -299,7 +299,13 @@ namespace wpfview.views.pages.performanceandhistory.RENBELIX
                 this.content.Visibility = Visibility.Collapsed;
             }
 
-            AppRefreshManager.RefreshStateChanged += new ExecuteOperationDelegate(this.AppRefreshManager_RefreshStateChanged);
+            this.Loaded += (a, b) =>
+                {
+                    AppRefreshManager.RefreshStateChanged -= new ExecuteOperationDelegate(this.AppRefreshManager_RefreshStateChanged);
+                    AppRefreshManager.RefreshStateChanged += new ExecuteOperationDelegate(this.AppRefreshManager_RefreshStateChanged);
+                    this.AppRefreshManager_RefreshStateChanged();
+                };
+            this.Unloaded += (a, b) => { AppRefreshManager.RefreshStateChanged -= new ExecuteOperationDelegate(this.AppRefreshManager_RefreshStateChanged); };
         }
 
         private void AddSoftwareScans(long lowerBoundaryTimestamp)
