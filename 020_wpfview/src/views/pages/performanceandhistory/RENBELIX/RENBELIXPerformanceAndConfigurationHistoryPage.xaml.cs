@@ -21,6 +21,7 @@ namespace wpfview.views.pages.performanceandhistory.RENBELIX
     public partial class RENBELIXPerformanceAndConfigurationHistoryPage : UserControl, ICachedPage
     {
         private readonly ScanReportTimeline timeline = new ScanReportTimeline();
+        private bool optimizationRowAdded;
 
         /// <summary>
         /// Creates a new instance of a performance and configuration history page.
@@ -55,7 +56,11 @@ namespace wpfview.views.pages.performanceandhistory.RENBELIX
 
             if (ShouldIncludeOptimizationLog())
             {
-                timeline.grid.RowDefinitions.Add(new System.Windows.Controls.RowDefinition());
+                if (!optimizationRowAdded)
+                {
+                    timeline.grid.RowDefinitions.Add(new System.Windows.Controls.RowDefinition());
+                    optimizationRowAdded = true;
+                }
                 categories.Add(ScanReportTimeline.Categories.Optimizations);
                 timeline.OptimizationLogIncluded = true;
             }
