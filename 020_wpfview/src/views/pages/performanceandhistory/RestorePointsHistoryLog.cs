@@ -139,11 +139,6 @@ namespace wpfview.views.pages.performanceandhistory
             }
 
             int dayIndex = (e.RestorePoint.Time - StartDate).Days;
-            // We may not know about this restore point, so...
-            if (!restoreLogs[dayIndex].Contains(e.RestorePoint))
-            {
-                return;
-            }
 
             MainController.Instance.Invoke(() => RemoveRestorePoint(e, dayIndex));
         }
@@ -151,6 +146,12 @@ namespace wpfview.views.pages.performanceandhistory
         // removes restore point on the UI thread
         private void RemoveRestorePoint(RestorePointEventArgs e, int dayIndex)
         {
+            // We may not know about this restore point, so...
+            if (dayIndex < 0 || dayIndex >= restoreLogs.Count || !restoreLogs[dayIndex].Contains(e.RestorePoint))
+            {
+                return;
+            }
+
             restoreLogs[dayIndex].Remove(e.RestorePoint);
 
             var dayStateUpdated = false;
@@ -176,10 +177,6 @@ namespace wpfview.views.pages.performanceandhistory
             }
 
             int dayIndex = (e.RestorePoint.Time - StartDate).Days;
-            if (dayIndex < 0 || dayIndex >= restoreLogs.Count || restoreLogs[dayIndex].Contains(e.RestorePoint))
-            {
-                return;
-            }
 
             MainController.Instance.Invoke(() => AddRestorePoint(e, dayIndex));
         }
@@ -187,6 +184,11 @@ namespace wpfview.views.pages.performanceandhistory
         // Adds restore point on the UI thread
         private void AddRestorePoint(RestorePointEventArgs e, int dayIndex)
         {
+            if (dayIndex < 0 || dayIndex >= restoreLogs.Count || restoreLogs[dayIndex].Contains(e.RestorePoint))
+            {
+                return;
+            }
+
             dayStates[dayIndex] = DayState.Information;
             InsertRestorePoint(e.RestorePoint.Time, dayIndex, e.RestorePoint);
             toolTips[dayIndex] = GetHistoryToolTip(dayIndex);
