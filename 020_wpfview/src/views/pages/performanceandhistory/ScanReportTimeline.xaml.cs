@@ -180,6 +180,7 @@ namespace wpfview.views.pages.performanceandhistory
             gridItems = new List<UIElement>();
 
             backgroundWorker.DoWork += PreCacheData;
+            updateTime.Elapsed += delegate { SetTimelineWidth(); };
             SetFirstDate();
 
             NextButton.ToolTip = MeldanixLocalization.GetString("next");
@@ -206,6 +207,12 @@ namespace wpfview.views.pages.performanceandhistory
                 firstRow.Padding = new Thickness(10, 3, 10, 5);
             }
             Loaded += ScanReportTimeline_Loaded;
+            Unloaded += ScanReportTimeline_Unloaded;
+        }
+
+        private void ScanReportTimeline_Unloaded(object sender, RoutedEventArgs e)
+        {
+            MainController.Instance.ViewController.FormFactorChanged -= OnFormFactorChanged;
         }
 
         private void saveButton_Click(object sender, RoutedEventArgs e)
@@ -238,7 +245,8 @@ namespace wpfview.views.pages.performanceandhistory
                     continue;
 
                 DateTime rpTime;
-                DateTimeParser.TryParseDateWithUSCulture(created.value().toString(), out rpTime);
+                if (!DateTimeParser.TryParseDateWithUSCulture(created.value().toString(), out rpTime))
+                    continue;
                 if (rpTime < firstDate)
                     firstDate = rpTime;
             }
@@ -269,7 +277,6 @@ namespace wpfview.views.pages.performanceandhistory
             AddDays();
 
             currentWidth = controlGrid.ActualWidth;
-            updateTime.Elapsed += delegate { SetTimelineWidth(); };
             updateTime.Start();
 
             var oldEnabledState = PreviousButton.IsEnabled;
@@ -434,6 +441,11 @@ namespace wpfview.views.pages.performanceandhistory
             if (selectedColumn != 0)
             {
                 selectedColumn += shift;
+            }
+
+            if (LastScanColumn != 0)
+            {
+                LastScanColumn += shift;
             }
         }
 
@@ -744,14 +756,17 @@ namespace wpfview.views.pages.performanceandhistory
 
         private void RunBackgroundWorker(Timer t)
         {
-            if (backgroundWorker.IsBusy)
+            lock (backgroundWorker)
             {
-                t.Start();
-            }
-            else
-            {
-                t.Stop();
-                backgroundWorker.RunWorkerAsync();
+                if (backgroundWorker.IsBusy)
+                {
+                    t.Start();
+                }
+                else
+                {
+                    t.Stop();
+                    backgroundWorker.RunWorkerAsync();
+                }
             }
         }
 
@@ -789,11 +804,20 @@ namespace wpfview.views.pages.performanceandhistory
         private void PreCacheData(object sender, DoWorkEventArgs e)
         {
             var worker = sender as BackgroundWorker;
-            for (var i = NumberOfDays - 1; i >= 0; i--)
+            List<CategoryHistoryLog> logs = null;
+            DateTime todaySnapshot = default(DateTime);
+            int numberOfDays = 0;
+            Dispatcher.Invoke(new Action(() =>
             {
-                var day = Today - new TimeSpan(i, 0, 0, 0);
+                logs = historyLogs.ToList();
+                todaySnapshot = Today;
+                numberOfDays = NumberOfDays;
+            }));
+            for (var i = numberOfDays - 1; i >= 0; i--)
+            {
+                var day = todaySnapshot - new TimeSpan(i, 0, 0, 0);
 
-                foreach (var log in historyLogs)
+                foreach (var log in logs)
                 {
                     if (worker != null && worker.CancellationPending)
                     {
