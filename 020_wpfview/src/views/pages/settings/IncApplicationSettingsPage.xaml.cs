@@ -60,6 +60,7 @@ namespace wpfview.views.pages.settings
                 else
                 { 
                     var incInternetSettingPane = new IncInternetAccessSettingPane { Margin = new Thickness(3, 20, 3, 3) };
+                    internetAccessSettingPane = incInternetSettingPane;
                     SettingsPanel.Children.Add(incInternetSettingPane);
                     panes.Add(incInternetSettingPane);
                 }
@@ -171,6 +172,15 @@ namespace wpfview.views.pages.settings
         /// </summary>
         public void Dispose()
         {
+            foreach (var pane in panes)
+            {
+                pane.SavableUpdated -= ChildSavableUpdated;
+            }
+
+            if (panes.Contains(internetAccessSettingPane))
+            {
+                internetAccessSettingPane = null;
+            }
         }
 
         #endregion
