@@ -97,12 +97,21 @@ namespace wpfview.views.pages.settings {
                     if ( backgroundTask.Frequency == TaskFrequency.QUARTERLY ) {
                         frequencyCombo.SelectedIndex = 2;
                         fillQuarterlyRunOn( runonCombo );
-                        runonCombo.SelectedIndex = dateTime.Day - 1;
+                        int dayOfQuarterIndex = dateTime.Day - 1;
                         if ( ( dateTime.Month - 1 ) % 3 >= 1 ) {
-                            runonCombo.SelectedIndex += DateTime.DaysInMonth( dateTime.AddMonths( -1 ).Year, dateTime.AddMonths( -1 ).Month );
+                            dayOfQuarterIndex += DateTime.DaysInMonth( dateTime.AddMonths( -1 ).Year, dateTime.AddMonths( -1 ).Month );
                         }
                         if ( ( dateTime.Month - 1 ) % 3 >= 2 ) {
-                            runonCombo.SelectedIndex += DateTime.DaysInMonth( dateTime.AddMonths( -2 ).Year, dateTime.AddMonths( -2 ).Month );
+                            dayOfQuarterIndex += DateTime.DaysInMonth( dateTime.AddMonths( -2 ).Year, dateTime.AddMonths( -2 ).Month );
+                        }
+                        if ( runonCombo.Items.Count <= dayOfQuarterIndex ) { //ex: task runs on a day of the quarter beyond the listed days
+                            runonCombo.SelectedIndex = runonCombo.Items.Count - 1;
+                            messageLabel.Visibility = Visibility.Visible;
+                            messageLabel.Text = MeldanixLocalization.GetString( "settings.BackgroundMon.Misconfigured" )
+                                .Replace( "{BackgroundMon.title}", MeldanixLocalization.GetString( "settings.BackgroundMon.title" ) );
+                            Savable = true;
+                        } else {
+                            runonCombo.SelectedIndex = dayOfQuarterIndex;
                         }
                         runatCombo.SelectedIndex = dateTime.Hour;
                     }
