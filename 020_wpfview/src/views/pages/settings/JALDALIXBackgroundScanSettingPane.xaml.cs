@@ -110,6 +110,7 @@ namespace wpfview.views.pages.settings
                     if (backgroundTask.Frequency == TaskFrequency.WEEKLY)
                     {
                         frequencyCombo.SelectedIndex = 0;
+                        fillWeeklyRunOn(runonCombo);
                         runonCombo.SelectedIndex = ((int)nextrun.DayOfWeek);
                         runatCombo.SelectedIndex = nextrun.Hour;
                     }
@@ -122,6 +123,7 @@ namespace wpfview.views.pages.settings
                     if (backgroundTask.Frequency == TaskFrequency.QUARTERLY)
                     {
                         frequencyCombo.SelectedIndex = 2;
+                        fillQuarterlyRunOn(runonCombo);
                         // add the days in full months
                         runonCombo.SelectedIndex = nextrun.Day - 1;
                         if ((nextrun.Month - 1) % 3 >= 1) // last month
@@ -290,7 +292,9 @@ namespace wpfview.views.pages.settings
                     DateTime desiredDateTime = desiredDate.AddHours(desiredTime.Hour);
                     LOG.Debug("desiredDateTime: " + desiredDateTime);
 
-                    retVal = desiredDateTime > now ? desiredDateTime : desiredDateTime.AddMonths(1);
+                    DateTime firstOfNextMonth = firstOfMonth.AddMonths(1);
+                    retVal = desiredDateTime > now ? desiredDateTime :
+                        firstOfNextMonth.AddDays(Math.Min(desiredDay, DateTime.DaysInMonth(firstOfNextMonth.Year, firstOfNextMonth.Month)) - 1).AddHours(desiredTime.Hour);
                 }
                 else if (frequencyCombo.SelectedIndex == 2)
                 {
