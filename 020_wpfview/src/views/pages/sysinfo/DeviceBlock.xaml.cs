@@ -86,7 +86,7 @@ namespace wpfview.views.pages.sysinfo
                 this.runTestlink.Tag = ElementTagHelper.CreateFromElement(new ElementTagWithAction(Core.Instance.ActionFactory.CreateShowScriptRunningPageFromDeviceGuid(device.guid())), this.runTestlink);
 
                 this.TitleBlock.Inlines.Add("    ");
-                this.TitleBlock.Inlines.Add(this.runTestlink);
+                this.TitleBlock.Inlines.Add(new InlineUIContainer(link));
             }
             
             this.AddInsert();
