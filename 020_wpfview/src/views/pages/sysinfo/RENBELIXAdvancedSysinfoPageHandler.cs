@@ -442,6 +442,12 @@ namespace wpfview.views.pages.sysinfo
         public void Dispose()
         {
             observer.Dispose();
+            messageManager.VisibleMessagesAdded -= OnVisibleMessageAdded;
+            messageManager.MessagesRemoved -= messageManager_MessagesRemoved;
+            foreach (IMessageWrapper message in messageManager.VisibleMessages)
+            {
+                message.AddOn.ProvideType<IActionItem>().StatusChanged -= RENBELIXAdvancedSysinfoPageHandler_StatusChanged;
+            }
         }
     }
 }
