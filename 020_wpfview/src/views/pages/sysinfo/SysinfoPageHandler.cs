@@ -60,6 +60,7 @@ namespace wpfview.views.pages.sysinfo
         public SysinfoPageHandler()
         {
             observer = new SysinfoPropertyObserver();
+            Style = SysinfoStyle.Default;
             Sections.Add("SystemInformation.section.all", MeldanixLocalization.GetString("SystemInformation.section.all"));
             ContentPanel = new Grid();
 
