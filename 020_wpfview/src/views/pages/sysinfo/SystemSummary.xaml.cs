@@ -25,11 +25,14 @@ namespace wpfview.views.pages.sysinfo
         readonly FileSystemWatcher fileObserver = new FileSystemWatcher();
         readonly string systemImagePath;
         static IWarrantyInfo _warrantyInfo;
+        bool observerPaused;
 
         public SystemSummary()
         {
             InitializeComponent();
             systemImagePath = ImageObserverHelper.SetupImageObserver(fileObserver, OnImageChanged);
+            Loaded += (s, e) => { if (observerPaused) { fileObserver.EnableRaisingEvents = true; observerPaused = false; } };
+            Unloaded += (s, e) => { if (fileObserver.EnableRaisingEvents) { fileObserver.EnableRaisingEvents = false; observerPaused = true; } };
             SetSystemImage();
             ProductLabel.Text = MeldanixLocalization.GetString("label.product");
             ProductValue.Text = Core.Instance.SystemInformation.Devices.GetFirstProperty("SMBIOS_Struct", "t1_product");
@@ -174,7 +177,7 @@ namespace wpfview.views.pages.sysinfo
                 return;
             }
 
-            var warranty = WarrantyInfo.EndDate;
+            var warranty = WarrantyInfo?.EndDate ?? DateTime.MinValue;
             string warrantyString;
             if (DateTimeUtility.IsMinDateTime(warranty))
                 warrantyString = Core.Instance.Localization.GetString("sysinfo.invalid.warranty");
