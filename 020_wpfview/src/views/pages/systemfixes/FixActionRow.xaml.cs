@@ -37,6 +37,7 @@ namespace wpfview.views.pages.systemfixes {
         /// Dictionary with last known run times for the given ID of the FixAction
         /// </summary>
         private static readonly Dictionary<String, DateTime> _lastRunTimes = new Dictionary<String, DateTime>();
+        private static readonly object _lastRunTimesLock = new object();
 
 
         /// <summary>
@@ -72,7 +73,11 @@ namespace wpfview.views.pages.systemfixes {
                 return;
             }
 
-            if (_lastRunTimes.ContainsKey(_fixAction.Id)) {
+            bool hasRun;
+            lock (_lastRunTimesLock) {
+                hasRun = _lastRunTimes.ContainsKey(_fixAction.Id);
+            }
+            if (hasRun) {
                 CompleteCheckbox.IsChecked = true;
                 CompleteCheckbox.IsEnabled = false;
                 FixDescription.TextDecorations = TextDecorations.Strikethrough;
@@ -91,7 +96,9 @@ namespace wpfview.views.pages.systemfixes {
             }
 
             if (!DateTimeUtility.IsMinDateTime(dt)) {
-               _lastRunTimes.AddOrUpdate(_fixAction.Id, dt);
+               lock (_lastRunTimesLock) {
+                   _lastRunTimes.AddOrUpdate(_fixAction.Id, dt);
+               }
             } 
             
 
@@ -154,14 +161,14 @@ namespace wpfview.views.pages.systemfixes {
              */
             StartTime = DateTimeUtility.ToUnixTimestamp(DateTime.UtcNow).ToString();
 
+            if (_fixActionAsTweakWrapperFixAction == null || !_fixAction.CanExecute()) {
+                return;
+            }
+
             var lastSession = Core.Instance.DataStore.SoftwareDiagnostic.GetLastSession();
             IFixTransaction lastFixTransaction = null;
             if (lastSession != null) {
                 lastFixTransaction = lastSession.GetFixTransaction(true);
-            }
-
-            if (_fixActionAsTweakWrapperFixAction == null || !_fixAction.CanExecute()) {
-                return;
             }
 
             if (_fixActionAsTweakWrapperFixAction.Tweak.Mode == ExecutionMode.Automatic) {
@@ -232,7 +239,9 @@ namespace wpfview.views.pages.systemfixes {
         }
 
         public void OnDialogCancelled() {
-            CompleteCheckbox.IsChecked = _lastRunTimes.ContainsKey(_fixAction.Id);
+            lock (_lastRunTimesLock) {
+                CompleteCheckbox.IsChecked = _lastRunTimes.ContainsKey(_fixAction.Id);
+            }
         }
 
         public void RunFixAction() {
@@ -245,15 +254,22 @@ namespace wpfview.views.pages.systemfixes {
             CloseDialogOnMainUIThread();
 
             SwapButtonAndProgressBarVisibilities();
-            var lastRunTime = !_lastRunTimes.ContainsKey(_fixAction.Id)
+            DateTime? lastRunTime;
+            lock (_lastRunTimesLock) {
+                lastRunTime = !_lastRunTimes.ContainsKey(_fixAction.Id)
                                   ? (DateTime?)null
                                   : _lastRunTimes[_fixAction.Id];
-            try {
                 _lastRunTimes.AddOrUpdate(_fixAction.Id, DateTime.Now);
+            }
+            try {
                 _fixActionAsTweakWrapperFixAction.Execute();
             } catch (Exception exception) {
+                LOG.Warn("Executing fix action " + _fixAction.Id + " failed: " + exception);
                 RecoverLastRunTime(lastRunTime);
                 UpdateUIElements(lastRunTime.HasValue);
+                ShowBRD("", exception.Message);
+                SwapButtonAndProgressBarVisibilities();
+                return;
             }
 
             SwapButtonAndProgressBarVisibilities();
@@ -293,12 +309,14 @@ namespace wpfview.views.pages.systemfixes {
 
         private void RecoverLastRunTime(DateTime? lastRunTime) {
             
-            if (lastRunTime.HasValue) {
-                _lastRunTimes.AddOrUpdate(_fixAction.Id, lastRunTime.Value);
-                return;
-            }
+            lock (_lastRunTimesLock) {
+                if (lastRunTime.HasValue) {
+                    _lastRunTimes.AddOrUpdate(_fixAction.Id, lastRunTime.Value);
+                    return;
+                }
 
-            _lastRunTimes.Remove(_fixAction.Id);
+                _lastRunTimes.Remove(_fixAction.Id);
+            }
         }
 
         public void CloseDialogOnMainUIThread() {
