@@ -198,6 +198,7 @@ namespace wpfview.views.pages.testing.scriptconfirmation {
         }
 
         private void HandleRadioScriptSpecElement(ScriptGroup scriptGroup) {
+            List<ScriptContainer> selectable = new List<ScriptContainer>();
             foreach (IScriptSpecificationElement specElement in scriptGroup.Children) {
                 if ((specElement is ScriptContainer)) {
                     ScriptContainer scriptContainer = ((ScriptContainer)(specElement));
@@ -206,16 +207,19 @@ namespace wpfview.views.pages.testing.scriptconfirmation {
                             this.globalScripts.Add(scriptContainer);
                         }
                         else {
-                            System.Collections.Generic.Dictionary<string, string> subs = new System.Collections.Generic.Dictionary<string, string>();
-                            subs.Add("TestName", scriptContainer.Name);
-                            zalnono.Script s = ScriptUtility.RestrictToDevice(new zalnono.Script(scriptContainer.Script), (scriptContainer.LockToDevice ? this.device : null));
-                            foreach (ScriptContainer container in this.globalScripts) {
-                                s = ScriptUtility.Append(s, ScriptUtility.RestrictToDevice(container.Script, (container.LockToDevice ? this.device : null)));
-                            }
-                            this.AddRunTestLink(s, "AbstractDevicePage.runTestProperName", meldanix.models.properties.MeldanixLocalization.GetString("AbstractDevicePage.runTestProperName", subs));
+                            selectable.Add(scriptContainer);
                         }
                     }
                 }
+            }
+            foreach (ScriptContainer scriptContainer in selectable) {
+                System.Collections.Generic.Dictionary<string, string> subs = new System.Collections.Generic.Dictionary<string, string>();
+                subs.Add("TestName", scriptContainer.Name);
+                zalnono.Script s = ScriptUtility.RestrictToDevice(new zalnono.Script(scriptContainer.Script), (scriptContainer.LockToDevice ? this.device : null));
+                foreach (ScriptContainer container in this.globalScripts) {
+                    s = ScriptUtility.Append(s, ScriptUtility.RestrictToDevice(container.Script, (container.LockToDevice ? this.device : null)));
+                }
+                this.AddRunTestLink(s, "AbstractDevicePage.runTestProperName", meldanix.models.properties.MeldanixLocalization.GetString("AbstractDevicePage.runTestProperName", subs));
             }
             if ((this.runLinksPanel.Children.Count == 0)) {
                 if ((this.globalScripts.Count != 0)) {
