@@ -37,13 +37,13 @@ namespace wpfview.views.pages.testing.scriptconfirmation.Inception
 
             LineSegment l0 = new LineSegment(
                 new Point(this.ActualWidth / 2,
-                          this.ActualWidth / 2 - clipradius), false);
+                          this.ActualHeight / 2 - clipradius), false);
             pf.Segments.Add(l0);
 
             clipArc = new ArcSegment(progressPoint,
                                      new System.Windows.Size(clipradius,
                                                               clipradius), 0,
-                                     true, SweepDirection.Clockwise, false);
+                                     (progressPoint.X < (this.ActualWidth / 2)), SweepDirection.Clockwise, false);
 
             pf.Segments.Add(clipArc);
             pg.Figures.Add(pf);
