@@ -102,6 +102,7 @@ namespace wpfview.views.pages.testing.scriptconfirmation.Inception
                     {
                         defaultScript = sth.SingleScriptResult;
                         defaultScript.setDescription(_testingRowDevice.Name);
+                        _containsInteractive = ScriptContainsInteractive(defaultScript);
                     }
                     else
                     {
@@ -184,6 +185,7 @@ namespace wpfview.views.pages.testing.scriptconfirmation.Inception
             {
                 defaultScript.setDescription(categoryNode.description());
             }
+            _containsInteractive = ScriptContainsInteractive(defaultScript);
 
             for (uint i = 0; i < defaultScript.testRunSpecCount(); ++i)
             {
@@ -195,6 +197,16 @@ namespace wpfview.views.pages.testing.scriptconfirmation.Inception
 
             PopulateTipResults();
             DimPastRunImage();
+        }
+
+        private static bool ScriptContainsInteractive(Script script)
+        {
+            for (uint i = 0; i < script.testRunSpecCount(); ++i)
+            {
+                Test test = script.testRunSpecAtIndex(i).test();
+                if (test != null && test.isInteractive()) return true;
+            }
+            return false;
         }
 
         private void CommonInitialization(string deviceName)
@@ -324,7 +336,7 @@ namespace wpfview.views.pages.testing.scriptconfirmation.Inception
                     tipsPanel.Children.Add(tbResult);
                     tipsPanel.Children.Add(tbName);
                     tipsPanel.Children.Add(tbSubResult);
-                    if (tbResult.IsVisible) visibleTests.Add(textKey);
+                    visibleTests.Add(textKey);
                     Grid.SetColumn(tbResult, 0);
                     Grid.SetRow(tbResult, tipsPanel.RowDefinitions.Count);
                     Grid.SetColumn(tbName, 1);
