@@ -83,6 +83,7 @@ namespace wpfview.views.pages.testing.scriptconfirmation.RENBELIX
                 details.Tag = ElementTagHelper.CreateFromElement(new ElementTagWithAction(new SubpageSimple(details.Name, SubpageUpdates.AddAndRemoveSubpage, "")), details);
                 details.Inlines.Add(device.name());
                 details.Click += deviceLink_Click;                
+                linkBlock.Inlines.Add(details);
             }
 
             var specification = ScriptSpecificationCache.Instance.GetSpecificationByDevice(device);
