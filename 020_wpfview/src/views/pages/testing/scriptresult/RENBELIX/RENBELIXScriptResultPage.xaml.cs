@@ -79,6 +79,12 @@ namespace wpfview.views.pages.testing.scriptresult.RENBELIX {
             InitMoreResourcesLink();
 
             AppRefreshManager.RefreshStateChanged += AppRefreshManager_RefreshStateChanged;
+            Loaded += (s, e) => {
+                AppRefreshManager.RefreshStateChanged -= AppRefreshManager_RefreshStateChanged;
+                AppRefreshManager.RefreshStateChanged += AppRefreshManager_RefreshStateChanged;
+                if (!ExtendedScanButton.IsEnabled) AppRefreshManager_RefreshStateChanged();
+            };
+            Unloaded += (s, e) => AppRefreshManager.RefreshStateChanged -= AppRefreshManager_RefreshStateChanged;
 
 
             int numberOfTestsFold =
