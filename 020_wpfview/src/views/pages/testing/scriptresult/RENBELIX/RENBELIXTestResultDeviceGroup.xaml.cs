@@ -85,8 +85,8 @@ namespace wpfview.views.pages.testing.scriptresult.RENBELIX
                 TestResult.TestResult_ENUM.RESULT_FAIL,
                 TestResult.TestResult_ENUM.RESULT_FATAL,
                 TestResult.TestResult_ENUM.RESULT_UNKNOWN,
-                TestResult.TestResult_ENUM.RESULT_PASS,
-                TestResult.TestResult_ENUM.RESULT_WARN
+                TestResult.TestResult_ENUM.RESULT_WARN,
+                TestResult.TestResult_ENUM.RESULT_PASS
             };
 
         private void ThreadSafeUpdateHeaderGrid(TestResult tr)
