@@ -69,6 +69,7 @@ namespace wpfview.views.pages.testing.scriptresult
             detailsDialog.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             detailsDialog.Bounds = FormCenterSize.FitFormToScreen(detailsDialog.Bounds, detailsDialog.Margin, System.Windows.Forms.Screen.FromHandle(new System.Windows.Interop.WindowInteropHelper(Window.GetWindow(this)).Handle).WorkingArea);
             detailsDialog.ShowDialog();
+            detailsDialog.Dispose();
         }
 
         private void backButton_Click(object sender, RoutedEventArgs e)
