@@ -63,7 +63,7 @@ namespace wpfview.views.pages.testing.scriptresult
                 HorizontalAlignment = HorizontalAlignment.Left,
                 VerticalAlignment = VerticalAlignment.Center,
                 Margin = new Thickness(0, 5, 0, 5),
-                Visibility = Visibility.Collapsed
+                Visibility = Visibility.Visible
             };
 
             if (useImages)
