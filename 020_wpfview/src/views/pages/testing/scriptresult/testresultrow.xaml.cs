@@ -441,9 +441,9 @@ namespace wpfview.views.pages.testing.scriptresult
 		{
 			if (ExtendedText.StartsWith("script://"))
 			{
-				ExtendedText = ExtendedText.Replace("script://", "");
+				string scriptName = ExtendedText.Replace("script://", "");
 				Script orig = new Script();
-				orig.loadFromFile("scripts\\" + ExtendedText);
+				orig.loadFromFile("scripts\\" + scriptName);
 				Script newOne = new Script();
 				newOne.setPasses(orig.passes());
 				newOne.setDescription(orig.description());
@@ -525,8 +525,9 @@ namespace wpfview.views.pages.testing.scriptresult
             string ParsedHtml = HtmlString;
 
             // Get rid of html before and after <body>
-            ParsedHtml = ParsedHtml.Substring(ParsedHtml.IndexOf("<body>") + 6);
-            ParsedHtml = ParsedHtml.Remove(ParsedHtml.IndexOf("</body>"));
+            int bodyStart = ParsedHtml.IndexOf("<body>");
+            int bodyEnd = ParsedHtml.IndexOf("</body>");
+            if (bodyStart >= 0 && bodyEnd >= bodyStart + 6) ParsedHtml = ParsedHtml.Substring(bodyStart + 6, bodyEnd - bodyStart - 6);
 
             ParsedHtml = "<Paragraph>" + ParsedHtml + "</Paragraph>";
             ParsedHtml = ParsedHtml.Replace("<ul>", "</Paragraph><List>");
@@ -590,7 +591,7 @@ namespace wpfview.views.pages.testing.scriptresult
                 case TipType.URL:
                     return new UrlTipRow(Text, ExtendedText, device, test == null ? "Tip_Url" : NameUtility.GetValidName(test.keyInModule()));
                 default:
-                    LOG.Error("Unknown Tip Type: " + tipType.GetTypeCode());
+                    LOG.Error("Unknown Tip Type: " + tipType);
                     return new TextTipRow(Text);
             }
         }
