@@ -27,6 +27,7 @@ namespace wpfview.views.pages.testing.scriptrunning.RENBELIX {
         private readonly IEnumerable<ISoftwareDiagResult> Results;
         private readonly ISoftwareDiagnosticManager sm;
         private readonly IEnumerable<string> issuesToAddress;
+        private bool interactiveFixesShown;
 
         public IEnumerable<IFixAction> FixesToExecute
         {
@@ -46,6 +47,11 @@ namespace wpfview.views.pages.testing.scriptrunning.RENBELIX {
 
             SoftwareDiagnosticEnumerator.Instance.OnStateChanged +=
                 this.OnSoftwareDiagnosticEnumeratorStateChanged;
+            this.Loaded += (s, e) => {
+                SoftwareDiagnosticEnumerator.Instance.OnStateChanged -= this.OnSoftwareDiagnosticEnumeratorStateChanged;
+                SoftwareDiagnosticEnumerator.Instance.OnStateChanged += this.OnSoftwareDiagnosticEnumeratorStateChanged;
+            };
+            this.Unloaded += (s, e) => SoftwareDiagnosticEnumerator.Instance.OnStateChanged -= this.OnSoftwareDiagnosticEnumeratorStateChanged;
             cancelButton.Content = MeldanixLocalization.GetString("swdiag.bsod.finished");
             cancelButton.Tag = ElementTagHelper.CreateFromElement(new ElementTagWithAction(new ShowFixActionResultsPage(Results)), this.cancelButton);
             this.AddIssuesToPanel();
@@ -107,6 +113,7 @@ namespace wpfview.views.pages.testing.scriptrunning.RENBELIX {
         }
 
         private void AddIssuesToPanel() {
+            bool anyIssuesAdded = false;
             foreach (ISoftwareDiagResult result in this.Results) {
                 int numberOfIssuesAdded = 0;
                 StackPanel sp = new StackPanel();
@@ -138,13 +145,14 @@ namespace wpfview.views.pages.testing.scriptrunning.RENBELIX {
                         }
                     }
                 }
-                if (numberOfIssuesAdded == 0) {
-                    ExitAction.ExitCode = MeldanixExitCode.FSDiagNoSoftwareIssues;
-                }
-                else {
+                if (numberOfIssuesAdded > 0) {
                     sp.Children.Add(new AccessibleTextBlock());
                     this.ContentStackPanel.Children.Add(sp);
+                    anyIssuesAdded = true;
                 }
+            }
+            if (!anyIssuesAdded) {
+                ExitAction.ExitCode = MeldanixExitCode.FSDiagNoSoftwareIssues;
             }
             if (this.selectedFixes.Count(f => f.Type == FixActionType.Predefined && f.Status != FixActionStatus.UserCanceled) == 0) {
                 this.ShowInteractiveFixes();
@@ -157,6 +165,10 @@ namespace wpfview.views.pages.testing.scriptrunning.RENBELIX {
         }
 
         private void ShowInteractiveFixes() {
+            if (this.interactiveFixesShown) {
+                return;
+            }
+            this.interactiveFixesShown = true;
             // if there are no interactive fixes go to results page 
             if (this.selectedFixes.Count(f => f.Type == FixActionType.Interactive) == 0) {
                 this.GoToResults();
