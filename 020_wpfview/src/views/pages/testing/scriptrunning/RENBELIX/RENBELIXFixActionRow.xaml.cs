@@ -176,6 +176,7 @@ namespace wpfview.views.pages.testing.scriptrunning.RENBELIX
             // if the user or tool chooses not to run the given tweak, don't execute it
             if (!_fixActionAsTweakWrapper.CanExecute())
             {
+                SetRowAsIncomplete();
                 return;
             }
 
@@ -315,6 +316,7 @@ namespace wpfview.views.pages.testing.scriptrunning.RENBELIX
             catch (Exception e)
             {
                 LOG.Debug(e.ToString());
+                SetRowAsIncomplete();
             }
 
             FinishTime = DateTimeUtility.ToUnixTimestamp(DateTime.UtcNow).ToString();
