@@ -238,7 +238,7 @@ namespace wpfview.views.pages.testing.scriptrunning.RENBELIX
         public void SetPercentComplete(uint percentComplete)
         {
             percentProgress.IsIndeterminate = false;
-            double numerator = ((long)percentComplete * _hwDiags) / 100 + SoftwareDiagnosticEnumerator.Instance.ProgressNumerator;
+            double numerator = ((double)percentComplete * _hwDiags) / 100 + SoftwareDiagnosticEnumerator.Instance.ProgressNumerator;
             int denominator = SoftwareDiagnosticEnumerator.Instance.ProgressDenominator + _hwDiags;
             if (denominator < 1)
             {
