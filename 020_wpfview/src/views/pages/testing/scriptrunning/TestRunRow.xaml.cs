@@ -170,6 +170,7 @@ namespace wpfview.views.pages.testing.scriptrunning {
         }
 
         private void helpImage_KeyDown(object sender, System.Windows.Input.KeyEventArgs e) {
+            if (e.Key != Key.Enter && e.Key != Key.Space) return;
             ElementTagHelper.ExecuteActionOfTaggedElement(sender);
         }
 
