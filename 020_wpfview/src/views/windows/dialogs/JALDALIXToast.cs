@@ -59,6 +59,15 @@ namespace wpfview.views.windows.dialogs
                 return;
             }
 
+            if (backgroundBrush != null && backgroundBrush != SystemBrushes.Window)
+            {
+                backgroundBrush.Dispose();
+            }
+            if (outlinePen != null && outlinePen != SystemPens.WindowFrame)
+            {
+                outlinePen.Dispose();
+            }
+
             switch (ToastSeverity)
             {
                 case Severity.OK:
@@ -85,6 +94,8 @@ namespace wpfview.views.windows.dialogs
 
             if (SystemInformation.HighContrast)
             {
+                backgroundBrush.Dispose();
+                outlinePen.Dispose();
                 backgroundBrush = SystemBrushes.Window;
                 outlinePen = SystemPens.WindowFrame;
             }
@@ -95,9 +106,11 @@ namespace wpfview.views.windows.dialogs
             var displayRectangle = ClientRectangle;
             displayRectangle.Width -= 1;
             displayRectangle.Height -= 1;
-            GraphicsPath path = GraphicsUtility.RoundACorner(displayRectangle, (int)(4 * UtilDPIFactor.getDPIFactor()), GraphicsUtility.CurveType.All);
-            e.Graphics.FillPath(backgroundBrush, path);
-            e.Graphics.DrawPath(outlinePen, path);
+            using (GraphicsPath path = GraphicsUtility.RoundACorner(displayRectangle, (int)(4 * UtilDPIFactor.getDPIFactor()), GraphicsUtility.CurveType.All))
+            {
+                e.Graphics.FillPath(backgroundBrush, path);
+                e.Graphics.DrawPath(outlinePen, path);
+            }
 
             base.OnPaint(e);
         }
@@ -266,6 +279,8 @@ namespace wpfview.views.windows.dialogs
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                SystemEvents.UserPreferenceChanging -= SystemEvents_UserPreferenceChanging;
             if (disposing && components != null)
                 components.Dispose();
             base.Dispose(disposing);
