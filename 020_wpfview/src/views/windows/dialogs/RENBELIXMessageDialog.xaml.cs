@@ -338,8 +338,6 @@ namespace wpfview.views.windows.dialogs
             {
                 e.Cancel = true;
             }
-
-            base.OnClosing(e);
         }
 
         /// <summary>
