@@ -39,6 +39,7 @@ namespace wpfview.views.windows.dialogs
             WindowStartupLocation = WindowStartupLocation.Manual;
             Opacity = 0;
             Loaded += OnToastLoaded;
+            Closed += (sender, args) => StopRegistryWatcher();
             LayoutUpdated += OnToastLayoutUpdated;
             Title = MeldanixLocalization.GetString("title");
             defaultNotificationTitle = MeldanixLocalization.GetString("tab.notification");
