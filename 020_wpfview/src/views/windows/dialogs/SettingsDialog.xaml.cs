@@ -234,6 +234,7 @@ namespace wpfview.views.windows.dialogs
         protected override void OnClosing(CancelEventArgs e)
         {
             isClosed = true;
+            MainController.Instance.ViewController.FormFactorChanged -= OnFormFactorChanged;
             ContentHolder.Children.Clear();
             base.OnClosing(e);
         }
