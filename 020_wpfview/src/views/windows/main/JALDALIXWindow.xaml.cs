@@ -150,9 +150,8 @@ namespace wpfview.views.windows.main
             Win32Interop.CombineRgn(r0, r0, r2, 2);
             Win32Interop.CombineRgn(r0, r0, r3, 2);
 
-            Win32Interop.SetWindowRgn(new System.Windows.Interop.WindowInteropHelper(this).Handle, r0, true);
-
-            Win32Interop.DeleteObject(r0);
+            if (Convert.ToInt32(Win32Interop.SetWindowRgn(new System.Windows.Interop.WindowInteropHelper(this).Handle, r0, true)) == 0)
+                Win32Interop.DeleteObject(r0);
             Win32Interop.DeleteObject(r1);
             Win32Interop.DeleteObject(r2);
             Win32Interop.DeleteObject(r3);
@@ -238,7 +237,7 @@ namespace wpfview.views.windows.main
 
             this.Left = originalLeft - this.Left;
 
-            this.Top = originalTop - this.Top;
+            this.Top = originalTop;
         }
 
         private IntPtr WndProc(IntPtr hwnd, int msg, IntPtr wParam, IntPtr lParam, ref bool handled)
