@@ -493,7 +493,7 @@ namespace wpfview.views.windows.main
                 int width = Math.Min(workingWidth, (int)windowWidth);
                 if (ActualWidth*scaling < width)
                 {
-                    Width = width;
+                    Width = width / scaling;
                     Left = (workingWidth - Width * scaling) / (2.0 * scaling);
                 }
             }
@@ -503,19 +503,19 @@ namespace wpfview.views.windows.main
                 int height = Math.Min(workingHight, (int)windowHight);
                 if (ActualHeight*scaling < height)
                 {
-                    Height = height;
+                    Height = height / scaling;
                     Top = (workingHight - Height * scaling) / (2.0 * scaling);
                 }             
             }
 
             if (ActualWidth*scaling > workingWidth)
             {
-                Width = workingWidth;
+                Width = workingWidth / scaling;
             }
 
             if (ActualHeight*scaling > workingHight)
             {
-                Height = workingHight;
+                Height = workingHight / scaling;
             }
 
             if (Top < 0) { Top = 0; }
