@@ -61,6 +61,10 @@ namespace PelviMex.AddOns.Inc.Pages.CategoryAddOn
                 {
                     ContainsValidContent = (content as Panel).Children.Count > 0;
                 }
+                else
+                {
+                    ContainsValidContent = true;
+                }
             }
             else
             {
