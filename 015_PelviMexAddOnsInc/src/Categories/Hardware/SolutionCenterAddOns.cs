@@ -218,7 +218,8 @@ namespace PelviMex.AddOns.Inc.Categories.Backup
     {
       Target = MissingInterfaceHandler2.Get<IProcessUniqueIdentification>(typeof (BackupAddOn));
       Priority = 200;
-      GoalBase<SystemInformationRealTimeStarted>.Instance.IfNotCompleteSubscribe((IGoal goal) => SetupRequestsTimer());
+      if (GoalBase<SystemInformationRealTimeStarted>.Instance.IfNotCompleteSubscribe((IGoal goal) => SetupRequestsTimer()))
+        SetupRequestsTimer();
     }
 
     private const string Device = "SystemRestorePoints";
