@@ -80,6 +80,7 @@ namespace wpfview.views.pages.sysinfo
             {
                 PageHandler.OnSectionSelected -= SectionSelected;
                 PageHandler.OnLoad -= HandlerLoaded;
+                PageHandler.Dispose();
                 PageHandler = null;
                 SaveButton.Click -= save_Click;
             }
