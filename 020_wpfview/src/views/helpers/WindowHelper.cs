@@ -33,8 +33,8 @@ namespace wpfview.views.helpers
             IntPtr rgn = Win32Interop.CreateRoundRectRgn((int)rect.Left, (int)rect.Top, (int)rect.Right,
                 (int)rect.Bottom, roundCorner, (int)(border.CornerRadius.TopLeft * 2 * HDPIUtility.WPFDPIScalingFactor.Y));
 
-            Win32Interop.SetWindowRgn(new WindowInteropHelper(window).Handle, rgn, true);
-            Win32Interop.DeleteObject(rgn);
+            if (Win32Interop.SetWindowRgn(new WindowInteropHelper(window).Handle, rgn, true) == 0)
+                Win32Interop.DeleteObject(rgn);
         }
     }
 }
