@@ -138,7 +138,7 @@ namespace wpfview.views.pages.diskutility
             ContentGrid.Children.Add(FileList);
             Grid.SetRow(FileList, 3);
 
-            ScanInfo.RegisterForDriveUpdates(x => DriveInfoHelper.AddDrive(x, DrivePartitions, driveToSelect, ScanInfo.IsScanning), x => DriveInfoHelper.RemoveDrive(x, DrivePartitions));
+            ScanInfo.RegisterForDriveUpdates(OnDriveAdded, OnDriveRemoved);
 
             ScanInfo.RegisterForScanUpdates(StartScan, ScanProgress, () => DriveInfoHelper.UpdateOnScanStop(ProgressBar, FileList, DrivePartitions, StartButton, currentFileTimer) );
 			ProgressBar.Visibility = Visibility.Hidden;
@@ -146,6 +146,16 @@ namespace wpfview.views.pages.diskutility
             Graph.Name = "FileCategoriesChart";
             Graph.OnSliceSelected += pieChart_SliceSelected;
 		}
+
+        void OnDriveAdded(DriveInfo drive)
+        {
+            DriveInfoHelper.AddDrive(drive, DrivePartitions, driveToSelect, ScanInfo.IsScanning);
+        }
+
+        void OnDriveRemoved(DriveInfo drive)
+        {
+            DriveInfoHelper.RemoveDrive(drive, DrivePartitions);
+        }
 
         void Scan()
         {
@@ -325,7 +335,7 @@ namespace wpfview.views.pages.diskutility
                 FileList = null;
             }
 
-            ScanInfo.UnregisterForDriveUpdates(x => DriveInfoHelper.AddDrive(x, DrivePartitions, driveToSelect, ScanInfo.IsScanning), x => DriveInfoHelper.RemoveDrive(x, DrivePartitions));
+            ScanInfo.UnregisterForDriveUpdates(OnDriveAdded, OnDriveRemoved);
             ScanInfo.Dispose();
             ScanInfo = null;
 
