@@ -83,6 +83,7 @@ namespace wpfview.views.pages.pccheckup
 
             MainController.Instance.ViewController.FormFactorChanged += OnFormFactorChanged;
             OnFormFactorChanged(null, null);
+            Unloaded += (a, b) => MainController.Instance.ViewController.FormFactorChanged -= OnFormFactorChanged;
         }
 
         private void OnFormFactorChanged(object sender, FormFactorChangedEventArgs e)
@@ -146,6 +147,9 @@ namespace wpfview.views.pages.pccheckup
 
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
+            MainController.Instance.ViewController.FormFactorChanged -= OnFormFactorChanged;
+            MainController.Instance.ViewController.FormFactorChanged += OnFormFactorChanged;
+            OnFormFactorChanged(null, null);
             Keyboard.Focus(DefaultScanButton);
         }
 
