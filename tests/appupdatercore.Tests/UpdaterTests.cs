@@ -89,7 +89,7 @@ public class UpdaterTests
     [Fact]
     public void CheckRefusesAKeyOrARecordThatWasNotSignedByTheTrustedKeys()
     {
-        Assert.Equal(ExitCode(MeldanixExitCode.NoInternet),
+        Assert.Equal(ExitCode(MeldanixExitCode.InvalidPublicKeyFormat),
             CheckWithServedFile("forged-key", "/key", "forged-key.xml", key => key.Substring(0, 30) + (key[30] == '0' ? '1' : '0') + key.Substring(31)));
         Assert.Equal(ExitCode(MeldanixExitCode.InvalidMasterSignature),
             CheckWithServedFile("forged-master", "/master", "forged-master.xml", master => master.Replace("1.0.300.0", "1.0.300.1")));
@@ -235,6 +235,31 @@ public class UpdaterTests
     }
 
     [Fact]
+    public void AZipSentInChunksWithoutALengthIsDownloadedWhole()
+    {
+        _f.Prepare("-d", "1.0.400.0");
+        string url = "http://127.0.0.1:" + UpdaterFixture.FreePort() + "/";
+        var listener = new HttpListener();
+        listener.Prefixes.Add(url);
+        listener.Start();
+        try
+        {
+            listener.BeginGetContext(r =>
+            {
+                HttpListenerResponse response = listener.EndGetContext(r).Response;
+                response.SendChunked = true;
+                response.OutputStream.Write(new byte[] { 1, 2, 3 }, 0, 3);
+                response.Close();
+            }, null);
+            Assert.Equal(new byte[] { 1, 2, 3 }, ApplicationController.DownloadZipfile(url + "board.zip"));
+        }
+        finally
+        {
+            listener.Stop();
+        }
+    }
+
+    [Fact]
     public void CleaningDeletesOrphanedDownloadsButKeepsThoseOfTheRequest()
     {
         _f.Prepare("-d", "1.0.900.0");
@@ -250,6 +275,25 @@ public class UpdaterTests
         Assert.True(Directory.Exists(root + "patch-900"));
         Assert.False(Directory.Exists(root + "orphan"));
         Assert.False(File.Exists(root + "orphan.bin"));
+    }
+
+    [Fact]
+    public void CleaningDeletesALinkInOrAsAnOrphanedFolderButNotWhatItLinksTo()
+    {
+        _f.Prepare("-d", "1.0.900.0");
+        string root = BuildUpdateManager.GetRootDownloadFolder();
+        string outside = Path.Combine(_f.Work, "outside");
+        Directory.CreateDirectory(outside);
+        File.WriteAllText(Path.Combine(outside, "keep.txt"), "keep");
+        Directory.CreateDirectory(root + "linking");
+        System.Diagnostics.Process.Start("ln", "-s \"" + outside + "\" \"" + (root + "linking/outside").Replace('\\', '/') + "\"").WaitForExit();
+        System.Diagnostics.Process.Start("ln", "-s \"" + outside + "\" \"" + (root + "linked").Replace('\\', '/') + "\"").WaitForExit();
+        Thread.Sleep(1100);
+
+        BuildUpdateManager.CleanOrphanedDownloads();
+
+        Assert.False(Directory.Exists(root + "linking") || Directory.Exists(root + "linked"));
+        Assert.Equal("keep", File.ReadAllText(Path.Combine(outside, "keep.txt")));
     }
 
     [Fact]
