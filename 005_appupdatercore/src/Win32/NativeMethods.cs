@@ -148,10 +148,10 @@ namespace appupdatercore.Win32
 		/// <returns>the string value from keyname/keyvaluename</returns>
 		public static string GetHKLMRegistryValue(string keyName, string keyValue)
 		{
-			using (RegistryKey hkcu = Registry.LocalMachine.OpenSubKey(keyName))
-			if (hkcu != null)
+			using (RegistryKey hklm = Registry.LocalMachine.OpenSubKey(keyName))
+			if (hklm != null)
 			{
-				return hkcu.GetValue(keyValue) as string;
+				return hklm.GetValue(keyValue) as string;
 			}
 			else
 			{
@@ -167,10 +167,10 @@ namespace appupdatercore.Win32
 		/// <returns>the string value from keyname/keyvaluename</returns>
 		public static int? GetHKLMRegistryValueIntNullable(string keyName, string keyValue)
 		{
-			using (RegistryKey hkcu = Registry.LocalMachine.OpenSubKey(keyName))
-			if (hkcu != null)
+			using (RegistryKey hklm = Registry.LocalMachine.OpenSubKey(keyName))
+			if (hklm != null)
 			{
-				object keyValueObject = hkcu.GetValue(keyValue);
+				object keyValueObject = hklm.GetValue(keyValue);
 				return (keyValueObject != null) ? (int?)(int)keyValueObject : null;
 			}
 			else
@@ -187,10 +187,10 @@ namespace appupdatercore.Win32
 		public static List<string> GetHKLMSubKeyNames(string keyName)
 		{
 			var subkeys = new List<string>();
-			using (RegistryKey hkcu = Registry.LocalMachine.OpenSubKey(keyName))
-			if (hkcu != null)
+			using (RegistryKey hklm = Registry.LocalMachine.OpenSubKey(keyName))
+			if (hklm != null)
 			{
-				subkeys.AddRange(hkcu.GetSubKeyNames());
+				subkeys.AddRange(hklm.GetSubKeyNames());
 			}
 
 			return subkeys;
