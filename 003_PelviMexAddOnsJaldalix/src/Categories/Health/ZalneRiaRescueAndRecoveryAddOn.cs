@@ -153,18 +153,18 @@ namespace PelviMex.AddOns.Jaldalix.Categories.Health
                         {
                             long totalSizeBackupDrive = RnRInfo.TotalSizeBackupDrive;
                             requiredSpaceForBackup = (long)(RnRInfo.PercentageRequiredFreeSpace * totalSizeBackupDrive);
-                            long num = requiredSpaceForBackup - availableSpaceForBackup;
+                            long missingSpace = requiredSpaceForBackup - availableSpaceForBackup;
                             if (availableSpaceForBackup < requiredSpaceForBackup)
                             {
-                                list.Add(new SimpleParagraph(base.GetLocalizedString("ZalneRiaRescueRecovery.no.space.for.backup").Replace("{BackupLocation}", this.RnRBackupDrive()).Replace("{missingSpace}", SizeFormatter.SizeToString(num)).Replace("{requiredSpace}", SizeFormatter.SizeToString(requiredSpaceForBackup))));
+                                list.Add(new SimpleParagraph(base.GetLocalizedString("ZalneRiaRescueRecovery.no.space.for.backup").Replace("{BackupLocation}", this.RnRBackupDrive()).Replace("{missingSpace}", SizeFormatter.SizeToString(missingSpace)).Replace("{requiredSpace}", SizeFormatter.SizeToString(requiredSpaceForBackup))));
                             }
                             else
                             {
                                 requiredSpaceForBackup = (long)((RnRInfo.PercentageRequiredFreeSpace + 0.05) * totalSizeBackupDrive);
                                 if (availableSpaceForBackup < requiredSpaceForBackup)
                                 {
-                                    num = requiredSpaceForBackup - availableSpaceForBackup;
-                                    list.Add(new SimpleParagraph(base.GetLocalizedString("ZalneRiaRescueRecovery.low.space.for.backup").Replace("{BackupLocation}", this.RnRBackupDrive()).Replace("{missingSpace}", SizeFormatter.SizeToString(num)).Replace("{requiredSpace}", SizeFormatter.SizeToString(requiredSpaceForBackup))));
+                                    missingSpace = requiredSpaceForBackup - availableSpaceForBackup;
+                                    list.Add(new SimpleParagraph(base.GetLocalizedString("ZalneRiaRescueRecovery.low.space.for.backup").Replace("{BackupLocation}", this.RnRBackupDrive()).Replace("{missingSpace}", SizeFormatter.SizeToString(missingSpace)).Replace("{requiredSpace}", SizeFormatter.SizeToString(requiredSpaceForBackup))));
                                 }
                             }
                         }
@@ -275,12 +275,12 @@ namespace PelviMex.AddOns.Jaldalix.Categories.Health
         }
         private static bool RecoveryAllowed()
         {
-            bool flag = !string.IsNullOrEmpty(ZalneRiaRescueAndRecoveryAddOn.GetRecoveryApp());
+            bool hasRecoveryApp = !string.IsNullOrEmpty(ZalneRiaRescueAndRecoveryAddOn.GetRecoveryApp());
             if (!Core.Instance.SystemInformation.OS.IsWindowsXP)
             {
-                return RnRInfo.IsInstalled && flag && File.Exists("Q:\\FactoryRecovery\\cdrivebackup.wim");
+                return RnRInfo.IsInstalled && hasRecoveryApp && File.Exists("Q:\\FactoryRecovery\\cdrivebackup.wim");
             }
-            return RnRInfo.IsInstalled && flag;
+            return RnRInfo.IsInstalled && hasRecoveryApp;
         }
         private static bool RecoveryImageHasBeenCreated()
         {
@@ -423,12 +423,12 @@ namespace PelviMex.AddOns.Jaldalix.Categories.Health
         }
         private string DaysSinceLastBackupText()
         {
-            int? num = this.DaysSinceLastBackup();
-            if (!num.HasValue)
+            int? daysSinceLastBackup = this.DaysSinceLastBackup();
+            if (!daysSinceLastBackup.HasValue)
             {
                 return base.GetLocalizedString("ZalneRiaRescueRecovery.error.neverbackup");
             }
-            return base.GetLocalizedString("ZalneRiaRescueRecovery.error.recentbackup").Replace("{daycount}", num.ToString());
+            return base.GetLocalizedString("ZalneRiaRescueRecovery.error.recentbackup").Replace("{daycount}", daysSinceLastBackup.ToString());
         }
         private string RnRBackupLocation()
         {
@@ -478,12 +478,12 @@ namespace PelviMex.AddOns.Jaldalix.Categories.Health
             {
                 return false;
             }
-            int? num = this.DaysSinceLastBackup();
-            if (!num.HasValue)
+            int? daysSinceLastBackup = this.DaysSinceLastBackup();
+            if (!daysSinceLastBackup.HasValue)
             {
                 return false;
             }
-            int? num2 = num;
+            int? num2 = daysSinceLastBackup;
             return num2.GetValueOrDefault() >= 60 && num2.HasValue;
         }
         private bool WarningCondition()
@@ -492,12 +492,12 @@ namespace PelviMex.AddOns.Jaldalix.Categories.Health
             {
                 return false;
             }
-            int? num = this.DaysSinceLastBackup();
-            if (!num.HasValue)
+            int? daysSinceLastBackup = this.DaysSinceLastBackup();
+            if (!daysSinceLastBackup.HasValue)
             {
                 return false;
             }
-            int? num2 = num;
+            int? num2 = daysSinceLastBackup;
             return num2.GetValueOrDefault() >= 30 && num2.HasValue;
         }
         private bool AutoBackupConfigured()
@@ -631,13 +631,13 @@ namespace PelviMex.AddOns.Jaldalix.Categories.Health
             long availableSpaceForBackup = RnRInfo.AvailableSpaceForBackup;
             if (availableSpaceForBackup != this.AvailableSpaceForBackupCache)
             {
-                bool flag = false;
+                bool hadCachedSpace = false;
                 if (this.AvailableSpaceForBackupCache != 0L)
                 {
-                    flag = true;
+                    hadCachedSpace = true;
                 }
                 this.AvailableSpaceForBackupCache = availableSpaceForBackup;
-                if (triggerUpdate && flag && this.CurrentIndex == "RnRBackup")
+                if (triggerUpdate && hadCachedSpace && this.CurrentIndex == "RnRBackup")
                 {
                     this.OnUpdates();
                 }

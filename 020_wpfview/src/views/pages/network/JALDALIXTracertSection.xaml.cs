@@ -78,11 +78,11 @@ namespace wpfview.views.pages.network
             ping = new PingHelper();
             ping.PingCompleted += ping_PingCompleted;
             AddLocalizations();
-            string text = AppSetting.NETWORK_PING_URLS.StringValue;
+            string pingUrls = AppSetting.NETWORK_PING_URLS.StringValue;
             // Split always returns at least one element, even for an empty setting. Items[0]
             // therefore exists when the first item is selected below. Entries are not trimmed.
-            string[] array = text.Split(',');
-            foreach (string content in array)
+            string[] pingAddresses = pingUrls.Split(',');
+            foreach (string content in pingAddresses)
             {
                 ComboBoxItem item = new ComboBoxItem { Content = content };
                 addressComboBox.Items.Add(item);
@@ -130,10 +130,10 @@ namespace wpfview.views.pages.network
             {
                 return;
             }
-            bool flag = ping.DoPing(address, GetTextBoxIntValue(timeoutBox), GetTextBoxIntValue(numBytesBox), GetTextBoxIntValue(ttlBox), null);
+            bool pingStarted = ping.DoPing(address, GetTextBoxIntValue(timeoutBox), GetTextBoxIntValue(numBytesBox), GetTextBoxIntValue(ttlBox), null);
             // Go is disabled only when the ping was actually started. ping_PingCompleted enables
             // it again.
-            if (flag)
+            if (pingStarted)
             {
                 goButton.IsEnabled = false;
             }
@@ -322,16 +322,16 @@ namespace wpfview.views.pages.network
                     JALDALIXNetworkAppPage.AddGridItemWithBorder(tracertGrid, MeldanixLocalization.GetString("NetworkAppPage.addressLabel"), 2, bold: true, rightBorder: true, bottomBorder: true);
                 }
                 // With a resolved name this reads "name [ip]". Without one, only the IP is shown.
-                string text = string.IsNullOrEmpty(e.Address) ? e.IPAddress : (e.Address + " [" + e.IPAddress + "]");
+                string addressText = string.IsNullOrEmpty(e.Address) ? e.IPAddress : (e.Address + " [" + e.IPAddress + "]");
                 // A time of 0 is shown as "<1 ms". For example, 12 is shown as "12 ms".
-                string text2 = (e.Time == 0L) ? "<1 ms" : (e.Time + " ms");
+                string roundTripText = (e.Time == 0L) ? "<1 ms" : (e.Time + " ms");
                 tracertGrid.RowDefinitions.Add(new RowDefinition
                 {
                     Height = new GridLength(1.0, GridUnitType.Auto)
                 });
                 JALDALIXNetworkAppPage.AddGridItemWithBorder(tracertGrid, e.HopNumber.ToString(), 0);
-                JALDALIXNetworkAppPage.AddGridItemWithBorder(tracertGrid, text2, 1);
-                JALDALIXNetworkAppPage.AddGridItemWithBorder(tracertGrid, text, 2, bold: false, rightBorder: true);
+                JALDALIXNetworkAppPage.AddGridItemWithBorder(tracertGrid, roundTripText, 1);
+                JALDALIXNetworkAppPage.AddGridItemWithBorder(tracertGrid, addressText, 2, bold: false, rightBorder: true);
                 // The completing reply adds a closing row and returns the buttons and progress bar
                 // to their idle state.
                 if (e.Complete)

@@ -339,8 +339,8 @@ namespace wpfview.views.pages.settings
             updateNextScanValueText();
 
             ComboBox[] sets = { frequencyCombo, runonCombo, runatCombo };
-            bool flag = enableTaskCbx.IsChecked.HasValue ? enableTaskCbx.IsChecked.Value : false;
-            Array.ForEach(sets, x => x.IsEnabled = flag);
+            bool taskEnabled = enableTaskCbx.IsChecked.HasValue ? enableTaskCbx.IsChecked.Value : false;
+            Array.ForEach(sets, x => x.IsEnabled = taskEnabled);
             OnSavableUpdated(new SavableUpdateEventArgs(savable));
         }
 

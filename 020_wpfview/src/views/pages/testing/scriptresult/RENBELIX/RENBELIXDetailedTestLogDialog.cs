@@ -299,22 +299,22 @@ namespace wpfview.views.pages.testing.scriptresult.RENBELIX
 
         private static string GetElapsedTimeString(uint elapsedTimeInSeconds)
         {
-            uint num2 = elapsedTimeInSeconds / 60U;
-            uint num3 = elapsedTimeInSeconds % 60U;
+            uint minutes = elapsedTimeInSeconds / 60U;
+            uint seconds = elapsedTimeInSeconds % 60U;
             string str = "";
-            if (num2 > 1U)
+            if (minutes > 1U)
             {
-                str = str + MeldanixLocalization.GetString("xminutes").Replace("{NumMinutes}", num2.ToString(CultureInfo.CurrentUICulture)) + " ";
+                str = str + MeldanixLocalization.GetString("xminutes").Replace("{NumMinutes}", minutes.ToString(CultureInfo.CurrentUICulture)) + " ";
             }
-            else if ((int)num2 == 1)
+            else if ((int)minutes == 1)
             {
                 str += (MeldanixLocalization.GetString("one.minute") + " ");
             }
-            if (num3 > 1U)
+            if (seconds > 1U)
             {
-                str += MeldanixLocalization.GetString("xseconds").Replace("{NumSeconds}", num3.ToString(CultureInfo.CurrentUICulture));
+                str += MeldanixLocalization.GetString("xseconds").Replace("{NumSeconds}", seconds.ToString(CultureInfo.CurrentUICulture));
             }
-            else if (num3 == 1U)
+            else if (seconds == 1U)
             {
                 str += MeldanixLocalization.GetString("one.second");
             }
