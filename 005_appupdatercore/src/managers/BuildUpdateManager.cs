@@ -363,7 +363,7 @@ namespace appupdatercore.managers
             {
                 if (sleep > 0)
                 {
-                    System.Threading.Thread.Sleep((int)sleep);
+                    System.Threading.Thread.Sleep(sleep);
                 }
 
                 if (waitForExit)

@@ -210,7 +210,7 @@ namespace PelviMex.AddOns.Common
                 WriteValueToKey(resultsKey, "LaunchLabel", Core.Instance.Localization.GetString("launch.product"));
                 WriteValueToKey(resultsKey, "HideLabel", Core.Instance.Localization.GetString("hide.toolbar"));
                 WriteValueToKey(resultsKey, "Modified", DateTime.Now);
-                WriteValueToKey(resultsKey, "Badge", (string)badges.ToString());
+                WriteValueToKey(resultsKey, "Badge", badges.ToString());
                 WriteValueToKey(resultsKey, "Tooltip", sb.ToString());
 
                 if (ShouldWriteHideToolbar())

@@ -483,8 +483,7 @@ namespace PelviMex.AddOns.Jaldalix.Categories.Health
             {
                 return false;
             }
-            int? num2 = daysSinceLastBackup;
-            return num2.GetValueOrDefault() >= 60 && num2.HasValue;
+            return daysSinceLastBackup.GetValueOrDefault() >= 60 && daysSinceLastBackup.HasValue;
         }
         private bool WarningCondition()
         {
@@ -497,8 +496,7 @@ namespace PelviMex.AddOns.Jaldalix.Categories.Health
             {
                 return false;
             }
-            int? num2 = daysSinceLastBackup;
-            return num2.GetValueOrDefault() >= 30 && num2.HasValue;
+            return daysSinceLastBackup.GetValueOrDefault() >= 30 && daysSinceLastBackup.HasValue;
         }
         private bool AutoBackupConfigured()
         {

@@ -50,13 +50,13 @@ namespace wpfview.views.pages.bsod
                 switch (occurrenceCount)
                 {
                     case 2:
-                        expanderTitle += " " + ((string)MeldanixLocalization.GetString("bsod.occured.twice")).Replace("{time}", mostRecentOccurrenceLocalTime.ToString("f", CultureInfo.CurrentUICulture));
+                        expanderTitle += " " + MeldanixLocalization.GetString("bsod.occured.twice").Replace("{time}", mostRecentOccurrenceLocalTime.ToString("f", CultureInfo.CurrentUICulture));
                         break;
                     case 3:
-                        expanderTitle += " " + ((string)MeldanixLocalization.GetString("bsod.occured.three.times")).Replace("{time}", mostRecentOccurrenceLocalTime.ToString("f", CultureInfo.CurrentUICulture));
+                        expanderTitle += " " + MeldanixLocalization.GetString("bsod.occured.three.times").Replace("{time}", mostRecentOccurrenceLocalTime.ToString("f", CultureInfo.CurrentUICulture));
                         break;
                     default:
-                        expanderTitle += " " + ((string)MeldanixLocalization.GetString("bsod.occured.many.times"))
+                        expanderTitle += " " + MeldanixLocalization.GetString("bsod.occured.many.times")
                             .Replace("{time}", mostRecentOccurrenceLocalTime.ToString("f", CultureInfo.CurrentUICulture))
                             .Replace("{otherTimes}", (occurrenceCount - 2).ToString(CultureInfo.CurrentUICulture));
                         break;
@@ -85,7 +85,7 @@ namespace wpfview.views.pages.bsod
             ExpanderTitle.Inlines.Add(expanderTitleLink);
             ExpanderSubTitle.Text = expanderSubTitle;
 
-            ExpanderSubTitle2.Text = ((string) MeldanixLocalization.GetString("bsod.complete.tasks"));
+            ExpanderSubTitle2.Text = MeldanixLocalization.GetString("bsod.complete.tasks");
 
             DetailsLink.Inlines.Add(MeldanixLocalization.GetString("detailedInformation"));
             TroubleShootText.Inlines.Add(new Run(MeldanixLocalization.GetString("bsod.troubleshooting.steps")));

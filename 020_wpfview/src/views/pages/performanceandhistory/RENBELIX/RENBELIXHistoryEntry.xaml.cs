@@ -412,7 +412,7 @@ namespace wpfview.views.pages.performanceandhistory.RENBELIX
 
             // find the collapse/expand parts
             foreach (var inline in from inline in Title.Inlines
-                                   let action = (IAction)ElementTagHelper.IActionFromTaggedElement(inline) 
+                                   let action = ElementTagHelper.IActionFromTaggedElement(inline) 
                                    where action is SubpageSimple select inline)
             {
                 this.TagAsExpanderHeader(inline);

@@ -353,7 +353,7 @@ namespace wpfview.views.pages.testing.scriptconfirmation
 
             Image helpImage = new Image()
             {
-                Source = (System.Windows.Media.ImageSource)wpfview.models.properties.ImageManagerFactory.GetImage16("help_sq"),
+                Source = wpfview.models.properties.ImageManagerFactory.GetImage16("help_sq"),
                 VerticalAlignment = VerticalAlignment.Center,
                 Margin = new Thickness(3),
                 Height = 16,

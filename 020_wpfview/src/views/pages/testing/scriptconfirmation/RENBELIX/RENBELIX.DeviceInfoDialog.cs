@@ -45,7 +45,7 @@ namespace wpfview.views.pages.testing.scriptconfirmation.RENBELIX
                     Orientation = Orientation.Vertical
                 };
 
-            if ((PageStyle)AppSetting.MAIN_PAGE_STYLE.EnumValue<PageStyle>() == PageStyle.ModernLaptop)
+            if (AppSetting.MAIN_PAGE_STYLE.EnumValue<PageStyle>() == PageStyle.ModernLaptop)
             {
                 navigationLayout.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(165, GridUnitType.Pixel) });
                 navigationLayout.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
@@ -104,7 +104,7 @@ namespace wpfview.views.pages.testing.scriptconfirmation.RENBELIX
                 VerticalScrollBarVisibility = ScrollBarVisibility.Auto
             };
 
-            if ((PageStyle)AppSetting.MAIN_PAGE_STYLE.EnumValue<PageStyle>() == PageStyle.ModernLaptop)
+            if (AppSetting.MAIN_PAGE_STYLE.EnumValue<PageStyle>() == PageStyle.ModernLaptop)
             {
                 detailedScrollViewer.HorizontalScrollBarVisibility = ScrollBarVisibility.Auto;
             }
@@ -117,7 +117,7 @@ namespace wpfview.views.pages.testing.scriptconfirmation.RENBELIX
 
             detailedPanel.Children.Add(detailedScrollViewer);
 
-            if ((PageStyle)AppSetting.MAIN_PAGE_STYLE.EnumValue<PageStyle>() == PageStyle.ModernLaptop)
+            if (AppSetting.MAIN_PAGE_STYLE.EnumValue<PageStyle>() == PageStyle.ModernLaptop)
             {
                 detailedScrollViewer.Margin = new Thickness(30, 10, 0, 0);
                 detailedInfoTable.Margin = new Thickness(0, 10, 30, 0);
@@ -170,7 +170,7 @@ namespace wpfview.views.pages.testing.scriptconfirmation.RENBELIX
             string filename;
             string invalidFileNameChars = new string(System.IO.Path.GetInvalidFileNameChars());
 
-            bool mpsIsNoSummary = (PageStyle)AppSetting.MAIN_PAGE_STYLE.EnumValue<PageStyle>() == PageStyle.OldUINoSummary;
+            bool mpsIsNoSummary = AppSetting.MAIN_PAGE_STYLE.EnumValue<PageStyle>() == PageStyle.OldUINoSummary;
 
             IDeviceSysinfoHandler infoHandler = null;
 
