@@ -85,7 +85,7 @@ namespace wpfview.views.pages.performanceandhistory
 						// is still after the first run. For example, with the first run on the 1st
 						// and the window ending on the 27th, the 26-day step lands on the 1st and
 						// is not later than it, so Previous is disabled.
-						PreviousButton.IsEnabled = this.today.Date.AddDays(-26).Date.Ticks > this.firstDate.Date.Ticks;
+						PreviousButton.IsEnabled = this.today.Date.AddDays(-NumberOfDays).Date.Ticks > this.firstDate.Date.Ticks;
 					}
 
 					// Logs must be refreshed before SetupGrid, because every cell reads its state
@@ -513,7 +513,7 @@ namespace wpfview.views.pages.performanceandhistory
 			}
 			// The worker is only asked to cancel here. The next run waits on the timer in
 			// UpdateHistoryLogs until it has stopped.
-			Today = Today.AddDays(-26);
+			Today = Today.AddDays(-NumberOfDays);
 			// The selection is reset to 0 so the next click re-adds the highlights that SetupGrid
 			// removed.
 			selectedColumn = 0;
@@ -527,7 +527,7 @@ namespace wpfview.views.pages.performanceandhistory
 			{
 				backgroundWorker.CancelAsync();
 			}
-			Today = Today.AddDays(26);
+			Today = Today.AddDays(NumberOfDays);
 			selectedColumn = 0;
 			selectedRow = 0;
 		}
@@ -592,7 +592,7 @@ namespace wpfview.views.pages.performanceandhistory
 					Today = now;
 				}
 			}
-			else if(Today.Date.AddDays(26) > now.Date)
+			else if(Today.Date.AddDays(NumberOfDays) > now.Date)
 			{
 				Today = now;
 				selectedColumn = 0;
