@@ -156,7 +156,7 @@ namespace wpfview.views.windows.main
                     WmGetMinMaxInfo(lParam);
                     break;
                 // https://support.microsoft.com/en-us/kb/197616
-                // WM_SETTINGCHANGE
+                // WM_SYSCOLORCHANGE
                 // WM_THEMECHANGED
                 case 0x0015:
                 case 0x031a:
