@@ -16,7 +16,7 @@ namespace appupdatercore.managers
 			public AutoResetEvent Event { get; set; }
 			public string Url { get; set; }
 			public int Index { get; set; }
-			public int Position { get; set; }
+			public long Position { get; set; }
 			public FileStream File { get; set; }
 			public int Downloaded { get; set; }
 		}
@@ -145,7 +145,7 @@ namespace appupdatercore.managers
 
 			byte[] chunk = new byte[build.UpdateRecord.ChunkSize];
 
-			long position = (long)iChunk * build.UpdateRecord.ChunkSize;
+			long position = GetChunkPosition(build, iChunk);
 
 			int read;
 			lock (locker)
@@ -169,9 +169,9 @@ namespace appupdatercore.managers
 			return SignatureUtility.ValidateFileHash(chunk, build.UpdateRecord.Chunks[iChunk].Signature);
 		}
 
-		private static int GetChunkPosition(BuildIdentifier build, int iChunk)
+		private static long GetChunkPosition(BuildIdentifier build, int iChunk)
 		{
-			return iChunk * build.UpdateRecord.ChunkSize;
+			return (long)iChunk * build.UpdateRecord.ChunkSize;
 		}
 
 		public bool Download()
@@ -325,7 +325,7 @@ namespace appupdatercore.managers
 							
 							lock (_fileLock)
 							{
-								chunk.File.Seek((long)chunk.Index * _build.UpdateRecord.ChunkSize + chunk.Downloaded, SeekOrigin.Begin);
+								chunk.File.Seek(chunk.Position + chunk.Downloaded, SeekOrigin.Begin);
 								chunk.File.Write(buffer, 0, read);
 								chunk.Downloaded += read;
 							}
