@@ -180,10 +180,7 @@ namespace PelviMex.AddOns.Inc.Tests
         public void TheWindowsBackupStatusFollowsTheEnginesBackupProperties(int? daysSinceLastBackup, bool scheduled, string forcePassSetting, ActionItemStatus status, string reason)
         {
             var us = new System.Globalization.CultureInfo("en-US");
-            var ids = new List<string>();
-            ViewCategoryLoader.LoadAddOnsInCategory("PelviMex.AddOns.Inc.Backup", addOn => { lock (ids) ids.Add(addOn.ProvideType<IProcessUniqueIdentification>().Id); }, true);
-            SpinWait.SpinUntil(() => { lock (ids) return ids.Contains(BackupId); }, 10000);
-            var backup = (IActionItem)Loader.GetLoadedAddOnSingletonById(new StringToIProcessUniqueIdentification(BackupId));
+            var backup = LoadAddOn("PelviMex.AddOns.Inc.Backup", BackupId);
             BackupProperties.Clear();
             if (daysSinceLastBackup.HasValue)
                 BackupProperties["LastWindowsBackupTime"] = DateTime.Today.AddDays(-daysSinceLastBackup.Value).ToString(us);

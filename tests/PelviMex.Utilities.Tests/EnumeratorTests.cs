@@ -21,13 +21,7 @@ namespace PelviMex.Utilities.Tests
         {
             var first = new LeakDiag("First");
             var second = new LeakDiag("Second") { Targets = false };
-            var manager = new Mock<ISoftwareDiagnosticManager>();
-            manager.Setup(m => m.SoftwareDiagnostics).Returns(new ISoftwareDiag[] { first, second });
-            var managerAddOn = new Mock<ITypeProvider>();
-            managerAddOn.Setup(p => p.ProvideType<ISoftwareDiagnosticManager>()).Returns(manager.Object);
-            TestCore.Mock.Setup(c => c.AddOnLoader.GetLoadedAddOnById(It.Is<IProcessUniqueIdentification>(i => i.Id == SoftwareDiagnosticManager.Id)))
-                .Returns(managerAddOn.Object);
-            TestCore.Mock.Setup(c => c.UISynchronization.IsCurrentThreadNotTheUIThread).Returns(true);
+            LoadManager().Setup(m => m.SoftwareDiagnostics).Returns(new ISoftwareDiag[] { first, second });
 
             var unfinished = new Mock<ISession>();
             var recorded = new List<ISoftwareDiag>();
@@ -74,12 +68,7 @@ namespace PelviMex.Utilities.Tests
         [Fact]
         public void ASecondEnumerateBeforeTheRunHasStartedStartsNoSecondSession()
         {
-            var manager = new Mock<ISoftwareDiagnosticManager>();
-            var managerAddOn = new Mock<ITypeProvider>();
-            managerAddOn.Setup(p => p.ProvideType<ISoftwareDiagnosticManager>()).Returns(manager.Object);
-            TestCore.Mock.Setup(c => c.AddOnLoader.GetLoadedAddOnById(It.Is<IProcessUniqueIdentification>(i => i.Id == SoftwareDiagnosticManager.Id)))
-                .Returns(managerAddOn.Object);
-            TestCore.Mock.Setup(c => c.UISynchronization.IsCurrentThreadNotTheUIThread).Returns(true);
+            LoadManager();
             var run = new Mock<IRunTransaction>();
             run.Setup(r => r.StartDiagnostic(It.IsAny<ISoftwareDiag>())).Returns(() => new Mock<IDiagnostic>().Object);
             var session = new Mock<ISession>();
@@ -104,6 +93,18 @@ namespace PelviMex.Utilities.Tests
             Assert.Equal(1, sessions);
             Assert.Equal(1, diag.Scans);
             Assert.Equal(SoftwareDiagnosticEnumerationState.Enumerated, enumerator.State);
+        }
+
+        /// <summary>The manager add-on that the enumerator finds by its id; the calls come off the UI thread.</summary>
+        private static Mock<ISoftwareDiagnosticManager> LoadManager()
+        {
+            var manager = new Mock<ISoftwareDiagnosticManager>();
+            var managerAddOn = new Mock<ITypeProvider>();
+            managerAddOn.Setup(p => p.ProvideType<ISoftwareDiagnosticManager>()).Returns(manager.Object);
+            TestCore.Mock.Setup(c => c.AddOnLoader.GetLoadedAddOnById(It.Is<IProcessUniqueIdentification>(i => i.Id == SoftwareDiagnosticManager.Id)))
+                .Returns(managerAddOn.Object);
+            TestCore.Mock.Setup(c => c.UISynchronization.IsCurrentThreadNotTheUIThread).Returns(true);
+            return manager;
         }
     }
 }
