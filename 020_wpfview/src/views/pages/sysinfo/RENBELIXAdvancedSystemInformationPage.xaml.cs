@@ -156,7 +156,7 @@ namespace wpfview.views.pages.sysinfo
 
         private void OnIterationDone(Object source, EventArgs args)
         {
-            htmlForPrinting = HTMLHandler.GetHTML(false);
+            htmlForPrinting = ((TemplatedHTMLViewSysinfoPageHandler)source).GetHTML(false);
 
             if (!SaveButton.IsVisible)
             {
