@@ -158,16 +158,11 @@ namespace wpfview.views.pages.sysinfo
         {
             htmlForPrinting = ((TemplatedHTMLViewSysinfoPageHandler)source).GetHTML(false);
 
-            if (!SaveButton.IsVisible)
-            {
-                return;
-            }
-
             if (MainController.Instance.ViewController.InvokeRequired)
             {
                 MainController.Instance.ViewController.QueueAsynchronousProcess(() =>
                                                         {
-                                                            if (!AppRefreshManager.Updating)
+                                                            if (SaveButton.IsVisible && !AppRefreshManager.Updating)
                                                             {
                                                                 SaveButton.IsEnabled = true;
                                                             }
@@ -175,7 +170,7 @@ namespace wpfview.views.pages.sysinfo
             }
             else
             {
-                if (!AppRefreshManager.Updating)
+                if (SaveButton.IsVisible && !AppRefreshManager.Updating)
                 {
                     SaveButton.IsEnabled = true;
                 }
