@@ -70,11 +70,17 @@ namespace wpfview.views.pages.sysinfo
 
         private void PrintButton_Click(object sender, RoutedEventArgs e)
         {
+            // until the html is set, wait for it off the gui thread, and print once it is, on the gui thread.
+            if (!htmlForPrintingSet.WaitOne(0))
+            {
+                this.Cursor = System.Windows.Input.Cursors.Wait;
+                ThreadPool.RegisterWaitForSingleObject(htmlForPrintingSet, delegate { meldanix.controllers.MainController.Instance.QueueAsynchronousProcess(() => PrintButton_Click(sender, e)); }, null, Timeout.Infinite, true);
+                return;
+            }
             PelviMex.View.ElementTagHelper.ExecuteActionOfTaggedElement(sender);
            
             // this method is on a gui thread; changing the cursor directly will prevent any refreshes to the page while html loads.  
             this.Cursor = System.Windows.Input.Cursors.Wait;
-            htmlForPrintingSet.WaitOne();
             if (browserForPrinting == null)
             {                
                 browserForPrinting = meldanix.views.custom.controls.WebBrowserAdapaterFactory.CreateInstance();
