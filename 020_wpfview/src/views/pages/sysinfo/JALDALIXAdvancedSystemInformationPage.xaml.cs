@@ -129,10 +129,15 @@ namespace wpfview.views.pages.sysinfo
 
         private void SaveButton_Click(object sender, RoutedEventArgs e)
         {
+            // until the html is set, wait for it off the gui thread, and save once it is, on the gui thread.
+            if (!htmlForPrintingSet.WaitOne(0))
+            {
+                ThreadPool.RegisterWaitForSingleObject(htmlForPrintingSet, delegate { meldanix.controllers.MainController.Instance.QueueAsynchronousProcess(() => SaveButton_Click(sender, e)); }, null, Timeout.Infinite, true);
+                return;
+            }
             // take note of object that generated event, used to trigger correct action.
             PelviMex.View.ElementTagHelper.ExecuteActionOfTaggedElement(sender);
 
-            htmlForPrintingSet.WaitOne();
             SaveSysinfoUtil.Save(pageHandler.GetHTML(false));
         }
 
