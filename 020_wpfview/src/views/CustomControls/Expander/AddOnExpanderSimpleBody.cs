@@ -1,7 +1,7 @@
 /*
  * A user control that shows wrapping white text over a background image, with a row of navigation
  * buttons. ContentLabel supplies the text, and each AddNavigationLink call loads the image and
- * adds a button labelled from the link.
+ * adds a button labelled from the link that runs the link's action when clicked.
  */
 using PelviMex;
 using PelviMex.AddOn;
@@ -48,7 +48,11 @@ namespace wpfview.views.CustomControls.Expander
 						Margin = new System.Windows.Thickness(15, 5, 15, 5)
 					}
 				};
-			// Only the link's Label is read here, and no Click handler is attached.
+			if (iViewNavigationLink.Action != null)
+			{
+				button.Tag = PelviMex.View.ElementTagHelper.CreateFromElement(new PelviMex.View.ElementTagWithAction(iViewNavigationLink.Action), button);
+			}
+			button.Click += (sender, e) => PelviMex.View.ElementTagHelper.ExecuteActionOfTaggedElement(sender);
 			this.navigationGrid.Children.Add(button);
 		}
 	}
