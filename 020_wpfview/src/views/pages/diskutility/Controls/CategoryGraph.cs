@@ -140,6 +140,8 @@ namespace wpfview.views.pages.diskutility.Controls
 
             if (ContentGrid.ColumnDefinitions.Count > 0)
                 Grid.SetColumnSpan(CategorySummary, ContentGrid.ColumnDefinitions.Count);
+            if (selected >= slices.Length)
+                selected = -1;
             SelectSlice(selected, true);
         }
         
