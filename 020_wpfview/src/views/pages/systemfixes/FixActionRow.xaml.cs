@@ -28,6 +28,7 @@ namespace wpfview.views.pages.systemfixes {
         private readonly IFixAction _fixAction;
         private readonly TweakWrapperFixAction _fixActionAsTweakWrapperFixAction;
         private ActionCancelDialog _dialog;
+        private Thread _fixThread;
 
         /* Time tracking related stuff. */
         string StartTime; // in Unix time
@@ -174,7 +175,11 @@ namespace wpfview.views.pages.systemfixes {
             if (_fixActionAsTweakWrapperFixAction.Tweak.Mode == ExecutionMode.Automatic) {
                 RunFixAction();
             } else {
+                // Waits for the dialog and for the fix it starts, so that the fix is ended below with its status.
                 ShowManualStepsOnMainThread();
+                if (_fixThread != null) {
+                    _fixThread.Join();
+                }
             }
 
             if (lastFixTransaction == null) {
@@ -195,7 +200,7 @@ namespace wpfview.views.pages.systemfixes {
                 return;
             }
             if (Core.Instance.UISynchronization.IsCurrentThreadNotTheUIThread) {
-                Core.Instance.UISynchronization.QueueTask(ShowManualStepsOnMainThread);
+                Core.Instance.UISynchronization.Invoke(ShowManualStepsOnMainThread);
                 return;
             }
 
@@ -246,8 +251,8 @@ namespace wpfview.views.pages.systemfixes {
 
         public void RunFixAction() {
             if (!Core.Instance.UISynchronization.IsCurrentThreadNotTheUIThread) {
-                var thread = new Thread(RunFixAction);
-                thread.Start();
+                _fixThread = new Thread(RunFixAction);
+                _fixThread.Start();
                 return;
             }
 
