@@ -214,7 +214,10 @@ namespace wpfview.views.windows.dialogs
             closeTimer.Stop();
             //prevent win32 self animation for closing
             e.Cancel = !_closeAnimationHasRun;
-            closeAnimationTimer.Start();
+            if (e.Cancel)
+            {
+                closeAnimationTimer.Start();
+            }
         }
 
         protected override void OnClosed(EventArgs e)
