@@ -62,6 +62,7 @@ namespace wpfview.views.pages.performanceandhistory
                         || log.type().operatorEquals(AlertType.OS_UNEXPECTED_SHUTDOWN()))
                     {
                         alertLogs[dayIndex].Add(log);
+                        cachedData[dayIndex] = null;
                         if (dayStates[dayIndex] != DayState.Critical) {
                             dayStates[dayIndex] = log.type().operatorEquals(AlertType.APPLICATION_CRASH()) ? DayState.Warning : DayState.Critical;
                         }
