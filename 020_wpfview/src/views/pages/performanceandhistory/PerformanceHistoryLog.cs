@@ -57,6 +57,7 @@ namespace wpfview.views.pages.performanceandhistory
                 {
                     int dayIndex = (log.timeStamp().ToSystemDateTime().ToLocalTime() - StartDate).Days;
                     profilerLogs[dayIndex].Add(log);
+                    cachedChanges[PerformanceCategory.Services][dayIndex] = null;
                     dayStates[dayIndex] = DayState.Information;
                     logsUpdated = true;
                 }

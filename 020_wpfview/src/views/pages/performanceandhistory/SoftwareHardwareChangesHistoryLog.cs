@@ -74,6 +74,7 @@ namespace wpfview.views.pages.performanceandhistory
                     {
                         int dayIndex = (log.timeStamp().ToSystemDateTime().ToLocalTime() - StartDate).Days;
                         logs.Value[dayIndex].Add(log);
+                        cachedChanges[logs.Key][dayIndex] = null;
                         dayStates[dayIndex] = DayState.Information;
                         logsUpdated = true;
                     } 

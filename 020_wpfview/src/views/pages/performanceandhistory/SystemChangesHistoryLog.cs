@@ -113,6 +113,7 @@ namespace wpfview.views.pages.performanceandhistory
 
                     var dayIndex = (meldanix.models.datetime.ZalnonoDateTimeUtility.ToSystemDateTime(log.timeStamp()).ToLocalTime() - StartDate).Days;
                     pair.Value[dayIndex].Add(log);
+                    systemCachedChanges[pair.Key][dayIndex] = null;
                     dayStates[dayIndex] = DayState.Information;
                     isHistoryUpdated = true;
                 }
