@@ -5,6 +5,7 @@ using System.Xml.Linq;
 using Moq;
 using PelviMex.AddOn;
 using PelviMex.DataStore;
+using PelviMex.SystemInformation;
 using PelviMex.Utilities.AddOn.SoftwareDiagnostics;
 using PelviMex.Utilities.Tracking;
 using Xunit;
@@ -204,6 +205,32 @@ namespace PelviMex.Utilities.Tests
             store.Setup(s => s.GetLastSession()).Returns((ISession)null);
             fix.Execute();
             Assert.Equal(1, fix.Runs);
+        }
+
+        [Fact]
+        public void AScriptFixWaitsForTheDiagnosticResultOfItsOwnRunInAZoneEastOfUtc()
+        {
+            string zone = Environment.GetEnvironmentVariable("TZ");
+            Environment.SetEnvironmentVariable("TZ", "Europe/Berlin");
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                TestCore.Mock.Setup(c => c.UISynchronization.IsCurrentThreadNotTheUIThread).Returns(true);
+                var earlier = Mock.Of<IHardwareScanInfo>(r => r.TimeStamp == DateTime.Now.AddMinutes(-30) && r.OverallResult == "FAIL");
+                int reads = 0;
+                TestCore.Mock.Setup(c => c.SystemInformation.Hardware.LastDiagnosticResult())
+                    .Returns(() => ++reads == 1 ? earlier : Mock.Of<IHardwareScanInfo>(r => r.TimeStamp == DateTime.Now && r.OverallResult == "PASS"));
+                var fix = new ScriptFixAction(new Mock<ITask> { DefaultValue = DefaultValue.Mock }.Object, null);
+
+                fix.Execute();
+
+                Assert.Equal(FixActionStatus.Launched, fix.Status);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", zone);
+                TimeZoneInfo.ClearCachedData();
+            }
         }
 
         [Fact]

@@ -35,7 +35,7 @@ namespace PelviMex.Utilities.AddOn.SoftwareDiagnostics
                 return;
             }
 
-            var start = DateTime.UtcNow;
+            var start = DateTime.Now;
             // Must trim milli and microseconds because the comparison
             // dates will not have this information
             start = new DateTime(start.Year, start.Month, start.Day,
