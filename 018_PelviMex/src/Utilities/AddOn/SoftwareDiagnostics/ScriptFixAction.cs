@@ -10,6 +10,9 @@ namespace PelviMex.Utilities.AddOn.SoftwareDiagnostics
     {
         private static int lastScriptRunIdx = -1;
 
+        // How long the launched task has to begin a diagnostic run
+        private static readonly TimeSpan RunStartTimeout = TimeSpan.FromMinutes(10);
+
        
 
         public int ScriptRunIndex { get; private set; }
@@ -53,6 +56,11 @@ namespace PelviMex.Utilities.AddOn.SoftwareDiagnostics
                 // wait a little for the diag test
                 Thread.Sleep(100);
                 result = Core.Instance.SystemInformation.Hardware.LastDiagnosticResult();
+                if (result != null && result.TimeStamp < start && DateTime.Now - start > RunStartTimeout)
+                {
+                    // the task began no run (not executed, or the run was declined)
+                    result = null;
+                }
             }
 
             if (result != null)
