@@ -170,10 +170,17 @@ namespace PelviMex.Utilities.Ui.Presentation.Helpers
 
                 if (element is ITable || element is IUIElementTable)
                 {
-                    Core.Instance.UIFramework.FormFactorChanged += (e, f) =>
+                    EventHandler<FormFactorChangedEventArgs> onFormFactorChanged = (e, f) =>
                     {
                         SetFontSize(doc, Core.Instance.UIFramework.CurrentFormFactor);
                     };
+                    doc.Loaded += (e, f) =>
+                    {
+                        Core.Instance.UIFramework.FormFactorChanged -= onFormFactorChanged;
+                        Core.Instance.UIFramework.FormFactorChanged += onFormFactorChanged;
+                        onFormFactorChanged(null, null);
+                    };
+                    doc.Unloaded += (e, f) => Core.Instance.UIFramework.FormFactorChanged -= onFormFactorChanged;
                     SetFontSize(doc, Core.Instance.UIFramework.CurrentFormFactor);
                 }
                 AddElementToDocument(element, doc, parent, onClick);
