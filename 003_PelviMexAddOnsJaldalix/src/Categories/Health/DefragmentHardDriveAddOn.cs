@@ -318,7 +318,7 @@ namespace PelviMex.AddOns.Jaldalix.Categories.Health
 
             if (!HasSSD)
             {
-                string disableDiskDefrag = Core.Instance.Configuration.GetSetting("HardDriveStatus.setting.enableDiskDefrag").ToLowerInvariant();
+                string disableDiskDefrag = (Core.Instance.Configuration.GetSetting("HardDriveStatus.setting.enableDiskDefrag") ?? string.Empty).ToLowerInvariant();
                 if (SystemInformation.SystemDrive.GetInfo().TotalFreeSpace > 5 * Math.Pow(2, 30) && disableDiskDefrag == "true")
                 {
                     buttons.Add(new Button(this.GetFormatedEnglishString("HardDriveStatus.button.defrag"))
