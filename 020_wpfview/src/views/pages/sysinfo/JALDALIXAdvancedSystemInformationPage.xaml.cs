@@ -1,3 +1,4 @@
+using meldanix.controllers;
 using meldanix.controllers.actions;
 using System;
 using meldanix.views.pages.sysinfo.webbrowsercontent;
@@ -74,7 +75,7 @@ namespace wpfview.views.pages.sysinfo
             if (!htmlForPrintingSet.WaitOne(0))
             {
                 this.Cursor = System.Windows.Input.Cursors.Wait;
-                ThreadPool.RegisterWaitForSingleObject(htmlForPrintingSet, delegate { meldanix.controllers.MainController.Instance.QueueAsynchronousProcess(() => PrintButton_Click(sender, e)); }, null, Timeout.Infinite, true);
+                ThreadPool.RegisterWaitForSingleObject(htmlForPrintingSet, delegate { MainController.Instance.QueueAsynchronousProcess(() => PrintButton_Click(sender, e)); }, null, Timeout.Infinite, true);
                 return;
             }
             PelviMex.View.ElementTagHelper.ExecuteActionOfTaggedElement(sender);
@@ -132,7 +133,7 @@ namespace wpfview.views.pages.sysinfo
             // until the html is set, wait for it off the gui thread, and save once it is, on the gui thread.
             if (!htmlForPrintingSet.WaitOne(0))
             {
-                ThreadPool.RegisterWaitForSingleObject(htmlForPrintingSet, delegate { meldanix.controllers.MainController.Instance.QueueAsynchronousProcess(() => SaveButton_Click(sender, e)); }, null, Timeout.Infinite, true);
+                ThreadPool.RegisterWaitForSingleObject(htmlForPrintingSet, delegate { MainController.Instance.QueueAsynchronousProcess(() => SaveButton_Click(sender, e)); }, null, Timeout.Infinite, true);
                 return;
             }
             // take note of object that generated event, used to trigger correct action.
